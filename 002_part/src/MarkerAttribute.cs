@@ -1,0 +1,15 @@
+using System;
+
+
+/// <summary>
+/// Marks a field; it holds no data, so only its presence matters.
+/// </summary>
+[AttributeUsage( AttributeTargets.Field, AllowMultiple= false ) ]
+public class MarkerAttribute : Attribute
+{
+  #region Constructors
+  public MarkerAttribute()
+  {
+  }
+  #endregion // Constructors
+}

@@ -1,0 +1,13 @@
+using System;
+
+public class NoticeText
+{
+    /// <summary>
+    /// Two sentences separated by a blank line, decoded once when the type initialises.
+    /// </summary>
+    public static string Notice = string.Concat(
+        TextTransform.ShiftChars("ᒬᓊᓗᓗᓘᓝᒉᓛᓞᓗᒉᓝᓑᓎᒉᓖᓊᓌᓛᓘᒗᒉᒶᓞᓕᓝᓒᓙᓕᓎᒉᓛᓞᓗᓗᓒᓗᓐᒉᓒᓗᓜᓝᓊᓗᓌᓎᓜᒉᓘᓏᒉᓝᓑᓒᓜᒉᓖᓊᓌᓛᓘᒉᓒᓜᒉᓗᓘᓝᒉᓊᓕᓕᓘᓠᓎᓍᒉᓊᓗᓍᒉᓊᓗᓘᓝᓑᓎᓛᒉᓒᓗᓜᓝᓊᓗᓌᓎᒉᓘᓏᒉᓝᓑᓎᒉᓖᓊᓌᓛᓘᒉᓒᓜᒉᓊᓕᓛᓎᓊᓍᓢᒉᓛᓞᓗᓗᓒᓗᓐᒗ"),
+        Environment.NewLine,
+        Environment.NewLine,
+        TextTransform.ShiftChars("ᒽᓘᒉᓊᓕᓕᓘᓠᒉᓖᓞᓕᓝᓒᓙᓕᓎᒉᓛᓞᓗᓗᓒᓗᓐᒉᓒᓗᓜᓝᓊᓗᓌᓎᓜᒕᒉᓘᓙᓎᓗᒉᓝᓑᓎᒉᓖᓊᓌᓛᓘᒉᓒᓗᒉᒶᓊᓌᓛᓘᒉᒮᓍᓒᓝᓘᓛᒉᓠᓒᓗᓍᓘᓠᒉᓊᓗᓍᒉᓌᓑᓎᓌᓔᒉᒋᒪᓕᓕᓘᓠᒉᓖᓞᓕᓝᓒᓙᓕᓎᒉᓒᓗᓜᓝᓊᓗᓌᓎᓜᒋᒉᓞᓗᓍᓎᓛᒉᓝᓑᓎᒉᒶᓊᓌᓛᓘᒉᒼᓎᓝᓝᓒᓗᓐᓜᒉᓙᓊᓐᓎᒗ"));
+}

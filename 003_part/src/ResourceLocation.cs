@@ -1,0 +1,66 @@
+using System;
+
+public class ResourceLocation : LocationBase
+{
+    readonly SourceRepository m_repository;
+    readonly string m_folder;
+    readonly string m_name;
+
+    public SourceRepository Repository
+    {
+        get { return m_repository; }
+    }
+
+    public string Folder
+    {
+        get { return m_folder; }
+    }
+
+    public string Name
+    {
+        get { return m_name; }
+    }
+
+
+    public ResourceLocation(SourceRepository repository,
+                       string folder, 
+                       string name)
+    {
+        m_repository = repository;
+        m_folder = folder;
+        m_name = name;
+    }
+
+    /// <summary>
+    /// Name and folder match ignoring case under the current culture; the repository must match by
+    /// the != operator. A null argument throws.
+    /// </summary>
+    public bool IsEqualUri(LocationBase uri)
+    {
+        if (!Name.Equals(uri.Name, StringComparison.
+                                   CurrentCultureIgnoreCase))
+            return false;
+
+        if (!Folder.Equals(uri.Folder, StringComparison.
+                                   CurrentCultureIgnoreCase))
+            return false;
+
+        // Checked last, after the cheaper string comparisons.
+        if (Repository != uri.Repository)
+            return false;
+
+        return true;
+    }
+
+    public override string ToString()
+    {
+        // The root URL is always followed by one separator; the folder and a second separator are
+        // added only when the folder is non-empty.
+        string url = Repository.RootUrl + TextTransform.ShiftChars("ᓅ");
+        if (Folder.Length > 0)
+            url = url + Folder + TextTransform.ShiftChars("ᓅ") + Name;
+        else
+            url += Name;
+        return url;
+    }
+}

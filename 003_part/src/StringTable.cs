@@ -1,0 +1,8 @@
+public class StringTable
+{
+    /// <summary>
+    /// Two lookup names, each decoded once at type initialisation.
+    /// </summary>
+    public static readonly string[] LookupNames =
+        {TextTransform.ShiftChars("ᓥ"), TextTransform.ShiftChars("ᒣ")};
+}

@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using BriraVik.Common;
+using BriraVik.Macro;
+using BriraVik.Helper;
+
+/// <summary>
+/// User Control to manage failure action
+/// </summary>
+public partial class FailureActionEditor : UserControl
+{
+    #region Constructor & Destructor
+    /// <summary>
+    /// Constructor
+    /// </summary>
+    public FailureActionEditor()
+    {
+        // Start on the first failure action with the goto/variable panel hidden, so the form is
+        // consistent before any settings are assigned.
+        InitializeComponent();
+        _ddlFailureAction.SelectedIndex = 0;
+        _pnlGotoStep.Visible = false;
+    }
+    #endregion
+
+    #region Public methods
+
+    /// <summary>
+    /// Loads the variable names into the controls
+    /// </summary>
+    /// <param name="values">Reference Values</param>
+    public void LoadVariables(Dictionary<string, string> values)
+    {
+        // Clearing first keeps repeated loads from adding duplicate names; the same dictionary
+        // also feeds both value editors below.
+        _ddlVarName.Items.Clear();
+        foreach (string key in values.Keys)
+            _ddlVarName.Items.Add(StringDecoder.Decode("ᒍ") + key + StringDecoder.Decode("ᒍ"));
+        _txtOnSuccessValue.SetValues(values);
+        _ctlGoStepName.SetValues(values);
+    }
+
+    #endregion
+    #region Event Handlers
+
+    /// <summary>
+    /// Event Handler to handle selection change
+    /// </summary>
+    /// <param name="sender">The sender</param>
+    /// <param name="e">EventArgs</param>
+    private void OnFailureActionSelectedIndexChanged(object sender, EventArgs e)
+    {
+        // Relies on the combo item order matching the FailureActionEnum numeric values; reordering
+        // either breaks this mapping.
+        switch (_ddlFailureAction.SelectedIndex)
+        {
+            // Both actions share the outer panel; only the inner editor differs.
+            case ((int)FailureActionEnum.GOTOSTEP):
+            case ((int)FailureActionEnum.SETVARIABLE):
+                _pnlGotoStep.Visible = true;
+                if (_ddlFailureAction.SelectedIndex == ((int)FailureActionEnum.GOTOSTEP))
+                {
+                    _ctlGoStepName.Visible = true;
+                    _panelSetVarValue.Visible = false;
+                }
+                else
+                {
+                    _ctlGoStepName.Visible = false;
+                    _panelSetVarValue.Visible = true;
+                }
+                break;
+            // Any other action needs no extra input, so every sub-editor is hidden.
+            default:
+                _pnlGotoStep.Visible = false;
+                _ctlGoStepName.Visible = false;
+                _panelSetVarValue.Visible = false;
+                break;
+        }
+    }
+    #endregion
+    #region Properties
+    /// <summary>
+    /// Failure settings
+    /// </summary>
+    public FailureSettings Settings
+    {
+        get
+        {
+            return _failureAction;
+        }
+        set
+        {
+            _failureAction = value;
+            // A null value resets the form to the first action and shows the placeholder instead
+            // of clearing the fields.
+            if (_failureAction == null)
+            {
+                _ddlFailureAction.SelectedIndex = 0;
+                _pnlGotoStep.Visible = false;
+                _ctlGoStepName.Visible = false;
+                _panelSetVarValue.Visible = false;
+                _pnlPlaceholder.Visible = true;
+            }
+            else
+                this.RefreshControls();
+        }
+    }
+    #endregion
+    #region Control update
+
+    /// <summary>
+    /// Update the controls
+    /// </summary>
+    public void RefreshControls()
+    {
+        // Nothing to show until settings are assigned.
+        if (_failureAction == null)
+            return;
+        // The enum value is used directly as the combo index, which also fires the selection
+        // handler and updates panel visibility.
+        _ddlFailureAction.SelectedIndex = (int)_failureAction.FailureAction;
+        _ctlGoStepName.Text = _failureAction.OnFailureGoto;
+        _ddlVarName.Text = _failureAction.OnFailureVariableName;
+        _txtOnSuccessValue.Text = _failureAction.OnFailureVariableValue;
+    }
+    #endregion
+
+}

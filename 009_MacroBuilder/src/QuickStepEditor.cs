@@ -1,0 +1,357 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using BriraVik.MacroBuilder;
+
+public partial class TemplateStepDialog : Form
+{
+    private PaneState programTree;
+    private PaneState subProgramTree;
+    private IContainer components;
+    private Button okButton;
+    private Button cancelButton;
+    private Panel stepContainerPanel;
+    private Panel stepParameterContainer;
+    private Panel toolbarPanel;
+    private ToolTip HPHelpToolTip;
+    private StepEditorPanel theStepPropertiesEditor;
+    private Button templatesButton;
+    private Button applys;
+    private ContextMenuStrip menuTemplates;
+    private ToolStripMenuItem delete;
+    private ToolStripMenuItem apply;
+    private ToolStripSeparator toolStripMenuItem1;
+    private ToolStripMenuItem delAllLocalTempl;
+    private ToolStripMenuItem delAllGlobalTempl;
+
+    public WizardStep CurrentStep
+    {
+        get
+        {
+            return this.currentStep;
+        }
+    }
+
+    /// <summary>
+    /// Runs on the OK click and on FormClosing. Setting DialogResult to None while the step editor
+    /// reports invalid input keeps the modal dialog open.
+    /// </summary>
+    private void QuickStepEditor_FormClosing(object sender, EventArgs e)
+    {
+        if (!this.theStepPropertiesEditor.IsValid())
+        {
+            this.DialogResult = DialogResult.None;
+        }
+    }
+
+    private void cancelButton_Click(object sender, EventArgs e)
+    {
+    }
+
+    private void QuickStepEditor_Load(object sender, EventArgs e)
+    {
+    }
+
+    /// <summary>
+    /// Pressing F1 shows the same help page as the help button.
+    /// </summary>
+    private void QuickStepEditor_HelpRequested(object sender, HelpEventArgs hlp)
+    {
+        this.HelpButtonClicked(null, null);
+    }
+
+    private void HelpButtonClicked(object sender, EventArgs e)
+    {
+        try
+        {
+            HelpDialog helpPage = new HelpDialog(this.CurrentStep.Step.Title, this.CurrentStep.Step.QuickHelpText);
+            helpPage.ShowDialog();
+            helpPage.Dispose();
+            // The help button also carries DialogResult.OK. Resetting the result to None after the
+            // help page closes keeps this dialog open. Any exception here is ignored.
+            this.DialogResult = DialogResult.None;
+        }
+        catch { }
+    }
+
+    private void delete_Click(object sender, EventArgs e)
+    {
+        // Opens the templates menu just under the templates button. The y offset equals the button
+        // height, so the menu's top meets the button's bottom edge.
+        this.menuTemplates.Show(this.templatesButton, 0, this.templatesButton.Height);
+    }
+
+    private void applyForLocal_Click(object sender, EventArgs e)
+    {
+        try
+        {
+            // Stores the step's current settings under its TemplateId in programTree. Any failure
+            // is silently ignored.
+            this.programTree.SetStepAsTemplate(this.currentStep.Step.TemplateId, this.currentStep.GetStepTemplateClone());
+        }
+        catch { }
+    }
+
+    private void applyForGlobal_Click(object sender, EventArgs e)
+    {
+        try
+        {
+            // Same as above, but stores into subProgramTree.
+            this.subProgramTree.SetStepAsTemplate(this.currentStep.Step.TemplateId, this.currentStep.GetStepTemplateClone());
+        }
+        catch { }
+    }
+
+    private void deleteTemplate_Click(object sender, EventArgs e)
+    {
+        try
+        {
+            // Removes the step's template from both trees. If the first call throws, the second
+            // never runs.
+            this.programTree.DeleteTemplate(this.currentStep.Step.TemplateId);
+            this.subProgramTree.DeleteTemplate(this.currentStep.Step.TemplateId);
+        }
+        catch { }
+    }
+
+    private void deleteAllTemplates_Click(object sender, EventArgs e)
+    {
+        DialogResult result = MessageBox.Show(StringDecoder.Decode("ᒪᓛᓎᒉᓢᓘᓞᒉᓜᓞᓛᓎᒉᓢᓘᓞᒉᓠᓊᓗᓝᒉᓝᓘᒉᓛᓎᓜᓎᓝᒉᓊᓕᓕᒉᓜᓊᓟᓎᓍᒉᓜᓝᓎᓙᒉᓝᓎᓖᓙᓕᓊᓝᓎᓜᒨᒉᒼᓎᓕᓎᓌᓝᓒᓗᓐᒉᒐᓂᓎᓜᒐᒉᓠᓒᓕᓕᒉᓛᓎᓜᓎᓝᒉᓊᓕᓕᒉᓢᓘᓞᓛᒉᓜᓝᓎᓙᒉᓌᓞᓜᓝᓘᓖᓒᓣᓊᓝᓒᓘᓗᓜᒗ"),
+                                              StringDecoder.Decode("ᒻᓎᓜᓎᓝᒉᒪᓕᓕᒉᒼᓊᓟᓎᓍᒉᒼᓝᓎᓙᒉᒽᓎᓖᓙᓕᓊᓝᓎᓜ"),
+                                              MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+        // Any answer other than Yes leaves every template untouched.
+        if (result != DialogResult.Yes) return;
+        try
+        {
+            this.programTree.DeleteAllTemplates();
+            this.subProgramTree.DeleteAllTemplates();
+        }
+        catch { }
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && this.components != null)
+        {
+            this.components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+
+    private void InitializeComponent()
+    {
+        this.components = new Container();
+        this.cancelButton = new Button();
+        this.okButton = new Button();
+        this.stepContainerPanel = new Panel();
+        this.stepParameterContainer = new Panel();
+        this.theStepPropertiesEditor = new StepEditorPanel();
+        this.toolbarPanel = new Panel();
+        this.templatesButton = new Button();
+        this.applys = new Button();
+        this.HPHelpToolTip = new ToolTip(this.components);
+        this.menuTemplates = new ContextMenuStrip(this.components);
+        this.apply = new ToolStripMenuItem();
+        this.delete = new ToolStripMenuItem();
+        this.toolStripMenuItem1 = new ToolStripSeparator();
+        this.delAllLocalTempl = new ToolStripMenuItem();
+        this.delAllGlobalTempl = new ToolStripMenuItem();
+        this.stepContainerPanel.SuspendLayout();
+        this.stepParameterContainer.SuspendLayout();
+        this.toolbarPanel.SuspendLayout();
+        this.menuTemplates.SuspendLayout();
+        this.SuspendLayout();
+        // 
+        // cancelButton
+        // 
+        this.cancelButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+        this.cancelButton.DialogResult = DialogResult.Cancel;
+        this.cancelButton.Location = new Point(191, 7);
+        this.cancelButton.Margin = new Padding(3, 4, 3, 4);
+        this.cancelButton.Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒬᓊᓗᓌᓎᓕ");
+        this.cancelButton.Size = new Size(90, 30);
+        this.cancelButton.TabIndex = 1;
+        this.cancelButton.Text = StringDecoder.Decode("ᒏᒬᓊᓗᓌᓎᓕ");
+        this.cancelButton.UseVisualStyleBackColor = true;
+        this.cancelButton.Click += new EventHandler(this.cancelButton_Click);
+        // 
+        // okButton
+        // 
+        this.okButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+        this.okButton.DialogResult = DialogResult.OK;
+        this.okButton.Location = new Point(88, 7);
+        this.okButton.Margin = new Padding(3, 4, 3, 4);
+        this.okButton.Name = StringDecoder.Decode("ᓋᓞᓝᓝᓘᓗᒸᓔ");
+        this.okButton.Size = new Size(90, 30);
+        this.okButton.TabIndex = 0;
+        this.okButton.Text = StringDecoder.Decode("ᒏᒸᒴ");
+        this.okButton.UseVisualStyleBackColor = true;
+        this.okButton.Click += new EventHandler(this.QuickStepEditor_FormClosing);
+        // 
+        // stepContainerPanel
+        // 
+        this.stepContainerPanel.Controls.Add(this.stepParameterContainer);
+        this.stepContainerPanel.Controls.Add(this.toolbarPanel);
+        this.stepContainerPanel.Dock = DockStyle.Fill;
+        this.stepContainerPanel.Location = new Point(0, 0);
+        this.stepContainerPanel.Margin = new Padding(3, 2, 3, 2);
+        this.stepContainerPanel.Name = StringDecoder.Decode("ᓙᓊᓗᓎᓕᒶᓊᓒᓗ");
+        this.stepContainerPanel.Size = new Size(392, 214);
+        this.stepContainerPanel.TabIndex = 0;
+        // 
+        // stepParameterContainer
+        // 
+        this.stepParameterContainer.Controls.Add(this.theStepPropertiesEditor);
+        this.stepParameterContainer.Dock = DockStyle.Fill;
+        this.stepParameterContainer.Location = new Point(0, 0);
+        this.stepParameterContainer.Margin = new Padding(3, 2, 3, 2);
+        this.stepParameterContainer.Name = StringDecoder.Decode("ᓙᓊᓗᓎᓕᒼᓝᓎᓙ");
+        this.stepParameterContainer.Size = new Size(392, 171);
+        this.stepParameterContainer.TabIndex = 0;
+        // 
+        // theStepPropertiesEditor
+        // 
+        this.theStepPropertiesEditor.Dock = DockStyle.Fill;
+        this.theStepPropertiesEditor.Location = new Point(0, 0);
+        this.theStepPropertiesEditor.Margin = new Padding(2);
+        this.theStepPropertiesEditor.Name = StringDecoder.Decode("ᓜᓝᓎᓙᒮᓍᓒᓝᓘᓛᒹᓊᓗᓎᓕ");
+        this.theStepPropertiesEditor.Size = new Size(392, 171);
+        this.theStepPropertiesEditor.RootQuickStep = null;
+        this.theStepPropertiesEditor.EditorSize = new Size(0, 0);
+        this.theStepPropertiesEditor.TabIndex = 0;
+        // 
+        // toolbarPanel
+        // 
+        this.toolbarPanel.Controls.Add(this.templatesButton);
+        this.toolbarPanel.Controls.Add(this.applys);
+        this.toolbarPanel.Controls.Add(this.okButton);
+        this.toolbarPanel.Controls.Add(this.cancelButton);
+        this.toolbarPanel.Dock = DockStyle.Bottom;
+        this.toolbarPanel.Location = new Point(0, 171);
+        this.toolbarPanel.Margin = new Padding(3, 2, 3, 2);
+        this.toolbarPanel.Name = StringDecoder.Decode("ᓙᓊᓗᓎᓕᒫᓘᓝᓝᓘᓖ");
+        this.toolbarPanel.Size = new Size(392, 43);
+        this.toolbarPanel.TabIndex = 0;
+        // 
+        // templatesButton
+        // 
+        this.templatesButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+        this.templatesButton.Image = MiscIcons.GetBitmapI();
+        this.templatesButton.Location = new Point(6, 7);
+        this.templatesButton.Margin = new Padding(3, 4, 3, 4);
+        this.templatesButton.Name = StringDecoder.Decode("ᓝᓎᓖᓙᓕᓊᓝᓎᒫᓞᓝᓝᓘᓗ");
+        this.templatesButton.Size = new Size(43, 30);
+        this.templatesButton.TabIndex = 3;
+        this.HPHelpToolTip.SetToolTip(this.templatesButton, StringDecoder.Decode("ᒼᓝᓎᓙᒉᒽᓎᓖᓙᓕᓊᓝᓎᓜ"));
+        this.templatesButton.UseVisualStyleBackColor = true;
+        this.templatesButton.Click += new EventHandler(this.delete_Click);
+        // 
+        // applys
+        // 
+        this.applys.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+        this.applys.DialogResult = DialogResult.OK;
+        this.applys.Location = new Point(294, 7);
+        this.applys.Margin = new Padding(3, 4, 3, 4);
+        this.applys.Name = StringDecoder.Decode("ᓑᓎᓕᓙᒫᓞᓝᓝᓘᓗ");
+        this.applys.Size = new Size(90, 30);
+        this.applys.TabIndex = 2;
+        this.applys.Text = StringDecoder.Decode("ᒏᒱᓎᓕᓙ");
+        this.applys.UseVisualStyleBackColor = true;
+        this.applys.Click += new EventHandler(this.HelpButtonClicked);
+        // 
+        // menuTemplates
+        // 
+        this.menuTemplates.Items.AddRange(new ToolStripItem[] {
+            this.apply,
+            this.delete,
+            this.toolStripMenuItem1,
+            this.delAllLocalTempl,
+            this.delAllGlobalTempl});
+        this.menuTemplates.Name = StringDecoder.Decode("ᓌᓘᓗᓝᓎᓡᓝᒶᓎᓗᓞᒼᓝᓛᓒᓙᒚ");
+        this.menuTemplates.Size = new Size(433, 106);
+        // 
+        // apply
+        // 
+        this.apply.Name = StringDecoder.Decode("ᓜᓊᓟᓎᒪᓜᒽᓑᓎᒭᓎᓏᓊᓞᓕᓝᒼᓝᓎᓙᒽᓎᓖᓙᓕᓊᓝᓎᒯᓘᓛᒽᓑᓒᓜᒼᓎᓜᓜᓒᓘᓗᒸᓗᓕᓢᒽᓘᓘᓕᒼᓝᓛᓒᓙᒶᓎᓗᓞᒲᓝᓎᓖ");
+        this.apply.Size = new Size(432, 24);
+        this.apply.Text = StringDecoder.Decode("ᒼᓊᓟᓎᒉᓊᓜᒉᓝᓑᓎᒉᓍᓎᓏᓊᓞᓕᓝᒉᓜᓝᓎᓙᒉᓝᓎᓖᓙᓕᓊᓝᓎᒉᓏᓘᓛᒉᓝᓑᓒᓜᒉᓜᓎᓜᓜᓒᓘᓗᒉᓘᓗᓕᓢ");
+        this.apply.Click += new EventHandler(this.applyForGlobal_Click);
+        // 
+        // delete
+        // 
+        this.delete.Name = StringDecoder.Decode("ᓜᓊᓟᓎᒪᓜᒽᓑᓎᒭᓎᓏᓊᓞᓕᓝᒼᓝᓎᓙᒽᓎᓖᓙᓕᓊᓝᓎᒽᓘᓘᓕᒼᓝᓛᓒᓙᒶᓎᓗᓞᒲᓝᓎᓖ");
+        this.delete.Size = new Size(432, 24);
+        this.delete.Text = StringDecoder.Decode("ᒼᓊᓟᓎᒉᓊᓜᒉᓝᓑᓎᒉᓍᓎᓏᓊᓞᓕᓝᒉᓜᓝᓎᓙᒉᓝᓎᓖᓙᓕᓊᓝᓎᒉᓙᓎᓛᓖᓊᓗᓎᓗᓝᓕᓢ");
+        this.delete.Click += new EventHandler(this.applyForLocal_Click);
+        // 
+        // toolStripMenuItem1
+        // 
+        this.toolStripMenuItem1.Name = StringDecoder.Decode("ᓝᓘᓘᓕᒼᓝᓛᓒᓙᒼᓎᓙᓊᓛᓊᓝᓘᓛᒚ");
+        this.toolStripMenuItem1.Size = new Size(439, 6);
+        // 
+        // delAllLocalTempl
+        // 
+        this.delAllLocalTempl.Name = StringDecoder.Decode("ᓛᓎᓜᓎᓝᒽᓑᓎᒭᓎᓏᓊᓞᓕᓝᒼᓝᓎᓙᒽᓎᓖᓙᓕᓊᓝᓎᒽᓘᓘᓕᒼᓝᓛᓒᓙᒶᓎᓗᓞᒲᓝᓎᓖ");
+        this.delAllLocalTempl.Size = new Size(442, 24);
+        this.delAllLocalTempl.Text = StringDecoder.Decode("ᒻᓎᓜᓎᓝᒉᓝᓑᓎᒉᓍᓎᓏᓊᓞᓕᓝᒉᓜᓝᓎᓙᒉᓝᓎᓖᓙᓕᓊᓝᓎᒉᓏᓘᓛᒉᓝᓑᓒᓜᒉᓜᓝᓎᓙ");
+        this.delAllLocalTempl.Click += new EventHandler(this.deleteTemplate_Click);
+        // 
+        // delAllGlobalTempl
+        // 
+        this.delAllGlobalTempl.Name = StringDecoder.Decode("ᓛᓎᓜᓎᓝᒪᓕᓕᒼᓊᓟᓎᓍᒼᓝᓎᓙᒽᓎᓖᓙᓕᓊᓝᓎᓜᒽᓘᓘᓕᒼᓝᓛᓒᓙᒶᓎᓗᓞᒲᓝᓎᓖ");
+        this.delAllGlobalTempl.Size = new Size(442, 24);
+        this.delAllGlobalTempl.Text = StringDecoder.Decode("ᒻᓎᓜᓎᓝᒉᓊᓕᓕᒉᓜᓊᓟᓎᓍᒉᓜᓝᓎᓙᒉᓝᓎᓖᓙᓕᓊᓝᓎᓜ");
+        this.delAllGlobalTempl.Click += new EventHandler(this.deleteAllTemplates_Click);
+        // 
+        // TemplateStepDialog
+        // 
+        this.AcceptButton = this.okButton;
+        this.AutoScaleDimensions = new SizeF(8F, 16F);
+        this.AutoScaleMode = AutoScaleMode.Font;
+        this.CancelButton = this.cancelButton;
+        this.ClientSize = new Size(392, 214);
+        this.Controls.Add(this.stepContainerPanel);
+        this.Margin = new Padding(3, 4, 3, 4);
+        this.MaximizeBox = false;
+        this.MinimizeBox = false;
+        this.Name = StringDecoder.Decode("ᒼᓝᓎᓙᒮᓍᓒᓝᓘᓛᒯᓘᓛᓖ");
+        this.ShowIcon = false;
+        this.ShowInTaskbar = false;
+        this.StartPosition = FormStartPosition.Manual;
+        this.Text = StringDecoder.Decode("ᒼᓝᓎᓙᒉᒮᓍᓒᓝᓘᓛ");
+        this.Load += new EventHandler(this.QuickStepEditor_Load);
+        this.FormClosing += new FormClosingEventHandler(this.QuickStepEditor_FormClosing);
+        this.HelpRequested += new HelpEventHandler(this.QuickStepEditor_HelpRequested);
+        this.stepContainerPanel.ResumeLayout(false);
+        this.stepParameterContainer.ResumeLayout(false);
+        this.toolbarPanel.ResumeLayout(false);
+        this.menuTemplates.ResumeLayout(false);
+        this.ResumeLayout(false);
+    }
+}
+
+/// <summary>
+/// Wraps the dictionary passed in without copying it. Null is accepted and returned unchanged.
+/// </summary>
+public class VariableStore : IDefinedVariables
+{
+    private Dictionary<string, string> definedVariables;
+    public Dictionary<string, string> DefinedVariables
+    {
+        get
+        {
+            return this.definedVariables;
+        }
+        set
+        {
+            this.definedVariables = value;
+        }
+    }
+
+    public VariableStore(Dictionary<string, string> definedVariables)
+    {
+        this.DefinedVariables = definedVariables;
+    }
+}

@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// This class records all assembly's StepFactory class to load from.
+/// </summary>
+public class StepFactoryRegistry : StepFactoryBase
+{
+    List<IStepFactory> stepFactories = new List<IStepFactory>();
+    public List<IStepFactory> AssemblyStepFactories { get { return stepFactories; } }
+
+    public IStep CreateStep(int id)
+    {
+        // Factories are asked in list order, and the first one to return a non-null step wins. The
+        // order of the list therefore matters when two factories accept the same id.
+        foreach (IStepFactory stepFactory in stepFactories)
+        {
+            IStep step = stepFactory.CreateStep(id);
+            if (step != null)
+            {
+                return step;
+            }
+        }
+
+        // This is reached when no factory returned a step, and also when the list is empty.
+        throw BriraVik.Exceptions.Base.ExceptionFactory.CreateInvalidStepIdException(StringDecoder.Decode("ᒾᓗᓔᓗᓘᓠᓗᒉᓜᓝᓎᓙᒉᒲᒭᒉ") + id + StringDecoder.Decode("ᒗ"));
+    }
+}

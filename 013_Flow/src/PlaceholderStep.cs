@@ -1,0 +1,65 @@
+using BriraVik.Common;
+using BriraVik.Base; 
+using BriraVik.GUI;
+using System.Drawing;
+using BriraVik.Step;
+using BriraVik.Helper;
+using BriraVik.Step.Flow;
+
+/// <summary>
+/// A marker step with no behaviour of its own, kept with the other flow steps.
+/// </summary>
+public class PlaceholderStep:FlowStepBase
+{
+
+	static Icon icon = StepIcons.Icon06();
+	public override int UniqueId
+	{
+		get { return 4001; }
+	}
+
+	public override string Title
+	{
+		get { return StringDecoder.Decode("ᒮᓗᓍᒉᓘᓏᒉᒬᓘᓗᓍᓒᓝᓒᓘᓗᓊᓕᒉᒼᓝᓎᓙᒉᒫᓕᓘᓌᓔ"); }
+	}
+
+	public override string QuickHelpText
+	{
+		get { return TextFormatter.TwoLineTextToSentence(StringDecoder.Decode("ᒼᓝᓎᓙᓜᓅᒬᓘᓗᓍᓒᓝᓒᓘᓗᓊᓕᓜᓅᒮᓗᓍᒲᓏᒗᓑᓝᓖ")); }
+	}
+
+	public override string Summary
+	{
+		get
+		{
+			return StringDecoder.Decode("ᒮᓗᓍᒉᓘᓏᒉᓌᓘᓗᓍᓒᓝᓒᓘᓗᓊᓕᒉᓜᓝᓎᓙᒉᓋᓕᓘᓌᓔᒗ");
+
+		}
+	}
+
+	public override Icon Icon
+	{
+		get { return icon; }
+	}
+
+	/// <summary>
+	/// Returns no outcome at all, so the step takes no action when run.
+	/// </summary>
+	public override StepOutcome Execute(MacroExecutionContext executionContext)
+	{
+		// Any caller must handle a null outcome from this step.
+		return null;
+	}
+
+	public override StepEditControl CreateStepEditControl(StepArgs args)
+	{
+		return new DefaultStepEditControl(this, args);
+	}
+
+	public override bool IsInMinimalLicenseSet
+	{
+		get { return false; }
+	}
+
+
+}

@@ -1,0 +1,122 @@
+using System.Drawing;
+using System.Runtime.CompilerServices;
+
+public partial class SourceStep : FlowStepBase
+{
+  private string caption;
+  private string subtitle;
+  private SourceStep.EditorKind editorKind;
+  private bool isEnabled;
+  private static Icon icon;
+
+  [SpecialName]
+  public string GetCaption()
+  {
+    return this.caption;
+  }
+
+  [SpecialName]
+  public void SetCaption(string value)
+  {
+    this.caption = value;
+  }
+
+  [SpecialName]
+  public string GetSubtitle()
+  {
+    return this.subtitle;
+  }
+
+  [SpecialName]
+  public void SetSubtitle(string value)
+  {
+    this.subtitle = value;
+  }
+
+  [SpecialName]
+  public SourceStep.EditorKind GetEditorKind()
+  {
+    return this.editorKind;
+  }
+
+  [SpecialName]
+  public void SetEditorKind(SourceStep.EditorKind value)
+  {
+    this.editorKind = value;
+  }
+
+  [SpecialName]
+  public bool GetIsEnabled()
+  {
+    return this.isEnabled;
+  }
+
+  [SpecialName]
+  public void SetIsEnabled(bool value)
+  {
+    this.isEnabled = value;
+  }
+
+  /// <summary>
+  /// The host receives this fixed identifier for the step type; it differs from the value
+  /// TargetStep returns.
+  /// </summary>
+  public override int UniqueId
+  {
+    get
+    {
+      return 4004;
+    }
+  }
+
+  public override string Title
+  {
+    get
+    {
+      // The title is decoded on every read rather than cached, so each access does the decoding
+      // again.
+      return StringDecoder.Decode("ᒷᓞᓖᓎᓛᓒᓌᒉᒬᓘᓗᓍᓒᓝᓒᓘᓗᓊᓕ");
+    }
+  }
+
+  public override string QuickHelpText
+  {
+    get
+    {
+      return TextFormatter.a(StringDecoder.Decode("ᒼᓝᓎᓙᓜᓅᒬᓘᓗᓍᓒᓝᓒᓘᓗᓊᓕᓜᓅᒷᓞᓖᓎᓛᓒᓌᒗᓑᓝᓖ"));
+    }
+  }
+
+  public override Icon Icon
+  {
+    get
+    {
+      return SourceStep.icon;
+    }
+  }
+
+  /// <summary>
+  /// Each call builds a new edit control bound to this instance, so edits made in it act on this
+  /// step's own settings.
+  /// </summary>
+  public override StepEditControl CreateStepEditControl(StepArgs args)
+  {
+    return new SourceEditControl(this, args);
+  }
+
+  public override bool IsInMinimalLicenseSet
+  {
+    get
+    {
+      return false;
+    }
+  }
+
+  /// <summary>
+  /// Runs once per type before first use, so every SourceStep shares one Icon object.
+  /// </summary>
+  static SourceStep()
+  {
+    SourceStep.icon = BriraVik.Step.Flow.StepIcons.Icon11();
+  }
+}

@@ -1,0 +1,150 @@
+using System.Drawing;
+using System.Runtime.CompilerServices;
+
+public partial class TargetStep : FlowStepBase
+{
+  /// <summary>
+  /// Fields start at their defaults: null texts, false flags and the zero value of TargetVariant.
+  /// </summary>
+  private TargetStep.TargetVariant variant;
+  private string name;
+  private string subtitle;
+  private bool active;
+  private bool visible;
+  private string description;
+  private static Icon icon;
+
+  [SpecialName]
+  public TargetStep.TargetVariant GetVariant()
+  {
+    return this.variant;
+  }
+
+  [SpecialName]
+  public void SetVariant(TargetStep.TargetVariant value)
+  {
+    this.variant = value;
+  }
+
+  [SpecialName]
+  public string GetName()
+  {
+    return this.name;
+  }
+
+  [SpecialName]
+  public void SetName(string value)
+  {
+    this.name = value;
+  }
+
+  [SpecialName]
+  public string GetSubtitle()
+  {
+    return this.subtitle;
+  }
+
+  [SpecialName]
+  public void SetSubtitle(string value)
+  {
+    this.subtitle = value;
+  }
+
+  [SpecialName]
+  public bool GetActive()
+  {
+    return this.active;
+  }
+
+  [SpecialName]
+  public void SetActive(bool value)
+  {
+    this.active = value;
+  }
+
+  [SpecialName]
+  public bool GetVisible()
+  {
+    return this.visible;
+  }
+
+  [SpecialName]
+  public void SetVisible(bool value)
+  {
+    this.visible = value;
+  }
+
+  [SpecialName]
+  public string GetDescription()
+  {
+    return this.description;
+  }
+
+  [SpecialName]
+  public void SetDescription(string value)
+  {
+    this.description = value;
+  }
+
+  /// <summary>
+  /// Fixed identifier for this step type; it differs from SourceStep's 4004.
+  /// </summary>
+  public override int UniqueId
+  {
+    get
+    {
+      return 4013;
+    }
+  }
+
+  public override string Title
+  {
+    get
+    {
+      return StringDecoder.Decode("ᒻᓎᓐᓞᓕᓊᓛᒉᒮᓡᓙᓛᓎᓜᓜᓒᓘᓗᒉᒬᓘᓗᓍᓒᓝᓒᓘᓗᓊᓕ");
+    }
+  }
+
+  public override string QuickHelpText
+  {
+    get
+    {
+      // The help text is decoded and then passed through TextFormatter on every read, so nothing
+      // is cached between calls.
+      return TextFormatter.a(StringDecoder.Decode("ᒼᓝᓎᓙᓜᓅᒬᓘᓗᓍᓒᓝᓒᓘᓗᓊᓕᓜᓅᒻᓎᓐᓎᓡᒗᓑᓝᓖ"));
+    }
+  }
+
+  public override Icon Icon
+  {
+    get
+    {
+      // Returns the shared static icon, so disposing it would affect every TargetStep.
+      return TargetStep.icon;
+    }
+  }
+
+  /// <summary>
+  /// Each call builds a new edit control tied to this instance.
+  /// </summary>
+  public override StepEditControl CreateStepEditControl(StepArgs args)
+  {
+    return new TargetEditControl(this, args);
+  }
+
+  public override bool IsInMinimalLicenseSet
+  {
+    get
+    {
+      return false;
+    }
+  }
+
+  /// <summary>
+  /// Loads the icon once per type, before the Icon getter can first be read.
+  /// </summary>
+  static TargetStep()
+  {
+    TargetStep.icon = BriraVik.Step.Flow.StepIcons.Icon13();
+  }
+}

@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+using BriraVik.Step;
+
+/// <summary>
+/// Factory for the script steps; it maps the ids 9001 to 9003 to new step instances and exposes the
+/// step and category lists.
+/// </summary>
+public class StepFactory : StepFactoryBase
+{
+    private readonly LinkedList<StepEntry>
+        steps = new LinkedList<StepEntry>( );
+
+    private readonly LinkedList<StepCategory>
+        stepCategories = new LinkedList<StepCategory>( );
+
+    //
+    // Creates a step according to the specified <paramref name="id"/>.
+    //
+    public IStep CreateStep(int id)
+    {
+        // Ids outside 9001 to 9003 are rejected before the switch, so unknown ids always yield
+        // null rather than a step.
+        if (id < 9001 || id > 9003)
+        {
+            return null;
+        }
+
+        switch (id)
+        {
+            case 9003:
+                return new EvaluateStep( );
+
+            case 9001:
+                return new PythonScriptStep( );
+
+            case 9002:
+                return new RunProgramStep( );
+
+            default:
+                return null;
+        }
+    }
+
+    //
+    // Gets a LinkedList containing all possible steps
+    // 
+    public LinkedList<StepEntry>
+        AvailableSteps( )
+    {
+        // Returns the live list, not a copy, so callers that modify it change what this factory
+        // reports.
+        return steps;
+    }
+
+    //
+    // Gets a LinkedList containing all available step categories
+    // 
+    public LinkedList<StepCategory>
+        AvailableCategories( )
+    {
+        return stepCategories;
+    }
+}

@@ -1,0 +1,67 @@
+using System.Collections.Generic;
+using System.Drawing;
+using BriraVik.Step.Text;
+
+public class StepFactory : StepBase
+{
+    private readonly LinkedList<StepDescriptor> availableSteps;
+
+    /// <summary>
+    /// Returns null for any id outside 10001 to 10103 and for ids in that range that have no case.
+    /// </summary>
+    public IStep CreateStep(int id)
+    {
+        if (id < 10001 || id > 10103)
+        {
+            return null;
+        }
+
+        switch (id)
+        {
+            case 10005:
+                return new ConditionStep();
+            case 10006:
+                return new FileStep();
+            case 10001:
+                return new StepBase();
+            case 10002:
+                return new ValueStep();
+            case 10003:
+                return new PathStep();
+            case 10004:
+                return new ListStep();
+            // Ids 10101 to 10103 all create a ListStep with a preset Mode: 10101 gives mode 1,
+            // 10102 mode 0 and 10103 mode 2.
+            case 10101:
+            {
+                ListStep listStep = new ListStep();
+                listStep.Mode = 1;
+                return listStep;
+            }
+            case 10102:
+            {
+                ListStep listStep = new ListStep();
+                listStep.Mode = 0;
+                return listStep;
+            }
+            case 10103:
+            {
+                ListStep listStep = new ListStep();
+                listStep.Mode = 2;
+                return listStep;
+            }
+            default:
+                return null;
+        }
+    }
+
+    /// <summary>
+    /// Returns the stored list itself, so callers that change it also change this factory's list.
+    /// </summary>
+    public LinkedList<StepDescriptor> AvailableSteps()
+    {
+        return this.availableSteps;
+    }
+
+    private static readonly Icon defaultIcon = StepIcons.DefaultIcon;
+}

@@ -1,0 +1,58 @@
+/// <summary>
+/// Step pairing a Key with a Value, with id 11001.
+/// </summary>
+public class KeyValueStep : MacroStep
+{
+    private static System.Drawing.Icon icon;
+
+    private string key;
+    /// <summary>
+    /// This field shares its name with the setter's implicit value parameter, so it must be read
+    /// through this.value.
+    /// </summary>
+    private string value;
+
+    static KeyValueStep()
+    {
+        icon = BriraVik.Step.Variable.StepIcons.KeyValueIcon;
+    }
+
+    public string Key
+    {
+        get { return this.key; }
+        set { this.key = value; }
+    }
+
+    public string Value
+    {
+        get { return this.value; }
+        set { this.value = value; }
+    }
+
+    public KeyValueStep() : base()
+    {
+        this.key = "";
+        this.value = "";
+    }
+
+    public override int UniqueId
+    {
+        get { return  11001; }
+    }
+
+    public override string Title
+    {
+        get { return StringDecryptor.Decrypt("ᒼᓎᓝᒉᒿᓊᓛᓒᓊᓋᓕᓎ"); }
+    }
+
+    public override string Summary
+    {
+        // Key and Value are formatted in that order, as arguments 0 and 1.
+        get { return string.Format(StringDecryptor.Decrypt("ᒼᓎᓝᒉᓟᓊᓛᓒᓊᓋᓕᓎᒉᒋᓤᒙᓦᒋᒉᓝᓘᒉᒋᓤᒚᓦᒋᒗ"), this.Key, this.Value); }
+    }
+
+    public override System.Drawing.Icon Icon
+    {
+        get { return icon; }
+    }
+}

@@ -1,0 +1,279 @@
+/// <summary>
+/// Step that applies Amount to Variable. Its id, 11009, must stay distinct from the other step
+/// kinds, since UniqueId identifies the kind.
+/// </summary>
+public class VariableValueStep : MacroStep, IVariableStep
+{
+    /// <summary>
+    /// Loaded once per type in the static constructor and shared by every instance.
+    /// </summary>
+    private static System.Drawing.Icon icon;
+
+    private string variable;
+    private string amount;
+    private bool useFloatingPoint;
+
+    static VariableValueStep()
+    {
+        // All four variable step kinds use ValueIcon.
+        icon = BriraVik.Step.Variable.StepIcons.ValueIcon;
+    }
+
+    public string Variable
+    {
+        get { return this.variable; }
+        set { this.variable = value; }
+    }
+
+    public string Amount
+    {
+        get { return this.amount; }
+        set { this.amount = value; }
+    }
+
+    public bool UseFloatingPoint
+    {
+        get { return this.useFloatingPoint; }
+        set { this.useFloatingPoint = value; }
+    }
+
+    public string LabelText
+    {
+        get { return StringDecryptor.Decrypt("ᒭᓒᓟᓒᓍᓎᒉᓋᓢᒣ"); }
+    }
+
+    /// <summary>
+    /// Fields start empty rather than null, so Summary formats cleanly for a new step.
+    /// UseFloatingPoint defaults to false.
+    /// </summary>
+    public VariableValueStep() : base()
+    {
+        this.variable = "";
+        this.amount = "";
+    }
+
+    public override int UniqueId
+    {
+        // Fixed per step kind. Changing it changes which kind a stored step maps to.
+        get { return  11009; }
+    }
+
+    public override string Title
+    {
+        get { return StringDecryptor.Decrypt("ᒭᓒᓟᓒᓍᓎᒉᒿᓊᓛᓒᓊᓋᓕᓎ"); }
+    }
+
+    public override string Summary
+    {
+        // Variable and Amount are passed as format arguments. If either was set to null, it
+        // formats as empty text.
+        get { return string.Format(StringDecryptor.Decrypt("ᒭᓒᓟᓒᓍᓎᒉᓟᓊᓛᓒᓊᓋᓕᓎᒉᒋᓤᒙᓦᒋᒉᓋᓢᒉᒋᓤᒚᓦᒋᒗ"), this.Variable, this.Amount); }
+    }
+
+    public override System.Drawing.Icon Icon
+    {
+        get { return icon; }
+    }
+}
+
+/// <summary>
+/// Same settings as VariableValueStep, with its own id, 11008, and its own texts.
+/// </summary>
+public class VariableCounterStep : MacroStep, IVariableStep
+{
+    private static System.Drawing.Icon icon;
+
+    private string variable;
+    private string amount;
+    private bool useFloatingPoint;
+
+    static VariableCounterStep()
+    {
+        icon = BriraVik.Step.Variable.StepIcons.ValueIcon;
+    }
+
+    public string Variable
+    {
+        get { return this.variable; }
+        set { this.variable = value; }
+    }
+
+    public string Amount
+    {
+        get { return this.amount; }
+        set { this.amount = value; }
+    }
+
+    public bool UseFloatingPoint
+    {
+        get { return this.useFloatingPoint; }
+        set { this.useFloatingPoint = value; }
+    }
+
+    public string LabelText
+    {
+        get { return StringDecryptor.Decrypt("ᒶᓞᓕᓝᓒᓙᓕᓢᒉᓠᓒᓝᓑᒣ"); }
+    }
+
+    /// <summary>
+    /// Starts with empty strings, as in the other variable steps.
+    /// </summary>
+    public VariableCounterStep() : base()
+    {
+        this.variable = "";
+        this.amount = "";
+    }
+
+    public override int UniqueId
+    {
+        get { return  11008; }
+    }
+
+    public override string Title
+    {
+        get { return StringDecryptor.Decrypt("ᒶᓞᓕᓝᓒᓙᓕᓢᒉᒿᓊᓛᓒᓊᓋᓕᓎ"); }
+    }
+
+    public override string Summary
+    {
+        get { return string.Format(StringDecryptor.Decrypt("ᒶᓞᓕᓝᓒᓙᓕᓢᒉᓟᓊᓛᓒᓊᓋᓕᓎᒉᒋᓤᒙᓦᒋᒉᓠᓒᓝᓑᒉᒋᓤᒚᓦᒋᒗ"), this.Variable, this.Amount); }
+    }
+
+    public override System.Drawing.Icon Icon
+    {
+        get { return icon; }
+    }
+}
+
+/// <summary>
+/// Variable step with id 11006. It shares ValueIcon, not FlagIcon.
+/// </summary>
+public class VariableFlagStep : MacroStep, IVariableStep
+{
+    private static System.Drawing.Icon icon;
+
+    private string variable;
+    private string amount;
+    private bool useFloatingPoint;
+
+    static VariableFlagStep()
+    {
+        icon = BriraVik.Step.Variable.StepIcons.ValueIcon;
+    }
+
+    public string Variable
+    {
+        get { return this.variable; }
+        set { this.variable = value; }
+    }
+
+    public string Amount
+    {
+        get { return this.amount; }
+        set { this.amount = value; }
+    }
+
+    public bool UseFloatingPoint
+    {
+        get { return this.useFloatingPoint; }
+        set { this.useFloatingPoint = value; }
+    }
+
+    public string LabelText
+    {
+        get { return StringDecryptor.Decrypt("ᒲᓗᓌᓛᓎᓖᓎᓗᓝᒉᓋᓢᒣ"); }
+    }
+
+    public VariableFlagStep() : base()
+    {
+        this.variable = "";
+        this.amount = "";
+    }
+
+    public override int UniqueId
+    {
+        get { return  11006; }
+    }
+
+    public override string Title
+    {
+        get { return StringDecryptor.Decrypt("ᒲᓗᓌᓛᓎᓖᓎᓗᓝᒉᒿᓊᓛᓒᓊᓋᓕᓎ"); }
+    }
+
+    public override string Summary
+    {
+        get { return string.Format(StringDecryptor.Decrypt("ᒲᓗᓌᓛᓎᓖᓎᓗᓝᒉᓟᓊᓛᓒᓊᓋᓕᓎᒉᒋᓤᒙᓦᒋᒉᓋᓢᒉᒋᓤᒚᓦᒋᒗ"), this.Variable, this.Amount); }
+    }
+
+    public override System.Drawing.Icon Icon
+    {
+        get { return icon; }
+    }
+}
+
+/// <summary>
+/// Variable step with id 11007. Apart from the id and texts, it is built the same as the other
+/// three.
+/// </summary>
+public class VariableLoopStep : MacroStep, IVariableStep
+{
+    private static System.Drawing.Icon icon;
+
+    private string variable;
+    private string amount;
+    private bool useFloatingPoint;
+
+    static VariableLoopStep()
+    {
+        icon = BriraVik.Step.Variable.StepIcons.ValueIcon;
+    }
+
+    public string Variable
+    {
+        get { return this.variable; }
+        set { this.variable = value; }
+    }
+
+    public string Amount
+    {
+        get { return this.amount; }
+        set { this.amount = value; }
+    }
+
+    public bool UseFloatingPoint
+    {
+        get { return this.useFloatingPoint; }
+        set { this.useFloatingPoint = value; }
+    }
+
+    public string LabelText
+    {
+        get { return StringDecryptor.Decrypt("ᒭᓎᓌᓛᓎᓖᓎᓗᓝᒉᓋᓢᒣ"); }
+    }
+
+    public VariableLoopStep() : base()
+    {
+        this.variable = "";
+        this.amount = "";
+    }
+
+    public override int UniqueId
+    {
+        get { return  11007; }
+    }
+
+    public override string Title
+    {
+        get { return StringDecryptor.Decrypt("ᒭᓎᓌᓛᓎᓖᓎᓗᓝᒉᒿᓊᓛᓒᓊᓋᓕᓎ"); }
+    }
+
+    public override string Summary
+    {
+        get { return string.Format(StringDecryptor.Decrypt("ᒭᓎᓌᓛᓎᓖᓎᓗᓝᒉᓟᓊᓛᓒᓊᓋᓕᓎᒉᒋᓤᒙᓦᒋᒉᓋᓢᒉᒋᓤᒚᓦᒋᒗ"), this.Variable, this.Amount); }
+    }
+
+    public override System.Drawing.Icon Icon
+    {
+        get { return icon; }
+    }
+}

@@ -1,0 +1,49 @@
+/// <summary>
+/// Step holding a single Text value. It has id 11004 and uses TextIcon.
+/// </summary>
+public class TextStep : MacroStep
+{
+    private static System.Drawing.Icon icon;
+
+    private string text;
+
+    static TextStep()
+    {
+        icon = BriraVik.Step.Variable.StepIcons.TextIcon;
+    }
+
+    public string Text
+    {
+        get { return this.text; }
+        set { this.text = value; }
+    }
+
+    /// <summary>
+    /// Text starts empty, so Summary never formats a null value unless one is set later.
+    /// </summary>
+    public TextStep() : base()
+    {
+        this.text = "";
+    }
+
+    public override int UniqueId
+    {
+        get { return  11004; }
+    }
+
+    public override string Title
+    {
+        get { return StringDecryptor.Decrypt("ᒼᓊᓟᓎᒉᒿᓊᓛᓒᓊᓋᓕᓎᓜᒉᓝᓘᒉᓊᒉᒯᓒᓕᓎ"); }
+    }
+
+    public override string Summary 
+    {
+        // Text is the only format argument.
+        get { return string.Format(StringDecryptor.Decrypt("ᒼᓊᓟᓎᒉᓌᓞᓛᓛᓎᓗᓝᒉᓟᓊᓕᓞᓎᓜᒉᓘᓏᒉᓟᓊᓛᓒᓊᓋᓕᓎᓜᒉᓝᓘᒉᒋᓤᒙᓦᒋᒗ"), this.Text); }
+    }
+
+    public override System.Drawing.Icon Icon
+    {
+        get { return icon; }
+    }
+}

@@ -1,0 +1,17 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Three ints in A, B, C order.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct AbcWidths
+{
+    // Fields
+    public int A;
+    public int B;
+    public int C;
+}

@@ -1,0 +1,18 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Four ints, with Callback first.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct AnimationPlayParams
+{
+    // Fields
+    public int Callback;
+    public int From;
+    public int To;
+    public int Speed;
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// DeviceContext is a handle that follows the rectangle.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct AnimationUpdateParams
+{
+    // Fields
+    public int Callback;
+    public ListNode Rectangle;
+    public IntPtr DeviceContext;
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Rectangle is an embedded ListNode that follows Edge.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct AppBarData
+{
+    // Fields
+    public int Size;
+    public IntPtr Window;
+    public int CallbackMessage;
+    public int Edge;
+    public ListNode Rectangle;
+    public int Param;
+}

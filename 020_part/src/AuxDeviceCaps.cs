@@ -1,0 +1,21 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// ProductName is inlined as 32 characters.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct AuxDeviceCaps
+{
+    // Fields
+    public short ManufacturerId;
+    public short ProductId;
+    public int DriverVersion;
+    [MarshalAs(UnmanagedType.ByValTStr, SizeConst=32)]
+    public string ProductName;
+    public short Technology;
+    public int Support;
+}

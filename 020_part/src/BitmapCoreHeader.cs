@@ -1,0 +1,19 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Four shorts follow the int Size.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct BitmapCoreHeader
+{
+    // Fields
+    public int Size;
+    public short Width;
+    public short Height;
+    public short Planes;
+    public short BitCount;
+}

@@ -1,0 +1,16 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// A single RgbTriple follows the core header.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct BitmapCoreInfo
+{
+    // Fields
+    public BitmapCoreHeader Header;
+    public RgbTriple Colors;
+}

@@ -1,0 +1,16 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// A single colour entry follows the header.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct BitmapInfo
+{
+    // Fields
+    public BitmapInfoHeader Header;
+    public RgbQuad Colors;
+}

@@ -1,0 +1,18 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Four ints in left, top, right, bottom order.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct Bounds
+{
+    // Fields
+    public int Left;
+    public int Top;
+    public int Right;
+    public int Bottom;
+}

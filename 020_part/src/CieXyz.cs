@@ -1,0 +1,17 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Three ints.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct CieXyz
+{
+    // Fields
+    public int X;
+    public int Y;
+    public int Z;
+}

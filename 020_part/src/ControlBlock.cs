@@ -1,0 +1,16 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// A pair of ints, X then Y, embedded in several structs here.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct ControlBlock
+{
+    // Fields
+    public int X;
+    public int Y;
+}

@@ -1,0 +1,18 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Four 16-bit fields; Format comes last.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct DdeAdvise
+{
+    // Fields
+    public short Reserved;
+    public short DeferUpdate;
+    public short AckRequired;
+    public short Format;
+}

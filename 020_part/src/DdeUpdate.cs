@@ -1,0 +1,22 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Data follows the six shorts in declaration order.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct DdeUpdate
+{
+    // Fields
+    public short Unused;
+    public short Ack;
+    public short Release;
+    public short Reserved;
+    public short AckRequired;
+    public short Format;
+    [MarshalAs(UnmanagedType.ByValArray, SizeConst=1)]
+    public byte Data;
+}

@@ -1,0 +1,17 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Both strings marshal as pointers that follow Size.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct DocInfo
+{
+    // Fields
+    public int Size;
+    public string DocumentName;
+    public string Output;
+}

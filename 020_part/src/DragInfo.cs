@@ -1,0 +1,19 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// FileList marshals as a string pointer.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct DragInfo
+{
+    // Fields
+    public int Size;
+    public ControlBlock Point;
+    public int NonClient;
+    public string FileList;
+    public int KeyState;
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// The two handles come before Flags and Count.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct HandlePairInfo
+{
+    // Fields
+    public IntPtr FirstHandle;
+    public IntPtr SecondHandle;
+    public int Flags;
+    public int Count;
+}

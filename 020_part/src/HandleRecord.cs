@@ -1,0 +1,20 @@
+using System;
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Sequential layout; reordering the fields changes the native layout.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct HandleRecord
+{
+    // Fields
+    public int Size;
+    public int Flags;
+    public int Type;
+    public IntPtr FirstHandle;
+    public IntPtr SecondHandle;
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// A handle followed by an int value; the handle's size follows the platform pointer size.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct HandleValue
+{
+    // Fields
+    public IntPtr Handle;
+    public int Value;
+}

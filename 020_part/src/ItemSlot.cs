@@ -1,0 +1,16 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Item is embedded by value and followed by Slot.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct ItemSlot
+{
+    // Fields
+    public IntegerPair Item;
+    public int Slot;
+}

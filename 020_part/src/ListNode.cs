@@ -1,0 +1,18 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// A rectangle in left, top, right, bottom order, used by many structs here.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct ListNode
+{
+    // Fields
+    public int Left;
+    public int Top;
+    public int Right;
+    public int Bottom;
+}

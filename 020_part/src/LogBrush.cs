@@ -1,0 +1,17 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Three ints in style, color, hatch order.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct LogBrush
+{
+    // Fields
+    public int Style;
+    public int Color;
+    public int Hatch;
+}

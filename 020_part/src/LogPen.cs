@@ -1,0 +1,17 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Width is an embedded ControlBlock of two ints, so Color sits at offset 12.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct LogPen
+{
+    // Fields
+    public int Style;
+    public ControlBlock Width;
+    public int Color;
+}

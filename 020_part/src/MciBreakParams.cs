@@ -1,0 +1,18 @@
+using System;
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// BreakWindow is a handle and is the last field.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct MciBreakParams
+{
+    // Fields
+    public int Callback;
+    public int VirtualKey;
+    public IntPtr BreakWindow;
+}

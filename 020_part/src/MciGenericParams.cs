@@ -1,0 +1,15 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Callback only; the other parameter blocks begin with this same field.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct MciGenericParams
+{
+    // Fields
+    public int Callback;
+}

@@ -1,0 +1,17 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Callback, then the from and to positions.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct MciRecordParams
+{
+    // Fields
+    public int Callback;
+    public int From;
+    public int To;
+}

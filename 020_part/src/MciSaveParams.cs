@@ -1,0 +1,16 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// FileName marshals as a string pointer.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct MciSaveParams
+{
+    // Fields
+    public int Callback;
+    public string FileName;
+}

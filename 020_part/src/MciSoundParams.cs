@@ -1,0 +1,16 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// SoundName marshals as a string pointer.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct MciSoundParams
+{
+    // Fields
+    public int Callback;
+    public string SoundName;
+}

@@ -1,0 +1,18 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Track is a short and is the last field.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct MciStatusParams
+{
+    // Fields
+    public int Callback;
+    public int Return;
+    public int Item;
+    public short Track;
+}

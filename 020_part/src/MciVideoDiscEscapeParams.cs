@@ -1,0 +1,16 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Command marshals as a string pointer.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct MciVideoDiscEscapeParams
+{
+    // Fields
+    public int Callback;
+    public string Command;
+}

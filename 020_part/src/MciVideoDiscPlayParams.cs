@@ -1,0 +1,18 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Speed follows the range.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct MciVideoDiscPlayParams
+{
+    // Fields
+    public int Callback;
+    public int From;
+    public int To;
+    public int Speed;
+}

@@ -1,0 +1,19 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Parameters follows the three ints.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct MidiEvent
+{
+    // Fields
+    public int DeltaTime;
+    public int StreamId;
+    public int Event;
+    [MarshalAs(UnmanagedType.ByValArray, SizeConst=1)]
+    public int Parameters;
+}

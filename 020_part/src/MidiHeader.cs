@@ -1,0 +1,22 @@
+using System;
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Data marshals as a string pointer and is the first field.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct MidiHeader
+{
+    // Fields
+    public string Data;
+    public int BufferLength;
+    public int BytesRecorded;
+    public int User;
+    public int Flags;
+    public int Next;
+    public int Reserved;
+}

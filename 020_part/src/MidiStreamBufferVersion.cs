@@ -1,0 +1,18 @@
+using System;
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Three ints.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct MidiStreamBufferVersion
+{
+    // Fields
+    public int Version;
+    public int ManufacturerId;
+    public int OemVersion;
+}

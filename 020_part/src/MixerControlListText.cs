@@ -1,0 +1,18 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Name is inlined as 64 characters after the two ints.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct MixerControlListText
+{
+    // Fields
+    public int Param1;
+    public int Param2;
+    [MarshalAs(UnmanagedType.ByValTStr, SizeConst=64)]
+    public string Name;
+}

@@ -1,0 +1,15 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// A single signed int value.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct MixerControlSigned
+{
+    // Fields
+    public int Value;
+}

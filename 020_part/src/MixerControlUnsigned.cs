@@ -1,0 +1,15 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// The value is held in a signed int.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct MixerControlUnsigned
+{
+    // Fields
+    public int Value;
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Two ints: Type, then Value.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct MmTime
+{
+    // Fields
+    public int Type;
+    public int Value;
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Five ints.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct MmioChunkInfo
+{
+    // Fields
+    public int ChunkId;
+    public int ChunkSize;
+    public int FormType;
+    public int DataOffset;
+    public int Flags;
+}

@@ -1,0 +1,18 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Two string pointers followed by two ints.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct NameMapping
+{
+    // Fields
+    public string OldPath;
+    public string NewPath;
+    public int OldPathLength;
+    public int NewPathLength;
+}

@@ -1,0 +1,54 @@
+using System;
+#region Using directives
+
+using System.Runtime.InteropServices;
+
+#endregion
+
+/// <summary>
+/// Static entry points into Netapi32, in a class that is never instantiated directly.
+/// </summary>
+public abstract class NetApi
+{
+    // Methods
+    protected NetApi() {}
+    /// <summary>
+    /// The buffer is passed as an int here, so its value is a 32-bit address.
+    /// </summary>
+    [DllImport("Netapi32", EntryPoint="NetApiBufferFree", CallingConvention=CallingConvention.Winapi)]
+    public static extern int BufferFree(int buffer);
+    [DllImport("Netapi32", EntryPoint="NetRemoteTOD", CallingConvention=CallingConvention.Winapi)]
+    public static extern int RemoteTimeOfDay(IntPtr serverName, int buffer);
+    [DllImport("Netapi32", EntryPoint="NetUserChangePassword", CallingConvention=CallingConvention.Winapi)]
+    public static extern int ChangePassword(IntPtr domainName, IntPtr userName, byte oldPassword, byte newPassword);
+    /// <summary>
+    /// Buffer, entriesRead and totalEntries are written by the native side and read back through
+    /// ref.
+    /// </summary>
+    [DllImport("Netapi32", EntryPoint="NetUserGetGroups", CallingConvention=CallingConvention.Winapi)]
+    public static extern int GetGroups(IntPtr serverName, byte userName, int level, ref int buffer, int preferredMaxLength, ref int entriesRead, ref int totalEntries);
+    [DllImport("Netapi32", EntryPoint="NetUserGetInfo", CallingConvention=CallingConvention.Winapi)]
+    public static extern int GetUserInfo(IntPtr serverName, byte userName, int level, ref int buffer);
+    /// <summary>
+    /// This has the same output pattern as GetGroups, with an extra flags argument placed before
+    /// the buffer.
+    /// </summary>
+    [DllImport("Netapi32", EntryPoint="NetUserGetLocalGroups", CallingConvention=CallingConvention.Winapi)]
+    public static extern int GetLocalGroups(IntPtr serverName, byte userName, int level, int flags, ref int buffer, int preferredMaxLength, ref int entriesRead, ref int totalEntries);
+    [DllImport("Netapi32", EntryPoint="NetWkstaGetInfo", CallingConvention=CallingConvention.Winapi)]
+    public static extern int GetWorkstationInfo(IntPtr serverName, int level, IntPtr buffer);
+    [DllImport("Netapi32", EntryPoint="NetWkstaUserGetInfo", CallingConvention=CallingConvention.Winapi)]
+    public static extern int GetWorkstationUserInfo(IntPtr reserved, int level, IntPtr buffer);
+    /// <summary>
+    /// ParameterError is written back by the native side through ref.
+    /// </summary>
+    [DllImport("netapi32", EntryPoint="NetUserAdd", CallingConvention=CallingConvention.Winapi)]
+    public static extern int AddUser(IntPtr serverName, int level, ref UserInfo buffer, ref int parameterError);
+    /// <summary>
+    /// TotalEntries tells the native side how many entries to read from buffer.
+    /// </summary>
+    [DllImport("netapi32", EntryPoint="NetLocalGroupDelMembers", CallingConvention=CallingConvention.Winapi)]
+    public static extern int DeleteLocalGroupMembers(int serverName, int groupName, int level, ref SingleCount buffer, int totalEntries);
+    [DllImport("netapi32", EntryPoint="NetLocalGroupGetMembers", CallingConvention=CallingConvention.Winapi)]
+    public static extern int GetLocalGroupMembers(int serverName, int groupName, int level, int buffer, int preferredMaxLength, int entriesRead, int totalEntries, int resumeHandle);
+}

@@ -1,0 +1,16 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Metrics is embedded by value, followed by Signature.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct NewTextMetricEx
+{
+    // Fields
+    public NewTextMetric Metrics;
+    public FontSignature Signature;
+}

@@ -1,0 +1,17 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// This has the same layout as OverlaySaveParams.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct OverlayLoadParams
+{
+    // Fields
+    public int Callback;
+    public string FileName;
+    public ListNode Rectangle;
+}

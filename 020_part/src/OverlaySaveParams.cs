@@ -1,0 +1,17 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// FileName marshals as a pointer placed before the rectangle.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct OverlaySaveParams
+{
+    // Fields
+    public int Callback;
+    public string FileName;
+    public ListNode Rectangle;
+}

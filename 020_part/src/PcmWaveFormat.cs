@@ -1,0 +1,16 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Format is embedded by value and followed by BitsPerSample.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct PcmWaveFormat
+{
+    // Fields
+    public WaveFormat Format;
+    public short BitsPerSample;
+}

@@ -1,0 +1,16 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Two fixed-point values, X then Y.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct PointFixed
+{
+    // Fields
+    public FixedPoint X;
+    public FixedPoint Y;
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Points is a single embedded PointFixed after the two shorts.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct PolyCurve
+{
+    // Fields
+    public short Type;
+    public short PointCount;
+    public PointFixed Points;
+}

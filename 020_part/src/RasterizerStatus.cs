@@ -1,0 +1,18 @@
+using System;
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Three 16-bit fields.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct RasterizerStatus
+{
+    // Fields
+    public short Size;
+    public short Flags;
+    public short LanguageId;
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Buffer follows the embedded header directly.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct RegionData
+{
+    // Fields
+    public RegionDataHeader Header;
+    public byte Buffer;
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Bounds is an embedded ListNode following four ints.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct RegionDataHeader
+{
+    // Fields
+    public int Size;
+    public int Type;
+    public int Count;
+    public int RegionSize;
+    public ListNode Bounds;
+}

@@ -1,0 +1,17 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Blue comes first and red last, 3 bytes with no reserved byte.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct RgbTriple
+{
+    // Fields
+    public byte Blue;
+    public byte Green;
+    public byte Red;
+}

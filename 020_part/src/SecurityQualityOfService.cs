@@ -1,0 +1,18 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// The two shorts between the ints keep EffectiveOnly aligned at offset 8.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct SecurityQualityOfService
+{
+    // Fields
+    public int Length;
+    public short ImpersonationLevel;
+    public short ContextTrackingMode;
+    public int EffectiveOnly;
+}

@@ -1,0 +1,16 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Two 16-bit coordinates packed in sequence, 4 bytes in all.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct ShortPoint
+{
+    // Fields
+    public short X;
+    public short Y;
+}

@@ -1,0 +1,17 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// The byte flag follows the two shorts, so sequential layout pads the struct past 5 bytes.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct ShortPointFlag
+{
+    // Fields
+    public short X;
+    public short Y;
+    public byte Flag;
+}

@@ -1,0 +1,16 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Width and height as ints.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct Size
+{
+    // Fields
+    public int Width;
+    public int Height;
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Two handles in service-then-topic order.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct StringHandlePair
+{
+    // Fields
+    public IntPtr Service;
+    public IntPtr Topic;
+}

@@ -1,0 +1,16 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Two ints, minimum then maximum.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct TimeCaps
+{
+    // Fields
+    public int PeriodMinimum;
+    public int PeriodMaximum;
+}

@@ -1,0 +1,16 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// Exclude is an embedded ListNode that follows Size.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct TrackPopupParams
+{
+    // Fields
+    public int Size;
+    public ListNode Exclude;
+}

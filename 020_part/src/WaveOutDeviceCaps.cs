@@ -1,0 +1,25 @@
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// ProductName is inlined as 32 characters.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct WaveOutDeviceCaps
+{
+    // Fields
+    public short ManufacturerId;
+    public short ProductId;
+    public int DriverVersion;
+    [MarshalAs(UnmanagedType.ByValTStr, SizeConst=32)]
+    public string ProductName;
+    public int Formats;
+    /// <summary>
+    /// The short Channels comes before the int Support, so padding is inserted between them.
+    /// </summary>
+    public short Channels;
+    public int Support;
+}

@@ -1,0 +1,30 @@
+using System;
+using System.Runtime.InteropServices;
+#region Using directives
+
+
+#endregion
+
+/// <summary>
+/// WindowProcedure is held as an int here, not as an IntPtr.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct WindowClassEx
+{
+    // Fields
+    public int Size;
+    public int Style;
+    public int WindowProcedure;
+    public int ClassExtra;
+    public int WindowExtra;
+    public IntPtr Instance;
+    public IntPtr Icon;
+    public IntPtr Cursor;
+    public IntPtr Background;
+    /// <summary>
+    /// MenuName and ClassName marshal as string pointers between Background and SmallIcon.
+    /// </summary>
+    public string MenuName;
+    public string ClassName;
+    public IntPtr SmallIcon;
+}
