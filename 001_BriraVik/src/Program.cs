@@ -11,6 +11,11 @@ using BriraVik;
 static partial class Program
 {
     /// <summary>
+    /// The main window, which also takes the command lines of later starts.
+    /// </summary>
+    static BriraVik.MacroBuilder.MainForm mo;
+
+    /// <summary>
     /// Declared without SetLastError, so a failure is seen only through the ignored return value;
     /// the surrounding try also absorbs an entry point that is missing on older systems.
     /// </summary>
@@ -35,6 +40,9 @@ static partial class Program
             }
         }
         catch { }
+
+        // The embedded resources are missing: their lookups get an empty set before any form asks.
+        AppDomain.CurrentDomain.ResourceResolve += new ResolveEventHandler(MissingResources.Resolve);
 
         //Specify the handles for unhandled exceptions
         Application.ThreadException += new ThreadExceptionEventHandler(Application_ThreadException);
@@ -65,7 +73,7 @@ static partial class Program
         try
         {
             //Create the Main Form
-            mo = new BriraVik.MainForm();
+            mo = new BriraVik.MacroBuilder.MainForm();
         }
         catch (StartupFailureException smdex)
         {

@@ -21,6 +21,12 @@ public class XmlEntryStore
     /// </summary>
     private static XmlEntryStore applicationConfiguration = new XmlEntryStore();
 
+    private XmlEntryStore()
+    {
+        this.configFullPath = Path.Combine(AppDataPaths.AppDataFolder, "Rectangles.xml");
+        this.lockedRectangles = new Dictionary<string, Extent>();
+    }
+
     public static XmlEntryStore Instance()
     {
         return applicationConfiguration;

@@ -40,9 +40,11 @@ namespace BriraVik.Launcher
                 Process process = new Process();
                 process.StartInfo.Arguments = args.ToString();
 
-                // Lowercasing makes the replace match however the file name is cased on disk.
-                string fullFilePath = Application.ExecutablePath.ToLower();
-                string modFile = fullFilePath.Replace("briravik.launcher.exe", "BriraVik.exe");
+                // Lowercasing makes the replace match however the file name is cased on disk. Only
+                // the file name is lowercased: the folder keeps its case where paths have one.
+                string fullFilePath = Application.ExecutablePath;
+                string modFile = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(fullFilePath),
+                    System.IO.Path.GetFileName(fullFilePath).ToLower().Replace("briravik.launcher.exe", "BriraVik.exe"));
 
                 // An unchanged path means the launcher is not named briravik.launcher.exe, so
                 // starting it would relaunch itself.

@@ -1,6 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
 
+namespace BriraVik.Win32Api;
+
 /// <summary>
 /// Fields marshal in the order declared because C# structs default to sequential layout.
 /// Reordering, adding or removing a field moves every later offset the native side reads.
@@ -53,7 +55,7 @@ public struct Extent
 public struct Placement
 {
     public StatsBlock Origin;
-    public ExtentRecord Extent;
+    public Extent Extent;
 }
 public struct ByteQuad
 {
@@ -345,7 +347,7 @@ public struct StatsWrapper
     public StatsBlock Bounds;
     public int Extra;
 }
-public struct HandleRecord
+public struct HandleSizeRecord
 {
     public IntPtr Handle;
     public int Size;

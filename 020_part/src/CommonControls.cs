@@ -1,6 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
 
+namespace BriraVik.Win32Api;
+
 public abstract class CommonControls
 {
     [DllImport("COMCTL32", EntryPoint = "ImageList_AddIcon")]

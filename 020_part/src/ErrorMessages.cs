@@ -1,5 +1,7 @@
 using System;
 
+namespace BriraVik.Win32Api;
+
     public static class ErrorMessages
     {
         //

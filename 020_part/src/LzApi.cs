@@ -3,6 +3,8 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Text;
 
+namespace BriraVik.Win32Api;
+
 /// <summary>
 /// Declarations for the LZ expansion functions. File handles are plain integers or IntPtr as
 /// declared.

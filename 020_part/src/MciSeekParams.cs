@@ -1,4 +1,6 @@
 using System.Runtime.InteropServices;
+
+namespace BriraVik.Win32Api;
 #region Using directives
 
 

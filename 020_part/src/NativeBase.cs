@@ -1,3 +1,5 @@
+namespace BriraVik.Win32Api;
+
 /// <summary>
 /// Base type with only a protected constructor, so it can be created only through a derived class.
 /// </summary>

@@ -3,6 +3,8 @@ using System;
 
 using System.Runtime.InteropServices;
 
+namespace BriraVik.Win32Api;
+
 #endregion
 
 /// <summary>

@@ -1,6 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
 
+namespace BriraVik.Win32Api;
+
 public abstract class OleNative
 {
     /// <summary>

@@ -1,5 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
+
+namespace BriraVik.Win32Api;
 #region Using directives
 
 

@@ -2,6 +2,8 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
+namespace BriraVik.Win32Api;
+
 /// <summary>
 /// Declarations only. The class is abstract and every member is static, so it is used without an
 /// instance.

@@ -4,6 +4,8 @@ using System;
 using System.Runtime.InteropServices;
 using System.Text;
 
+namespace BriraVik.Win32Api;
+
 #endregion
 
 /// <summary>

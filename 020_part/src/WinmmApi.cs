@@ -3,6 +3,8 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Text;
 
+namespace BriraVik.Win32Api;
+
 /// <summary>
 /// Multimedia declarations. Most calls return an MMRESULT-style code where zero means success.
 /// </summary>

@@ -1,0 +1,55 @@
+using System;
+using System.Windows.Forms;
+
+namespace BriraVik.MacroBuilder;
+
+public partial class MainForm
+{
+    public MainForm()
+    {
+        InitializeComponent();
+        // The window settings are read before the window is shown, so OnLoad can restore them.
+        SettingsPersistence.LoadAll();
+    }
+
+    protected override void OnLoad(EventArgs e)
+    {
+        WindowHelper.RestoreWindowState(MainWindowSettings.Instance(), this);
+        base.OnLoad(e);
+    }
+
+    protected override void OnFormClosed(FormClosedEventArgs e)
+    {
+        WindowHelper.SaveWindowState(MainWindowSettings.Instance(), this);
+        SettingsPersistence.SaveAll();
+        base.OnFormClosed(e);
+    }
+
+    /// <summary>
+    /// Runs with the command line of a later start of the program.
+    /// </summary>
+    public void ProcessCommandLineParameters(string[] parameters)
+    {
+    }
+
+    /// <summary>
+    /// Called from run threads: the message is handled on the window's own thread.
+    /// </summary>
+    public void SendMessageToMainThread(MacroMessageEventArgs message)
+    {
+        if (InvokeRequired)
+        {
+            BeginInvoke(new Action<MacroMessageEventArgs>(SendMessageToMainThread), message);
+            return;
+        }
+        if (message.Code == MessageCode.UPDATE_MACRO_EXECUTION_STATUS)
+        {
+            toolStripLabel1.Text = message.StatusText;
+        }
+    }
+
+    private void OnExitClick(object sender, EventArgs e)
+    {
+        Close();
+    }
+}
