@@ -9,3 +9,6 @@ global using MessageCode = MacroMessageEventArgs.MessageType;
 global using DebugEventCode = DebugEventArgs.DebugEventType;
 global using IMainView = IMainThread;
 global using PaneState = IStepTemplateStore;
+global using ExecutionContext = IExecutionContext;
+global using ExecutionResult = StepResult;
+global using IStepEditArgs = IVariableContainer;

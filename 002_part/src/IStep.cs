@@ -59,6 +59,7 @@ public interface IStep
   /// <summary>
   /// Names where to jump if the step fails.
   /// </summary>
+  FailureActionType FailureAction{ get; set; }
   string OnFailureGoto{ get; set; }
   /// <summary>
   /// The variable named here is set to the value below on failure.

@@ -5,7 +5,6 @@ using System.Xml;
 using BriraVik.Common.PersonalKnowledge;
 using BriraVik.Exceptions;
 using BriraVik.Exceptions.Base;
-using BriraVik.Exceptions.Common;
 
 public abstract class MacroStep : IStep
 {
@@ -44,7 +43,7 @@ public abstract class MacroStep : IStep
         // Shared settings are copied through the properties first, and then the fields are copied
         // by value.
         CopyStepSettings((IStep)this, (IStep)obj);
-        ObjectUtility.CopyValueToFields(this, obj);
+        FieldCopier.CopyMarkedFields(this, obj);
 
         return (IStep)obj;
     }
@@ -146,8 +145,8 @@ public abstract class MacroStep : IStep
 
     public void LoadFields(XmlElement element)
     {
-        // Child elements may come in any order. Names that match none of the branches are skipped
-        // without error.
+        // Child elements may come in any order. Names that match none of the branches are handed to
+        // LoadFieldWithoutSaveAttr, which subclasses override for their own elements.
         foreach (XmlElement elementChilled in element.ChildNodes)
         {
             string name = elementChilled.Name;
@@ -235,7 +234,25 @@ public abstract class MacroStep : IStep
             {
                 this.OnFailureVariableValue = elementChilled.InnerText;
             }
+            else
+            {
+                LoadFieldWithoutSaveAttr(elementChilled);
+            }
         }
+    }
+
+    /// <summary>
+    /// Writes the shared settings, then the subclass's own elements.
+    /// </summary>
+    public void Save(XmlElement root)
+    {
+        SaveFields(root);
+        SaveFieldsWithoutSaveAttribute(root);
+    }
+
+    public void Load(XmlElement root)
+    {
+        LoadFields(root);
     }
 
     /// <summary>

@@ -3,16 +3,16 @@ using System.Collections.Generic;
 /// <summary>
 /// This class records all assembly's StepFactory class to load from.
 /// </summary>
-public class StepFactoryRegistry : StepFactoryBase
+public class StepFactoryRegistry : IStepFactory
 {
-    List<IStepFactory> stepFactories = new List<IStepFactory>();
-    public List<IStepFactory> AssemblyStepFactories { get { return stepFactories; } }
+    List<IStepFactoryAssembly> stepFactories = new List<IStepFactoryAssembly>();
+    public List<IStepFactoryAssembly> AssemblyStepFactories { get { return stepFactories; } }
 
     public IStep CreateStep(int id)
     {
         // Factories are asked in list order, and the first one to return a non-null step wins. The
         // order of the list therefore matters when two factories accept the same id.
-        foreach (IStepFactory stepFactory in stepFactories)
+        foreach (IStepFactoryAssembly stepFactory in stepFactories)
         {
             IStep step = stepFactory.CreateStep(id);
             if (step != null)
