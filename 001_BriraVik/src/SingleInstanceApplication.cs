@@ -23,6 +23,14 @@ internal class SingleInstanceApplication : WindowsFormsApplicationBase
         string[] args = System.Environment.GetCommandLineArgs();
         string[] commandLine = new string[args.Length - 1];
         System.Array.Copy(args, 1, commandLine, 0, commandLine.Length);
+        // The first start's own arguments go the same way as a later start's, once the window shows.
+        if (commandLine.Length > 0)
+        {
+            form.Shown += delegate
+            {
+                OnStartupNextInstance(new StartupNextInstanceEventArgs(new System.Collections.ObjectModel.ReadOnlyCollection<string>(commandLine), false));
+            };
+        }
         Run(commandLine);
     }
 }

@@ -3,7 +3,9 @@ public partial class DebugEventArgs
   #region Types
   public enum DebugEventType
   {
-    ExecutionThreadEnded
+    ExecutionThreadEnded,
+    BreakpointReached,
+    StepExecuted
   }
   #endregion // Types
 

@@ -12,5 +12,24 @@ public partial class MacroMessageEventArgs
 
   #region Fields
   private readonly MessageCode code;
+  private string oldFolder = "";
+  private string oldName = "";
   #endregion // Fields
+
+  #region Properties
+  /// <summary>
+  /// Where a renamed macro was before the rename.
+  /// </summary>
+  public string OldFolder
+  {
+    get{ return oldFolder; }
+    set{ oldFolder = value; }
+  }
+
+  public string OldName
+  {
+    get{ return oldName; }
+    set{ oldName = value; }
+  }
+  #endregion // Properties
 }

@@ -153,7 +153,11 @@ public partial class CacheFileLoader
     {
         foreach (XmlElement element in section.ChildNodes)
         {
-            this.itemFiles.Add(element.GetAttribute("Path"));
+            // A second load keeps one entry per folder.
+            if (!this.itemFiles.Contains(element.GetAttribute("Path")))
+            {
+                this.itemFiles.Add(element.GetAttribute("Path"));
+            }
         }
     }
 

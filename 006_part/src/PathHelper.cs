@@ -27,6 +27,14 @@ public static class PathHelper
     }
 
     /// <summary>
+    /// Turns every backslash and forward slash into this system's directory separator.
+    /// </summary>
+    public static string ConvertDirectorySeparators(string path)
+    {
+        return path.Replace('\\', Path.DirectorySeparatorChar).Replace('/', Path.DirectorySeparatorChar);
+    }
+
+    /// <summary>
     /// Builds a key from profile, root folder and form name joined by '@'; path separators and
     /// colons in the folder are turned into '_' so the key holds no path characters.
     /// </summary>

@@ -44,11 +44,11 @@ public partial class LoggingOptions : MacroSchedulerBase, IDisposable {
 			throw ExceptionFactory.CreateMMDBaseException(LiteralResolver.Decode("ᒾᓗᓊᓋᓕᓎᒉᓝᓘᒉᓌᓛᓎᓊᓝᓎᒉᓊᒉᓌᓘᓖᓖᓞᓗᓒᓌᓊᓝᓒᓘᓗᒉᓌᓑᓊᓗᓗᓎᓕᒉᓏᓘᓛᒉᒶᓊᓌᓛᓘᒶᒭᒗᒱᓘᓘᓔᒗᓍᓕᓕᒗᒉᓀᓒᓗᓍᓘᓠᒉᓝᓛᓒᓐᓐᓎᓛᓜᒉᓊᓛᓎᒉᓍᓒᓜᓊᓋᓕᓎᓍᒗ"));
 		}
 		
-		if (!NativeHookApi.CreateTimer(timerFrequency, GetHookId())) {
+		if (!MacroHookNative.InitMessagingProtocol(timerFrequency, GetHookId())) {
 			throw ExceptionFactory.CreateMMDBaseException(LiteralResolver.Decode("ᒾᓗᓊᓋᓕᓎᒉᓝᓘᒉᓒᓗᓒᓝᓒᓊᓕᓒᓣᓎᒉᒶᓊᓌᓛᓘᒶᒭᒗᒱᓘᓘᓔᒗᓍᓕᓕᒗᒉᓀᓒᓗᓍᓘᓠᒉᓝᓛᓒᓐᓐᓎᓛᓜᒉᓊᓛᓎᒉᓍᓒᓜᓊᓋᓕᓎᓍᒗ"));
 		}
 
-		if (!NativeHookApi.StartListening()) {
+		if (!MacroHookNative.StartWindowListener()) {
 			throw ExceptionFactory.CreateMMDBaseException(LiteralResolver.Decode("ᒾᓗᓊᓋᓕᓎᒉᓝᓘᒉᓜᓝᓊᓛᓝᒉᓝᓑᓎᒉᓠᓒᓗᓍᓘᓠᒉᓕᓒᓜᓝᓎᓗᓎᓛᒗᒉᓀᓒᓗᓍᓘᓠᒉᓝᓛᓒᓐᓐᓎᓛᓜᒉᓊᓛᓎᒉᓍᓒᓜᓊᓋᓕᓎᓍᒗ"));
 		}
 
@@ -64,7 +64,7 @@ public partial class LoggingOptions : MacroSchedulerBase, IDisposable {
 			// The guard together with the reset to 0 makes repeated Dispose calls, including the
 			// one from the finalizer, do nothing.
 			if (GetHookId() != 0) {
-				NativeHookApi.CloseThread();
+				MacroHookNative.ShutdownAllHooks();
 				SetHookId(0);
 			}
 		} catch (Exception) {
@@ -72,7 +72,7 @@ public partial class LoggingOptions : MacroSchedulerBase, IDisposable {
 		}
 	}
 
-	public void UpdateMacroTriggers(Macro2 macroObject, MacroUri previousMacroUri) {
+	public void UpdateMacroTriggers(IMacro macroObject, MacroUri previousMacroUri) {
 		// Triggers are removed under the previous URI before the new ones are added, so an
 		// unchanged URI ends up replaced rather than duplicated.
 		DeleteMacroTriggers(previousMacroUri);
@@ -137,16 +137,16 @@ public partial class LoggingOptions : MacroSchedulerBase, IDisposable {
 		// Any failure while reading window data or updating triggers is swallowed, so the hook
 		// keeps running.
 		try {
-			MacroTriggerManager wnd = new MacroTriggerManager(hWnd);
+			WindowInfo wnd = new WindowInfo(hWnd);
 
 			// A repeat notification for the handle already being tracked, whose stored title still
 			// ends with the freshly read title, is dropped so that triggers are not checked twice.
-			if (currentWindow == hWnd && currentTitle.EndsWith(wnd.Start())) {
+			if (currentWindow == hWnd && currentTitle.EndsWith(wnd.GetWindowTitle())) {
                 return;
             }
 
 			currentWindow = hWnd;
-			currentTitle = wnd.Start();
+			currentTitle = wnd.GetWindowTitle();
 			currentClass = wnd.GetWindowClass();
 
 			// Starter
@@ -203,7 +203,7 @@ public partial class LoggingOptions : MacroSchedulerBase, IDisposable {
             entries = new List<WindowEntry>();
             firedHandles = new List<IntPtr>();
 
-			identity = new MacroTriggerManager(uri.Repository, uri.Folder, uri.Name);
+			identity = new ResourceLocation(uri.Repository, uri.Folder, uri.Name);
             this.titleEnabled = titleEnabled;
             this.windowTitle = windowTitle;
             this.classEnabled = classEnabled;
@@ -325,7 +325,7 @@ public partial class LoggingOptions : MacroSchedulerBase, IDisposable {
 			matchedHandles = new List<IntPtr>();
 			firedHandles = new List<IntPtr>();
 
-			identity = new MacroTriggerManager(uri.Repository, uri.Folder, uri.Name);
+			identity = new ResourceLocation(uri.Repository, uri.Folder, uri.Name);
 			this.titleEnabled = titleEnabled;
 			this.windowTitle = windowTitle;
 			this.classEnabled = classEnabled;

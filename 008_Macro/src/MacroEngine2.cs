@@ -15,14 +15,11 @@ using IronPython;
 using IronPython.Hosting;
 
 
-using NSpring.Logging;
 
 
 
-using BriraVik.Logging;
 
 
-using BriraVik.Config;
 
 
 using BriraVik.Exceptions;
@@ -30,38 +27,24 @@ using BriraVik.Exceptions;
 using BriraVik.Exceptions.Base;
 
 
-using BriraVik.Step.General;
 
-using BriraVik.Step.Image;
 
-using BriraVik.Step.Win;
 
-using BriraVik.Step.AD;
 
-using BriraVik.Step.DB;
 
-using BriraVik.Step.IE;
 
-using BriraVik.Step.PY;
 
-using BriraVik.Step.SecureCommu;
 
-using BriraVik.Step.Input;
 
-using BriraVik.Step.WMI;
 
-using BriraVik.Step.FTP;
 
-using BriraVik.Step;
 
-using BriraVik.Helper;
 
 
 using System.Windows.Forms;
 
 using BriraVik.Common;
 
-using BriraVik.Base;
 
 
 
@@ -211,7 +194,7 @@ using BriraVik.Base;
 
         // The processor's start result is passed straight to LoadAllTriggers, so a failed start
         // also skips loading triggers.
-        LoadAllTriggers(_interProcessMessageProcessor.Start(mainAppWndHandle));
+        LoadAllTriggers(_interProcessMessageProcessor.InstallHook(mainAppWndHandle));
 
       }
       catch (System.Exception ex)
@@ -354,7 +337,7 @@ using BriraVik.Base;
       _interProcessMessageProcessor.BindToWindow(hWindow, hTargetProcess);
     }
 
-    public Macro2 GetMacro(MacroRepository rep, string folder, string name)
+    public Macro2 GetMacro(IMacroRepository rep, string folder, string name)
 
     {
 
@@ -488,11 +471,11 @@ using BriraVik.Base;
       }
 
 
-      _keyTriggerRegistry.DeleteMacroTriggers(new MacroUri(rep, folder, name));
+      _keyTriggerRegistry.DeleteMacroTriggers(new ResourceLocation(rep, folder, name));
 
-      _interProcessMessageProcessor.DeleteMacroTriggers(new MacroUri(rep, folder, name));
+      _interProcessMessageProcessor.DeleteMacroTriggers(new ResourceLocation(rep, folder, name));
 
-      _hotKeyTriggerRegistry.DeleteMacroTriggers(new MacroUri(rep, folder, name));
+      _hotKeyTriggerRegistry.DeleteMacroTriggers(new ResourceLocation(rep, folder, name));
 
       _macroRegistry.DeleteMacro(rep,folder,name);
 
@@ -517,7 +500,7 @@ using BriraVik.Base;
 
 
 
-    public bool MacroExists(MacroRepository rep, string folder, string name)
+    public bool MacroExists(IMacroRepository rep, string folder, string name)
 
     {
 
@@ -549,7 +532,7 @@ using BriraVik.Base;
 
       string previousMacroName = macro.Name;
 
-      MacroUri previousMacroUri = new MacroUri(macro.Repository,macro.Folder,macro.Name);
+      MacroUri previousMacroUri = new ResourceLocation(macro.Repository,macro.Folder,macro.Name);
 
 
       //Check if the new name is already taken.
@@ -664,7 +647,7 @@ using BriraVik.Base;
 
     #region TriggerOperations
 
-    public void UpdateMacroTriggers(Macro2 macroObject, MacroUri previousMacroUri)
+    public void UpdateMacroTriggers(IMacro macroObject, MacroUri previousMacroUri)
     {
       _keyTriggerRegistry.UpdateMacroTriggers(macroObject, previousMacroUri);
       _interProcessMessageProcessor.UpdateMacroTriggers(macroObject, previousMacroUri);

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 
 
 
-using NSpring.Logging;
 
 
 using IronPython;
@@ -19,21 +18,16 @@ using IronPython.Hosting;
 
 
 
-using BriraVik.Logging;
 
-using BriraVik.Step;
 
-using BriraVik.Utility;
 
 using BriraVik.Exceptions;
 
 using BriraVik.Exceptions.Base;
 
-using BriraVik.Config;
 
 using BriraVik.Common;
 
-using BriraVik.Base;
 
 
   /// <summary>
@@ -50,7 +44,7 @@ using BriraVik.Base;
 
     //Constructor.
 
-    public MacroExecutionContext(MacroUri macroUri, string repositoryRootUrl, string macroFolder, string macroName, int totalStepCount, MainAppThread mainAppThread, LoggingOptions loggingOptions )
+    public MacroExecutionContext(MacroUri macroUri, string repositoryRootUrl, string macroFolder, string macroName, int totalStepCount, MainAppThread mainAppThread, ILoggingOptions loggingOptions )
 
     {
 
@@ -420,9 +414,9 @@ using BriraVik.Base;
 
         MacroEvent msg = new MacroEvent(MacroEvent.MessageType.UPDATE_MACRO_EXECUTION_STATUS,ExecutingThreadId);
 
-        msg.info       = info;
+        msg.StatusText = info;
 
-        msg.progress   = progress;
+        msg.Level      = progress;
 
         MainAppThread.SendMessageToMainThread(msg);
 
@@ -817,7 +811,7 @@ using BriraVik.Base;
 
 
 
-    public LoggingOptions LoggingOptions
+    public ILoggingOptions LoggingOptions
     {
 
       get

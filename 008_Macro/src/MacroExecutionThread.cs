@@ -5,7 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using BriraVik.Exceptions.Base;
 
-internal partial class MacroExecutionThread : MacroTriggerScheduler {
+internal partial class MacroExecutionThread : IMacroThread {
     // 親クラス(MacroClass)
     private readonly ExecutionContextBase context;
 
@@ -462,7 +462,7 @@ internal partial class MacroExecutionThread : MacroTriggerScheduler {
             context.LogStartup(LiteralResolver.Decode("ᒶᓊᓌᓛᓘᒉᓏᓘᓕᓍᓎᓛᒣᒉ") + context.MacroFolder);
             context.LogStartup(LiteralResolver.Decode("ᒻᓘᓘᓝᒉᓛᓎᓙᓘᓜᓒᓝᓘᓛᓢᒉᓏᓘᓕᓍᓎᓛᒣᒉ") + context.RepositoryRootUrl);
             // The logged total is one more than the macroSteps count.
-            context.LogStartup(LiteralResolver.Decode("ᒽᓘᓝᓊᓕᒉᓗᓞᓖᓋᓎᓛᒉᓘᓏᒉᓜᓝᓎᓙᓜᒣᒉ") + (macroSteps.Count + 1));
+            context.LogStartup(LiteralResolver.Decode("ᒽᓘᓝᓊᓕᒉᓗᓞᓖᓋᓎᓛᒉᓘᓏᒉᓜᓝᓎᓙᓜᒣᒉ") + macroSteps.Count);
             context.LogStartup(LiteralResolver.Decode("ᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓ"));
             context.LogStartup("");
 

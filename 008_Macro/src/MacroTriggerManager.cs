@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 
 
-using BriraVik.Utility;
 
 
 using System.Windows.Forms;
@@ -40,7 +39,7 @@ using System.Text;
 
         // The trigger keeps its own MacroUri built from the parts, so later changes to the
         // caller's instance do not alter what this trigger matches.
-        TriggerMacroUri = new MacroUri(macroUri.Repository, macroUri.Folder, macroUri.Name);
+        TriggerMacroUri = new ResourceLocation(macroUri.Repository, macroUri.Folder, macroUri.Name);
 
         CombinedKey     = key;
 
@@ -132,7 +131,7 @@ using System.Text;
 
       {
 
-        TriggerMacroUri = new MacroUri(macroUri.Repository, macroUri.Folder, macroUri.Name);
+        TriggerMacroUri = new ResourceLocation(macroUri.Repository, macroUri.Folder, macroUri.Name);
 
         // Stored lower-cased so that matching against typed text does not depend on letter case.
         MagicString     = magicKeys.ToLower();
@@ -219,7 +218,7 @@ using System.Text;
     }
 
 
-    public void UpdateMacroTriggers(Macro2 macroObject, MacroUri previousMacroUri)
+    public void UpdateMacroTriggers(IMacro macroObject, MacroUri previousMacroUri)
 
     {
 

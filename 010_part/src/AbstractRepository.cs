@@ -6,7 +6,7 @@ using System.IO;
 /// <summary>
 /// Eine abstrakte Klasse zum Repräsentieren eines Makro-Repository
 /// </summary>
-public abstract class AbstractRepository : IRepository
+public abstract class AbstractRepository : IRepository, IMacroRepository
 {
     /// <summary>
     /// Liefert einen InputStream bezogen auf die im Repository vorhandene Datenquelle

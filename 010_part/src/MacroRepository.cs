@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using BriraVik.Exceptions.Base;
-using BriraVik.Base;
-using BriraVik.Helper;
 
 /// <summary>
 /// Eine Klasse zum Repräsentieren eines Makro-Repositories, das auf 

@@ -3,6 +3,7 @@ using System.CodeDom.Compiler;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -31,7 +32,18 @@ public class StartTests
         }
         Assert.NotNull(form);
         Assert.True(form.Visible);
-        form.Invoke(new Action(form.Close));
+        // The test runner's own arguments are no macro paths: their error box closes with the window.
+        for (int i = 0; i < 50 && thread.IsAlive; i++)
+        {
+            form.BeginInvoke(new Action(() =>
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    open.Close();
+                }
+            }));
+            thread.Join(400);
+        }
         Assert.True(thread.Join(20000));
     }
 

@@ -3,8 +3,14 @@ namespace BriraVik.Macro
     /// <summary>
     /// Switches that decide which step events get logged.
     /// </summary>
-    public class LoggingOptions2 : LoggingOptions
+    public class LoggingOptions2 : ILoggingOptions
     {
+        private bool loggingEnabled;
+        private bool logStepStart;
+        private bool logStepSuccess;
+        private bool logStepFailure;
+        private bool logDetailedInfo;
+
         /// <summary>
         /// Master switch for logging.
         /// </summary>

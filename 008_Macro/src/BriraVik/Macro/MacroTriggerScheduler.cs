@@ -49,20 +49,20 @@ namespace BriraVik.Macro
         /// The delete and the add each take the lock separately, so a check can run between them
         /// and see none of this macro's triggers.
         /// </summary>
-        public void UpdateMacroTriggers(Macro2 macroObject, MacroUri previousMacroUri)
+        public void UpdateMacroTriggers(IMacro macroObject, MacroUri previousMacroUri)
         {
             DeleteMacroTriggers(previousMacroUri);
             AddNewMacroTriggers(macroObject);
         }
 
-        public void AddNewMacroTriggers(Macro2 macroObject)
+        public void AddNewMacroTriggers(IMacro macroObject)
         {
             MacroUri macroUri;
 
             // The lock keeps the checker thread from scanning while triggers are being added.
             lock (syncRoot)
             {
-                macroUri = new MacroTriggerManager(macroObject.Repository, macroObject.Folder, macroObject.Name);
+                macroUri = new ResourceLocation(macroObject.Repository, macroObject.Folder, macroObject.Name);
                 AddScheduleTriggers(macroObject.GetCloneOfTriggers().ScheduleTriggers.ScheduleTriggers, macroUri);
             }
         }

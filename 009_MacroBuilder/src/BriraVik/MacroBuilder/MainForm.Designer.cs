@@ -14,7 +14,27 @@ public partial class MainForm
         this.components = new System.ComponentModel.Container();
         this.menuStrip = new MenuStrip();
         this.toolStripMenuItem1 = new ToolStripMenuItem();
+        this.toolStripMenuItem2 = new ToolStripMenuItem();
+        this.toolStripMenuItem3 = new ToolStripMenuItem();
+        this.toolStripSeparator8 = new ToolStripSeparator();
+        this.toolStripMenuItem4 = new ToolStripMenuItem();
+        this.toolStripMenuItem5 = new ToolStripMenuItem();
+        this.toolStripMenuItem6 = new ToolStripMenuItem();
+        this.toolStripMenuItem7 = new ToolStripMenuItem();
+        this.toolStripSeparator9 = new ToolStripSeparator();
         this.toolStripMenuItem8 = new ToolStripMenuItem();
+        this.toolStripMenuItem9 = new ToolStripMenuItem();
+        this.toolStripMenuItem10 = new ToolStripMenuItem();
+        this.textBox1 = new TextBox();
+        this.label1 = new Label();
+        this.checkBox1 = new CheckBox();
+        this.checkBox2 = new CheckBox();
+        this.checkBox3 = new CheckBox();
+        this.checkBox4 = new CheckBox();
+        this.checkBox5 = new CheckBox();
+        this.checkBox6 = new CheckBox();
+        this.checkBox7 = new CheckBox();
+        this.checkBox8 = new CheckBox();
         this.toolStrip1 = new ToolStrip();
         this.toolStripLabel1 = new ToolStripLabel();
         this.splitContainer1 = new SplitContainer();
@@ -47,13 +67,39 @@ public partial class MainForm
         //
         // menuStrip
         //
-        this.menuStrip.Items.AddRange(new ToolStripItem[] { this.toolStripMenuItem1 });
+        this.menuStrip.Items.AddRange(new ToolStripItem[] { this.toolStripMenuItem1, this.toolStripMenuItem9 });
         this.menuStrip.Name = "menuStrip";
         //
         // toolStripMenuItem1: File
         //
-        this.toolStripMenuItem1.DropDownItems.AddRange(new ToolStripItem[] { this.toolStripMenuItem8 });
+        this.toolStripMenuItem1.DropDownItems.AddRange(new ToolStripItem[] {
+            this.toolStripMenuItem2, this.toolStripMenuItem3, this.toolStripSeparator8,
+            this.toolStripMenuItem4, this.toolStripMenuItem5, this.toolStripMenuItem6, this.toolStripMenuItem7,
+            this.toolStripSeparator9, this.toolStripMenuItem8 });
         this.toolStripMenuItem1.Text = "&File";
+        this.toolStripMenuItem2.Text = "New &folder...";
+        this.toolStripMenuItem2.Click += new System.EventHandler(this.OnNewFolderClick);
+        this.toolStripMenuItem3.Text = "Delete f&older";
+        this.toolStripMenuItem3.Click += new System.EventHandler(this.OnDeleteFolderClick);
+        this.toolStripMenuItem4.Text = "&New macro...";
+        this.toolStripMenuItem4.ShortcutKeys = Keys.Control | Keys.N;
+        this.toolStripMenuItem4.Click += new System.EventHandler(this.OnNewMacroClick);
+        this.toolStripMenuItem5.Text = "&Save macro";
+        this.toolStripMenuItem5.ShortcutKeys = Keys.Control | Keys.S;
+        this.toolStripMenuItem5.Click += new System.EventHandler(this.OnSaveMacroClick);
+        this.toolStripMenuItem6.Text = "&Rename macro...";
+        this.toolStripMenuItem6.ShortcutKeys = Keys.F2;
+        this.toolStripMenuItem6.Click += new System.EventHandler(this.OnRenameMacroClick);
+        this.toolStripMenuItem7.Text = "&Delete macro";
+        this.toolStripMenuItem7.Click += new System.EventHandler(this.OnDeleteMacroClick);
+        //
+        // toolStripMenuItem9: Macro
+        //
+        this.toolStripMenuItem9.DropDownItems.AddRange(new ToolStripItem[] { this.toolStripMenuItem10 });
+        this.toolStripMenuItem9.Text = "&Macro";
+        this.toolStripMenuItem10.Text = "&Run";
+        this.toolStripMenuItem10.ShortcutKeys = Keys.F5;
+        this.toolStripMenuItem10.Click += new System.EventHandler(this.OnRunMacroClick);
         this.toolStripMenuItem8.Text = "E&xit";
         this.toolStripMenuItem8.Click += new System.EventHandler(this.OnExitClick);
         //
@@ -95,6 +141,7 @@ public partial class MainForm
         this.treeView1.Dock = DockStyle.Fill;
         this.treeView1.HideSelection = false;
         this.treeView1.Name = "treeView1";
+        this.treeView1.AfterSelect += new TreeViewEventHandler(this.OnFolderSelected);
         //
         // listView1: the macros of the selected folder
         //
@@ -105,6 +152,7 @@ public partial class MainForm
         this.listView1.MultiSelect = false;
         this.listView1.Name = "listView1";
         this.listView1.View = View.Details;
+        this.listView1.SelectedIndexChanged += new System.EventHandler(this.OnMacroSelected);
         this.columnHeader1.Text = "Macro";
         this.columnHeader1.Width = 150;
         this.columnHeader2.Text = "Folder";
@@ -126,6 +174,38 @@ public partial class MainForm
         this.tabPage5.Text = "Variables";
         this.tabPage6.Name = "tabPage6";
         this.tabPage6.Text = "Notes";
+        this.tabPage6.Controls.Add(this.textBox1);
+        this.tabPage6.Controls.Add(this.label1);
+        this.tabPage6.Controls.Add(this.checkBox1);
+        this.tabPage6.Controls.Add(this.checkBox2);
+        this.tabPage6.Controls.Add(this.checkBox3);
+        this.tabPage6.Controls.Add(this.checkBox4);
+        this.tabPage6.Controls.Add(this.checkBox5);
+        this.tabPage6.Controls.Add(this.checkBox6);
+        this.tabPage6.Controls.Add(this.checkBox7);
+        this.tabPage6.Controls.Add(this.checkBox8);
+        //
+        // textBox1: the macro's notes; checkBox1-8: its flags and logging switches
+        //
+        this.label1.Location = new Point(8, 8);
+        this.label1.Size = new Size(200, 18);
+        this.label1.Text = "Notes:";
+        this.textBox1.Location = new Point(8, 28);
+        this.textBox1.Size = new Size(520, 140);
+        this.textBox1.Multiline = true;
+        this.textBox1.ScrollBars = ScrollBars.Vertical;
+        this.textBox1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+        this.textBox1.TextChanged += new System.EventHandler(this.OnMacroSettingChanged);
+        CheckBox[] flags = { this.checkBox1, this.checkBox2, this.checkBox3, this.checkBox4, this.checkBox5, this.checkBox6, this.checkBox7, this.checkBox8 };
+        string[] flagTexts = { "Enabled", "Allow multiple instances", "Show status in the main window", "Write a log file",
+            "Log step start", "Log step success", "Log step failure", "Log detailed information" };
+        for (int i = 0; i < flags.Length; i++)
+        {
+            flags[i].Location = new Point(i < 3 ? 8 : 268, 178 + 24 * (i < 3 ? i : i - 3));
+            flags[i].Size = new Size(250, 22);
+            flags[i].Text = flagTexts[i];
+            flags[i].CheckedChanged += new System.EventHandler(this.OnMacroSettingChanged);
+        }
         //
         // MainForm
         //

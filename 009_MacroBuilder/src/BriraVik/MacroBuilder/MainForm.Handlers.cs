@@ -10,6 +10,14 @@ public partial class MainForm
         InitializeComponent();
         // The window settings are read before the window is shown, so OnLoad can restore them.
         SettingsPersistence.LoadAll();
+        try
+        {
+            CreateEngine();
+        }
+        catch (Exception ex)
+        {
+            throw new StartupFailureException(ex.Message, ex);
+        }
     }
 
     protected override void OnLoad(EventArgs e)
@@ -22,14 +30,8 @@ public partial class MainForm
     {
         WindowHelper.SaveWindowState(MainWindowSettings.Instance(), this);
         SettingsPersistence.SaveAll();
+        engine.ShutdownEngine();
         base.OnFormClosed(e);
-    }
-
-    /// <summary>
-    /// Runs with the command line of a later start of the program.
-    /// </summary>
-    public void ProcessCommandLineParameters(string[] parameters)
-    {
     }
 
     /// <summary>

@@ -1,0 +1,182 @@
+using System.Collections.Generic;
+using BriraVik.Exceptions.Base;
+using BriraVik.Macro;
+
+/// <summary>
+/// Receives the engine's macro added, deleted and renamed messages.
+/// </summary>
+public delegate void MacroEventHandler(MacroEvent macroEvent);
+
+/// <summary>
+/// The engine's state: the macros of the connected repositories, the step factory, the main
+/// window, and the three trigger registries (keys, windows, schedules).
+/// </summary>
+public partial class MacroEngine2
+{
+    private MacroEventHandler _addNewMacroEventSubscribers;
+    private MacroEventHandler _deleteMacroEventSubscribers;
+    private MacroEventHandler _renameMacroEventSubscribers;
+    private readonly MainAppThread _mainAppThread;
+    private readonly MacroTriggerManager _keyTriggerRegistry;
+    private readonly LoggingOptions _interProcessMessageProcessor;
+    private readonly MacroTriggerScheduler _hotKeyTriggerRegistry;
+    private readonly MacroRegistry _macroRegistry;
+    private readonly MacroStepFactory _stepFactory;
+    private readonly List<MacroRepository> _allConnectedRepos;
+    private MacroRepository _writeRepository;
+    private uint _allOpenReposCookie;
+
+    public MacroEngine2(MainAppThread mainAppThread)
+    {
+        _mainAppThread = mainAppThread;
+        _macroRegistry = new MacroRegistry();
+        _stepFactory = new StepFactoryRegistry();
+        _allConnectedRepos = new List<MacroRepository>();
+        _keyTriggerRegistry = new MacroTriggerManager(this);
+        _interProcessMessageProcessor = new LoggingOptions(this);
+        _hotKeyTriggerRegistry = new MacroTriggerScheduler(this);
+    }
+
+    /// <summary>
+    /// The macros of all connected repositories.
+    /// </summary>
+    public IEnumerable<Macro2> GetAllMacros()
+    {
+        return _macroRegistry.ToArray();
+    }
+
+    /// <summary>
+    /// Registers the window triggers of every macro once the window hook is installed.
+    /// </summary>
+    private void LoadAllTriggers(uint hookId)
+    {
+        _interProcessMessageProcessor.Clear();
+        foreach (Macro2 macro in GetAllMacros())
+        {
+            _interProcessMessageProcessor.AddNewMacroTriggers(macro);
+        }
+    }
+
+    /// <summary>
+    /// Loads every macro file of the repository and registers it with its triggers. A file that
+    /// cannot be loaded is left out.
+    /// </summary>
+    private void AddRepositoryTriggers(MacroRepository rep)
+    {
+        rep.InitializeRepository();
+        foreach (MacroEntry entry in rep.EnumerateMacroNames())
+        {
+            Macro2 macro = new Macro2(this, rep, entry.First, entry.Second);
+            try
+            {
+                macro.Load();
+            }
+            catch
+            {
+                continue;
+            }
+            AddMacro(macro);
+        }
+    }
+
+    /// <summary>
+    /// Makes a new macro in the current repository, saves it and registers it. A name that is
+    /// taken is refused.
+    /// </summary>
+    public Macro2 CreateMacro(string folder, string name)
+    {
+        if (MacroExists(_writeRepository, folder, name))
+        {
+            throw ExceptionFactory.CreateMacroAlreadyExistsException("Another macro by name '" + name + "' already exists in this folder.");
+        }
+        Macro2 macro = new Macro2(this, _writeRepository, folder, name);
+        macro.Save();
+        AddMacro(macro);
+        return macro;
+    }
+
+    IStepFactory IMacroEngine.StepFactory
+    {
+        get { return _stepFactory; }
+    }
+
+    IMacro IMacroEngine.GetMacroByPath(string macroPath)
+    {
+        return GetMacroByPath(macroPath);
+    }
+}
+
+/// <summary>
+/// The macros known to the engine, found by repository, folder and name (folder and name ignore
+/// case).
+/// </summary>
+public class MacroRegistry : IMacroCollection
+{
+    private readonly List<Macro2> macros = new List<Macro2>();
+
+    public Macro2 GetMacro(IMacroRepository rep, string folder, string name)
+    {
+        lock (macros)
+        {
+            Macro2 macro = macros.Find(m => IsMacro(m, rep, folder, name));
+            if (macro == null)
+            {
+                throw ExceptionFactory.CreateMacroNotFoundException("Macro " + folder + "\\" + name + " not found.");
+            }
+            return macro;
+        }
+    }
+
+    IMacro IMacroCollection.GetMacro(IMacroRepository rep, string folder, string name)
+    {
+        return GetMacro(rep, folder, name);
+    }
+
+    public bool MacroExists(IMacroRepository rep, string folder, string name)
+    {
+        lock (macros)
+        {
+            return macros.Exists(m => IsMacro(m, rep, folder, name));
+        }
+    }
+
+    public void AddNewMacro(Macro2 macro)
+    {
+        lock (macros)
+        {
+            if (macros.Exists(m => IsMacro(m, macro.Repository, macro.Folder, macro.Name)))
+            {
+                throw ExceptionFactory.CreateMacroAlreadyExistsException("Macro " + macro.Folder + "\\" + macro.Name + " already exists.");
+            }
+            macros.Add(macro);
+        }
+    }
+
+    public void DeleteMacro(IMacroRepository rep, string folder, string name)
+    {
+        lock (macros)
+        {
+            macros.RemoveAll(m => IsMacro(m, rep, folder, name));
+        }
+    }
+
+    public Macro2[] ToArray()
+    {
+        lock (macros)
+        {
+            return macros.ToArray();
+        }
+    }
+
+    public System.Collections.IEnumerator GetEnumerator()
+    {
+        return ToArray().GetEnumerator();
+    }
+
+    private static bool IsMacro(Macro2 macro, IMacroRepository rep, string folder, string name)
+    {
+        return macro.Repository == rep
+            && macro.Folder.Equals(folder, System.StringComparison.CurrentCultureIgnoreCase)
+            && macro.Name.Equals(name, System.StringComparison.CurrentCultureIgnoreCase);
+    }
+}

@@ -1,0 +1,376 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using BriraVik.Exceptions.Base;
+using Microsoft.VisualBasic;
+
+namespace BriraVik.MacroBuilder;
+
+/// <summary>
+/// The engine, the repository's folder tree, the macro list and the selected macro's settings.
+/// </summary>
+public partial class MainForm
+{
+    private MacroEngine2 engine;
+
+    /// <summary>
+    /// Makes the engine with its step factories and connects the repositories listed in the
+    /// settings (the "Macros" folder in the app data folder at first), creating their folders.
+    /// </summary>
+    private void CreateEngine()
+    {
+        engine = new MacroEngine2(this);
+        engine.AddMacroAdded(new MacroEventHandler(OnMacroListChanged));
+        engine.AddMacroDeleted(new MacroEventHandler(OnMacroListChanged));
+        engine.AddMacroRenamed(new MacroEventHandler(OnMacroListChanged));
+        foreach (string rootFolder in CacheFileLoader.Instance().GetItemFiles())
+        {
+            Directory.CreateDirectory(rootFolder);
+            MacroRepository repository = new MacroRepository(Path.GetFileName(rootFolder), rootFolder);
+            engine.AddRepository(repository);
+            if (engine.GetCurrentRepository() == null)
+            {
+                engine.SetCurrentRepository(repository);
+            }
+        }
+        FillFolderTree();
+    }
+
+    internal MacroEngine2 Engine
+    {
+        get { return engine; }
+    }
+
+    /// <summary>
+    /// The engine's triggers start with the window's handle once the window is shown.
+    /// </summary>
+    protected override void OnShown(EventArgs e)
+    {
+        base.OnShown(e);
+        try
+        {
+            engine.StartEngine(Handle);
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(this, ex.Message, "BriraVik", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+    }
+
+    #region Folders
+    private void FillFolderTree()
+    {
+        treeView1.BeginUpdate();
+        treeView1.Nodes.Clear();
+        foreach (MacroRepository repository in engine.GetAllConnectedRepositories())
+        {
+            repository.GenerateTreeViewFolders(treeView1);
+        }
+        treeView1.EndUpdate();
+        if (treeView1.SelectedNode == null && treeView1.Nodes.Count > 0)
+        {
+            treeView1.SelectedNode = treeView1.Nodes[0];
+        }
+    }
+
+    private TreeNodeTag SelectedFolder
+    {
+        get { return treeView1.SelectedNode == null ? null : (TreeNodeTag)treeView1.SelectedNode.Tag; }
+    }
+
+    /// <summary>
+    /// Makes a folder inside the selected folder and selects it.
+    /// </summary>
+    internal void CreateFolder(string name)
+    {
+        TreeNodeTag parent = SelectedFolder;
+        string folder = parent.Folder.Length > 0 ? parent.Folder + "\\" + name : name;
+        parent.Repository.CreateFolder(folder);
+        FillFolderTree();
+        SelectFolder(parent.Repository, folder);
+    }
+
+    /// <summary>
+    /// Deletes the selected folder; a folder that still holds macros or folders is refused.
+    /// </summary>
+    internal void DeleteSelectedFolder()
+    {
+        TreeNodeTag folder = SelectedFolder;
+        if (folder.Folder.Length == 0)
+        {
+            throw ExceptionFactory.CreateRepositoryException("The repository's root folder cannot be deleted.");
+        }
+        try
+        {
+            folder.Repository.DeleteFolder(folder.Folder);
+        }
+        catch (IOException ex)
+        {
+            throw ExceptionFactory.CreateRepositoryException("The folder " + folder.Folder + " is not empty and cannot be deleted.", ex);
+        }
+        FillFolderTree();
+    }
+
+    private void SelectFolder(MacroRepository repository, string folder)
+    {
+        foreach (TreeNode node in AllNodes(treeView1.Nodes))
+        {
+            TreeNodeTag tag = (TreeNodeTag)node.Tag;
+            if (tag.Repository == repository && tag.Folder.Equals(folder, StringComparison.CurrentCultureIgnoreCase))
+            {
+                treeView1.SelectedNode = node;
+                return;
+            }
+        }
+    }
+
+    private static IEnumerable<TreeNode> AllNodes(TreeNodeCollection nodes)
+    {
+        foreach (TreeNode node in nodes)
+        {
+            yield return node;
+            foreach (TreeNode child in AllNodes(node.Nodes))
+            {
+                yield return child;
+            }
+        }
+    }
+
+    private void OnFolderSelected(object sender, TreeViewEventArgs e)
+    {
+        FillMacroList();
+    }
+    #endregion Folders
+
+    #region Macros
+    /// <summary>
+    /// Lists the macros of the selected folder.
+    /// </summary>
+    private void FillMacroList()
+    {
+        Macro2 selected = SelectedMacro;
+        listView1.BeginUpdate();
+        listView1.Items.Clear();
+        TreeNodeTag folder = SelectedFolder;
+        if (folder != null)
+        {
+            foreach (Macro2 macro in engine.GetAllMacros())
+            {
+                if (macro.Repository == folder.Repository && macro.Folder.Equals(folder.Folder, StringComparison.CurrentCultureIgnoreCase))
+                {
+                    ListViewItem item = new ListViewItem(new string[] { macro.Name, macro.Folder });
+                    item.Tag = macro;
+                    listView1.Items.Add(item);
+                    item.Selected = macro == selected;
+                }
+            }
+        }
+        listView1.EndUpdate();
+        ShowSelectedMacro();
+    }
+
+    internal Macro2 SelectedMacro
+    {
+        get { return listView1.SelectedItems.Count == 0 ? null : (Macro2)listView1.SelectedItems[0].Tag; }
+    }
+
+    internal void SelectMacro(string name)
+    {
+        foreach (ListViewItem item in listView1.Items)
+        {
+            item.Selected = ((Macro2)item.Tag).Name.Equals(name, StringComparison.CurrentCultureIgnoreCase);
+        }
+        ShowSelectedMacro();
+    }
+
+    private void OnMacroListChanged(MacroEvent macroEvent)
+    {
+        if (InvokeRequired)
+        {
+            BeginInvoke(new MacroEventHandler(OnMacroListChanged), macroEvent);
+            return;
+        }
+        FillMacroList();
+    }
+
+    /// <summary>
+    /// Makes a macro in the selected folder, saved at once; a taken name is refused.
+    /// </summary>
+    internal void CreateMacro(string name)
+    {
+        TreeNodeTag folder = SelectedFolder;
+        engine.SetCurrentRepository(folder.Repository);
+        engine.CreateMacro(folder.Folder, name);
+        SelectMacro(name);
+    }
+
+    internal void SaveSelectedMacro()
+    {
+        SelectedMacro.Save();
+    }
+
+    /// <summary>
+    /// Renames the selected macro's file; a taken name is refused.
+    /// </summary>
+    internal void RenameSelectedMacro(string newName)
+    {
+        Macro2 macro = SelectedMacro;
+        engine.RenameMacro(macro, newName);
+        SelectMacro(newName);
+    }
+
+    /// <summary>
+    /// Deletes the selected macro and its file; a running macro is refused.
+    /// </summary>
+    internal void DeleteSelectedMacro()
+    {
+        Macro2 macro = SelectedMacro;
+        engine.DeleteMacro((MacroRepository)macro.Repository, macro.Folder, macro.Name);
+    }
+
+    /// <summary>
+    /// Runs the macro at each path given (root\folder\name.macro).
+    /// </summary>
+    public void ProcessCommandLineParameters(string[] parameters)
+    {
+        foreach (string parameter in parameters)
+        {
+            engine.GetMacroByPath(parameter).Execute();
+        }
+    }
+    #endregion Macros
+
+    #region Selected macro
+    private bool showingMacro;
+
+    /// <summary>
+    /// Shows the selected macro's notes, flags and logging switches.
+    /// </summary>
+    private void ShowSelectedMacro()
+    {
+        Macro2 macro = SelectedMacro;
+        showingMacro = true;
+        tabControl2.Enabled = macro != null;
+        textBox1.Text = macro == null ? "" : macro.Notes;
+        checkBox1.Checked = macro != null && macro.Enabled;
+        checkBox2.Checked = macro != null && macro.AllowMultipleInstances;
+        checkBox3.Checked = macro != null && macro.ShowStatusOnMainWindow;
+        checkBox4.Checked = macro != null && macro.LoggingEnabled;
+        checkBox5.Checked = macro != null && macro.LogStepStart;
+        checkBox6.Checked = macro != null && macro.LogStepSuccess;
+        checkBox7.Checked = macro != null && macro.LogStepFailure;
+        checkBox8.Checked = macro != null && macro.LogDetailedInfo;
+        showingMacro = false;
+    }
+
+    /// <summary>
+    /// Puts the edited notes and switches into the selected macro.
+    /// </summary>
+    private void OnMacroSettingChanged(object sender, EventArgs e)
+    {
+        Macro2 macro = SelectedMacro;
+        if (showingMacro || macro == null)
+        {
+            return;
+        }
+        macro.Notes = textBox1.Text;
+        macro.Enabled = checkBox1.Checked;
+        macro.AllowMultipleInstances = checkBox2.Checked;
+        macro.ShowStatusOnMainWindow = checkBox3.Checked;
+        macro.LoggingEnabled = checkBox4.Checked;
+        macro.LogStepStart = checkBox5.Checked;
+        macro.LogStepSuccess = checkBox6.Checked;
+        macro.LogStepFailure = checkBox7.Checked;
+        macro.LogDetailedInfo = checkBox8.Checked;
+    }
+    #endregion Selected macro
+
+    #region Menu commands
+    /// <summary>
+    /// Runs a menu command; a refusal or failure is shown in an error box.
+    /// </summary>
+    private void RunCommand(Action command)
+    {
+        try
+        {
+            command();
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(this, ex.Message, "BriraVik", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+    }
+
+    private static string AskName(string prompt, string defaultName)
+    {
+        return Interaction.InputBox(prompt, "BriraVik", defaultName).Trim();
+    }
+
+    private void OnNewFolderClick(object sender, EventArgs e)
+    {
+        string name = AskName("Name of the new folder:", "");
+        if (name.Length > 0)
+        {
+            RunCommand(() => CreateFolder(name));
+        }
+    }
+
+    private void OnDeleteFolderClick(object sender, EventArgs e)
+    {
+        RunCommand(DeleteSelectedFolder);
+    }
+
+    private void OnNewMacroClick(object sender, EventArgs e)
+    {
+        string name = AskName("Name of the new macro:", "");
+        if (name.Length > 0)
+        {
+            RunCommand(() => CreateMacro(name));
+        }
+    }
+
+    private void OnSaveMacroClick(object sender, EventArgs e)
+    {
+        if (SelectedMacro != null)
+        {
+            RunCommand(SaveSelectedMacro);
+        }
+    }
+
+    private void OnRenameMacroClick(object sender, EventArgs e)
+    {
+        if (SelectedMacro == null)
+        {
+            return;
+        }
+        string name = AskName("New name of the macro:", SelectedMacro.Name);
+        if (name.Length > 0)
+        {
+            RunCommand(() => RenameSelectedMacro(name));
+        }
+    }
+
+    private void OnDeleteMacroClick(object sender, EventArgs e)
+    {
+        if (SelectedMacro != null
+            && MessageBox.Show(this, "Delete the macro " + SelectedMacro.Name + "?", "BriraVik", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+        {
+            RunCommand(DeleteSelectedMacro);
+        }
+    }
+
+    private void OnRunMacroClick(object sender, EventArgs e)
+    {
+        if (SelectedMacro != null)
+        {
+            RunCommand(SelectedMacro.Execute);
+        }
+    }
+
+    private void OnMacroSelected(object sender, EventArgs e)
+    {
+        ShowSelectedMacro();
+    }
+    #endregion Menu commands
+}
