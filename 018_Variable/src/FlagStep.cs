@@ -5,10 +5,15 @@ public class FlagStep : MacroStep
 {
     private static System.Drawing.Icon icon;
 
+    [SaveInApply]
     private string name;
+    [SaveInApply]
     private string description;
+    [SaveInApply]
     private bool isEnabled;
+    [SaveInApply]
     private bool isVisible;
+    [SaveInApply]
     private bool isOptional;
 
     static FlagStep()
@@ -78,5 +83,71 @@ public class FlagStep : MacroStep
     public override System.Drawing.Icon Icon
     {
         get { return icon; }
+    }
+
+    public override string QuickHelpText
+    {
+        get { return "Sets the flag variable Name to True when the flag is enabled and to False otherwise. An optional flag is added to the variables when the macro does not define it. A visible flag shows its Description in the status line."; }
+    }
+
+    public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
+    {
+        return new VariableStepEditor(this, args);
+    }
+
+    public override ExecutionResult Execute(ExecutionContext executionContext)
+    {
+        return VariableSteps.Run(delegate
+        {
+            if (this.isVisible && this.description.Length > 0)
+            {
+                executionContext.UpdateStatusOnMainWindow(executionContext.Evaluate(this.description), -1, false);
+            }
+
+            string state = this.isEnabled.ToString();
+            try
+            {
+                executionContext.SetVariable(this.name, state);
+            }
+            catch (System.Exception) when (this.isOptional)
+            {
+                // SetVariable refuses a variable the macro does not define.
+                executionContext.AddVariable(this.name.Trim(), state);
+            }
+        });
+    }
+
+    public override void SaveFieldsWithoutSaveAttribute(System.Xml.XmlElement root)
+    {
+        VariableSteps.Write(root, "Name", this.name);
+        VariableSteps.Write(root, "Description", this.description);
+        VariableSteps.Write(root, "IsEnabled", this.isEnabled);
+        VariableSteps.Write(root, "IsVisible", this.isVisible);
+        VariableSteps.Write(root, "IsOptional", this.isOptional);
+    }
+
+    public override void LoadFieldWithoutSaveAttr(System.Xml.XmlElement element)
+    {
+        switch (element.Name)
+        {
+            case "Name":
+                this.name = element.InnerText;
+                break;
+            case "Description":
+                this.description = element.InnerText;
+                break;
+            case "IsEnabled":
+                this.isEnabled = bool.Parse(element.InnerText);
+                break;
+            case "IsVisible":
+                this.isVisible = bool.Parse(element.InnerText);
+                break;
+            case "IsOptional":
+                this.isOptional = bool.Parse(element.InnerText);
+                break;
+            default:
+                base.LoadFieldWithoutSaveAttr(element);
+                break;
+        }
     }
 }

@@ -5,11 +5,13 @@ public class KeyValueStep : MacroStep
 {
     private static System.Drawing.Icon icon;
 
+    [SaveInApply]
     private string key;
     /// <summary>
     /// This field shares its name with the setter's implicit value parameter, so it must be read
     /// through this.value.
     /// </summary>
+    [SaveInApply]
     private string value;
 
     static KeyValueStep()
@@ -54,5 +56,45 @@ public class KeyValueStep : MacroStep
     public override System.Drawing.Icon Icon
     {
         get { return icon; }
+    }
+
+    public override string QuickHelpText
+    {
+        get { return "Sets the variable named by Key to Value. Variable references in Value are replaced with their current values first."; }
+    }
+
+    public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
+    {
+        return new VariableStepEditor(this, args);
+    }
+
+    public override ExecutionResult Execute(ExecutionContext executionContext)
+    {
+        return VariableSteps.Run(delegate
+        {
+            executionContext.SetVariable(this.key, executionContext.Evaluate(this.value));
+        });
+    }
+
+    public override void SaveFieldsWithoutSaveAttribute(System.Xml.XmlElement root)
+    {
+        VariableSteps.Write(root, "Key", this.key);
+        VariableSteps.Write(root, "Value", this.value);
+    }
+
+    public override void LoadFieldWithoutSaveAttr(System.Xml.XmlElement element)
+    {
+        switch (element.Name)
+        {
+            case "Key":
+                this.key = element.InnerText;
+                break;
+            case "Value":
+                this.value = element.InnerText;
+                break;
+            default:
+                base.LoadFieldWithoutSaveAttr(element);
+                break;
+        }
     }
 }

@@ -5,6 +5,7 @@ public class ResultStep : MacroStep
 {
     private static System.Drawing.Icon icon;
 
+    [SaveInApply]
     private string path;
 
     static ResultStep()
@@ -43,5 +44,40 @@ public class ResultStep : MacroStep
     public override System.Drawing.Icon Icon
     {
         get { return icon; }
+    }
+
+    public override string QuickHelpText
+    {
+        get { return "Reads the file at Path and sets variables from it, one name=value line per variable."; }
+    }
+
+    public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
+    {
+        return new VariableStepEditor(this, args);
+    }
+
+    public override ExecutionResult Execute(ExecutionContext executionContext)
+    {
+        return VariableSteps.Run(delegate
+        {
+            VariableSteps.SetVariables(executionContext, System.IO.File.ReadAllText(executionContext.Evaluate(this.path)));
+        });
+    }
+
+    public override void SaveFieldsWithoutSaveAttribute(System.Xml.XmlElement root)
+    {
+        VariableSteps.Write(root, "Path", this.path);
+    }
+
+    public override void LoadFieldWithoutSaveAttr(System.Xml.XmlElement element)
+    {
+        if (element.Name == "Path")
+        {
+            this.path = element.InnerText;
+        }
+        else
+        {
+            base.LoadFieldWithoutSaveAttr(element);
+        }
     }
 }

@@ -9,8 +9,11 @@ public class VariableValueStep : MacroStep, IVariableStep
     /// </summary>
     private static System.Drawing.Icon icon;
 
+    [SaveInApply]
     private string variable;
+    [SaveInApply]
     private string amount;
+    [SaveInApply]
     private bool useFloatingPoint;
 
     static VariableValueStep()
@@ -74,6 +77,34 @@ public class VariableValueStep : MacroStep, IVariableStep
     {
         get { return icon; }
     }
+
+    public override string QuickHelpText
+    {
+        get { return "Multiplies the number in Variable by Amount. Whole numbers are used unless floating point is chosen."; }
+    }
+
+    public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
+    {
+        return new VariableStepEditor(this, args);
+    }
+
+    public override ExecutionResult Execute(ExecutionContext executionContext)
+    {
+        return VariableSteps.Apply(executionContext, this, (a, b) => a * b, (a, b) => a * b);
+    }
+
+    public override void SaveFieldsWithoutSaveAttribute(System.Xml.XmlElement root)
+    {
+        VariableSteps.Save(root, this);
+    }
+
+    public override void LoadFieldWithoutSaveAttr(System.Xml.XmlElement element)
+    {
+        if (!VariableSteps.Load(element, this))
+        {
+            base.LoadFieldWithoutSaveAttr(element);
+        }
+    }
 }
 
 /// <summary>
@@ -83,8 +114,11 @@ public class VariableCounterStep : MacroStep, IVariableStep
 {
     private static System.Drawing.Icon icon;
 
+    [SaveInApply]
     private string variable;
+    [SaveInApply]
     private string amount;
+    [SaveInApply]
     private bool useFloatingPoint;
 
     static VariableCounterStep()
@@ -143,6 +177,34 @@ public class VariableCounterStep : MacroStep, IVariableStep
     {
         get { return icon; }
     }
+
+    public override string QuickHelpText
+    {
+        get { return "Adds Amount to the number in Variable. Whole numbers are used unless floating point is chosen."; }
+    }
+
+    public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
+    {
+        return new VariableStepEditor(this, args);
+    }
+
+    public override ExecutionResult Execute(ExecutionContext executionContext)
+    {
+        return VariableSteps.Apply(executionContext, this, (a, b) => a + b, (a, b) => a + b);
+    }
+
+    public override void SaveFieldsWithoutSaveAttribute(System.Xml.XmlElement root)
+    {
+        VariableSteps.Save(root, this);
+    }
+
+    public override void LoadFieldWithoutSaveAttr(System.Xml.XmlElement element)
+    {
+        if (!VariableSteps.Load(element, this))
+        {
+            base.LoadFieldWithoutSaveAttr(element);
+        }
+    }
 }
 
 /// <summary>
@@ -152,8 +214,11 @@ public class VariableFlagStep : MacroStep, IVariableStep
 {
     private static System.Drawing.Icon icon;
 
+    [SaveInApply]
     private string variable;
+    [SaveInApply]
     private string amount;
+    [SaveInApply]
     private bool useFloatingPoint;
 
     static VariableFlagStep()
@@ -209,6 +274,34 @@ public class VariableFlagStep : MacroStep, IVariableStep
     {
         get { return icon; }
     }
+
+    public override string QuickHelpText
+    {
+        get { return "Divides the number in Variable by Amount. Whole numbers are used unless floating point is chosen."; }
+    }
+
+    public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
+    {
+        return new VariableStepEditor(this, args);
+    }
+
+    public override ExecutionResult Execute(ExecutionContext executionContext)
+    {
+        return VariableSteps.Apply(executionContext, this, (a, b) => a / b, (a, b) => a / b);
+    }
+
+    public override void SaveFieldsWithoutSaveAttribute(System.Xml.XmlElement root)
+    {
+        VariableSteps.Save(root, this);
+    }
+
+    public override void LoadFieldWithoutSaveAttr(System.Xml.XmlElement element)
+    {
+        if (!VariableSteps.Load(element, this))
+        {
+            base.LoadFieldWithoutSaveAttr(element);
+        }
+    }
 }
 
 /// <summary>
@@ -219,8 +312,11 @@ public class VariableLoopStep : MacroStep, IVariableStep
 {
     private static System.Drawing.Icon icon;
 
+    [SaveInApply]
     private string variable;
+    [SaveInApply]
     private string amount;
+    [SaveInApply]
     private bool useFloatingPoint;
 
     static VariableLoopStep()
@@ -275,5 +371,33 @@ public class VariableLoopStep : MacroStep, IVariableStep
     public override System.Drawing.Icon Icon
     {
         get { return icon; }
+    }
+
+    public override string QuickHelpText
+    {
+        get { return "Subtracts Amount from the number in Variable. Whole numbers are used unless floating point is chosen."; }
+    }
+
+    public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
+    {
+        return new VariableStepEditor(this, args);
+    }
+
+    public override ExecutionResult Execute(ExecutionContext executionContext)
+    {
+        return VariableSteps.Apply(executionContext, this, (a, b) => a - b, (a, b) => a - b);
+    }
+
+    public override void SaveFieldsWithoutSaveAttribute(System.Xml.XmlElement root)
+    {
+        VariableSteps.Save(root, this);
+    }
+
+    public override void LoadFieldWithoutSaveAttr(System.Xml.XmlElement element)
+    {
+        if (!VariableSteps.Load(element, this))
+        {
+            base.LoadFieldWithoutSaveAttr(element);
+        }
     }
 }

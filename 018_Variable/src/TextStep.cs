@@ -5,6 +5,7 @@ public class TextStep : MacroStep
 {
     private static System.Drawing.Icon icon;
 
+    [SaveInApply]
     private string text;
 
     static TextStep()
@@ -45,5 +46,40 @@ public class TextStep : MacroStep
     public override System.Drawing.Icon Icon
     {
         get { return icon; }
+    }
+
+    public override string QuickHelpText
+    {
+        get { return "Sets variables from Text, one name=value line per variable. Variable references in Text are replaced with their current values first."; }
+    }
+
+    public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
+    {
+        return new VariableStepEditor(this, args);
+    }
+
+    public override ExecutionResult Execute(ExecutionContext executionContext)
+    {
+        return VariableSteps.Run(delegate
+        {
+            VariableSteps.SetVariables(executionContext, executionContext.Evaluate(this.text));
+        });
+    }
+
+    public override void SaveFieldsWithoutSaveAttribute(System.Xml.XmlElement root)
+    {
+        VariableSteps.Write(root, "Text", this.text);
+    }
+
+    public override void LoadFieldWithoutSaveAttr(System.Xml.XmlElement element)
+    {
+        if (element.Name == "Text")
+        {
+            this.text = element.InnerText;
+        }
+        else
+        {
+            base.LoadFieldWithoutSaveAttr(element);
+        }
     }
 }
