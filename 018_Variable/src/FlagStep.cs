@@ -87,7 +87,7 @@ public class FlagStep : MacroStep
 
     public override string QuickHelpText
     {
-        get { return "Sets the flag variable Name to True when the flag is enabled and to False otherwise. An optional flag is added to the variables when the macro does not define it. A visible flag shows its Description in the status line."; }
+        get { return "Shows a window with Description as its prompt and puts the typed answer into the variable Name. Enabled starts the answer with the variable's current value, Visible shows the typed text (off hides it, as for a password) and Optional accepts an empty answer. Cancelling the window fails the step."; }
     }
 
     public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
@@ -99,21 +99,21 @@ public class FlagStep : MacroStep
     {
         return VariableSteps.Run(delegate
         {
-            if (this.isVisible && this.description.Length > 0)
+            System.Windows.Forms.TextBox input = new System.Windows.Forms.TextBox();
+            input.UseSystemPasswordChar = !this.isVisible;
+            if (this.isEnabled)
             {
-                executionContext.UpdateStatusOnMainWindow(executionContext.Evaluate(this.description), -1, false);
+                input.Text = executionContext.GetVariable(this.name);
             }
-
-            string state = this.isEnabled.ToString();
-            try
+            if (!UserInputDialog.Ask(this.Title, executionContext.Evaluate(this.description), input))
             {
-                executionContext.SetVariable(this.name, state);
+                throw new System.OperationCanceledException("The input was cancelled.");
             }
-            catch (System.Exception) when (this.isOptional)
+            if (input.Text.Length == 0 && !this.isOptional)
             {
-                // SetVariable refuses a variable the macro does not define.
-                executionContext.AddVariable(this.name.Trim(), state);
+                throw new System.ArgumentException("An answer is required for the variable '" + this.name + "'.");
             }
+            executionContext.SetVariable(this.name, input.Text);
         });
     }
 

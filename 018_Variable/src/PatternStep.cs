@@ -96,7 +96,7 @@ public class PatternStep : MacroStep
 
     public override string QuickHelpText
     {
-        get { return "Replaces every match of the regular expression Pattern in the value of the Source variable with Replacement, and stores the result back in Source. Trimming removes the white space around the value first."; }
+        get { return "Shows a window with Replacement as its prompt and the choices in Source in a list, and puts the chosen one into the variable Pattern. Multiline takes one choice per line (otherwise the choices are separated by commas), Trimmed removes the white space around each choice, and the choice equal to the variable's current value is selected first, compared with or without case as Case sensitive says. Cancelling the window fails the step."; }
     }
 
     public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
@@ -108,23 +108,33 @@ public class PatternStep : MacroStep
     {
         return VariableSteps.Run(delegate
         {
-            string text = executionContext.GetVariable(this.source);
-            if (this.isTrimmed)
+            System.Windows.Forms.ComboBox input = new System.Windows.Forms.ComboBox();
+            input.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            foreach (string choice in executionContext.Evaluate(this.source).Split(this.isMultiline ? '\n' : ','))
             {
-                text = text.Trim();
+                string item = this.isTrimmed ? choice.Trim() : choice.TrimEnd('\r');
+                if (item.Length > 0)
+                {
+                    input.Items.Add(item);
+                }
             }
 
-            System.Text.RegularExpressions.RegexOptions options = System.Text.RegularExpressions.RegexOptions.None;
-            if (!this.isCaseSensitive)
+            string current = executionContext.GetVariable(this.pattern);
+            System.StringComparison comparison = this.isCaseSensitive ? System.StringComparison.Ordinal : System.StringComparison.OrdinalIgnoreCase;
+            foreach (string item in input.Items)
             {
-                options |= System.Text.RegularExpressions.RegexOptions.IgnoreCase;
+                if (string.Equals(item, current, comparison))
+                {
+                    input.SelectedItem = item;
+                    break;
+                }
             }
-            if (this.isMultiline)
+
+            if (!UserInputDialog.Ask(this.Title, executionContext.Evaluate(this.replacement), input) || input.SelectedItem == null)
             {
-                options |= System.Text.RegularExpressions.RegexOptions.Multiline;
+                throw new System.OperationCanceledException("No choice was made.");
             }
-            executionContext.SetVariable(this.source, System.Text.RegularExpressions.Regex.Replace(text,
-                executionContext.Evaluate(this.pattern), executionContext.Evaluate(this.replacement), options));
+            executionContext.SetVariable(this.pattern, (string)input.SelectedItem);
         });
     }
 

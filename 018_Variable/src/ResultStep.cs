@@ -48,7 +48,7 @@ public class ResultStep : MacroStep
 
     public override string QuickHelpText
     {
-        get { return "Reads the file at Path and sets variables from it, one name=value line per variable."; }
+        get { return "Reads the values of the macro's variables from the file at Path, one name=value line per variable, as the step that saves variables to a file writes them. Lines for variables the macro does not define are skipped."; }
     }
 
     public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
@@ -60,7 +60,7 @@ public class ResultStep : MacroStep
     {
         return VariableSteps.Run(delegate
         {
-            VariableSteps.SetVariables(executionContext, System.IO.File.ReadAllText(executionContext.Evaluate(this.path)));
+            VariableSteps.LoadVariables(executionContext, executionContext.Evaluate(this.path));
         });
     }
 

@@ -80,7 +80,7 @@ public class VariableValueStep : MacroStep, IVariableStep
 
     public override string QuickHelpText
     {
-        get { return "Multiplies the number in Variable by Amount. Whole numbers are used unless floating point is chosen."; }
+        get { return "Divides the number in Variable by Amount. Whole numbers are used unless floating point is chosen."; }
     }
 
     public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
@@ -90,7 +90,7 @@ public class VariableValueStep : MacroStep, IVariableStep
 
     public override ExecutionResult Execute(ExecutionContext executionContext)
     {
-        return VariableSteps.Apply(executionContext, this, (a, b) => a * b, (a, b) => a * b);
+        return VariableSteps.Apply(executionContext, this, (a, b) => a / b, (a, b) => a / b);
     }
 
     public override void SaveFieldsWithoutSaveAttribute(System.Xml.XmlElement root)
@@ -180,7 +180,7 @@ public class VariableCounterStep : MacroStep, IVariableStep
 
     public override string QuickHelpText
     {
-        get { return "Adds Amount to the number in Variable. Whole numbers are used unless floating point is chosen."; }
+        get { return "Multiplies the number in Variable by Amount. Whole numbers are used unless floating point is chosen."; }
     }
 
     public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
@@ -190,7 +190,7 @@ public class VariableCounterStep : MacroStep, IVariableStep
 
     public override ExecutionResult Execute(ExecutionContext executionContext)
     {
-        return VariableSteps.Apply(executionContext, this, (a, b) => a + b, (a, b) => a + b);
+        return VariableSteps.Apply(executionContext, this, (a, b) => a * b, (a, b) => a * b);
     }
 
     public override void SaveFieldsWithoutSaveAttribute(System.Xml.XmlElement root)
@@ -277,7 +277,7 @@ public class VariableFlagStep : MacroStep, IVariableStep
 
     public override string QuickHelpText
     {
-        get { return "Divides the number in Variable by Amount. Whole numbers are used unless floating point is chosen."; }
+        get { return "Adds Amount to the number in Variable. Whole numbers are used unless floating point is chosen."; }
     }
 
     public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
@@ -287,7 +287,7 @@ public class VariableFlagStep : MacroStep, IVariableStep
 
     public override ExecutionResult Execute(ExecutionContext executionContext)
     {
-        return VariableSteps.Apply(executionContext, this, (a, b) => a / b, (a, b) => a / b);
+        return VariableSteps.Apply(executionContext, this, (a, b) => a + b, (a, b) => a + b);
     }
 
     public override void SaveFieldsWithoutSaveAttribute(System.Xml.XmlElement root)

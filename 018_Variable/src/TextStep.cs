@@ -50,7 +50,7 @@ public class TextStep : MacroStep
 
     public override string QuickHelpText
     {
-        get { return "Sets variables from Text, one name=value line per variable. Variable references in Text are replaced with their current values first."; }
+        get { return "Saves the current values of the macro's variables to the file Text, one name=value line per variable."; }
     }
 
     public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
@@ -62,7 +62,7 @@ public class TextStep : MacroStep
     {
         return VariableSteps.Run(delegate
         {
-            VariableSteps.SetVariables(executionContext, executionContext.Evaluate(this.text));
+            VariableSteps.SaveVariables(executionContext, executionContext.Evaluate(this.text));
         });
     }
 

@@ -9,7 +9,6 @@ public class VariableStepEditor : UserControl, IStepEditControl
     private readonly MacroStep step;
 
     private ErrorProvider errorProvider;
-    private TableLayoutPanel table;
     private Label variableLabel;
     private ComboBox variableBox;
     private Label valueLabel;
@@ -21,8 +20,8 @@ public class VariableStepEditor : UserControl, IStepEditControl
     private CheckBox thirdBox;
 
     /// <summary>
-    /// The input that must not be empty: the variable name, or the text or path of the two steps
-    /// that have no variable name.
+    /// The input that must not be empty: the variable name, or the file of the two steps that have
+    /// no variable name.
     /// </summary>
     private Control requiredBox;
     private string requiredMessage;
@@ -44,7 +43,6 @@ public class VariableStepEditor : UserControl, IStepEditControl
     private void InitializeComponent()
     {
         errorProvider = new ErrorProvider();
-        table = new TableLayoutPanel();
         variableLabel = new Label();
         variableBox = new ComboBox();
         valueLabel = new Label();
@@ -56,27 +54,18 @@ public class VariableStepEditor : UserControl, IStepEditControl
         thirdBox = new CheckBox();
 
         errorProvider.ContainerControl = this;
-        table.ColumnCount = 2;
-        table.AutoSize = true;
-        table.Dock = DockStyle.Fill;
-        table.Controls.Add(variableLabel, 0, 0);
-        table.Controls.Add(variableBox, 1, 0);
-        table.Controls.Add(valueLabel, 0, 1);
-        table.Controls.Add(valueBox, 1, 1);
-        table.Controls.Add(extraLabel, 0, 2);
-        table.Controls.Add(extraBox, 1, 2);
-        table.Controls.Add(firstBox, 1, 3);
-        table.Controls.Add(secondBox, 1, 4);
-        table.Controls.Add(thirdBox, 1, 5);
-        foreach (Control control in table.Controls)
+        // One row per input, labels on the left; the error icon shows to the right of an input.
+        Control[] rows = { variableLabel, variableBox, valueLabel, valueBox, extraLabel, extraBox, null, firstBox, null, secondBox, null, thirdBox };
+        for (int i = 0; i < rows.Length; i++)
         {
-            control.AutoSize = control is Label || control is CheckBox;
-            control.Width = 280;
+            if (rows[i] != null)
+            {
+                rows[i].SetBounds(i % 2 == 0 ? 8 : 130, 8 + (i / 2) * 28, i % 2 == 0 ? 120 : 260, 21);
+                Controls.Add(rows[i]);
+            }
         }
         variableBox.DropDownStyle = ComboBoxStyle.DropDown;
-
-        Controls.Add(table);
-        AutoSize = true;
+        Size = new System.Drawing.Size(420, 180);
         Name = "VariableStepEditor";
     }
 
@@ -103,31 +92,27 @@ public class VariableStepEditor : UserControl, IStepEditControl
         }
         else if (step is FlagStep)
         {
-            ShowRow(variableLabel, variableBox, "Flag variable:");
-            ShowRow(valueLabel, valueBox, "Description:");
+            ShowRow(variableLabel, variableBox, "Variable:");
+            ShowRow(valueLabel, valueBox, "Prompt:");
             ShowRow(extraLabel, extraBox, null);
-            ShowSwitches("Enabled", "Visible", "Optional");
+            ShowSwitches("Start with the current value", "Show the typed text", "Accept an empty answer");
         }
         else if (step is PatternStep)
         {
-            ShowRow(variableLabel, variableBox, "Source variable:");
-            ShowRow(valueLabel, valueBox, "Pattern:");
-            ShowRow(extraLabel, extraBox, "Replacement:");
-            ShowSwitches("Case sensitive", "Multiline", "Trim the value first");
+            ShowRow(variableLabel, variableBox, "Variable:");
+            ShowRow(valueLabel, valueBox, "Choices:");
+            ShowRow(extraLabel, extraBox, "Prompt:");
+            ShowSwitches("Case-sensitive preselection", "One choice per line (else commas)", "Trim the choices");
         }
         else
         {
-            // TextStep and ResultStep: only the value row.
-            bool isText = step is TextStep;
+            // TextStep and ResultStep: only the file row.
             ShowRow(variableLabel, variableBox, null);
-            ShowRow(valueLabel, valueBox, isText ? "Text (name=value lines):" : "Path:");
+            ShowRow(valueLabel, valueBox, "File:");
             ShowRow(extraLabel, extraBox, null);
             ShowSwitches(null, null, null);
-            valueBox.Multiline = isText;
-            valueBox.AcceptsReturn = isText;
-            valueBox.Height = isText ? 100 : valueBox.Height;
             requiredBox = valueBox;
-            requiredMessage = isText ? "Enter the text." : "Enter a path.";
+            requiredMessage = "Enter a file path.";
         }
     }
 
@@ -223,8 +208,8 @@ public class VariableStepEditor : UserControl, IStepEditControl
         }
         else if (this.step is PatternStep pattern)
         {
-            variableBox.Text = pattern.Source;
-            valueBox.Text = pattern.Pattern;
+            variableBox.Text = pattern.Pattern;
+            valueBox.Text = pattern.Source;
             extraBox.Text = pattern.Replacement;
             firstBox.Checked = pattern.IsCaseSensitive;
             secondBox.Checked = pattern.IsMultiline;
@@ -268,8 +253,8 @@ public class VariableStepEditor : UserControl, IStepEditControl
         }
         else if (target is PatternStep pattern)
         {
-            pattern.Source = variableBox.Text.Trim();
-            pattern.Pattern = valueBox.Text;
+            pattern.Pattern = variableBox.Text.Trim();
+            pattern.Source = valueBox.Text;
             pattern.Replacement = extraBox.Text;
             pattern.IsCaseSensitive = firstBox.Checked;
             pattern.IsMultiline = secondBox.Checked;
@@ -277,7 +262,7 @@ public class VariableStepEditor : UserControl, IStepEditControl
         }
         else if (target is TextStep text)
         {
-            text.Text = valueBox.Text;
+            text.Text = valueBox.Text.Trim();
         }
         else
         {

@@ -1,10 +1,11 @@
 using System;
 using System.Globalization;
+using System.IO;
 using System.Xml;
 
 /// <summary>
-/// What the variable steps share: running a step body, writing their settings, setting variables
-/// from name=value lines and the arithmetic of the four IVariableStep kinds.
+/// What the variable steps share: running a step body, writing their settings, saving and loading
+/// variables in a file and the arithmetic of the four IVariableStep kinds.
 /// </summary>
 internal static class VariableSteps
 {
@@ -37,25 +38,33 @@ internal static class VariableSteps
     }
 
     /// <summary>
-    /// Each non-blank line is "name=value" and sets that variable; the name is trimmed, the value
-    /// is kept as written.
+    /// Writes one "name=value" line for each of the macro's variables.
     /// </summary>
-    internal static void SetVariables(ExecutionContext executionContext, string lines)
+    internal static void SaveVariables(ExecutionContext executionContext, string path)
     {
-        foreach (string line in lines.Split('\n'))
+        using (StreamWriter writer = new StreamWriter(path))
         {
-            string entry = line.TrimEnd('\r');
-            if (entry.Trim().Length == 0)
+            foreach (string name in executionContext.InitialVariables.Keys)
             {
-                continue;
+                writer.WriteLine(name + "=" + executionContext.GetVariable(name));
             }
+        }
+    }
 
-            int separator = entry.IndexOf('=');
-            if (separator <= 0)
+    /// <summary>
+    /// Reads "name=value" lines and sets each variable the macro defines; the name is trimmed, the
+    /// value is kept as written, and other lines are skipped.
+    /// </summary>
+    internal static void LoadVariables(ExecutionContext executionContext, string path)
+    {
+        foreach (string line in File.ReadAllLines(path))
+        {
+            int separator = line.IndexOf('=');
+            string name = separator > 0 ? line.Substring(0, separator).Trim() : "";
+            if (executionContext.InitialVariables.ContainsKey(name))
             {
-                throw new FormatException("The line '" + entry + "' is not of the form name=value.");
+                executionContext.SetVariable(name, line.Substring(separator + 1));
             }
-            executionContext.SetVariable(entry.Substring(0, separator).Trim(), entry.Substring(separator + 1));
         }
     }
 
