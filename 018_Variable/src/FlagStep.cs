@@ -5,10 +5,15 @@ public class FlagStep : MacroStep
 {
     private static System.Drawing.Icon icon;
 
+    [SaveInApply]
     private string name;
+    [SaveInApply]
     private string description;
+    [SaveInApply]
     private bool isEnabled;
+    [SaveInApply]
     private bool isVisible;
+    [SaveInApply]
     private bool isOptional;
 
     static FlagStep()
@@ -78,5 +83,71 @@ public class FlagStep : MacroStep
     public override System.Drawing.Icon Icon
     {
         get { return icon; }
+    }
+
+    public override string QuickHelpText
+    {
+        get { return "Shows a window with Description as its prompt and puts the typed answer into the variable Name. Enabled starts the answer with the variable's current value, Visible shows the typed text (off hides it, as for a password) and Optional accepts an empty answer. Cancelling the window fails the step."; }
+    }
+
+    public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
+    {
+        return new VariableStepEditor(this, args);
+    }
+
+    public override ExecutionResult Execute(ExecutionContext executionContext)
+    {
+        return VariableSteps.Run(delegate
+        {
+            System.Windows.Forms.TextBox input = new System.Windows.Forms.TextBox();
+            input.UseSystemPasswordChar = !this.isVisible;
+            if (this.isEnabled)
+            {
+                input.Text = executionContext.GetVariable(this.name);
+            }
+            if (!UserInputDialog.Ask(this.Title, executionContext.Evaluate(this.description), input))
+            {
+                throw new System.OperationCanceledException("The input was cancelled.");
+            }
+            if (input.Text.Length == 0 && !this.isOptional)
+            {
+                throw new System.ArgumentException("An answer is required for the variable '" + this.name + "'.");
+            }
+            executionContext.SetVariable(this.name, input.Text);
+        });
+    }
+
+    public override void SaveFieldsWithoutSaveAttribute(System.Xml.XmlElement root)
+    {
+        VariableSteps.Write(root, "Name", this.name);
+        VariableSteps.Write(root, "Description", this.description);
+        VariableSteps.Write(root, "IsEnabled", this.isEnabled);
+        VariableSteps.Write(root, "IsVisible", this.isVisible);
+        VariableSteps.Write(root, "IsOptional", this.isOptional);
+    }
+
+    public override void LoadFieldWithoutSaveAttr(System.Xml.XmlElement element)
+    {
+        switch (element.Name)
+        {
+            case "Name":
+                this.name = element.InnerText;
+                break;
+            case "Description":
+                this.description = element.InnerText;
+                break;
+            case "IsEnabled":
+                this.isEnabled = bool.Parse(element.InnerText);
+                break;
+            case "IsVisible":
+                this.isVisible = bool.Parse(element.InnerText);
+                break;
+            case "IsOptional":
+                this.isOptional = bool.Parse(element.InnerText);
+                break;
+            default:
+                base.LoadFieldWithoutSaveAttr(element);
+                break;
+        }
     }
 }

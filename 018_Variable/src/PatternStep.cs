@@ -5,11 +5,17 @@ public class PatternStep : MacroStep
 {
     private static System.Drawing.Icon icon;
 
+    [SaveInApply]
     private string pattern;
+    [SaveInApply]
     private string replacement;
+    [SaveInApply]
     private string source;
+    [SaveInApply]
     private bool isCaseSensitive;
+    [SaveInApply]
     private bool isMultiline;
+    [SaveInApply]
     private bool isTrimmed;
 
     static PatternStep()
@@ -86,5 +92,87 @@ public class PatternStep : MacroStep
     public override System.Drawing.Icon Icon
     {
         get { return icon; }
+    }
+
+    public override string QuickHelpText
+    {
+        get { return "Shows a window with Replacement as its prompt and the choices in Source in a list, and puts the chosen one into the variable Pattern. Multiline takes one choice per line (otherwise the choices are separated by commas), Trimmed removes the white space around each choice, and the choice equal to the variable's current value is selected first, compared with or without case as Case sensitive says. Cancelling the window fails the step."; }
+    }
+
+    public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
+    {
+        return new VariableStepEditor(this, args);
+    }
+
+    public override ExecutionResult Execute(ExecutionContext executionContext)
+    {
+        return VariableSteps.Run(delegate
+        {
+            System.Windows.Forms.ComboBox input = new System.Windows.Forms.ComboBox();
+            input.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            foreach (string choice in executionContext.Evaluate(this.source).Split(this.isMultiline ? '\n' : ','))
+            {
+                string item = this.isTrimmed ? choice.Trim() : choice.TrimEnd('\r');
+                if (item.Length > 0)
+                {
+                    input.Items.Add(item);
+                }
+            }
+
+            string current = executionContext.GetVariable(this.pattern);
+            System.StringComparison comparison = this.isCaseSensitive ? System.StringComparison.Ordinal : System.StringComparison.OrdinalIgnoreCase;
+            foreach (string item in input.Items)
+            {
+                if (string.Equals(item, current, comparison))
+                {
+                    input.SelectedItem = item;
+                    break;
+                }
+            }
+
+            if (!UserInputDialog.Ask(this.Title, executionContext.Evaluate(this.replacement), input) || input.SelectedItem == null)
+            {
+                throw new System.OperationCanceledException("No choice was made.");
+            }
+            executionContext.SetVariable(this.pattern, (string)input.SelectedItem);
+        });
+    }
+
+    public override void SaveFieldsWithoutSaveAttribute(System.Xml.XmlElement root)
+    {
+        VariableSteps.Write(root, "Pattern", this.pattern);
+        VariableSteps.Write(root, "Replacement", this.replacement);
+        VariableSteps.Write(root, "Source", this.source);
+        VariableSteps.Write(root, "IsCaseSensitive", this.isCaseSensitive);
+        VariableSteps.Write(root, "IsMultiline", this.isMultiline);
+        VariableSteps.Write(root, "IsTrimmed", this.isTrimmed);
+    }
+
+    public override void LoadFieldWithoutSaveAttr(System.Xml.XmlElement element)
+    {
+        switch (element.Name)
+        {
+            case "Pattern":
+                this.pattern = element.InnerText;
+                break;
+            case "Replacement":
+                this.replacement = element.InnerText;
+                break;
+            case "Source":
+                this.source = element.InnerText;
+                break;
+            case "IsCaseSensitive":
+                this.isCaseSensitive = bool.Parse(element.InnerText);
+                break;
+            case "IsMultiline":
+                this.isMultiline = bool.Parse(element.InnerText);
+                break;
+            case "IsTrimmed":
+                this.isTrimmed = bool.Parse(element.InnerText);
+                break;
+            default:
+                base.LoadFieldWithoutSaveAttr(element);
+                break;
+        }
     }
 }

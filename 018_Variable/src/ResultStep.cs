@@ -5,6 +5,7 @@ public class ResultStep : MacroStep
 {
     private static System.Drawing.Icon icon;
 
+    [SaveInApply]
     private string path;
 
     static ResultStep()
@@ -43,5 +44,40 @@ public class ResultStep : MacroStep
     public override System.Drawing.Icon Icon
     {
         get { return icon; }
+    }
+
+    public override string QuickHelpText
+    {
+        get { return "Reads the values of the macro's variables from the file at Path, one name=value line per variable, as the step that saves variables to a file writes them. Lines for variables the macro does not define are skipped."; }
+    }
+
+    public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
+    {
+        return new VariableStepEditor(this, args);
+    }
+
+    public override ExecutionResult Execute(ExecutionContext executionContext)
+    {
+        return VariableSteps.Run(delegate
+        {
+            VariableSteps.LoadVariables(executionContext, executionContext.Evaluate(this.path));
+        });
+    }
+
+    public override void SaveFieldsWithoutSaveAttribute(System.Xml.XmlElement root)
+    {
+        VariableSteps.Write(root, "Path", this.path);
+    }
+
+    public override void LoadFieldWithoutSaveAttr(System.Xml.XmlElement element)
+    {
+        if (element.Name == "Path")
+        {
+            this.path = element.InnerText;
+        }
+        else
+        {
+            base.LoadFieldWithoutSaveAttr(element);
+        }
     }
 }

@@ -1,0 +1,272 @@
+using System.Windows.Forms;
+
+/// <summary>
+/// Editor shared by the variable steps (ids 11001 to 11009): a variable name, a value, an extra
+/// value and three switches, each labelled for the step; the rows a step does not use are hidden.
+/// </summary>
+public class VariableStepEditor : UserControl, IStepEditControl
+{
+    private readonly MacroStep step;
+
+    private ErrorProvider errorProvider;
+    private Label variableLabel;
+    private ComboBox variableBox;
+    private Label valueLabel;
+    private TextBox valueBox;
+    private Label extraLabel;
+    private TextBox extraBox;
+    private CheckBox firstBox;
+    private CheckBox secondBox;
+    private CheckBox thirdBox;
+
+    /// <summary>
+    /// The input that must not be empty: the variable name, or the file of the two steps that have
+    /// no variable name.
+    /// </summary>
+    private Control requiredBox;
+    private string requiredMessage;
+
+    public VariableStepEditor(MacroStep step, IStepEditArgs args)
+    {
+        InitializeComponent();
+        this.step = step;
+        ShowRowsFor(step);
+
+        // The names are offered as they are; the user may also type a name that is not listed.
+        foreach (string name in args.DefinedVariables.Keys)
+        {
+            variableBox.Items.Add(name);
+        }
+        UpdateContents();
+    }
+
+    private void InitializeComponent()
+    {
+        errorProvider = new ErrorProvider();
+        variableLabel = new Label();
+        variableBox = new ComboBox();
+        valueLabel = new Label();
+        valueBox = new TextBox();
+        extraLabel = new Label();
+        extraBox = new TextBox();
+        firstBox = new CheckBox();
+        secondBox = new CheckBox();
+        thirdBox = new CheckBox();
+
+        errorProvider.ContainerControl = this;
+        // One row per input, labels on the left; the error icon shows to the right of an input.
+        Control[] rows = { variableLabel, variableBox, valueLabel, valueBox, extraLabel, extraBox, null, firstBox, null, secondBox, null, thirdBox };
+        for (int i = 0; i < rows.Length; i++)
+        {
+            if (rows[i] != null)
+            {
+                rows[i].SetBounds(i % 2 == 0 ? 8 : 130, 8 + (i / 2) * 28, i % 2 == 0 ? 120 : 260, 21);
+                Controls.Add(rows[i]);
+            }
+        }
+        variableBox.DropDownStyle = ComboBoxStyle.DropDown;
+        Size = new System.Drawing.Size(420, 180);
+        Name = "VariableStepEditor";
+    }
+
+    /// <summary>
+    /// Labels the rows the step uses and hides the others.
+    /// </summary>
+    private void ShowRowsFor(MacroStep step)
+    {
+        requiredBox = variableBox;
+        requiredMessage = "Enter a variable name.";
+        if (step is IVariableStep variableStep)
+        {
+            ShowRow(variableLabel, variableBox, "Variable:");
+            ShowRow(valueLabel, valueBox, variableStep.LabelText);
+            ShowRow(extraLabel, extraBox, null);
+            ShowSwitches("Use floating point", null, null);
+        }
+        else if (step is KeyValueStep)
+        {
+            ShowRow(variableLabel, variableBox, "Variable:");
+            ShowRow(valueLabel, valueBox, "Value:");
+            ShowRow(extraLabel, extraBox, null);
+            ShowSwitches(null, null, null);
+        }
+        else if (step is FlagStep)
+        {
+            ShowRow(variableLabel, variableBox, "Variable:");
+            ShowRow(valueLabel, valueBox, "Prompt:");
+            ShowRow(extraLabel, extraBox, null);
+            ShowSwitches("Start with the current value", "Show the typed text", "Accept an empty answer");
+        }
+        else if (step is PatternStep)
+        {
+            ShowRow(variableLabel, variableBox, "Variable:");
+            ShowRow(valueLabel, valueBox, "Choices:");
+            ShowRow(extraLabel, extraBox, "Prompt:");
+            ShowSwitches("Case-sensitive preselection", "One choice per line (else commas)", "Trim the choices");
+        }
+        else
+        {
+            // TextStep and ResultStep: only the file row.
+            ShowRow(variableLabel, variableBox, null);
+            ShowRow(valueLabel, valueBox, "File:");
+            ShowRow(extraLabel, extraBox, null);
+            ShowSwitches(null, null, null);
+            requiredBox = valueBox;
+            requiredMessage = "Enter a file path.";
+        }
+    }
+
+    /// <summary>
+    /// A null text hides the row.
+    /// </summary>
+    private static void ShowRow(Label label, Control box, string text)
+    {
+        label.Text = text;
+        label.Visible = text != null;
+        box.Visible = text != null;
+    }
+
+    private void ShowSwitches(string first, string second, string third)
+    {
+        ShowSwitch(firstBox, first);
+        ShowSwitch(secondBox, second);
+        ShowSwitch(thirdBox, third);
+    }
+
+    private static void ShowSwitch(CheckBox box, string text)
+    {
+        box.Text = text;
+        box.Visible = text != null;
+    }
+
+    #region IStepEditControl Members
+
+    public UserControl UserControl
+    {
+        get { return this; }
+    }
+
+    public IStep Step
+    {
+        get { return this.step; }
+    }
+
+    /// <summary>
+    /// The clone receives the current entries; the edited step itself is left unchanged.
+    /// </summary>
+    public IStep GetStepTemplateClone()
+    {
+        MacroStep clone = (MacroStep)this.step.Clone();
+        SaveToStep(clone);
+        return clone;
+    }
+
+    /// <summary>
+    /// Text of only white space counts as empty.
+    /// </summary>
+    public bool ValidateContents()
+    {
+        this.errorProvider.Clear();
+        if (requiredBox.Text.Trim().Length == 0)
+        {
+            this.errorProvider.SetError(requiredBox, requiredMessage);
+            return false;
+        }
+        return true;
+    }
+
+    public bool ApplyChanges()
+    {
+        if (!ValidateContents())
+        {
+            return false;
+        }
+        SaveToStep(this.step);
+        return true;
+    }
+
+    public void UpdateContents()
+    {
+        if (this.step is IVariableStep variableStep)
+        {
+            variableBox.Text = variableStep.Variable;
+            valueBox.Text = variableStep.Amount;
+            firstBox.Checked = variableStep.UseFloatingPoint;
+        }
+        else if (this.step is KeyValueStep keyValue)
+        {
+            variableBox.Text = keyValue.Key;
+            valueBox.Text = keyValue.Value;
+        }
+        else if (this.step is FlagStep flag)
+        {
+            variableBox.Text = flag.Name;
+            valueBox.Text = flag.Description;
+            firstBox.Checked = flag.IsEnabled;
+            secondBox.Checked = flag.IsVisible;
+            thirdBox.Checked = flag.IsOptional;
+        }
+        else if (this.step is PatternStep pattern)
+        {
+            variableBox.Text = pattern.Pattern;
+            valueBox.Text = pattern.Source;
+            extraBox.Text = pattern.Replacement;
+            firstBox.Checked = pattern.IsCaseSensitive;
+            secondBox.Checked = pattern.IsMultiline;
+            thirdBox.Checked = pattern.IsTrimmed;
+        }
+        else if (this.step is TextStep text)
+        {
+            valueBox.Text = text.Text;
+        }
+        else
+        {
+            valueBox.Text = ((ResultStep)this.step).Path;
+        }
+    }
+
+    #endregion
+
+    /// <summary>
+    /// Writes the entries to the target without checking them; variable names are trimmed.
+    /// </summary>
+    private void SaveToStep(MacroStep target)
+    {
+        if (target is IVariableStep variableStep)
+        {
+            variableStep.Variable = variableBox.Text.Trim();
+            variableStep.Amount = valueBox.Text;
+            variableStep.UseFloatingPoint = firstBox.Checked;
+        }
+        else if (target is KeyValueStep keyValue)
+        {
+            keyValue.Key = variableBox.Text.Trim();
+            keyValue.Value = valueBox.Text;
+        }
+        else if (target is FlagStep flag)
+        {
+            flag.Name = variableBox.Text.Trim();
+            flag.Description = valueBox.Text;
+            flag.IsEnabled = firstBox.Checked;
+            flag.IsVisible = secondBox.Checked;
+            flag.IsOptional = thirdBox.Checked;
+        }
+        else if (target is PatternStep pattern)
+        {
+            pattern.Pattern = variableBox.Text.Trim();
+            pattern.Source = valueBox.Text;
+            pattern.Replacement = extraBox.Text;
+            pattern.IsCaseSensitive = firstBox.Checked;
+            pattern.IsMultiline = secondBox.Checked;
+            pattern.IsTrimmed = thirdBox.Checked;
+        }
+        else if (target is TextStep text)
+        {
+            text.Text = valueBox.Text.Trim();
+        }
+        else
+        {
+            ((ResultStep)target).Path = valueBox.Text.Trim();
+        }
+    }
+}
