@@ -12,3 +12,4 @@ global using PaneState = IStepTemplateStore;
 global using ExecutionContext = IExecutionContext;
 global using ExecutionResult = StepResult;
 global using IStepEditArgs = IVariableContainer;
+global using MacroEngine = IMacroEngine;

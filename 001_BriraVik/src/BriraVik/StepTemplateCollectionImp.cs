@@ -1,21 +1,18 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using BriraVik.Macro;
 using System.Xml;
 using System.IO;
-
-using BriraVik.Repository;
 
 namespace BriraVik
 {
     /// <summary>
     /// This is the default implementation for the step template collection
     /// </summary>
-    public class StepTemplateCollectionImp : IStepTemplateCollection
+    public class StepTemplateCollectionImp : IStepTemplateStore
     {
         //Members
-        private Dictionary<String, Step> templates = null;
+        private Dictionary<String, IStep> templates = null;
 
         /// <summary>
         /// Basic constructor
@@ -23,7 +20,7 @@ namespace BriraVik
         public StepTemplateCollectionImp()
         {
             // Keys are compared with the default ordinal, case-sensitive string comparer.
-            this.templates = new Dictionary<string, Step>();
+            this.templates = new Dictionary<string, IStep>();
         }
 
         /// <summary>
@@ -53,7 +50,7 @@ namespace BriraVik
                 this.templates.Clear();
 
                 //common variables
-                Step step = null;
+                IStep step = null;
 
 
                 //Iterate through all the nodes
@@ -115,7 +112,7 @@ namespace BriraVik
             document.AppendChild(root);
 
             //Now proceed saving every step
-            foreach (Step step in this.templates.Values)
+            foreach (IStep step in this.templates.Values)
             {
                 // Title is written but never read back by LoadFromFile; only the two ID attributes
                 // are required on reload.
@@ -187,7 +184,7 @@ namespace BriraVik
         /// </summary>
         /// <param name="templateId">ID of the template</param>
         /// <returns></returns>
-        public Step CreateStepFromTemplate(string templateId)
+        public IStep CreateStepFromTemplate(string templateId)
         {
             try
             {
@@ -207,7 +204,7 @@ namespace BriraVik
         /// </summary>
         /// <param name="templateId">ID of the template</param>
         /// <param name="stepClone"></param>
-        public void SetStepAsTemplate(string templateId, Step stepClone)
+        public void SetStepAsTemplate(string templateId, IStep stepClone)
         {
             try
             {
