@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using BriraVik.Common;
-using BriraVik.Macro;
-using BriraVik.Helper;
 
 /// <summary>
 /// User Control to manage failure action
@@ -51,15 +48,15 @@ public partial class FailureActionEditor : UserControl
     /// <param name="e">EventArgs</param>
     private void OnFailureActionSelectedIndexChanged(object sender, EventArgs e)
     {
-        // Relies on the combo item order matching the FailureActionEnum numeric values; reordering
+        // Relies on the combo item order matching the FailureActionType numeric values; reordering
         // either breaks this mapping.
         switch (_ddlFailureAction.SelectedIndex)
         {
             // Both actions share the outer panel; only the inner editor differs.
-            case ((int)FailureActionEnum.GOTOSTEP):
-            case ((int)FailureActionEnum.SETVARIABLE):
+            case ((int)FailureActionType.GoToStep):
+            case ((int)FailureActionType.SetVariable):
                 _pnlGotoStep.Visible = true;
-                if (_ddlFailureAction.SelectedIndex == ((int)FailureActionEnum.GOTOSTEP))
+                if (_ddlFailureAction.SelectedIndex == ((int)FailureActionType.GoToStep))
                 {
                     _ctlGoStepName.Visible = true;
                     _panelSetVarValue.Visible = false;
@@ -80,10 +77,12 @@ public partial class FailureActionEditor : UserControl
     }
     #endregion
     #region Properties
+    private IStep _failureAction;
+
     /// <summary>
     /// Failure settings
     /// </summary>
-    public FailureSettings Settings
+    public IStep Settings
     {
         get
         {
@@ -123,6 +122,19 @@ public partial class FailureActionEditor : UserControl
         _ctlGoStepName.Text = _failureAction.OnFailureGoto;
         _ddlVarName.Text = _failureAction.OnFailureVariableName;
         _txtOnSuccessValue.Text = _failureAction.OnFailureVariableValue;
+    }
+
+    /// <summary>
+    /// Writes the controls back into the settings
+    /// </summary>
+    public void SaveSettings()
+    {
+        if (_failureAction == null)
+            return;
+        _failureAction.FailureAction = (FailureActionType)_ddlFailureAction.SelectedIndex;
+        _failureAction.OnFailureGoto = _ctlGoStepName.Text;
+        _failureAction.OnFailureVariableName = _ddlVarName.Text;
+        _failureAction.OnFailureVariableValue = _txtOnSuccessValue.Text;
     }
     #endregion
 

@@ -25,8 +25,23 @@ public partial class TemplateStepDialog : Form
     private ToolStripSeparator toolStripMenuItem1;
     private ToolStripMenuItem delAllLocalTempl;
     private ToolStripMenuItem delAllGlobalTempl;
+    private IStepEditControl currentStep;
 
-    public WizardStep CurrentStep
+    /// <summary>
+    /// Edits the step in its own editor, which is offered the macro's variables; the template menu
+    /// saves into programTree (local) and subProgramTree (global). The caller positions the dialog.
+    /// </summary>
+    public TemplateStepDialog(IStep step, Dictionary<string, string> variables, PaneState programTree, PaneState subProgramTree)
+    {
+        this.InitializeComponent();
+        this.programTree = programTree;
+        this.subProgramTree = subProgramTree;
+        this.currentStep = this.theStepPropertiesEditor.ShowStep(step, variables);
+        Size editorSize = this.theStepPropertiesEditor.EditorSize;
+        this.ClientSize = new Size(Math.Max(this.ClientSize.Width, editorSize.Width), editorSize.Height + this.toolbarPanel.Height);
+    }
+
+    public IStepEditControl CurrentStep
     {
         get
         {
@@ -36,11 +51,16 @@ public partial class TemplateStepDialog : Form
 
     /// <summary>
     /// Runs on the OK click and on FormClosing. Setting DialogResult to None while the step editor
-    /// reports invalid input keeps the modal dialog open.
+    /// reports invalid input keeps the modal dialog open. Cancel and the close box skip the check;
+    /// the OK click writes the editor's changes and the failure action into the step.
     /// </summary>
     private void QuickStepEditor_FormClosing(object sender, EventArgs e)
     {
-        if (!this.theStepPropertiesEditor.IsValid())
+        if (this.DialogResult != DialogResult.OK)
+        {
+            return;
+        }
+        if (!this.theStepPropertiesEditor.IsValid() || (sender == this.okButton && !this.theStepPropertiesEditor.ApplyChanges()))
         {
             this.DialogResult = DialogResult.None;
         }
@@ -238,7 +258,7 @@ public partial class TemplateStepDialog : Form
         // templatesButton
         // 
         this.templatesButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-        this.templatesButton.Image = MiscIcons.GetBitmapI();
+        this.templatesButton.Image = MiscIcons.GetBitmapI;
         this.templatesButton.Location = new Point(6, 7);
         this.templatesButton.Margin = new Padding(3, 4, 3, 4);
         this.templatesButton.Name = StringDecoder.Decode("ᓝᓎᓖᓙᓕᓊᓝᓎᒫᓞᓝᓝᓘᓗ");
@@ -335,7 +355,7 @@ public partial class TemplateStepDialog : Form
 /// <summary>
 /// Wraps the dictionary passed in without copying it. Null is accepted and returned unchanged.
 /// </summary>
-public class VariableStore : IDefinedVariables
+public class VariableStore : IVariableContainer
 {
     private Dictionary<string, string> definedVariables;
     public Dictionary<string, string> DefinedVariables
