@@ -95,7 +95,7 @@ public class MacroTests
         macro.LoggingEnabled = true;
         macro.LogStepFailure = true;
         macro.SetVariablesFrom(new Dictionary<string, string> { { "count", "3" } });
-        macro.SetStepsFrom(new List<IStep> { new WaitingStep { Indent = 1, FailureAction = FailureActionType.SetVariable, OnFailureVariableName = "count" } });
+        macro.SetStepsFrom(new List<IStep> { new KeyValueStep { Key = "count", Value = "4", Indent = 1, FailureAction = FailureActionType.SetVariable, OnFailureVariableName = "count" } });
         form.SaveSelectedMacro();
         Assert.True(File.Exists(MacroFile(form, folder, "Kept")));
         form.Close();
@@ -108,7 +108,7 @@ public class MacroTests
         Assert.True(loaded.LoggingEnabled && loaded.LogStepFailure && !loaded.LogStepStart);
         Assert.Equal("3", loaded.GetCloneOfVariables()["count"]);
         IStep step = Assert.Single(loaded.GetCloneOfSteps());
-        Assert.IsType<WaitingStep>(step);
+        Assert.Equal("4", Assert.IsType<KeyValueStep>(step).Value);
         Assert.Equal(1, step.Indent);
         Assert.Equal(FailureActionType.SetVariable, step.FailureAction);
         Assert.Equal("count", step.OnFailureVariableName);

@@ -21,6 +21,7 @@ public partial class MainForm
     private void CreateEngine()
     {
         engine = new MacroEngine2(this);
+        ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new VariableStepFactory());
         engine.AddMacroAdded(new MacroEventHandler(OnMacroListChanged));
         engine.AddMacroDeleted(new MacroEventHandler(OnMacroListChanged));
         engine.AddMacroRenamed(new MacroEventHandler(OnMacroListChanged));
