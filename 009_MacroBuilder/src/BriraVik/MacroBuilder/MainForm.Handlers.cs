@@ -8,6 +8,7 @@ public partial class MainForm
     public MainForm()
     {
         InitializeComponent();
+        InitializeRunControls();
         // The window settings are read before the window is shown, so OnLoad can restore them.
         SettingsPersistence.LoadAll();
         try
@@ -46,7 +47,8 @@ public partial class MainForm
         }
         if (message.Code == MessageCode.UPDATE_MACRO_EXECUTION_STATUS)
         {
-            toolStripLabel1.Text = message.StatusText;
+            // A level below 0 means no progress to show.
+            toolStripLabel1.Text = message.Level < 0 ? message.StatusText : message.StatusText + " (" + message.Level + "%)";
         }
     }
 
