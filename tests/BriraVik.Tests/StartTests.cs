@@ -35,13 +35,20 @@ public class StartTests
         // The test runner's own arguments are no macro paths: their error box closes with the window.
         for (int i = 0; i < 50 && thread.IsAlive; i++)
         {
-            form.BeginInvoke(new Action(() =>
+            try
             {
-                foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                form.BeginInvoke(new Action(() =>
                 {
-                    open.Close();
-                }
-            }));
+                    foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        open.Close();
+                    }
+                }));
+            }
+            catch (InvalidOperationException)
+            {
+                // The window is already gone; the loop only waits for the program to end.
+            }
             thread.Join(400);
         }
         Assert.True(thread.Join(20000));
