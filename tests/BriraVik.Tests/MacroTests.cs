@@ -40,6 +40,12 @@ public class TestStepFactory : IStepFactoryAssembly
 
 public class MacroTests
 {
+    // As Program.Main does: the missing icons load as blank.
+    static MacroTests()
+    {
+        AppDomain.CurrentDomain.ResourceResolve += MissingResources.Resolve;
+    }
+
     internal static MainForm OpenWindow()
     {
         MainForm form = new MainForm();

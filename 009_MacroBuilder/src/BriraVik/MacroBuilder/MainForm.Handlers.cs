@@ -8,11 +8,13 @@ public partial class MainForm
     public MainForm()
     {
         InitializeComponent();
+        InitializeStepControls();
         // The window settings are read before the window is shown, so OnLoad can restore them.
         SettingsPersistence.LoadAll();
         try
         {
             CreateEngine();
+            LoadTemplates();
         }
         catch (Exception ex)
         {
@@ -30,6 +32,7 @@ public partial class MainForm
     {
         WindowHelper.SaveWindowState(MainWindowSettings.Instance(), this);
         SettingsPersistence.SaveAll();
+        SaveTemplates();
         engine.ShutdownEngine();
         base.OnFormClosed(e);
     }

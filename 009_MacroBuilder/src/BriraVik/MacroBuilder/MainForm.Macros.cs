@@ -262,6 +262,7 @@ public partial class MainForm
         checkBox6.Checked = macro != null && macro.LogStepSuccess;
         checkBox7.Checked = macro != null && macro.LogStepFailure;
         checkBox8.Checked = macro != null && macro.LogDetailedInfo;
+        ShowSelectedMacroSteps();
         showingMacro = false;
     }
 

@@ -1,0 +1,718 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using Microsoft.VisualBasic;
+
+namespace BriraVik.MacroBuilder;
+
+/// <summary>
+/// The step catalogue, the selected macro's step list and initial variables, and the two step
+/// template stores (local and global) kept in the app data folder.
+/// </summary>
+public partial class MainForm
+{
+    /// <summary>
+    /// Builds the step catalogue page, the step list with its toolbar and menu, and the variables
+    /// page from the declared fields.
+    /// </summary>
+    private void InitializeStepControls()
+    {
+        this.tabPage2 = new TabPage();
+        this.splitContainer3 = new SplitContainer();
+        this.treeView2 = new TreeView();
+        this.listView3 = new ListView();
+        this.columnHeader5 = new ColumnHeader();
+        this.imageList3 = new ImageList(this.components);
+        this.toolStrip2 = new ToolStrip();
+        this.toolStripButton18 = new ToolStripButton();
+        this.toolStripSeparator28 = new ToolStripSeparator();
+        this.toolStripButton19 = new ToolStripButton();
+        this.toolStripSeparator29 = new ToolStripSeparator();
+        this.toolStripButton20 = new ToolStripButton();
+        this.toolStripButton21 = new ToolStripButton();
+        this.toolStripSeparator30 = new ToolStripSeparator();
+        this.toolStripButton22 = new ToolStripButton();
+        this.toolStripButton23 = new ToolStripButton();
+        this.toolStripSeparator31 = new ToolStripSeparator();
+        this.toolStripButton24 = new ToolStripButton();
+        this.toolStripSeparator32 = new ToolStripSeparator();
+        this.toolStripButton25 = new ToolStripButton();
+        this.toolStripButton26 = new ToolStripButton();
+        this.listView2 = new ListView();
+        this.columnHeader3 = new ColumnHeader();
+        this.columnHeader4 = new ColumnHeader();
+        this.imageList2 = new ImageList(this.components);
+        this.contextMenuStrip2 = new ContextMenuStrip(this.components);
+        this.toolStripMenuItem64 = new ToolStripMenuItem();
+        this.toolStripMenuItem65 = new ToolStripMenuItem();
+        this.toolStripSeparator36 = new ToolStripSeparator();
+        this.toolStripMenuItem66 = new ToolStripMenuItem();
+        this.toolStripMenuItem67 = new ToolStripMenuItem();
+        this.toolStripSeparator37 = new ToolStripSeparator();
+        this.toolStripMenuItem68 = new ToolStripMenuItem();
+        this.toolStripMenuItem69 = new ToolStripMenuItem();
+        this.toolStripSeparator38 = new ToolStripSeparator();
+        this.toolStripMenuItem70 = new ToolStripMenuItem();
+        this.toolStripMenuItem71 = new ToolStripMenuItem();
+        this.toolStripSeparator39 = new ToolStripSeparator();
+        this.toolStripMenuItem72 = new ToolStripMenuItem();
+        this.listView5 = new ListView();
+        this.columnHeader7 = new ColumnHeader();
+        this.panel12 = new Panel();
+        this.button8 = new Button();
+        this.button9 = new Button();
+        this.button10 = new Button();
+        this.tabControl1.SuspendLayout();
+        this.tabPage2.SuspendLayout();
+        this.splitContainer3.Panel1.SuspendLayout();
+        this.splitContainer3.Panel2.SuspendLayout();
+        this.splitContainer3.SuspendLayout();
+        this.tabPage3.SuspendLayout();
+        this.toolStrip2.SuspendLayout();
+        this.contextMenuStrip2.SuspendLayout();
+        this.tabPage5.SuspendLayout();
+        this.panel12.SuspendLayout();
+        this.SuspendLayout();
+        //
+        // tabPage2: the step catalogue, categories over their steps
+        //
+        this.tabControl1.Controls.Add(this.tabPage2);
+        this.tabPage2.Controls.Add(this.splitContainer3);
+        this.tabPage2.Name = "tabPage2";
+        this.tabPage2.Text = "Step catalogue";
+        this.splitContainer3.Dock = DockStyle.Fill;
+        this.splitContainer3.Name = "splitContainer3";
+        this.splitContainer3.Orientation = Orientation.Horizontal;
+        this.splitContainer3.Panel1.Controls.Add(this.treeView2);
+        this.splitContainer3.Panel2.Controls.Add(this.listView3);
+        this.imageList3.ColorDepth = ColorDepth.Depth32Bit;
+        this.imageList3.ImageSize = new Size(16, 16);
+        //
+        // treeView2: the step categories of every step factory
+        //
+        this.treeView2.Dock = DockStyle.Fill;
+        this.treeView2.HideSelection = false;
+        this.treeView2.ImageList = this.imageList3;
+        this.treeView2.Name = "treeView2";
+        this.treeView2.AfterSelect += new TreeViewEventHandler(this.OnStepCategorySelected);
+        //
+        // listView3: the steps of the selected category; a double-click adds one to the macro
+        //
+        this.listView3.Columns.AddRange(new ColumnHeader[] { this.columnHeader5 });
+        this.listView3.Dock = DockStyle.Fill;
+        this.listView3.FullRowSelect = true;
+        this.listView3.HideSelection = false;
+        this.listView3.MultiSelect = false;
+        this.listView3.Name = "listView3";
+        this.listView3.SmallImageList = this.imageList3;
+        this.listView3.View = View.Details;
+        this.listView3.DoubleClick += new EventHandler(this.OnAddStepClick);
+        this.columnHeader5.Text = "Step";
+        this.columnHeader5.Width = 240;
+        //
+        // toolStrip2: the step list's commands
+        //
+        this.toolStrip2.Items.AddRange(new ToolStripItem[] {
+            this.toolStripButton18, this.toolStripSeparator28, this.toolStripButton19, this.toolStripSeparator29,
+            this.toolStripButton20, this.toolStripButton21, this.toolStripSeparator30,
+            this.toolStripButton22, this.toolStripButton23, this.toolStripSeparator31,
+            this.toolStripButton24, this.toolStripSeparator32, this.toolStripButton25, this.toolStripButton26 });
+        this.toolStrip2.Name = "toolStrip2";
+        ToolStripButton[] buttons = { this.toolStripButton18, this.toolStripButton19, this.toolStripButton20, this.toolStripButton21,
+            this.toolStripButton22, this.toolStripButton23, this.toolStripButton24, this.toolStripButton25, this.toolStripButton26 };
+        string[] buttonTexts = { "Add", "Edit", "Up", "Down", "Indent", "Outdent", "Delete", "On/off", "Break" };
+        string[] buttonTips = { "Add the step selected in the step catalogue", "Edit the selected step", "Move the step up",
+            "Move the step down", "Indent the step", "Outdent the step", "Delete the step", "Enable or disable the step",
+            "Set or clear a breakpoint on the step" };
+        EventHandler[] buttonHandlers = { this.OnAddStepClick, this.OnEditStepClick, this.OnMoveStepUpClick, this.OnMoveStepDownClick,
+            this.OnIndentStepClick, this.OnOutdentStepClick, this.OnDeleteStepClick, this.OnToggleStepEnabledClick, this.OnToggleBreakpointClick };
+        for (int i = 0; i < buttons.Length; i++)
+        {
+            buttons[i].DisplayStyle = ToolStripItemDisplayStyle.Text;
+            buttons[i].Text = buttonTexts[i];
+            buttons[i].ToolTipText = buttonTips[i];
+            buttons[i].Click += buttonHandlers[i];
+        }
+        //
+        // listView2: the selected macro's steps; a double-click edits one
+        //
+        this.listView2.Columns.AddRange(new ColumnHeader[] { this.columnHeader3, this.columnHeader4 });
+        this.listView2.ContextMenuStrip = this.contextMenuStrip2;
+        this.listView2.Dock = DockStyle.Fill;
+        this.listView2.FullRowSelect = true;
+        this.listView2.HideSelection = false;
+        this.listView2.MultiSelect = false;
+        this.listView2.Name = "listView2";
+        this.listView2.SmallImageList = this.imageList2;
+        this.listView2.View = View.Details;
+        this.listView2.DoubleClick += new EventHandler(this.OnEditStepClick);
+        this.columnHeader3.Text = "Step";
+        this.columnHeader3.Width = 220;
+        this.columnHeader4.Text = "Summary";
+        this.columnHeader4.Width = 340;
+        this.imageList2.ColorDepth = ColorDepth.Depth32Bit;
+        this.imageList2.ImageSize = new Size(16, 16);
+        //
+        // contextMenuStrip2: the step list's menu, with the text colour
+        //
+        this.contextMenuStrip2.Items.AddRange(new ToolStripItem[] {
+            this.toolStripMenuItem64, this.toolStripMenuItem65, this.toolStripSeparator36,
+            this.toolStripMenuItem66, this.toolStripMenuItem67, this.toolStripSeparator37,
+            this.toolStripMenuItem68, this.toolStripMenuItem69, this.toolStripSeparator38,
+            this.toolStripMenuItem70, this.toolStripMenuItem71, this.toolStripSeparator39, this.toolStripMenuItem72 });
+        this.contextMenuStrip2.Name = "contextMenuStrip2";
+        ToolStripMenuItem[] menuItems = { this.toolStripMenuItem64, this.toolStripMenuItem65, this.toolStripMenuItem66,
+            this.toolStripMenuItem67, this.toolStripMenuItem68, this.toolStripMenuItem69, this.toolStripMenuItem70,
+            this.toolStripMenuItem71, this.toolStripMenuItem72 };
+        string[] menuTexts = { "&Edit...", "&Delete", "Move &up", "Move do&wn", "&Indent", "&Outdent",
+            "E&nable/disable", "&Breakpoint", "Text &colour..." };
+        EventHandler[] menuHandlers = { this.OnEditStepClick, this.OnDeleteStepClick, this.OnMoveStepUpClick, this.OnMoveStepDownClick,
+            this.OnIndentStepClick, this.OnOutdentStepClick, this.OnToggleStepEnabledClick, this.OnToggleBreakpointClick, this.OnStepColorClick };
+        for (int i = 0; i < menuItems.Length; i++)
+        {
+            menuItems[i].Text = menuTexts[i];
+            menuItems[i].Click += menuHandlers[i];
+        }
+        this.tabPage3.Controls.Add(this.listView2);
+        this.tabPage3.Controls.Add(this.toolStrip2);
+        //
+        // listView5: the macro's initial variables; panel12: add, change and remove
+        //
+        this.listView5.Columns.AddRange(new ColumnHeader[] { this.columnHeader7 });
+        this.listView5.Columns.Add("Initial value", 300);
+        this.listView5.Dock = DockStyle.Fill;
+        this.listView5.FullRowSelect = true;
+        this.listView5.HideSelection = false;
+        this.listView5.MultiSelect = false;
+        this.listView5.Name = "listView5";
+        this.listView5.View = View.Details;
+        this.listView5.DoubleClick += new EventHandler(this.OnChangeVariableClick);
+        this.columnHeader7.Text = "Variable";
+        this.columnHeader7.Width = 160;
+        this.panel12.Controls.Add(this.button8);
+        this.panel12.Controls.Add(this.button9);
+        this.panel12.Controls.Add(this.button10);
+        this.panel12.Dock = DockStyle.Bottom;
+        this.panel12.Name = "panel12";
+        this.panel12.Size = new Size(560, 36);
+        Button[] variableButtons = { this.button8, this.button9, this.button10 };
+        string[] variableTexts = { "Add...", "Change...", "Remove" };
+        EventHandler[] variableHandlers = { this.OnAddVariableClick, this.OnChangeVariableClick, this.OnRemoveVariableClick };
+        for (int i = 0; i < variableButtons.Length; i++)
+        {
+            variableButtons[i].Location = new Point(8 + 96 * i, 6);
+            variableButtons[i].Size = new Size(88, 24);
+            variableButtons[i].Text = variableTexts[i];
+            variableButtons[i].Click += variableHandlers[i];
+        }
+        this.tabPage5.Controls.Add(this.listView5);
+        this.tabPage5.Controls.Add(this.panel12);
+        this.Load += new EventHandler(this.OnStepControlsLoad);
+        this.tabControl1.ResumeLayout(false);
+        this.tabPage2.ResumeLayout(false);
+        this.splitContainer3.Panel1.ResumeLayout(false);
+        this.splitContainer3.Panel2.ResumeLayout(false);
+        this.splitContainer3.ResumeLayout(false);
+        this.toolStrip2.ResumeLayout(false);
+        this.toolStrip2.PerformLayout();
+        this.tabPage3.ResumeLayout(false);
+        this.tabPage3.PerformLayout();
+        this.contextMenuStrip2.ResumeLayout(false);
+        this.panel12.ResumeLayout(false);
+        this.tabPage5.ResumeLayout(false);
+        this.ResumeLayout(false);
+        this.PerformLayout();
+    }
+
+    private void OnStepControlsLoad(object sender, EventArgs e)
+    {
+        FillStepCatalogue();
+    }
+
+    /// <summary>
+    /// Gives a list's image index for an icon; a missing icon shows blank.
+    /// </summary>
+    private static int ImageIndex(ImageList images, Icon icon)
+    {
+        if (icon == null)
+        {
+            return -1;
+        }
+        images.Images.Add(icon);
+        return images.Images.Count - 1;
+    }
+
+    #region Step catalogue
+    /// <summary>
+    /// Lists every step kind of every step factory under its category. A step whose functionality
+    /// is not supported (the licence gate) is not listed, nor a category left empty.
+    /// </summary>
+    internal void FillStepCatalogue()
+    {
+        Dictionary<string, TreeNode> categories = new Dictionary<string, TreeNode>();
+        treeView2.BeginUpdate();
+        treeView2.Nodes.Clear();
+        imageList3.Images.Clear();
+        foreach (IStepFactoryAssembly factory in ((IMacroEngine)engine).StepFactory.AssemblyStepFactories)
+        {
+            foreach (IStepCategory category in factory.AvailableCategories())
+            {
+                CategoryNode(categories, category.Category).ImageIndex = ImageIndex(imageList3, category.Icon);
+            }
+            foreach (IStepInfo info in factory.AvailableSteps())
+            {
+                IStep step = factory.CreateStep(info.UniqueId);
+                if (step != null && step.FunctionalitySupported)
+                {
+                    ((List<IStepInfo>)CategoryNode(categories, info.Category).Tag).Add(info);
+                }
+            }
+        }
+        foreach (TreeNode node in categories.Values)
+        {
+            if (((List<IStepInfo>)node.Tag).Count > 0)
+            {
+                node.SelectedImageIndex = node.ImageIndex;
+                treeView2.Nodes.Add(node);
+            }
+        }
+        treeView2.EndUpdate();
+        if (treeView2.Nodes.Count > 0)
+        {
+            treeView2.SelectedNode = treeView2.Nodes[0];
+        }
+        FillCatalogueSteps();
+    }
+
+    private static TreeNode CategoryNode(Dictionary<string, TreeNode> categories, string category)
+    {
+        TreeNode node;
+        if (!categories.TryGetValue(category, out node))
+        {
+            node = new TreeNode(category);
+            node.Tag = new List<IStepInfo>();
+            categories.Add(category, node);
+        }
+        return node;
+    }
+
+    private void OnStepCategorySelected(object sender, TreeViewEventArgs e)
+    {
+        FillCatalogueSteps();
+    }
+
+    /// <summary>
+    /// Lists the steps of the selected category.
+    /// </summary>
+    private void FillCatalogueSteps()
+    {
+        listView3.BeginUpdate();
+        listView3.Items.Clear();
+        if (treeView2.SelectedNode != null)
+        {
+            foreach (IStepInfo info in (List<IStepInfo>)treeView2.SelectedNode.Tag)
+            {
+                ListViewItem item = new ListViewItem(info.Title, ImageIndex(imageList3, info.Icon));
+                item.Tag = info;
+                listView3.Items.Add(item);
+            }
+        }
+        listView3.EndUpdate();
+    }
+
+    /// <summary>
+    /// The category names shown, each with the titles of its steps.
+    /// </summary>
+    internal Dictionary<string, List<string>> CatalogueContents
+    {
+        get
+        {
+            Dictionary<string, List<string>> contents = new Dictionary<string, List<string>>();
+            foreach (TreeNode node in treeView2.Nodes)
+            {
+                contents[node.Text] = ((List<IStepInfo>)node.Tag).ConvertAll(info => info.Title);
+            }
+            return contents;
+        }
+    }
+    #endregion Step catalogue
+
+    #region Step list
+    private int SelectedStepIndex
+    {
+        get { return listView2.SelectedIndices.Count == 0 ? -1 : listView2.SelectedIndices[0]; }
+    }
+
+    /// <summary>
+    /// Shows the selected macro's steps and initial variables.
+    /// </summary>
+    private void ShowSelectedMacroSteps()
+    {
+        FillStepList();
+        FillVariableList();
+    }
+
+    /// <summary>
+    /// Lists the selected macro's steps: the title indented by the step's indent in its text
+    /// colour, grey when disabled, on a red background when it has a breakpoint.
+    /// </summary>
+    private void FillStepList()
+    {
+        listView2.BeginUpdate();
+        listView2.Items.Clear();
+        imageList2.Images.Clear();
+        if (SelectedMacro != null)
+        {
+            foreach (IStep step in SelectedMacro.GetCloneOfSteps())
+            {
+                string title = new string(' ', 4 * step.Indent) + step.Title + (step.Enabled ? "" : " (disabled)");
+                ListViewItem item = new ListViewItem(new string[] { title, step.Summary }, ImageIndex(imageList2, step.Icon));
+                item.ForeColor = step.Enabled ? Color.FromArgb(step.TextColorInArgb) : SystemColors.GrayText;
+                if (step.Breakpoint)
+                {
+                    item.BackColor = Color.MistyRose;
+                }
+                listView2.Items.Add(item);
+            }
+        }
+        listView2.EndUpdate();
+    }
+
+    internal void SelectStep(int index)
+    {
+        foreach (ListViewItem item in listView2.Items)
+        {
+            item.Selected = item.Index == index;
+        }
+        if (index >= 0 && index < listView2.Items.Count)
+        {
+            listView2.Items[index].EnsureVisible();
+        }
+    }
+
+    /// <summary>
+    /// Changes the selected macro's step list: the change gets a copy of the steps and the index of
+    /// the selected step (-1 for none) and answers the index to select afterwards. The steps go
+    /// back into the macro and the list is shown again.
+    /// </summary>
+    private void ChangeSteps(Func<List<IStep>, int, int> change)
+    {
+        Macro2 macro = SelectedMacro;
+        List<IStep> steps = macro.GetCloneOfSteps();
+        int selected = change(steps, SelectedStepIndex);
+        macro.SetStepsFrom(steps);
+        FillStepList();
+        SelectStep(selected);
+    }
+
+    /// <summary>
+    /// Makes a step of the given kind, from its template when the local or else the global store
+    /// holds one.
+    /// </summary>
+    private IStep NewStep(int id)
+    {
+        IStep step = ((IMacroEngine)engine).StepFactory.CreateStep(id);
+        foreach (PaneState templates in new PaneState[] { primaryPane, secondaryPane })
+        {
+            if (templates.ContainsTemplate(step.TemplateId))
+            {
+                return templates.CreateStepFromTemplate(step.TemplateId);
+            }
+        }
+        return step;
+    }
+
+    /// <summary>
+    /// Adds a new step of the given kind after the selected step (at the end when none is
+    /// selected) and selects it.
+    /// </summary>
+    internal void AddStep(int id)
+    {
+        IStep step = NewStep(id);
+        ChangeSteps((steps, index) =>
+        {
+            int position = index < 0 ? steps.Count : index + 1;
+            steps.Insert(position, step);
+            return position;
+        });
+    }
+
+    internal void DeleteSelectedStep()
+    {
+        ChangeSteps((steps, index) =>
+        {
+            steps.RemoveAt(index);
+            return Math.Min(index, steps.Count - 1);
+        });
+    }
+
+    /// <summary>
+    /// Moves the selected step by delta places, within the list's ends.
+    /// </summary>
+    internal void MoveSelectedStep(int delta)
+    {
+        ChangeSteps((steps, index) =>
+        {
+            int position = Math.Max(0, Math.Min(steps.Count - 1, index + delta));
+            IStep step = steps[index];
+            steps.RemoveAt(index);
+            steps.Insert(position, step);
+            return position;
+        });
+    }
+
+    /// <summary>
+    /// Changes the selected step's indent by delta levels; it does not go below zero.
+    /// </summary>
+    internal void IndentSelectedStep(int delta)
+    {
+        ChangeSteps((steps, index) =>
+        {
+            steps[index].Indent = Math.Max(0, steps[index].Indent + delta);
+            return index;
+        });
+    }
+
+    internal void ToggleSelectedStepEnabled()
+    {
+        ChangeSteps((steps, index) =>
+        {
+            steps[index].Enabled = !steps[index].Enabled;
+            return index;
+        });
+    }
+
+    internal void ToggleSelectedStepBreakpoint()
+    {
+        ChangeSteps((steps, index) =>
+        {
+            steps[index].Breakpoint = !steps[index].Breakpoint;
+            return index;
+        });
+    }
+
+    internal void SetSelectedStepColor(Color color)
+    {
+        ChangeSteps((steps, index) =>
+        {
+            steps[index].TextColorInArgb = color.ToArgb();
+            return index;
+        });
+    }
+
+    /// <summary>
+    /// Edits the selected step in the step dialog, which offers the macro's variables and the two
+    /// template stores; OK puts the edited step into the macro. The template stores are saved
+    /// afterwards, as the dialog's menu may have changed them.
+    /// </summary>
+    private void EditSelectedStep()
+    {
+        Macro2 macro = SelectedMacro;
+        int index = SelectedStepIndex;
+        List<IStep> steps = macro.GetCloneOfSteps();
+        using (TemplateStepDialog dialog = new TemplateStepDialog(steps[index], macro.GetCloneOfVariables(), primaryPane, secondaryPane))
+        {
+            dialog.Location = new Point(Left + Math.Max(0, (Width - dialog.Width) / 2), Top + Math.Max(0, (Height - dialog.Height) / 2));
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+            {
+                macro.SetStepsFrom(steps);
+            }
+        }
+        SaveTemplates();
+        FillStepList();
+        SelectStep(index);
+    }
+
+    /// <summary>
+    /// Runs a step list command when a macro and one of its steps are selected.
+    /// </summary>
+    private void RunStepCommand(Action command)
+    {
+        if (SelectedMacro != null && SelectedStepIndex >= 0)
+        {
+            RunCommand(command);
+        }
+    }
+
+    private void OnAddStepClick(object sender, EventArgs e)
+    {
+        if (SelectedMacro != null && listView3.SelectedItems.Count > 0)
+        {
+            IStepInfo info = (IStepInfo)listView3.SelectedItems[0].Tag;
+            RunCommand(() => AddStep(info.UniqueId));
+        }
+    }
+
+    private void OnEditStepClick(object sender, EventArgs e)
+    {
+        RunStepCommand(EditSelectedStep);
+    }
+
+    private void OnDeleteStepClick(object sender, EventArgs e)
+    {
+        RunStepCommand(DeleteSelectedStep);
+    }
+
+    private void OnMoveStepUpClick(object sender, EventArgs e)
+    {
+        RunStepCommand(() => MoveSelectedStep(-1));
+    }
+
+    private void OnMoveStepDownClick(object sender, EventArgs e)
+    {
+        RunStepCommand(() => MoveSelectedStep(1));
+    }
+
+    private void OnIndentStepClick(object sender, EventArgs e)
+    {
+        RunStepCommand(() => IndentSelectedStep(1));
+    }
+
+    private void OnOutdentStepClick(object sender, EventArgs e)
+    {
+        RunStepCommand(() => IndentSelectedStep(-1));
+    }
+
+    private void OnToggleStepEnabledClick(object sender, EventArgs e)
+    {
+        RunStepCommand(ToggleSelectedStepEnabled);
+    }
+
+    private void OnToggleBreakpointClick(object sender, EventArgs e)
+    {
+        RunStepCommand(ToggleSelectedStepBreakpoint);
+    }
+
+    private void OnStepColorClick(object sender, EventArgs e)
+    {
+        if (SelectedMacro == null || SelectedStepIndex < 0)
+        {
+            return;
+        }
+        using (ColorDialog dialog = new ColorDialog())
+        {
+            dialog.Color = Color.FromArgb(SelectedMacro.GetCloneOfSteps()[SelectedStepIndex].TextColorInArgb);
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+            {
+                RunCommand(() => SetSelectedStepColor(dialog.Color));
+            }
+        }
+    }
+    #endregion Step list
+
+    #region Templates
+    private static string LocalTemplateFile
+    {
+        get { return Path.Combine(AppDataPaths.AppDataFolder, "Templates.xml"); }
+    }
+
+    private static string GlobalTemplateFile
+    {
+        get { return Path.Combine(AppDataPaths.AppDataFolder, "GlobalTemplates.xml"); }
+    }
+
+    /// <summary>
+    /// Reads the local and the global step templates; a missing file gives an empty store.
+    /// </summary>
+    private void LoadTemplates()
+    {
+        StepTemplateCollectionImp local = new StepTemplateCollectionImp();
+        local.LoadFromFile(LocalTemplateFile, engine);
+        StepTemplateCollectionImp global = new StepTemplateCollectionImp();
+        global.LoadFromFile(GlobalTemplateFile, engine);
+        primaryPane = local;
+        secondaryPane = global;
+    }
+
+    private void SaveTemplates()
+    {
+        ((StepTemplateCollectionImp)primaryPane).SaveToFile(LocalTemplateFile);
+        ((StepTemplateCollectionImp)secondaryPane).SaveToFile(GlobalTemplateFile);
+    }
+    #endregion Templates
+
+    #region Variables
+    /// <summary>
+    /// Lists the selected macro's initial variables by name.
+    /// </summary>
+    private void FillVariableList()
+    {
+        listView5.BeginUpdate();
+        listView5.Items.Clear();
+        if (SelectedMacro != null)
+        {
+            List<KeyValuePair<string, string>> variables = new List<KeyValuePair<string, string>>(SelectedMacro.GetCloneOfVariables());
+            variables.Sort((a, b) => string.Compare(a.Key, b.Key, StringComparison.CurrentCultureIgnoreCase));
+            foreach (KeyValuePair<string, string> variable in variables)
+            {
+                ListViewItem item = new ListViewItem(new string[] { variable.Key, variable.Value });
+                item.Tag = variable.Key;
+                listView5.Items.Add(item);
+            }
+        }
+        listView5.EndUpdate();
+    }
+
+    /// <summary>
+    /// Adds the variable, or changes its initial value when the macro has it already.
+    /// </summary>
+    internal void SetVariable(string name, string value)
+    {
+        Macro2 macro = SelectedMacro;
+        Dictionary<string, string> variables = macro.GetCloneOfVariables();
+        variables[name] = value;
+        macro.SetVariablesFrom(variables);
+        FillVariableList();
+    }
+
+    internal void RemoveVariable(string name)
+    {
+        Macro2 macro = SelectedMacro;
+        Dictionary<string, string> variables = macro.GetCloneOfVariables();
+        variables.Remove(name);
+        macro.SetVariablesFrom(variables);
+        FillVariableList();
+    }
+
+    private string SelectedVariable
+    {
+        get { return listView5.SelectedItems.Count == 0 ? null : (string)listView5.SelectedItems[0].Tag; }
+    }
+
+    private void OnAddVariableClick(object sender, EventArgs e)
+    {
+        if (SelectedMacro == null)
+        {
+            return;
+        }
+        string name = AskName("Name of the new variable:", "");
+        if (name.Length > 0)
+        {
+            string value = Interaction.InputBox("Initial value of " + name + ":", "BriraVik", "");
+            RunCommand(() => SetVariable(name, value));
+        }
+    }
+
+    private void OnChangeVariableClick(object sender, EventArgs e)
+    {
+        string name = SelectedVariable;
+        if (SelectedMacro == null || name == null)
+        {
+            return;
+        }
+        string value = Interaction.InputBox("Initial value of " + name + ":", "BriraVik", SelectedMacro.GetCloneOfVariables()[name]);
+        RunCommand(() => SetVariable(name, value));
+    }
+
+    private void OnRemoveVariableClick(object sender, EventArgs e)
+    {
+        string name = SelectedVariable;
+        if (SelectedMacro != null && name != null)
+        {
+            RunCommand(() => RemoveVariable(name));
+        }
+    }
+    #endregion Variables
+}
