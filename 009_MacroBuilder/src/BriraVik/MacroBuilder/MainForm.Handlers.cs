@@ -9,11 +9,13 @@ public partial class MainForm
     {
         InitializeComponent();
         InitializeRunControls();
+        InitializeStepControls();
         // The window settings are read before the window is shown, so OnLoad can restore them.
         SettingsPersistence.LoadAll();
         try
         {
             CreateEngine();
+            LoadTemplates();
         }
         catch (Exception ex)
         {
@@ -31,6 +33,7 @@ public partial class MainForm
     {
         WindowHelper.SaveWindowState(MainWindowSettings.Instance(), this);
         SettingsPersistence.SaveAll();
+        SaveTemplates();
         engine.ShutdownEngine();
         base.OnFormClosed(e);
     }
