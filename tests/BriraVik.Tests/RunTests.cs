@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using BriraVik.Exceptions.Execution;
@@ -209,6 +210,20 @@ public class RunTests
             P("x", 1),
             new ProbeStep { Name = "d", Enabled = false },
             P("e")));
+        form.Close();
+    }
+
+    [Fact]
+    public void MainWindowShowsTheRunningStepUntilTheRunIsStopped()
+    {
+        MainForm form = MacroTests.OpenWindow();
+        Macro2 macro = NewMacro(form, new string[0], new ProbeStep { Name = "Busy", Sleep = 50, Result = Status.Redo, Repeat = int.MaxValue });
+        ToolStripItem status = (ToolStripItem)typeof(MainForm).GetField("toolStripLabel1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        Func<Func<bool>, bool> pump = condition => { WaitFor(() => { Application.DoEvents(); return condition(); }); return condition(); };
+        macro.Execute();
+        Assert.True(pump(() => status.Text == "Busy"));
+        macro.StopExecution(true, 0);
+        Assert.True(pump(() => macro.ExecutingThreadCount == 0 && status.Text == ""));
         form.Close();
     }
 
