@@ -42,7 +42,7 @@ internal partial class MacroExecutionThread
             if (context.IsStopExecutionPending || IsStopPending)
             {
                 context.LogExecutionEnd("Macro execution stopped.");
-                break;
+                return;
             }
 
             IStep step = steps[index];

@@ -555,6 +555,8 @@ internal partial class MacroExecutionThread : IMacroThread {
         finally {
             context.LogExecutionEnd("");
             context.LogExecutionEnd(LiteralResolver.Decode("ᒶᓊᓌᓛᓘᒉᓎᓡᓎᓌᓞᓝᓒᓘᓗᒉᓎᓗᓍᓎᓍᒗ"));
+            // However the run ended (finished, stopped, failed or aborted), the main window's status is cleared.
+            context.UpdateStatusOnMainWindow("", -1, true);
 
             try {
                 // Dispose errors are swallowed so the flags below are still reset and the thread

@@ -40,6 +40,12 @@ public class TestStepFactory : IStepFactoryAssembly
 
 public class MacroTests
 {
+    static MacroTests()
+    {
+        // As in Program.Main, whichever test class makes the first window.
+        AppDomain.CurrentDomain.ResourceResolve += MissingResources.Resolve;
+    }
+
     internal static MainForm OpenWindow()
     {
         MainForm form = new MainForm();

@@ -99,6 +99,15 @@ public class RunTests
     }
 
     /// <summary>
+    /// Waits for the condition while handling the window's messages (the run's status updates).
+    /// </summary>
+    internal static bool Pump(Func<bool> condition)
+    {
+        WaitFor(() => { Application.DoEvents(); return condition(); });
+        return condition();
+    }
+
+    /// <summary>
     /// A new macro made in the window, with the initial variables "name=value" (and "trace").
     /// </summary>
     internal static Macro2 NewMacro(MainForm form, string[] variables, params IStep[] steps)
@@ -111,6 +120,11 @@ public class RunTests
         macro.SetVariablesFrom(initial);
         macro.SetStepsFrom(steps.ToList());
         return macro;
+    }
+
+    internal static string StatusText(MainForm form)
+    {
+        return ((ToolStripItem)typeof(MainForm).GetField("toolStripLabel1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text;
     }
 
     internal static ProbeStep P(string name, int indent = 0)
@@ -218,12 +232,10 @@ public class RunTests
     {
         MainForm form = MacroTests.OpenWindow();
         Macro2 macro = NewMacro(form, new string[0], new ProbeStep { Name = "Busy", Sleep = 50, Result = Status.Redo, Repeat = int.MaxValue });
-        ToolStripItem status = (ToolStripItem)typeof(MainForm).GetField("toolStripLabel1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        Func<Func<bool>, bool> pump = condition => { WaitFor(() => { Application.DoEvents(); return condition(); }); return condition(); };
         macro.Execute();
-        Assert.True(pump(() => status.Text == "Busy"));
+        Assert.True(Pump(() => StatusText(form) == "Busy"));
         macro.StopExecution(true, 0);
-        Assert.True(pump(() => macro.ExecutingThreadCount == 0 && status.Text == ""));
+        Assert.True(Pump(() => macro.ExecutingThreadCount == 0 && StatusText(form) == ""));
         form.Close();
     }
 
@@ -269,6 +281,7 @@ public class RunTests
         Assert.Equal(1, macro.ExecutingThreadCount);
         macro.AbortExecution(true, 0);
         Assert.True(second.Ended.WaitOne(5000));
+        Assert.True(Pump(() => StatusText(form) == ""));
         form.Close();
     }
 

@@ -15,6 +15,12 @@ using Xunit;
 
 public class StartTests
 {
+    static StartTests()
+    {
+        // As in Program.Main, whichever test class makes the first window.
+        AppDomain.CurrentDomain.ResourceResolve += MissingResources.Resolve;
+    }
+
     [Fact]
     public void ProgramMainOpensTheMainWindow()
     {
