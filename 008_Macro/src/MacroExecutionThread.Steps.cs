@@ -55,11 +55,13 @@ internal partial class MacroExecutionThread
 
             if (debugEventsEnabled && !IsUnboundFromDebugger && (step.Breakpoint || (isDebugMode && debugHandler.DebugStepByStep)))
             {
-                debugHandler.OnDebugEvent(new DebugEvent(DebugEvent.DebugEventType.BreakpointReached, this, index));
+                // The pause is asked for before the debugger hears of it, so a resume from its
+                // handler is not lost.
                 lock (syncRoot)
                 {
                     suspendPending = true;
                 }
+                debugHandler.OnDebugEvent(new DebugEvent(DebugEvent.DebugEventType.BreakpointReached, this, index));
                 EvaluateSuspendFlag();
                 if (IsStopPending)
                 {
