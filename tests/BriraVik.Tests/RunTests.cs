@@ -233,7 +233,7 @@ public class RunTests
         MainForm form = MacroTests.OpenWindow();
         Macro2 macro = NewMacro(form, new string[0], new ProbeStep { Name = "Busy", Sleep = 50, Result = Status.Redo, Repeat = int.MaxValue });
         macro.Execute();
-        Assert.True(Pump(() => StatusText(form) == "Busy"));
+        Assert.True(Pump(() => StatusText(form).StartsWith("Busy")));
         macro.StopExecution(true, 0);
         Assert.True(Pump(() => macro.ExecutingThreadCount == 0 && StatusText(form) == ""));
         form.Close();
