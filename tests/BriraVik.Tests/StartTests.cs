@@ -45,7 +45,8 @@ public class StartTests
             {
                 form.BeginInvoke(new Action(() =>
                 {
-                    foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                    // Only the program's own thread's windows: earlier tests' windows live on others.
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(open => !open.InvokeRequired).ToList())
                     {
                         open.Close();
                     }

@@ -23,10 +23,22 @@ public partial class MainForm
         }
     }
 
+    /// <summary>
+    /// Restores the window's place, and starts the engine's triggers with the window's handle as
+    /// the window is shown.
+    /// </summary>
     protected override void OnLoad(EventArgs e)
     {
         WindowHelper.RestoreWindowState(MainWindowSettings.Instance(), this);
         base.OnLoad(e);
+        try
+        {
+            engine.StartEngine(Handle);
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(this, ex.Message, "BriraVik", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
     }
 
     protected override void OnFormClosed(FormClosedEventArgs e)

@@ -43,22 +43,6 @@ public partial class MainForm
         get { return engine; }
     }
 
-    /// <summary>
-    /// The engine's triggers start with the window's handle once the window is shown.
-    /// </summary>
-    protected override void OnShown(EventArgs e)
-    {
-        base.OnShown(e);
-        try
-        {
-            engine.StartEngine(Handle);
-        }
-        catch (Exception ex)
-        {
-            MessageBox.Show(this, ex.Message, "BriraVik", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-        }
-    }
-
     #region Folders
     private void FillFolderTree()
     {
