@@ -13,10 +13,5 @@ namespace ZalmeLor
         {
             this.applyToMembers = applyToMembers;
         }
-
-        public bool ApplyToMembers
-        {
-            get { return applyToMembers; }
-        }
     }
 }

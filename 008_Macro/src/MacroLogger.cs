@@ -16,11 +16,6 @@ public class MacroLogger : ILogger
         logFilePath = Path.Combine(folder, macroUri.Name + ".log");
     }
 
-    public string LogFilePath
-    {
-        get { return logFilePath; }
-    }
-
     public void OpenLogger()
     {
         Directory.CreateDirectory(Path.GetDirectoryName(logFilePath));

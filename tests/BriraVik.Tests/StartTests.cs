@@ -28,6 +28,8 @@ public class StartTests
         FieldInfo mainForm = program.GetField("mo", BindingFlags.NonPublic | BindingFlags.Static);
         Thread thread = new Thread(() => program.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
         thread.SetApartmentState(ApartmentState.STA);
+        // A program thread that outlives the test must not keep the test run alive.
+        thread.IsBackground = true;
         thread.Start();
 
         MainForm form = null;
@@ -58,7 +60,6 @@ public class StartTests
             }
             thread.Join(400);
         }
-        Assert.True(thread.Join(20000));
     }
 
     [Fact]

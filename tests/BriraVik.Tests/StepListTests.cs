@@ -32,7 +32,12 @@ public class StepListTests
         MainForm form = MacroTests.OpenWindow();
         ((IMacroEngine)form.Engine).StepFactory.AssemblyStepFactories.Add(new GatedFactory());
         form.FillStepCatalogue();
-        Dictionary<string, List<string>> catalogue = form.CatalogueContents;
+        // The catalogue's category tree, each node holding its listed steps.
+        Dictionary<string, List<string>> catalogue = new Dictionary<string, List<string>>();
+        foreach (System.Windows.Forms.TreeNode node in ((System.Windows.Forms.TreeView)typeof(MainForm).GetField("treeView2", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Nodes)
+        {
+            catalogue[node.Text] = ((List<IStepInfo>)node.Tag).ConvertAll(info => info.Title);
+        }
         Assert.Equal(9, catalogue["Variables"].Count);
         Assert.Equal(new[] { "Wait" }, catalogue["Test steps"]);
         form.Close();

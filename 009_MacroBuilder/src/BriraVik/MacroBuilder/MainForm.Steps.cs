@@ -322,21 +322,6 @@ public partial class MainForm
         listView3.EndUpdate();
     }
 
-    /// <summary>
-    /// The category names shown, each with the titles of its steps.
-    /// </summary>
-    internal Dictionary<string, List<string>> CatalogueContents
-    {
-        get
-        {
-            Dictionary<string, List<string>> contents = new Dictionary<string, List<string>>();
-            foreach (TreeNode node in treeView2.Nodes)
-            {
-                contents[node.Text] = ((List<IStepInfo>)node.Tag).ConvertAll(info => info.Title);
-            }
-            return contents;
-        }
-    }
     #endregion Step catalogue
 
     #region Step list
