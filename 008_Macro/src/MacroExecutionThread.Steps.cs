@@ -102,7 +102,7 @@ internal partial class MacroExecutionThread
                 }
                 if (step.FailureAction == FailureActionType.SetVariable)
                 {
-                    context.SetVariable(step.OnFailureVariableName, step.OnFailureVariableValue);
+                    context.SetVariable(step.OnFailureVariableName, context.Evaluate(step.OnFailureVariableValue));
                     index = NextIndex(steps, index, index + 1);
                     continue;
                 }

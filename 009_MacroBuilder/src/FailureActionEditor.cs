@@ -18,6 +18,8 @@ public partial class FailureActionEditor : UserControl
         InitializeComponent();
         _ddlFailureAction.SelectedIndex = 0;
         _pnlGotoStep.Visible = false;
+        _ddlVarName.MouseDown += OnVariableBoxMouseDown;
+        _txtOnSuccessValue.MouseDown += OnVariableBoxMouseDown;
     }
     #endregion
 
@@ -74,6 +76,16 @@ public partial class FailureActionEditor : UserControl
                 _panelSetVarValue.Visible = false;
                 break;
         }
+    }
+
+    /// <summary>
+    /// A click puts the caret in the box clicked. The two boxes sit at the same place in their
+    /// halves, so Mono takes a quick click on one after a click on the other for a double click,
+    /// which would leave the focus where it was.
+    /// </summary>
+    private void OnVariableBoxMouseDown(object sender, MouseEventArgs e)
+    {
+        ((Control)sender).Focus();
     }
     #endregion
     #region Properties

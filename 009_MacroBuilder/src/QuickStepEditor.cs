@@ -50,9 +50,11 @@ public partial class TemplateStepDialog : Form
     }
 
     /// <summary>
-    /// Runs on the OK click and on FormClosing. Setting DialogResult to None while the step editor
-    /// reports invalid input keeps the modal dialog open. Cancel and the close box skip the check;
-    /// the OK click writes the editor's changes and the failure action into the step.
+    /// Runs on the OK click and on FormClosing. While the step editor reports invalid input the
+    /// closing is cancelled and DialogResult set to None, which keeps the modal dialog open (Mono
+    /// raises FormClosing as soon as the OK button sets the result, .NET after its click). Cancel
+    /// and the close box skip the check; an accepted closing writes the editor's changes and the
+    /// failure action into the step.
     /// </summary>
     private void QuickStepEditor_FormClosing(object sender, EventArgs e)
     {
@@ -60,9 +62,14 @@ public partial class TemplateStepDialog : Form
         {
             return;
         }
-        if (!this.theStepPropertiesEditor.IsValid() || (sender == this.okButton && !this.theStepPropertiesEditor.ApplyChanges()))
+        FormClosingEventArgs closing = e as FormClosingEventArgs;
+        if (!this.theStepPropertiesEditor.IsValid() || (closing != null && !this.theStepPropertiesEditor.ApplyChanges()))
         {
             this.DialogResult = DialogResult.None;
+            if (closing != null)
+            {
+                closing.Cancel = true;
+            }
         }
     }
 
@@ -89,9 +96,8 @@ public partial class TemplateStepDialog : Form
             HelpDialog helpPage = new HelpDialog(this.CurrentStep.Step.Title, this.CurrentStep.Step.QuickHelpText);
             helpPage.ShowDialog();
             helpPage.Dispose();
-            // The help button also carries DialogResult.OK. Resetting the result to None after the
-            // help page closes keeps this dialog open. Any exception here is ignored.
-            this.DialogResult = DialogResult.None;
+            // The help button carries no DialogResult, so this dialog stays open. Any exception
+            // here is ignored.
         }
         catch { }
     }
@@ -271,7 +277,6 @@ public partial class TemplateStepDialog : Form
         // applys
         // 
         this.applys.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-        this.applys.DialogResult = DialogResult.OK;
         this.applys.Location = new Point(294, 7);
         this.applys.Margin = new Padding(3, 4, 3, 4);
         this.applys.Name = StringDecoder.Decode("ᓑᓎᓕᓙᒫᓞᓝᓝᓘᓗ");

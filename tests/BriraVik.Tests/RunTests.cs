@@ -186,8 +186,8 @@ public class RunTests
         Assert.Equal("a c ", Trace(macro, fail, P("b"), P("c")));
         fail.FailureAction = FailureActionType.SetVariable;
         fail.OnFailureVariableName = "flag";
-        fail.OnFailureVariableValue = "set";
-        Assert.Equal("a b-set ", Trace(macro, fail, new ProbeStep { Name = "b", Text = "-@@flag@@" }));
+        fail.OnFailureVariableValue = "set @@target@@";
+        Assert.Equal("a b-set c ", Trace(macro, fail, new ProbeStep { Name = "b", Text = "-@@flag@@" }));
         form.Close();
     }
 
@@ -305,7 +305,20 @@ public class RunTests
         Assert.Equal(new[] { "BreakpointReached 0", "StepExecuted 1", "BreakpointReached 1", "StepExecuted 2", "BreakpointReached 2",
             "StepExecuted 3", "BreakpointReached 3", "StepExecuted 4", "ExecutionThreadEnded 0" }, debugger.Events);
 
-        Assert.Equal("a c ", Run(macro, null, new List<int> { 0, 2, 3 }).Seen["trace"]);
+        // The steps selected in the window's step list run alone.
+        macro.LoggingEnabled = true;
+        macro.LogStepStart = true;
+        form.SelectMacro(macro.Name);
+        form.SelectStep(2);
+        ((ListView)typeof(MainForm).GetField("listView2", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Items[0].Selected = true;
+        ((ToolStripItem)typeof(MainForm).GetField("toolStripMenuItem11", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
+        string log = Path.Combine(Path.Combine(Path.Combine(AppDataPaths.AppDataFolder, "Logs"), macro.Folder), "Run.log");
+        WaitFor(() => File.Exists(log) && macro.ExecutingThreadCount == 0);
+        string text = File.ReadAllText(log);
+        Assert.Contains("Step 1 started: a", text);
+        Assert.Contains("Step 2 started: c", text);
+        Assert.DoesNotContain(": b", text);
+        Assert.DoesNotContain(": end", text);
         form.Close();
     }
 

@@ -125,28 +125,43 @@ public class StepDialogTests
     }
 
     [Fact]
-    public void OkIsRefusedWhileTheEditorIsInvalidThenWritesTheStep()
+    public void OkIsRefusedWhileTheEditorIsInvalidAndHelpKeepsTheDialogOpen()
     {
-        NoteStep step = new NoteStep();
-        StepTemplateCollectionImp local = new StepTemplateCollectionImp();
-        TemplateStepDialog dialog = new TemplateStepDialog(step, new Dictionary<string, string> { { "x", "1" } }, local, new StepTemplateCollectionImp());
-        bool refused = false;
+        IStep step = new VariableStepFactory().CreateStep(11006);
+        ((IVariableStep)step).Variable = "x";
+        TemplateStepDialog dialog = new TemplateStepDialog(step, new Dictionary<string, string> { { "x", "1" } }, new StepTemplateCollectionImp(), new StepTemplateCollectionImp());
+        int closed = 0;
+        bool refused = false, keptByHelp = false;
+        dialog.FormClosed += delegate { closed++; };
         dialog.Shown += delegate
         {
+            ComboBox variable = Field<ComboBox>(dialog.CurrentStep, "variableBox");
+            variable.Text = "";
             IButtonControl ok = dialog.AcceptButton;
             ok.PerformClick();
-            refused = dialog.DialogResult == DialogResult.None;
+            refused = closed == 0 && Field<ErrorProvider>(dialog.CurrentStep, "errorProvider").GetError(variable).Length > 0;
 
-            ((NoteEditor)dialog.CurrentStep).Box.Text = "checked";
+            variable.Text = "x";
+            Field<TextBox>(dialog.CurrentStep, "valueBox").Text = "5";
             FailureActionEditor failure = All(dialog).OfType<FailureActionEditor>().Single();
             Field<ComboBox>(failure, "_ddlFailureAction").SelectedIndex = (int)FailureActionType.GoToStep;
             Field<ComboBox>(failure, "_ctlGoStepName").Text = "Next";
+            Action closeHelp = null;
+            closeHelp = () =>
+            {
+                HelpDialog help = Application.OpenForms.OfType<HelpDialog>().FirstOrDefault();
+                if (help == null) dialog.BeginInvoke(closeHelp); else help.Close();
+            };
+            dialog.BeginInvoke(closeHelp);
+            Field<Button>(dialog, "applys").PerformClick();
+            keptByHelp = closed == 0;
             ok.PerformClick();
         };
 
         Assert.Equal(DialogResult.OK, dialog.ShowDialog());
         Assert.True(refused);
-        Assert.Equal("checked", step.Note);
+        Assert.True(keptByHelp);
+        Assert.Equal("5", ((IVariableStep)step).Amount);
         Assert.Equal(FailureActionType.GoToStep, step.FailureAction);
         Assert.Equal("Next", step.OnFailureGoto);
         dialog.Dispose();

@@ -78,24 +78,48 @@ public class StepListTests
         again.Close();
     }
 
+    /// <summary>
+    /// Saves the step as a template through the step dialog's menu item (apply: for the session,
+    /// delete: permanent), with the window's two template stores.
+    /// </summary>
+    static void SaveTemplate(MainForm form, IStep step, string menuItem)
+    {
+        object[] panes = { Field(form, "primaryPane"), Field(form, "secondaryPane") };
+        using (TemplateStepDialog dialog = new TemplateStepDialog(step, new Dictionary<string, string>(), (IStepTemplateStore)panes[0], (IStepTemplateStore)panes[1]))
+        {
+            ((System.Windows.Forms.ToolStripItem)Field(dialog, menuItem)).PerformClick();
+        }
+    }
+
+    static object Field(object owner, string name)
+    {
+        return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+    }
+
+    static string NewStepKey(MainForm form)
+    {
+        form.AddStep(11001);
+        List<IStep> steps = form.SelectedMacro.GetCloneOfSteps();
+        return ((KeyValueStep)steps[steps.Count - 1]).Key;
+    }
+
     [Fact]
-    public void ATemplateMakesTheNewStepsOfItsKindAfterARestart()
+    public void PermanentTemplatesMakeNewStepsAfterARestartAndSessionTemplatesDoNot()
     {
         MainForm form = MacroTests.OpenWindow();
-        IStepTemplateStore local = (IStepTemplateStore)typeof(MainForm).GetField("primaryPane", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        KeyValueStep template = new KeyValueStep { Key = "fromTemplate", Value = "7" };
-        local.SetStepAsTemplate(template.TemplateId, template);
+        MacroTests.NewFolder(form);
+        form.CreateMacro("Templated");
+        SaveTemplate(form, new KeyValueStep { Key = "forTheSession" }, "apply");
+        Assert.Equal("forTheSession", NewStepKey(form));
+        SaveTemplate(form, new KeyValueStep { Key = "kept" }, "delete");
         form.Close();
 
         MainForm again = MacroTests.OpenWindow();
         MacroTests.NewFolder(again);
         again.CreateMacro("Templated");
-        again.AddStep(11001);
-        KeyValueStep step = Assert.IsType<KeyValueStep>(Assert.Single(again.SelectedMacro.GetCloneOfSteps()));
-        Assert.Equal("fromTemplate", step.Key);
-        Assert.Equal("7", step.Value);
-        local = (IStepTemplateStore)typeof(MainForm).GetField("primaryPane", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(again);
-        local.DeleteTemplate(template.TemplateId);
+        Assert.Equal("kept", NewStepKey(again));
+        ((IStepTemplateStore)Field(again, "primaryPane")).DeleteTemplate(new KeyValueStep().TemplateId);
+        Assert.Equal("", NewStepKey(again));
         again.Close();
     }
 }

@@ -147,6 +147,7 @@ public partial class MainForm : IMacroDebugger
             {
                 indices.Add(index);
             }
+            indices.Sort();
             RunCommand(() => RunSelectedSteps(indices));
         }
     }

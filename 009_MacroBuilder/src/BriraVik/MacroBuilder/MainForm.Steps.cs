@@ -9,7 +9,7 @@ namespace BriraVik.MacroBuilder;
 
 /// <summary>
 /// The step catalogue, the selected macro's step list and initial variables, and the two step
-/// template stores (local and global) kept in the app data folder.
+/// template stores: the permanent one kept in the app data folder, the session one in memory.
 /// </summary>
 public partial class MainForm
 {
@@ -143,7 +143,7 @@ public partial class MainForm
         this.listView2.Dock = DockStyle.Fill;
         this.listView2.FullRowSelect = true;
         this.listView2.HideSelection = false;
-        this.listView2.MultiSelect = false;
+        this.listView2.MultiSelect = true;
         this.listView2.Name = "listView2";
         this.listView2.SmallImageList = this.imageList2;
         this.listView2.View = View.Details;
@@ -327,7 +327,15 @@ public partial class MainForm
     #region Step list
     private int SelectedStepIndex
     {
-        get { return listView2.SelectedIndices.Count == 0 ? -1 : listView2.SelectedIndices[0]; }
+        get
+        {
+            if (listView2.SelectedIndices.Count == 0)
+            {
+                return -1;
+            }
+            ListViewItem focused = listView2.FocusedItem;
+            return focused != null && focused.Selected ? focused.Index : listView2.SelectedIndices[0];
+        }
     }
 
     /// <summary>
@@ -373,6 +381,7 @@ public partial class MainForm
         }
         if (index >= 0 && index < listView2.Items.Count)
         {
+            listView2.FocusedItem = listView2.Items[index];
             listView2.Items[index].EnsureVisible();
         }
     }
@@ -489,8 +498,8 @@ public partial class MainForm
 
     /// <summary>
     /// Edits the selected step in the step dialog, which offers the macro's variables and the two
-    /// template stores; OK puts the edited step into the macro. The template stores are saved
-    /// afterwards, as the dialog's menu may have changed them.
+    /// template stores; OK puts the edited step into the macro. The permanent template store is
+    /// saved afterwards, as the dialog's menu may have changed it.
     /// </summary>
     private void EditSelectedStep()
     {
@@ -593,28 +602,21 @@ public partial class MainForm
         get { return Path.Combine(AppDataPaths.AppDataFolder, "Templates.xml"); }
     }
 
-    private static string GlobalTemplateFile
-    {
-        get { return Path.Combine(AppDataPaths.AppDataFolder, "GlobalTemplates.xml"); }
-    }
-
     /// <summary>
-    /// Reads the local and the global step templates; a missing file gives an empty store.
+    /// Reads the permanent step templates (a missing file gives an empty store); the templates
+    /// saved for this session only start empty and are kept in memory.
     /// </summary>
     private void LoadTemplates()
     {
         StepTemplateCollectionImp local = new StepTemplateCollectionImp();
         local.LoadFromFile(LocalTemplateFile, engine);
-        StepTemplateCollectionImp global = new StepTemplateCollectionImp();
-        global.LoadFromFile(GlobalTemplateFile, engine);
         primaryPane = local;
-        secondaryPane = global;
+        secondaryPane = new StepTemplateCollectionImp();
     }
 
     private void SaveTemplates()
     {
         ((StepTemplateCollectionImp)primaryPane).SaveToFile(LocalTemplateFile);
-        ((StepTemplateCollectionImp)secondaryPane).SaveToFile(GlobalTemplateFile);
     }
     #endregion Templates
 
