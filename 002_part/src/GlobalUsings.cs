@@ -23,3 +23,6 @@ global using ExecutionContextBase = IExecutionContext;
 global using DebugEvent = DebugEventArgs;
 global using DebugHandler = IMacroDebugger;
 global using MacroEntry = StringPair;
+global using IStepEditor = IStepEditControl;
+global using IVariableContext = IVariableContainer;
+global using StepDescriptor = IStepInfo;

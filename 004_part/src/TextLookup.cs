@@ -20,4 +20,12 @@ internal static class TextLookup
 		}
 		return string.Intern(new string(array));
 	}
+
+	/// <summary>
+	/// The name the Text steps' files use for Lookup.
+	/// </summary>
+	internal static string GetText(string encoded)
+	{
+		return Lookup(encoded);
+	}
 }

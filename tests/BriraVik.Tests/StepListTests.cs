@@ -39,6 +39,7 @@ public class StepListTests
             catalogue[node.Text] = ((List<IStepInfo>)node.Tag).ConvertAll(info => info.Title);
         }
         Assert.Equal(9, catalogue["Variables"].Count);
+        Assert.Equal(9, catalogue["Text"].Count);
         Assert.Equal(new[] { "Wait" }, catalogue["Test steps"]);
         form.Close();
     }

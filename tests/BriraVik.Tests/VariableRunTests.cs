@@ -20,7 +20,7 @@ public class VariableRunTests
 
     private readonly VariableStepFactory factory = new VariableStepFactory();
 
-    private static Dictionary<string, string> RunSteps(string[] variables, params IStep[] steps)
+    internal static Dictionary<string, string> RunSteps(string[] variables, params IStep[] steps)
     {
         MainForm form = MacroTests.OpenWindow();
         try

@@ -22,6 +22,7 @@ public partial class MainForm
     {
         engine = new MacroEngine2(this);
         ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new VariableStepFactory());
+        ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new TextStepFactory());
         engine.AddMacroAdded(new MacroEventHandler(OnMacroListChanged));
         engine.AddMacroDeleted(new MacroEventHandler(OnMacroListChanged));
         engine.AddMacroRenamed(new MacroEventHandler(OnMacroListChanged));

@@ -2,9 +2,29 @@ using System.Collections.Generic;
 using System.Drawing;
 using BriraVik.Step.Text;
 
-public class StepFactory : StepBase
+/// <summary>
+/// Factory for the Text steps: it maps the ids 10001 to 10006 and 10101 to 10103 to new step
+/// instances and lists them in one category. 10101 to 10103 are the change-text step with one of
+/// its modes chosen, listed under that mode's name.
+/// </summary>
+public class TextStepFactory : IStepFactoryAssembly
 {
-    private readonly LinkedList<StepDescriptor> availableSteps;
+    private const string CategoryName = "Text";
+
+    private readonly LinkedList<StepDescriptor> availableSteps = new LinkedList<StepDescriptor>();
+
+    private readonly LinkedList<IStepCategory> categories = new LinkedList<IStepCategory>();
+
+    public TextStepFactory()
+    {
+        categories.AddLast(new StepCategory(CategoryName, defaultIcon));
+        foreach (int id in new int[] { 10001, 10002, 10003, 10004, 10005, 10006, 10101, 10102, 10103 })
+        {
+            IStep step = CreateStep(id);
+            string title = id > 10100 ? ListStep.ModeNames[((ListStep)step).Mode] : step.Title;
+            availableSteps.AddLast(new LaunchItem(id, title, CategoryName, step.Icon));
+        }
+    }
 
     /// <summary>
     /// Returns null for any id outside 10001 to 10103 and for ids in that range that have no case.
@@ -61,6 +81,11 @@ public class StepFactory : StepBase
     public LinkedList<StepDescriptor> AvailableSteps()
     {
         return this.availableSteps;
+    }
+
+    public LinkedList<IStepCategory> AvailableCategories()
+    {
+        return categories;
     }
 
     private static readonly Icon defaultIcon = StepIcons.DefaultIcon;
