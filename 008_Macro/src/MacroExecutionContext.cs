@@ -671,6 +671,14 @@ using BriraVik.Common;
 
       string varNameTrimmed = varName.Trim();
 
+      // A name picked from a step editor's variable list comes wrapped in the list's marker, which
+      // is taken off as the run thread's debugger path does.
+      string marker = LiteralResolver.Decode("ᒍ");
+      if (varNameTrimmed.Length > 2 && varNameTrimmed.StartsWith(marker) && varNameTrimmed.EndsWith(marker))
+      {
+        varNameTrimmed = varNameTrimmed.Substring(1, varNameTrimmed.Length - 2);
+      }
+
       // A name in double quotes is unquoted; for example "\"x\"" becomes "x". A name that is only
       // the quotes, or has a quote on one side only, is rejected.
       if (varNameTrimmed.StartsWith("\""))

@@ -74,12 +74,16 @@ public class TextRunTests
         Assert.Equal("dog dog concat", seen["f"]);
     }
 
+    /// <summary>
+    /// The result variable is picked from the editor's list, as a user does.
+    /// </summary>
     [Fact]
-    public void ListedModesChangeTheText()
+    public void ListedModesChangeTheTextIntoAVariablePickedInTheEditor()
     {
         ListStep lower = (ListStep)factory.CreateStep(10101);
         IStepEditControl editor = TextStepTests.Editor(lower);
-        TextStepTests.Field<ComboBox>(editor, "resultVarBox").Text = "r";
+        ComboBox resultVarBox = TextStepTests.Field<ComboBox>(editor, "resultVarBox");
+        resultVarBox.Text = ((string)resultVarBox.Items[0]).Replace("total", "r");
         TextStepTests.Field<InputTextBox>(editor, "sourceBox").Text = "@@text@@";
         Assert.True(editor.ApplyChanges());
 
