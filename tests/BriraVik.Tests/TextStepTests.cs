@@ -43,6 +43,8 @@ public class TextStepTests
         Assert.Equal(new[] { 10001, 10002, 10003, 10004, 10005, 10006, 10101, 10102, 10103 }, factory.AvailableSteps().Select(info => info.UniqueId));
         Assert.Equal(new[] { 1, 0, 2 }, new[] { 10101, 10102, 10103 }.Select(id => ((ListStep)factory.CreateStep(id)).Mode));
         Assert.Equal(ListStep.ModeNames[1], factory.AvailableSteps().First(info => info.UniqueId == 10101).Title);
+        // Each listed mode keeps its own step template.
+        Assert.NotEqual(factory.CreateStep(10101).TemplateId, factory.CreateStep(10103).TemplateId);
         Assert.Null(factory.CreateStep(10007));
     }
 
