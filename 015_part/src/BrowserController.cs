@@ -1,15 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using BriraVik.Base.Factories;
 using System.Threading;
-using BriraVik.Base;
 using SHDocVw;
 using BriraVik.Exceptions.Base;
 using System.Runtime.InteropServices;
 using BriraVik.Common;
-using BriraVik.GUI;
-using BriraVik.GUI.Helper;
 using mshtml;
 using BriraVik.Step.Internet;
 

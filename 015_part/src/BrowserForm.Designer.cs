@@ -117,6 +117,8 @@ partial class BrowserForm : Form
         // 
         this.imageList.ImageStream = ((ImageListStreamer)(resources.GetObject(ResourceStrings.a("ᓒᓖᓊᓐᓎᒵᓒᓜᓝᒚᒗᒲᓖᓊᓐᓎᒼᓝᓛᓎᓊᓖ"))));
         this.imageList.TransparentColor = Color.Transparent;
+        // The image stream is a missing resource: blank placeholders stand in for its four images.
+        while (this.imageList.Images.Count < 4) this.imageList.Images.Add(new Bitmap(16, 16));
         this.imageList.Images.SetKeyName(0, ResourceStrings.a("ᓀᓎᓋᓈᒱᒽᒶᒵᒗᓒᓌᓘ"));
         this.imageList.Images.SetKeyName(1, ResourceStrings.a("ᒵᓒᓗᓔᒗᓒᓌᓘ"));
         this.imageList.Images.SetKeyName(2, ResourceStrings.a("ᒸᓞᓝᓕᓒᓗᓎᒗᓒᓌᓘ"));

@@ -42,3 +42,8 @@ public class DownloadProgressEventArgs : EventArgs
 		}
 	}
 }
+
+/// <summary>
+/// Hears a download's progress: FileDownloader calls it after each block it writes.
+/// </summary>
+public delegate void ProgressListener(object sender, DownloadProgressEventArgs e);

@@ -1,20 +1,50 @@
 using System.Collections.Generic;
-using BriraVik.Base;
 using System.Windows.Forms;
 using System.Drawing;
-using BriraVik.GUI.WizardSteps;
-using BriraVik.GUI;
-using BriraVik.GUI.WizardSteps.Guidelines;
 using BriraVik.Step.Internet;
-using mshtml;
 
-public class InternetSteps : StepBase
+/// <summary>
+/// Factory for the internet steps: it maps the ids 15001 (download a file) and 15002 (open a web
+/// page) to new step instances and lists them in one category under the URL icon.
+/// </summary>
+public class InternetSteps : IStepFactoryAssembly
 {
-	private LinkedList<StepDefinition> availableSteps;
+	private const string CategoryName = "Internet";
+
+	private LinkedList<StepDefinition> availableSteps = new LinkedList<StepDefinition>();
+
+	private readonly LinkedList<IStepCategory> categories = new LinkedList<IStepCategory>();
+
+	public InternetSteps()
+	{
+		categories.AddLast(new StepCategory(CategoryName, getFromURLIcon));
+		foreach (int id in new int[] { 15001, 15002 })
+		{
+			availableSteps.AddLast(new LaunchItem(id, CreateStep(id).Title, CategoryName, getFromURLIcon));
+		}
+	}
+
+	public IStep CreateStep(int id)
+	{
+		switch (id)
+		{
+			case 15001:
+				return new DownloadStep();
+			case 15002:
+				return new WebPageStep();
+			default:
+				return null;
+		}
+	}
 
 	public LinkedList<StepDefinition> AvailableSteps()
 	{
 		return availableSteps;
+	}
+
+	public LinkedList<IStepCategory> AvailableCategories()
+	{
+		return categories;
 	}
 
 	/// <summary>
