@@ -26,3 +26,5 @@ global using MacroEntry = StringPair;
 global using IStepEditor = IStepEditControl;
 global using IVariableContext = IVariableContainer;
 global using StepDescriptor = IStepInfo;
+global using VariableSet = IVariableContainer;
+global using PathTextBox = InputTextBox;

@@ -40,6 +40,7 @@ public class InputTextBox : UserControl
     /// </summary>
     public void InitWithArgs(Dictionary<string, string> variables)
     {
+        Variables = variables;
         variableMenu.Items.Clear();
         foreach (string name in variables.Keys)
         {
@@ -54,5 +55,67 @@ public class InputTextBox : UserControl
     {
         textBox.SelectedText = "@@" + name + "@@";
         textBox.Focus();
+    }
+
+    /// <summary>
+    /// The variables offered through InitWithArgs.
+    /// </summary>
+    public Dictionary<string, string> Variables { get; private set; } = new Dictionary<string, string>();
+
+    /// <summary>
+    /// The inner text box, for its selection.
+    /// </summary>
+    public TextBox TextBox
+    {
+        get { return textBox; }
+    }
+
+    /// <summary>
+    /// Whether the button that inserts a variable reference is shown.
+    /// </summary>
+    public bool EnableVariables
+    {
+        get { return variableButton.Enabled; }
+        set { variableButton.Enabled = variableButton.Visible = value; }
+    }
+
+    /// <summary>
+    /// File adds a button that picks a file (of the Filter's kinds, from InitialDirectory, one
+    /// that exists when MustExist) and puts its path into the text.
+    /// </summary>
+    public enum BrowseMode { None, File }
+
+    private BrowseMode mode;
+
+    public BrowseMode Mode
+    {
+        get { return mode; }
+        set
+        {
+            mode = value;
+            if (mode == BrowseMode.File)
+            {
+                Button browseButton = new Button { Text = "...", Dock = DockStyle.Right, Width = 26 };
+                browseButton.Click += delegate { BrowseFile(); };
+                Controls.Add(browseButton);
+            }
+        }
+    }
+
+    public string Filter { get; set; } = "";
+
+    public string InitialDirectory { get; set; } = "";
+
+    public bool MustExist { get; set; }
+
+    private void BrowseFile()
+    {
+        using (OpenFileDialog dialog = new OpenFileDialog { Filter = Filter, InitialDirectory = InitialDirectory, CheckFileExists = MustExist, FileName = Text })
+        {
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+            {
+                Text = dialog.FileName;
+            }
+        }
     }
 }
