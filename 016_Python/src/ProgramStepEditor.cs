@@ -17,6 +17,7 @@ public partial class ProgramStepEditor : UserControl, IStepEditor
     private System.Windows.Forms.CheckBox cbAddPath;
     private System.Windows.Forms.Button openEditorButton;
     private System.Windows.Forms.ToolTip toolTip;
+    private readonly RunProgramStep step;
 
     //
     // Contructor
@@ -39,7 +40,7 @@ public partial class ProgramStepEditor : UserControl, IStepEditor
         }
         
         // Fill available macros
-        this.tbCode.SetVariables(args.DefinedVariables);
+        this.tbCode.InitWithArgs(args.DefinedVariables);
     }
 
 
@@ -103,6 +104,18 @@ public partial class ProgramStepEditor : UserControl, IStepEditor
         step.AddPath = cbAddPath.Checked;
     }
     
+
+    //
+    // Implementation of IStepEditor.GetStepTemplateClone( ): the current control values written
+    // into a copy, leaving the edited step as it is
+    //
+    public IStep GetStepTemplateClone( )
+    {
+        RunProgramStep clone = (RunProgramStep)step.Clone( );
+        this.SaveContents(clone);
+        return clone;
+    }
+
 
     //
     // Implementation of IStepEditor.ApplyChanges( )

@@ -17,6 +17,8 @@ public partial class PythonExpressionEditor : UserControl, IStepEditor
 
     // reference to the macro's context
     private readonly VariableSet macroDescription;
+
+    private readonly EvaluateStep step;
     
     // the python scripting interface
     private PythonEngine engine;
@@ -48,7 +50,7 @@ public partial class PythonExpressionEditor : UserControl, IStepEditor
             cbVarname.Items.Add(StringDecoder.Decode("ᒍ") +
                 variablename + StringDecoder.Decode("ᒍ"));
         }
-        this.tbExpression.SetVariables(args.DefinedVariables);
+        this.tbExpression.InitWithArgs(args.DefinedVariables);
     }
 
 
@@ -101,6 +103,18 @@ public partial class PythonExpressionEditor : UserControl, IStepEditor
         step.Evaluate = tbExpression.Text;
         step.Varname = cbVarname.Text;
     }
+
+    //
+    // Implementation of IStepEditor.GetStepTemplateClone( ): the current control values written
+    // into a copy, leaving the edited step as it is
+    //
+    public IStep GetStepTemplateClone( )
+    {
+        EvaluateStep clone = (EvaluateStep)step.Clone( );
+        this.SaveContents(clone);
+        return clone;
+    }
+
 
     //
     // Implementation of IStepEditor.ApplyChanges( )

@@ -16,6 +16,7 @@ public partial class PythonStepEditor : UserControl, IStepEditor
     private System.Windows.Forms.CheckBox cbSaveResult;
     private System.Windows.Forms.Button openEditorButton;
     private ScriptTextBox tbCode;
+    private readonly PythonScriptStep step;
 
     // SyntaxHighlighting profile used by RichTextbox
     private Wilco.SyntaxHighlighting.PythonHighlighter python;
@@ -208,6 +209,18 @@ public partial class PythonStepEditor : UserControl, IStepEditor
         step.Varname = cbVarname.Text;
     }
     
+
+    //
+    // Implementation of IStepEditor.GetStepTemplateClone( ): the current control values written
+    // into a copy, leaving the edited step as it is
+    //
+    public IStep GetStepTemplateClone( )
+    {
+        PythonScriptStep clone = (PythonScriptStep)step.Clone( );
+        this.SaveContents(clone);
+        return clone;
+    }
+
 
     //
     // Implementation of IStepEditor.ApplyChanges( )

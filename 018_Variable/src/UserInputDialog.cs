@@ -6,7 +6,7 @@ using System.Windows.Forms;
 /// </summary>
 internal class UserInputDialog : Form
 {
-    private UserInputDialog(string title, string prompt, Control input)
+    protected UserInputDialog(string title, string prompt, Control input)
     {
         Label promptLabel = new Label();
         Button okButton = new Button();

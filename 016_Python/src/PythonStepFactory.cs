@@ -1,17 +1,29 @@
 using System.Collections.Generic;
-using BriraVik.Step;
+using BriraVik.Step.Python;
 
 /// <summary>
 /// Factory for the script steps; it maps the ids 9001 to 9003 to new step instances and exposes the
-/// step and category lists.
+/// step and category lists (the three steps in one Python category).
 /// </summary>
-public class StepFactory : StepFactoryBase
+public class PythonStepFactory : IStepFactoryAssembly
 {
-    private readonly LinkedList<StepEntry>
-        steps = new LinkedList<StepEntry>( );
+    private const string CategoryName = "Python";
 
-    private readonly LinkedList<StepCategory>
-        stepCategories = new LinkedList<StepCategory>( );
+    private readonly LinkedList<IStepInfo>
+        steps = new LinkedList<IStepInfo>( );
+
+    private readonly LinkedList<IStepCategory>
+        stepCategories = new LinkedList<IStepCategory>( );
+
+    public PythonStepFactory( )
+    {
+        stepCategories.AddLast(new StepCategory(CategoryName, StepIcons.DefaultIcon));
+        for (int id = 9001; id <= 9003; id++)
+        {
+            IStep step = CreateStep(id);
+            steps.AddLast(new LaunchItem(id, step.Title, CategoryName, step.Icon));
+        }
+    }
 
     //
     // Creates a step according to the specified <paramref name="id"/>.
@@ -44,7 +56,7 @@ public class StepFactory : StepFactoryBase
     //
     // Gets a LinkedList containing all possible steps
     // 
-    public LinkedList<StepEntry>
+    public LinkedList<IStepInfo>
         AvailableSteps( )
     {
         // Returns the live list, not a copy, so callers that modify it change what this factory
@@ -55,7 +67,7 @@ public class StepFactory : StepFactoryBase
     //
     // Gets a LinkedList containing all available step categories
     // 
-    public LinkedList<StepCategory>
+    public LinkedList<IStepCategory>
         AvailableCategories( )
     {
         return stepCategories;
