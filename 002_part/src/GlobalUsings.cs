@@ -28,3 +28,5 @@ global using IVariableContext = IVariableContainer;
 global using StepDescriptor = IStepInfo;
 global using StepExecutionContext = IExecutionContext;
 global using StepDefinition = IStepInfo;
+global using VariableSet = IVariableContainer;
+global using PathTextBox = InputTextBox;
