@@ -71,8 +71,10 @@ internal partial class MacroExecutionThread : IMacroThread {
     ///         iDwFlags   (i)キーストロークオプション(キー押下、キーを放す)
     ///         iDwExtra   (i)キーストロークごとに付加する追加値
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("user32", EntryPoint = "keybd_event")]
-    public static extern void KeybdEvent(byte bVk, byte bScan, int iDwFlags, int iDwExtra);
+    public static void KeybdEvent(byte bVk, byte bScan, int iDwFlags, int iDwExtra) {
+        // Through the user32 stand-in, which hands the keys to the keyboard hooks.
+        User32.keybd_event(bVk, bScan, iDwFlags, iDwExtra);
+    }
 
     /// <summary>
     /// マクロ実行処理を開始します
