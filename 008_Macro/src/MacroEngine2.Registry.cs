@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using BriraVik.Exceptions.Base;
 using BriraVik.Macro;
@@ -46,10 +47,12 @@ public partial class MacroEngine2
     }
 
     /// <summary>
-    /// Registers the window triggers of every macro once the window hook is installed.
+    /// Registers the window triggers of every macro once the window hook is installed, and keeps
+    /// the id of the hook's message as the sequence number (0 again when the hook is shut down).
     /// </summary>
     private void LoadAllTriggers(uint hookId)
     {
+        SetSequenceNumber(hookId);
         _interProcessMessageProcessor.Clear();
         foreach (Macro2 macro in GetAllMacros())
         {
@@ -93,6 +96,15 @@ public partial class MacroEngine2
         macro.Save();
         AddMacro(macro);
         return macro;
+    }
+
+    /// <summary>
+    /// The main window hands on the window hook's messages (the message id is the sequence
+    /// number): a window appeared, changed or closed.
+    /// </summary>
+    public void HandleHookMessage(IntPtr msg, IntPtr wParam)
+    {
+        _interProcessMessageProcessor.HandleHookMessage(msg, wParam);
     }
 
     IStepFactory IMacroEngine.StepFactory

@@ -10,6 +10,7 @@ public partial class MainForm
         InitializeComponent();
         InitializeRunControls();
         InitializeStepControls();
+        InitializeTriggerControls();
         // The window settings are read before the window is shown, so OnLoad can restore them.
         SettingsPersistence.LoadAll();
         try
@@ -24,8 +25,8 @@ public partial class MainForm
     }
 
     /// <summary>
-    /// Restores the window's place, and starts the engine's triggers with the window's handle as
-    /// the window is shown.
+    /// Restores the window's place, starts the engine's triggers with the window's handle as the
+    /// window is shown, and runs the macros set to run on startup.
     /// </summary>
     protected override void OnLoad(EventArgs e)
     {
@@ -39,6 +40,7 @@ public partial class MainForm
         {
             MessageBox.Show(this, ex.Message, "BriraVik", MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
+        RunStartupMacros();
     }
 
     protected override void OnFormClosed(FormClosedEventArgs e)

@@ -190,9 +190,15 @@ public partial class MainForm
         SelectMacro(name);
     }
 
+    /// <summary>
+    /// Saves the selected macro's file and hands its triggers to the engine, so they take effect
+    /// at once.
+    /// </summary>
     internal void SaveSelectedMacro()
     {
-        SelectedMacro.Save();
+        Macro2 macro = SelectedMacro;
+        macro.Save();
+        engine.UpdateMacroTriggers(macro, new ResourceLocation(macro.Repository, macro.Folder, macro.Name));
     }
 
     /// <summary>
@@ -230,7 +236,7 @@ public partial class MainForm
     private bool showingMacro;
 
     /// <summary>
-    /// Shows the selected macro's notes, flags and logging switches.
+    /// Shows the selected macro's notes, flags, logging switches, steps and triggers.
     /// </summary>
     private void ShowSelectedMacro()
     {
@@ -247,6 +253,7 @@ public partial class MainForm
         checkBox7.Checked = macro != null && macro.LogStepFailure;
         checkBox8.Checked = macro != null && macro.LogDetailedInfo;
         ShowSelectedMacroSteps();
+        ShowSelectedMacroTriggers();
         showingMacro = false;
     }
 

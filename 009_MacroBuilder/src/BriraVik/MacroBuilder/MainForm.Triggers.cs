@@ -1,0 +1,351 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace BriraVik.MacroBuilder;
+
+/// <summary>
+/// The Triggers page of the selected macro (run on startup, hotkey, typed magic keys, a window
+/// appearing or disappearing, and the schedules edited in ScheduleDialog), the startup runs, and
+/// the window hook's messages handed on to the engine.
+/// </summary>
+public partial class MainForm
+{
+    private ListBox scheduleList;
+
+    /// <summary>
+    /// Builds the Triggers page from the declared fields; the schedules are listed in a list box
+    /// over the add, edit and delete buttons.
+    /// </summary>
+    private void InitializeTriggerControls()
+    {
+        this.checkBox17 = new CheckBox();
+        this.checkBox18 = new CheckBox();
+        this.checkBox19 = new CheckBox();
+        this.checkBox20 = new CheckBox();
+        this.checkBox21 = new CheckBox();
+        this.checkBox22 = new CheckBox();
+        this.label12 = new Label();
+        this.comboBox1 = new ComboBox();
+        this.checkBox23 = new CheckBox();
+        this.label6 = new Label();
+        this.textBox2 = new TextBox();
+        this.checkBox9 = new CheckBox();
+        this.checkBox11 = new CheckBox();
+        this.checkBox12 = new CheckBox();
+        this.textBox4 = new TextBox();
+        this.checkBox13 = new CheckBox();
+        this.textBox5 = new TextBox();
+        this.label10 = new Label();
+        this.comboBox2 = new ComboBox();
+        this.checkBox14 = new CheckBox();
+        this.checkBox15 = new CheckBox();
+        this.textBox6 = new TextBox();
+        this.checkBox16 = new CheckBox();
+        this.textBox7 = new TextBox();
+        this.label11 = new Label();
+        this.comboBox3 = new ComboBox();
+        this.label7 = new Label();
+        this.scheduleList = new ListBox();
+        this.panel5 = new Panel();
+        this.button1 = new Button();
+        this.button2 = new Button();
+        this.button3 = new Button();
+        this.contextMenuStrip3 = new ContextMenuStrip(this.components);
+        this.toolStripMenuItem73 = new ToolStripMenuItem();
+        this.toolStripMenuItem74 = new ToolStripMenuItem();
+        this.toolStripMenuItem75 = new ToolStripMenuItem();
+        this.tabPage4.SuspendLayout();
+        this.panel5.SuspendLayout();
+        this.contextMenuStrip3.SuspendLayout();
+        this.SuspendLayout();
+        //
+        // Run on startup, hotkey (Ctrl, Alt, Shift, Win and a key), magic keys
+        //
+        AddTriggerCheckBox(this.checkBox17, "Run when the program starts", 8, 8, 300);
+        AddTriggerCheckBox(this.checkBox18, "Run on the hotkey", 8, 36, 300);
+        AddTriggerCheckBox(this.checkBox19, "Ctrl", 28, 60, 56);
+        AddTriggerCheckBox(this.checkBox20, "Alt", 88, 60, 56);
+        AddTriggerCheckBox(this.checkBox21, "Shift", 148, 60, 60);
+        AddTriggerCheckBox(this.checkBox22, "Win", 212, 60, 56);
+        AddTriggerLabel(this.label12, "Key:", 280, 62);
+        this.comboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
+        this.comboBox1.Items.Add(Keys.None);
+        for (Keys key = Keys.A; key <= Keys.Z; key++)
+        {
+            this.comboBox1.Items.Add(key);
+        }
+        for (Keys key = Keys.D0; key <= Keys.D9; key++)
+        {
+            this.comboBox1.Items.Add(key);
+        }
+        for (Keys key = Keys.F1; key <= Keys.F12; key++)
+        {
+            this.comboBox1.Items.Add(key);
+        }
+        AddTriggerControl(this.comboBox1, 320, 58, 90);
+        this.comboBox1.SelectedIndexChanged += new EventHandler(this.OnTriggerSettingChanged);
+        AddTriggerCheckBox(this.checkBox23, "Run on typed keys (magic keys)", 8, 92, 300);
+        AddTriggerLabel(this.label6, "Keys:", 28, 118);
+        AddTriggerControl(this.textBox2, 80, 116, 150);
+        this.textBox2.TextChanged += new EventHandler(this.OnTriggerSettingChanged);
+        AddTriggerCheckBox(this.checkBox9, "Delete the typed keys", 244, 116, 200);
+        //
+        // Window appears and window disappears: title and / or class, every time or only once
+        //
+        AddWindowTriggerControls(this.checkBox11, "Run when a window appears", 148, this.checkBox12, this.textBox4, this.checkBox13, this.textBox5, this.label10, this.comboBox2);
+        AddWindowTriggerControls(this.checkBox14, "Run when a window disappears", 232, this.checkBox15, this.textBox6, this.checkBox16, this.textBox7, this.label11, this.comboBox3);
+        //
+        // The schedules, with add, edit and delete (buttons and the list's menu)
+        //
+        AddTriggerLabel(this.label7, "Schedules:", 8, 318);
+        AddTriggerControl(this.scheduleList, 8, 338, 440);
+        this.scheduleList.Height = 100;
+        this.scheduleList.ContextMenuStrip = this.contextMenuStrip3;
+        this.scheduleList.DoubleClick += new EventHandler(this.OnEditScheduleClick);
+        this.panel5.Location = new Point(8, 442);
+        this.panel5.Size = new Size(440, 32);
+        this.panel5.Name = "panel5";
+        this.tabPage4.Controls.Add(this.panel5);
+        this.contextMenuStrip3.Items.AddRange(new ToolStripItem[] { this.toolStripMenuItem73, this.toolStripMenuItem74, this.toolStripMenuItem75 });
+        Button[] scheduleButtons = { this.button1, this.button2, this.button3 };
+        ToolStripMenuItem[] scheduleItems = { this.toolStripMenuItem73, this.toolStripMenuItem74, this.toolStripMenuItem75 };
+        string[] scheduleTexts = { "Add...", "Edit...", "Delete" };
+        EventHandler[] scheduleHandlers = { this.OnAddScheduleClick, this.OnEditScheduleClick, this.OnDeleteScheduleClick };
+        for (int i = 0; i < scheduleButtons.Length; i++)
+        {
+            scheduleButtons[i].Location = new Point(96 * i, 4);
+            scheduleButtons[i].Size = new Size(88, 24);
+            scheduleButtons[i].Text = scheduleTexts[i];
+            scheduleButtons[i].Click += scheduleHandlers[i];
+            this.panel5.Controls.Add(scheduleButtons[i]);
+            scheduleItems[i].Text = scheduleTexts[i];
+            scheduleItems[i].Click += scheduleHandlers[i];
+        }
+        this.tabPage4.AutoScroll = true;
+        this.tabPage4.ResumeLayout(false);
+        this.panel5.ResumeLayout(false);
+        this.contextMenuStrip3.ResumeLayout(false);
+        this.ResumeLayout(false);
+    }
+
+    private void AddWindowTriggerControls(CheckBox runOn, string text, int top, CheckBox titleEnabled, TextBox title, CheckBox classEnabled, TextBox windowClass, Label label, ComboBox once)
+    {
+        AddTriggerCheckBox(runOn, text, 8, top, 300);
+        AddTriggerCheckBox(titleEnabled, "Title:", 28, top + 26, 70);
+        AddTriggerControl(title, 100, top + 24, 200);
+        title.TextChanged += new EventHandler(this.OnTriggerSettingChanged);
+        AddTriggerCheckBox(classEnabled, "Class:", 28, top + 52, 70);
+        AddTriggerControl(windowClass, 100, top + 50, 200);
+        windowClass.TextChanged += new EventHandler(this.OnTriggerSettingChanged);
+        AddTriggerLabel(label, "Run:", 314, top + 28);
+        once.DropDownStyle = ComboBoxStyle.DropDownList;
+        once.Items.AddRange(new object[] { "Every time", "Only once" });
+        AddTriggerControl(once, 354, top + 24, 110);
+        once.SelectedIndexChanged += new EventHandler(this.OnTriggerSettingChanged);
+    }
+
+    private void AddTriggerCheckBox(CheckBox box, string text, int x, int y, int width)
+    {
+        box.Text = text;
+        AddTriggerControl(box, x, y, width);
+        box.CheckedChanged += new EventHandler(this.OnTriggerSettingChanged);
+    }
+
+    private void AddTriggerLabel(Label label, string text, int x, int y)
+    {
+        label.Text = text;
+        label.AutoSize = true;
+        label.Location = new Point(x, y);
+        this.tabPage4.Controls.Add(label);
+    }
+
+    private void AddTriggerControl(Control control, int x, int y, int width)
+    {
+        control.Location = new Point(x, y);
+        control.Width = width;
+        this.tabPage4.Controls.Add(control);
+    }
+
+    /// <summary>
+    /// Shows the selected macro's triggers on the page (called while showingMacro is set).
+    /// </summary>
+    private void ShowSelectedMacroTriggers()
+    {
+        Macro2 macro = SelectedMacro;
+        IMacroTriggers triggers = macro == null ? new MacroTriggers() : macro.GetCloneOfTriggers();
+        checkBox17.Checked = triggers.RunOnStartup;
+        checkBox18.Checked = triggers.RunOnHotkey;
+        checkBox19.Checked = triggers.HotkeyCtrl;
+        checkBox20.Checked = triggers.HotkeyAlt;
+        checkBox21.Checked = triggers.HotkeyShift;
+        checkBox22.Checked = triggers.HotkeyWin;
+        if (!comboBox1.Items.Contains(triggers.HotkeyChar))
+        {
+            comboBox1.Items.Add(triggers.HotkeyChar);
+        }
+        comboBox1.SelectedItem = triggers.HotkeyChar;
+        checkBox23.Checked = triggers.RunOnMagicKey;
+        textBox2.Text = triggers.MagicKeys;
+        checkBox9.Checked = triggers.DeleteMagicKeys;
+        checkBox11.Checked = triggers.RunOnWindowAppears;
+        checkBox12.Checked = triggers.WindowAppear_TitleEnabled;
+        textBox4.Text = triggers.WindowAppear_Title;
+        checkBox13.Checked = triggers.WindowAppear_ClassEnabled;
+        textBox5.Text = triggers.WindowAppear_Class;
+        comboBox2.SelectedIndex = triggers.WindowAppear_TriggerOnlyOnce ? 1 : 0;
+        checkBox14.Checked = triggers.RunOnWindowDisappears;
+        checkBox15.Checked = triggers.WindowDisappear_TitleEnabled;
+        textBox6.Text = triggers.WindowDisappear_Title;
+        checkBox16.Checked = triggers.WindowDisappear_ClassEnabled;
+        textBox7.Text = triggers.WindowDisappear_Class;
+        comboBox3.SelectedIndex = triggers.WindowDisappear_TriggerOnlyOnce ? 1 : 0;
+        FillScheduleList(triggers);
+    }
+
+    private void FillScheduleList(IMacroTriggers triggers)
+    {
+        scheduleList.BeginUpdate();
+        scheduleList.Items.Clear();
+        foreach (ISchedule schedule in triggers.ScheduleTriggers.ScheduleTriggers)
+        {
+            scheduleList.Items.Add(schedule.ToReadableString());
+        }
+        scheduleList.EndUpdate();
+    }
+
+    /// <summary>
+    /// Puts the page's trigger settings into the selected macro; saving the macro keeps them and
+    /// hands them to the engine.
+    /// </summary>
+    private void OnTriggerSettingChanged(object sender, EventArgs e)
+    {
+        Macro2 macro = SelectedMacro;
+        if (showingMacro || macro == null)
+        {
+            return;
+        }
+        IMacroTriggers triggers = macro.GetCloneOfTriggers();
+        triggers.RunOnStartup = checkBox17.Checked;
+        triggers.RunOnHotkey = checkBox18.Checked;
+        triggers.HotkeyCtrl = checkBox19.Checked;
+        triggers.HotkeyAlt = checkBox20.Checked;
+        triggers.HotkeyShift = checkBox21.Checked;
+        triggers.HotkeyWin = checkBox22.Checked;
+        triggers.HotkeyChar = comboBox1.SelectedItem == null ? Keys.None : (Keys)comboBox1.SelectedItem;
+        triggers.RunOnMagicKey = checkBox23.Checked;
+        triggers.MagicKeys = textBox2.Text;
+        triggers.DeleteMagicKeys = checkBox9.Checked;
+        triggers.RunOnWindowAppears = checkBox11.Checked;
+        triggers.WindowAppear_TitleEnabled = checkBox12.Checked;
+        triggers.WindowAppear_Title = textBox4.Text;
+        triggers.WindowAppear_ClassEnabled = checkBox13.Checked;
+        triggers.WindowAppear_Class = textBox5.Text;
+        triggers.WindowAppear_TriggerOnlyOnce = comboBox2.SelectedIndex == 1;
+        triggers.RunOnWindowDisappears = checkBox14.Checked;
+        triggers.WindowDisappear_TitleEnabled = checkBox15.Checked;
+        triggers.WindowDisappear_Title = textBox6.Text;
+        triggers.WindowDisappear_ClassEnabled = checkBox16.Checked;
+        triggers.WindowDisappear_Class = textBox7.Text;
+        triggers.WindowDisappear_TriggerOnlyOnce = comboBox3.SelectedIndex == 1;
+        macro.SetTriggersFrom(triggers);
+    }
+
+    #region Schedules
+    private void ChangeSchedules(Action<List<ISchedule>> change)
+    {
+        Macro2 macro = SelectedMacro;
+        IMacroTriggers triggers = macro.GetCloneOfTriggers();
+        change(triggers.ScheduleTriggers.ScheduleTriggers);
+        macro.SetTriggersFrom(triggers);
+        FillScheduleList(triggers);
+    }
+
+    internal void AddSchedule(ISchedule schedule)
+    {
+        ChangeSchedules(schedules => schedules.Add(schedule));
+    }
+
+    internal void DeleteSchedule(int index)
+    {
+        ChangeSchedules(schedules => schedules.RemoveAt(index));
+    }
+
+    private void OnAddScheduleClick(object sender, EventArgs e)
+    {
+        ScheduleSettings schedule = new ScheduleSettings();
+        if (SelectedMacro != null && EditInScheduleDialog(schedule))
+        {
+            AddSchedule(schedule);
+        }
+    }
+
+    private void OnEditScheduleClick(object sender, EventArgs e)
+    {
+        int index = scheduleList.SelectedIndex;
+        if (SelectedMacro == null || index < 0)
+        {
+            return;
+        }
+        ScheduleSettings schedule = new ScheduleSettings();
+        schedule.CopyFrom(SelectedMacro.GetCloneOfTriggers().ScheduleTriggers.ScheduleTriggers[index]);
+        if (EditInScheduleDialog(schedule))
+        {
+            ChangeSchedules(schedules => schedules[index] = schedule);
+        }
+    }
+
+    private void OnDeleteScheduleClick(object sender, EventArgs e)
+    {
+        if (SelectedMacro != null && scheduleList.SelectedIndex >= 0)
+        {
+            DeleteSchedule(scheduleList.SelectedIndex);
+        }
+    }
+
+    private bool EditInScheduleDialog(ScheduleSettings schedule)
+    {
+        using (ScheduleDialog dialog = new ScheduleDialog(schedule))
+        {
+            return dialog.ShowDialog(this) == DialogResult.OK;
+        }
+    }
+    #endregion Schedules
+
+    /// <summary>
+    /// Runs, once as the program starts, each macro that is set to run on startup. A macro that
+    /// cannot start does not keep the others from starting.
+    /// </summary>
+    private void RunStartupMacros()
+    {
+        foreach (Macro2 macro in engine.GetAllMacros())
+        {
+            if (macro.Triggers_RunOnStartup)
+            {
+                try
+                {
+                    macro.Execute();
+                }
+                catch (Exception)
+                {
+                    // Already running without multiple instances, or failing to start.
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// The window hook sends its messages (a window appeared, changed or closed) to this window
+    /// under the id the engine keeps as its sequence number; they go on to the window triggers.
+    /// </summary>
+    protected override void WndProc(ref Message m)
+    {
+        if (engine != null && engine.GetSequenceNumber() != 0 && m.Msg == (int)engine.GetSequenceNumber())
+        {
+            engine.HandleHookMessage(m.WParam, m.LParam);
+            return;
+        }
+        base.WndProc(ref m);
+    }
+}
