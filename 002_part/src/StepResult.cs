@@ -49,4 +49,25 @@ public partial class StepResult
     set{ error = value; }
   }
   #endregion // Properties
+
+  #region Methods
+  /// <summary>
+  /// The flow steps' names for ResultCode and Error.
+  /// </summary>
+  public StepStatus Action
+  {
+    get{ return resultCode; }
+    set{ resultCode = value; }
+  }
+
+  public void SetJumpCommand( StepStatus status)
+  {
+    resultCode = status;
+  }
+
+  public void SetException( System.Exception exception)
+  {
+    error = exception;
+  }
+  #endregion // Methods
 }

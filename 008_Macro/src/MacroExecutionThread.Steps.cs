@@ -78,7 +78,8 @@ internal partial class MacroExecutionThread
             StepResult result;
             try
             {
-                result = step.Execute(context);
+                // A step that gives no result (the flow steps' block marker) lets the run go on.
+                result = step.Execute(context) ?? new StepResult();
             }
             catch (System.Threading.ThreadAbortException)
             {
@@ -103,7 +104,8 @@ internal partial class MacroExecutionThread
                 if (step.FailureAction == FailureActionType.SetVariable)
                 {
                     context.SetVariable(step.OnFailureVariableName, context.Evaluate(step.OnFailureVariableValue));
-                    index = NextIndex(steps, index, index + 1);
+                    // The run goes on as the failed step's result says (a loop step skips its block).
+                    index = NextIndex(steps, index, ResultIndex(steps, index, result.ResultCode));
                     continue;
                 }
                 throw new MacroExecutionException("Step " + (index + 1) + " (" + step.Title + ") failed.", result.Error);
