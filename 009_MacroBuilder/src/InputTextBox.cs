@@ -4,15 +4,27 @@ using System.Drawing;
 using System.Windows.Forms;
 
 /// <summary>
+/// What an InputTextBox's browse button picks: nothing (no button), or a file.
+/// </summary>
+public enum InputTextBoxMode
+{
+    Text,
+    OpenFile,
+    Browse = OpenFile
+}
+
+/// <summary>
 /// A text box for step settings whose text may refer to the macro's variables: the text is typed,
 /// and the button beside it lists the defined variables and inserts the chosen one as a reference
-/// (@@name@@) where the caret stands.
+/// (@@name@@) where the caret stands. In a browse mode a second button picks a file for the text.
 /// </summary>
 public class InputTextBox : UserControl
 {
     private readonly TextBox textBox = new TextBox();
     private readonly Button variableButton = new Button();
     private readonly ContextMenuStrip variableMenu = new ContextMenuStrip();
+    private readonly Button browseButton = new Button();
+    private InputTextBoxMode mode;
 
     public InputTextBox()
     {
@@ -21,9 +33,57 @@ public class InputTextBox : UserControl
         variableButton.Dock = DockStyle.Right;
         variableButton.Width = 26;
         variableButton.Click += delegate { variableMenu.Show(variableButton, new Point(0, variableButton.Height)); };
+        browseButton.Text = "...";
+        browseButton.Dock = DockStyle.Right;
+        browseButton.Width = 26;
+        browseButton.Visible = false;
+        browseButton.Click += delegate { Browse(); };
         Controls.Add(textBox);
+        Controls.Add(browseButton);
         Controls.Add(variableButton);
         Height = textBox.PreferredHeight;
+    }
+
+    /// <summary>
+    /// In a browse mode the browse button shows.
+    /// </summary>
+    public InputTextBoxMode Mode
+    {
+        get { return mode; }
+        set { mode = value; browseButton.Visible = value != InputTextBoxMode.Text; }
+    }
+
+    public bool BrowseEnabled
+    {
+        get { return browseButton.Enabled; }
+        set { browseButton.Enabled = value; }
+    }
+
+    /// <summary>
+    /// The file dialog's filter, title and first folder, and whether it picks several files
+    /// (their paths are then joined with ";").
+    /// </summary>
+    public string Filter { get; set; }
+
+    public string Caption { get; set; }
+
+    public string InitialDirectory { get; set; }
+
+    public bool MultiSelect { get; set; }
+
+    private void Browse()
+    {
+        using (OpenFileDialog dialog = new OpenFileDialog())
+        {
+            dialog.Filter = Filter;
+            dialog.Title = Caption;
+            dialog.InitialDirectory = InitialDirectory;
+            dialog.Multiselect = MultiSelect;
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+            {
+                Text = string.Join(";", dialog.FileNames);
+            }
+        }
     }
 
     /// <summary>
