@@ -8,9 +8,9 @@ using System.Windows.Forms;
 using System.Xml;
 
 /// <summary>
-/// The Text steps' common base: their settings are the properties whose backing fields are marked
-/// [SaveInApply] (so Clone copies them), saved with the macro as one element each under the
-/// property's name.
+/// The Text and Flow steps' common base: their settings are the fields marked [SaveInApply] (so
+/// Clone copies them), saved with the macro as one element each under the property's name (a
+/// backing field's) or the field's name.
 /// </summary>
 public abstract class TextMacroStep : MacroStep
 {
@@ -41,11 +41,13 @@ internal static class TextSteps
     }
 
     /// <summary>
-    /// The property's name, from its backing field's name "&lt;Name&gt;k__BackingField".
+    /// The property's name, from its backing field's name "&lt;Name&gt;k__BackingField", or the
+    /// name of a field of its own.
     /// </summary>
     private static string ElementName(FieldInfo field)
     {
-        return field.Name.Substring(1, field.Name.IndexOf('>') - 1);
+        int end = field.Name.IndexOf('>');
+        return end < 0 ? field.Name : field.Name.Substring(1, end - 1);
     }
 
     internal static void Save(XmlElement root, MacroStep step)
@@ -66,7 +68,8 @@ internal static class TextSteps
         {
             return false;
         }
-        field.SetValue(step, Convert.ChangeType(element.InnerText, field.FieldType, CultureInfo.InvariantCulture));
+        field.SetValue(step, field.FieldType.IsEnum ? Enum.Parse(field.FieldType, element.InnerText)
+            : Convert.ChangeType(element.InnerText, field.FieldType, CultureInfo.InvariantCulture));
         return true;
     }
 
