@@ -26,3 +26,7 @@ global using MacroEntry = StringPair;
 global using IStepEditor = IStepEditControl;
 global using IVariableContext = IVariableContainer;
 global using StepDescriptor = IStepInfo;
+global using FlowStepBase = TextMacroStep;
+global using StepOutcome = StepResult;
+global using StepEditControl = IStepEditControl;
+global using StepArgs = IVariableContainer;

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IFilterOptions
+public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IStepEditControl
 {
 
 	private System.ComponentModel.IContainer components;
@@ -31,11 +31,11 @@ public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IF
 	private System.Windows.Forms.ComboBox m_cmbDestinationFolderSet6;
 	private System.Windows.Forms.ToolTip m_toolTip;
 
-	#region IFilterOptions Members
+	#region IStepEditControl Members
 
 	/// <summary>
 	/// Returns this control itself so the host can place it in its own layout through the
-	/// IFilterOptions interface.
+	/// IStepEditControl interface.
 	/// </summary>
 	public UserControl UserControl {
 		get { return this; }
@@ -43,7 +43,7 @@ public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IF
 
 	#endregion
 
-	#region IFilterOptions Members
+	#region IStepEditControl Members
 
 
 	/// <summary>
@@ -60,45 +60,45 @@ public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IF
 
 		// Trim makes a path of only spaces count as empty.
 		if (m_srcControl.Text.Trim().Length == 0){
-			m_errorProvider.SetError(m_srcControl, ResourceStrings.GetString("ᒯᓒᓕᓎᒉᓙᓊᓝᓑᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
+			m_errorProvider.SetError(m_srcControl, StringDecoder.Decode("ᒯᓒᓕᓎᒉᓙᓊᓝᓑᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
 			retval = false;
 		}
 		// An unchecked criterion is never checked for a value, so its box may stay empty or hold
 		// leftover text.
 		if (m_cbSet1.Checked && m_cmbDestinationFolderSet1.Text.Trim().Length == 0){
-			m_errorProvider.SetError(m_cmbDestinationFolderSet1, ResourceStrings.GetString("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
+			m_errorProvider.SetError(m_cmbDestinationFolderSet1, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
 			retval = false;
 		}
 		if (m_cbSet2.Checked && m_cmbDestinationFolderSet2.Text.Trim().Length == 0){
-			m_errorProvider.SetError(m_cmbDestinationFolderSet2, ResourceStrings.GetString("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
+			m_errorProvider.SetError(m_cmbDestinationFolderSet2, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
 			retval = false;
 		}
 		if (m_cbSet3.Checked && m_cmbDestinationFolderSet3.Text.Trim().Length == 0){
-			m_errorProvider.SetError(m_cmbDestinationFolderSet3, ResourceStrings.GetString("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
+			m_errorProvider.SetError(m_cmbDestinationFolderSet3, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
 			retval = false;
 		}
 		if (m_cbSet4.Checked && m_cmbDestinationFolderSet4.Text.Trim().Length == 0){
-			m_errorProvider.SetError(m_cmbDestinationFolderSet4, ResourceStrings.GetString("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
+			m_errorProvider.SetError(m_cmbDestinationFolderSet4, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
 			retval = false;
 		}
 		if (m_cbSet5.Checked && m_cmbDestinationFolderSet5.Text.Trim().Length == 0){
-			m_errorProvider.SetError(m_cmbDestinationFolderSet5, ResourceStrings.GetString("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
+			m_errorProvider.SetError(m_cmbDestinationFolderSet5, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
 			retval = false;
 		}
 		if (m_cbSet6.Checked && m_cmbDestinationFolderSet6.Text.Trim().Length == 0){
-			m_errorProvider.SetError(m_cmbDestinationFolderSet6, ResourceStrings.GetString("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
+			m_errorProvider.SetError(m_cmbDestinationFolderSet6, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
 			retval = false;
 		}
 		if (m_cbSet7.Checked && m_cmbDestinationFolderSet7.Text.Trim().Length == 0){
-			m_errorProvider.SetError(m_cmbDestinationFolderSet7, ResourceStrings.GetString("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
+			m_errorProvider.SetError(m_cmbDestinationFolderSet7, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
 			retval = false;
 		}
 		if (m_cbSet8.Checked && m_cmbDestinationFolderSet8.Text.Trim().Length == 0){
-			m_errorProvider.SetError(m_cmbDestinationFolderSet8, ResourceStrings.GetString("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
+			m_errorProvider.SetError(m_cmbDestinationFolderSet8, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
 			retval = false;
 		}
 		if (m_cbSet9.Checked && m_cmbDestinationFolderSet9.Text.Trim().Length == 0){
-			m_errorProvider.SetError(m_cmbDestinationFolderSet9, ResourceStrings.GetString("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
+			m_errorProvider.SetError(m_cmbDestinationFolderSet9, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
 			retval = false;
 		}
 		return retval;
@@ -108,29 +108,30 @@ public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IF
 	/// Writes every flag and every value, even for unchecked criteria, so the stored text survives
 	/// switching a criterion off and on.
 	/// </summary>
-	public void SaveTo(IFilterOptions client)
+	public void SaveTo(FileLoopStep client)
 	{
 		// The source path is passed as entered, untrimmed; only the check above uses the trimmed
 		// form.
-		client.SetSource(m_srcControl.Text);
-		client.SetOverrideSet1(m_cbSet1.Checked);
-		client.SetDestinationSet1(m_cmbDestinationFolderSet1.Text);
-		client.SetOverrideSet2(m_cbSet2.Checked);
-		client.SetDestinationSet2(m_cmbDestinationFolderSet2.Text);
-		client.SetOverrideSet3(m_cbSet3.Checked);
-		client.SetDestinationSet3(m_cmbDestinationFolderSet3.Text);
-		client.SetOverrideSet4(m_cbSet4.Checked);
-		client.SetDestinationSet4(m_cmbDestinationFolderSet4.Text);
-		client.SetOverrideSet5(m_cbSet5.Checked);
-		client.SetDestinationSet5(m_cmbDestinationFolderSet5.Text);
-		client.SetOverrideSet6(m_cbSet6.Checked);
-		client.SetDestinationSet6(m_cmbDestinationFolderSet6.Text);
-		client.SetOverrideSet7(m_cbSet7.Checked);
-		client.SetDestinationSet7(m_cmbDestinationFolderSet7.Text);
-		client.SetOverrideSet8(m_cbSet8.Checked);
-		client.SetDestinationSet8(m_cmbDestinationFolderSet8.Text);
-		client.SetOverrideSet9(m_cbSet9.Checked);
-		client.SetDestinationSet9(m_cmbDestinationFolderSet9.Text);
+		client.SourcePath = m_srcControl.Text;
+		client.SetNameVariable = m_cbSet1.Checked;
+		client.NameVariable = m_cmbDestinationFolderSet1.Text;
+		client.SetExtensionVariable = m_cbSet2.Checked;
+		client.ExtensionVariable = m_cmbDestinationFolderSet2.Text;
+		client.SetFileNameVariable = m_cbSet3.Checked;
+		client.FileNameVariable = m_cmbDestinationFolderSet3.Text;
+		client.SetFullPathVariable = m_cbSet4.Checked;
+		client.FullPathVariable = m_cmbDestinationFolderSet4.Text;
+		client.SetDirectoryVariable = m_cbSet5.Checked;
+		client.DirectoryVariable = m_cmbDestinationFolderSet5.Text;
+		client.SetSizeVariable = m_cbSet6.Checked;
+		client.SizeVariable = m_cmbDestinationFolderSet6.Text;
+		client.SetCreatedVariable = m_cbSet7.Checked;
+		client.CreatedVariable = m_cmbDestinationFolderSet7.Text;
+		client.SetAccessedVariable = m_cbSet8.Checked;
+		client.AccessedVariable = m_cmbDestinationFolderSet8.Text;
+		client.SetModifiedVariable = m_cbSet9.Checked;
+		client.ModifiedVariable = m_cmbDestinationFolderSet9.Text;
+		SaveOptionsTo(client);
 	}
 
 	/// <summary>
@@ -154,25 +155,26 @@ public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IF
 	{
 		// If the stored check state equals the current one, CheckedChanged does not fire and the
 		// box keeps its present Enabled state.
-		m_srcControl.Text = m_editorClient.GetSource();
-		m_cbSet1.Checked = m_editorClient.GetOverrideSet1();
-		m_cmbDestinationFolderSet1.Text = m_editorClient.GetDestinationSet1();
-		m_cbSet2.Checked = m_editorClient.GetOverrideSet2();
-		m_cmbDestinationFolderSet2.Text = m_editorClient.GetDestinationSet2();
-		m_cbSet3.Checked = m_editorClient.GetOverrideSet3();
-		m_cmbDestinationFolderSet3.Text = m_editorClient.GetDestinationSet3();
-		m_cbSet4.Checked = m_editorClient.GetOverrideSet4();
-		m_cmbDestinationFolderSet4.Text = m_editorClient.GetDestinationSet4();
-		m_cbSet5.Checked = m_editorClient.GetOverrideSet5();
-		m_cmbDestinationFolderSet5.Text = m_editorClient.GetDestinationSet5();
-		m_cbSet6.Checked = m_editorClient.GetOverrideSet6();
-		m_cmbDestinationFolderSet6.Text = m_editorClient.GetDestinationSet6();
-		m_cbSet7.Checked = m_editorClient.GetOverrideSet7();
-		m_cmbDestinationFolderSet7.Text = m_editorClient.GetDestinationSet7();
-		m_cbSet8.Checked = m_editorClient.GetOverrideSet8();
-		m_cmbDestinationFolderSet8.Text = m_editorClient.GetDestinationSet8();
-		m_cbSet9.Checked = m_editorClient.GetOverrideSet9();
-		m_cmbDestinationFolderSet9.Text = m_editorClient.GetDestinationSet9();
+		m_srcControl.Text = m_editorClient.SourcePath;
+		m_cbSet1.Checked = m_editorClient.SetNameVariable;
+		m_cmbDestinationFolderSet1.Text = m_editorClient.NameVariable;
+		m_cbSet2.Checked = m_editorClient.SetExtensionVariable;
+		m_cmbDestinationFolderSet2.Text = m_editorClient.ExtensionVariable;
+		m_cbSet3.Checked = m_editorClient.SetFileNameVariable;
+		m_cmbDestinationFolderSet3.Text = m_editorClient.FileNameVariable;
+		m_cbSet4.Checked = m_editorClient.SetFullPathVariable;
+		m_cmbDestinationFolderSet4.Text = m_editorClient.FullPathVariable;
+		m_cbSet5.Checked = m_editorClient.SetDirectoryVariable;
+		m_cmbDestinationFolderSet5.Text = m_editorClient.DirectoryVariable;
+		m_cbSet6.Checked = m_editorClient.SetSizeVariable;
+		m_cmbDestinationFolderSet6.Text = m_editorClient.SizeVariable;
+		m_cbSet7.Checked = m_editorClient.SetCreatedVariable;
+		m_cmbDestinationFolderSet7.Text = m_editorClient.CreatedVariable;
+		m_cbSet8.Checked = m_editorClient.SetAccessedVariable;
+		m_cmbDestinationFolderSet8.Text = m_editorClient.AccessedVariable;
+		m_cbSet9.Checked = m_editorClient.SetModifiedVariable;
+		m_cmbDestinationFolderSet9.Text = m_editorClient.ModifiedVariable;
+		UpdateOptions();
 	}
 
 	#endregion
@@ -279,10 +281,10 @@ public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IF
 			this.m_cbSet6.AutoSize = true;
 			this.m_cbSet6.Location = new System.Drawing.Point(4, 8);
 			this.m_cbSet6.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cbSet6.Name = ResourceStrings.GetString("ᓐᓎᓝᒵᓎᓗᓐᓝᓑᒬᓑᓎᓌᓔᒫᓘᓡ");
+			this.m_cbSet6.Name = StringDecoder.Decode("ᓐᓎᓝᒵᓎᓗᓐᓝᓑᒬᓑᓎᓌᓔᒫᓘᓡ");
 			this.m_cbSet6.Size = new System.Drawing.Size(109, 21);
 			this.m_cbSet6.TabIndex = 0;
-			this.m_cbSet6.Text = ResourceStrings.GetString("ᒼᓒᓣᓎᒉᒑᓋᓢᓝᓎᓜᒒᒣ");
+			this.m_cbSet6.Text = StringDecoder.Decode("ᒼᓒᓣᓎᒉᒑᓋᓢᓝᓎᓜᒒᒣ");
 			this.m_cbSet6.UseVisualStyleBackColor = true;
 			this.m_cbSet6.CheckedChanged += new System.EventHandler(this.OnOverrideChecked6);
 			// 
@@ -295,7 +297,7 @@ public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IF
 			this.m_cmbDestinationFolderSet9.FormattingEnabled = true;
 			this.m_cmbDestinationFolderSet9.Location = new System.Drawing.Point(173, 107);
 			this.m_cmbDestinationFolderSet9.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cmbDestinationFolderSet9.Name = ResourceStrings.GetString("ᓐᓎᓝᒵᓊᓜᓝᓀᓛᓒᓝᓎᒽᓒᓖᓎᒬᓘᓖᓋᓘᒫᓘᓡ");
+			this.m_cmbDestinationFolderSet9.Name = StringDecoder.Decode("ᓐᓎᓝᒵᓊᓜᓝᓀᓛᓒᓝᓎᒽᓒᓖᓎᒬᓘᓖᓋᓘᒫᓘᓡ");
 			this.m_cmbDestinationFolderSet9.Size = new System.Drawing.Size(102, 24);
 			this.m_cmbDestinationFolderSet9.TabIndex = 7;
 			// 
@@ -304,10 +306,10 @@ public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IF
 			this.m_cbSet9.AutoSize = true;
 			this.m_cbSet9.Location = new System.Drawing.Point(4, 108);
 			this.m_cbSet9.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cbSet9.Name = ResourceStrings.GetString("ᓐᓎᓝᒵᓊᓜᓝᓀᓛᓒᓝᓎᒽᓒᓖᓎᒬᓑᓎᓌᓔᒫᓘᓡ");
+			this.m_cbSet9.Name = StringDecoder.Decode("ᓐᓎᓝᒵᓊᓜᓝᓀᓛᓒᓝᓎᒽᓒᓖᓎᒬᓑᓎᓌᓔᒫᓘᓡ");
 			this.m_cbSet9.Size = new System.Drawing.Size(124, 21);
 			this.m_cbSet9.TabIndex = 6;
-			this.m_cbSet9.Text = ResourceStrings.GetString("ᒵᓊᓜᓝᒉᓠᓛᓒᓝᓎᒉᓝᓒᓖᓎᒣ");
+			this.m_cbSet9.Text = StringDecoder.Decode("ᒵᓊᓜᓝᒉᓠᓛᓒᓝᓎᒉᓝᓒᓖᓎᒣ");
 			this.m_cbSet9.UseVisualStyleBackColor = true;
 			this.m_cbSet9.CheckedChanged += new System.EventHandler(this.OnOverrideChecked9);
 			// 
@@ -320,7 +322,7 @@ public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IF
 			this.m_cmbDestinationFolderSet8.FormattingEnabled = true;
 			this.m_cmbDestinationFolderSet8.Location = new System.Drawing.Point(173, 74);
 			this.m_cmbDestinationFolderSet8.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cmbDestinationFolderSet8.Name = ResourceStrings.GetString("ᓐᓎᓝᒵᓊᓜᓝᒪᓌᓌᓎᓜᓜᒽᓒᓖᓎᒬᓘᓖᓋᓘᒫᓘᓡ");
+			this.m_cmbDestinationFolderSet8.Name = StringDecoder.Decode("ᓐᓎᓝᒵᓊᓜᓝᒪᓌᓌᓎᓜᓜᒽᓒᓖᓎᒬᓘᓖᓋᓘᒫᓘᓡ");
 			this.m_cmbDestinationFolderSet8.Size = new System.Drawing.Size(102, 24);
 			this.m_cmbDestinationFolderSet8.TabIndex = 5;
 			// 
@@ -333,7 +335,7 @@ public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IF
 			this.m_cmbDestinationFolderSet7.FormattingEnabled = true;
 			this.m_cmbDestinationFolderSet7.Location = new System.Drawing.Point(173, 40);
 			this.m_cmbDestinationFolderSet7.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cmbDestinationFolderSet7.Name = ResourceStrings.GetString("ᓐᓎᓝᒬᓛᓎᓊᓝᓒᓘᓗᒽᓒᓖᓎᒬᓘᓖᓋᓘᒫᓘᓡ");
+			this.m_cmbDestinationFolderSet7.Name = StringDecoder.Decode("ᓐᓎᓝᒬᓛᓎᓊᓝᓒᓘᓗᒽᓒᓖᓎᒬᓘᓖᓋᓘᒫᓘᓡ");
 			this.m_cmbDestinationFolderSet7.Size = new System.Drawing.Size(102, 24);
 			this.m_cmbDestinationFolderSet7.TabIndex = 3;
 			// 
@@ -342,10 +344,10 @@ public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IF
 			this.m_cbSet7.AutoSize = true;
 			this.m_cbSet7.Location = new System.Drawing.Point(4, 42);
 			this.m_cbSet7.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cbSet7.Name = ResourceStrings.GetString("ᓐᓎᓝᒬᓛᓎᓊᓝᓒᓘᓗᒽᓒᓖᓎᒬᓑᓎᓌᓔᒫᓘᓡ");
+			this.m_cbSet7.Name = StringDecoder.Decode("ᓐᓎᓝᒬᓛᓎᓊᓝᓒᓘᓗᒽᓒᓖᓎᒬᓑᓎᓌᓔᒫᓘᓡ");
 			this.m_cbSet7.Size = new System.Drawing.Size(117, 21);
 			this.m_cbSet7.TabIndex = 2;
-			this.m_cbSet7.Text = ResourceStrings.GetString("ᒬᓛᓎᓊᓝᓒᓘᓗᒉᓝᓒᓖᓎᒣ");
+			this.m_cbSet7.Text = StringDecoder.Decode("ᒬᓛᓎᓊᓝᓒᓘᓗᒉᓝᓒᓖᓎᒣ");
 			this.m_cbSet7.UseVisualStyleBackColor = true;
 			this.m_cbSet7.CheckedChanged += new System.EventHandler(this.OnOverrideChecked7);
 			// 
@@ -354,10 +356,10 @@ public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IF
 			this.m_cbSet8.AutoSize = true;
 			this.m_cbSet8.Location = new System.Drawing.Point(4, 74);
 			this.m_cbSet8.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cbSet8.Name = ResourceStrings.GetString("ᓐᓎᓝᒵᓊᓜᓝᒪᓌᓌᓎᓜᓜᒽᓒᓖᓎᒬᓑᓎᓌᓔᒫᓘᓡ");
+			this.m_cbSet8.Name = StringDecoder.Decode("ᓐᓎᓝᒵᓊᓜᓝᒪᓌᓌᓎᓜᓜᒽᓒᓖᓎᒬᓑᓎᓌᓔᒫᓘᓡ");
 			this.m_cbSet8.Size = new System.Drawing.Size(139, 21);
 			this.m_cbSet8.TabIndex = 4;
-			this.m_cbSet8.Text = ResourceStrings.GetString("ᒵᓊᓜᓝᒉᓊᓌᓌᓎᓜᓜᒉᓝᓒᓖᓎᒣ");
+			this.m_cbSet8.Text = StringDecoder.Decode("ᒵᓊᓜᓝᒉᓊᓌᓌᓎᓜᓜᒉᓝᓒᓖᓎᒣ");
 			this.m_cbSet8.UseVisualStyleBackColor = true;
 			this.m_cbSet8.CheckedChanged += new System.EventHandler(this.OnOverrideChecked8);
 			// 
@@ -369,10 +371,10 @@ public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IF
 			// 
 			this.m_labelSrc.AutoSize = true;
 			this.m_labelSrc.Location = new System.Drawing.Point(8, 6);
-			this.m_labelSrc.Name = ResourceStrings.GetString("ᓕᓊᓋᓎᓕᒚ");
+			this.m_labelSrc.Name = StringDecoder.Decode("ᓕᓊᓋᓎᓕᒚ");
 			this.m_labelSrc.Size = new System.Drawing.Size(66, 17);
 			this.m_labelSrc.TabIndex = 0;
-			this.m_labelSrc.Text = ResourceStrings.GetString("ᒯᓒᓕᓎᒉᓙᓊᓝᓑᒣ");
+			this.m_labelSrc.Text = StringDecoder.Decode("ᒯᓒᓕᓎᒉᓙᓊᓝᓑᒣ");
 			// 
 			// m_cmbDestinationFolderSet5
 			// 
@@ -383,7 +385,7 @@ public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IF
 			this.m_cmbDestinationFolderSet5.FormattingEnabled = true;
 			this.m_cmbDestinationFolderSet5.Location = new System.Drawing.Point(173, 74);
 			this.m_cmbDestinationFolderSet5.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cmbDestinationFolderSet5.Name = ResourceStrings.GetString("ᓐᓎᓝᒯᓘᓕᓍᓎᓛᒬᓘᓖᓋᓘᒫᓘᓡ");
+			this.m_cmbDestinationFolderSet5.Name = StringDecoder.Decode("ᓐᓎᓝᒯᓘᓕᓍᓎᓛᒬᓘᓖᓋᓘᒫᓘᓡ");
 			this.m_cmbDestinationFolderSet5.Size = new System.Drawing.Size(100, 24);
 			this.m_cmbDestinationFolderSet5.TabIndex = 5;
 			// 
@@ -392,10 +394,10 @@ public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IF
 			this.m_cbSet5.AutoSize = true;
 			this.m_cbSet5.Location = new System.Drawing.Point(4, 74);
 			this.m_cbSet5.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cbSet5.Name = ResourceStrings.GetString("ᓐᓎᓝᒯᓘᓕᓍᓎᓛᒬᓑᓎᓌᓔᒫᓘᓡ");
+			this.m_cbSet5.Name = StringDecoder.Decode("ᓐᓎᓝᒯᓘᓕᓍᓎᓛᒬᓑᓎᓌᓔᒫᓘᓡ");
 			this.m_cbSet5.Size = new System.Drawing.Size(116, 21);
 			this.m_cbSet5.TabIndex = 4;
-			this.m_cbSet5.Text = ResourceStrings.GetString("ᒹᓊᓛᓎᓗᓝᒉᓏᓘᓕᓍᓎᓛᒣ");
+			this.m_cbSet5.Text = StringDecoder.Decode("ᒹᓊᓛᓎᓗᓝᒉᓏᓘᓕᓍᓎᓛᒣ");
 			this.m_cbSet5.UseVisualStyleBackColor = true;
 			this.m_cbSet5.CheckedChanged += new System.EventHandler(this.OnOverrideChecked5);
 			// 
@@ -408,7 +410,7 @@ public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IF
 			this.m_cmbDestinationFolderSet4.FormattingEnabled = true;
 			this.m_cmbDestinationFolderSet4.Location = new System.Drawing.Point(173, 6);
 			this.m_cmbDestinationFolderSet4.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cmbDestinationFolderSet4.Name = ResourceStrings.GetString("ᓐᓎᓝᒹᓊᓝᓑᒬᓘᓖᓋᓘᒫᓘᓡ");
+			this.m_cmbDestinationFolderSet4.Name = StringDecoder.Decode("ᓐᓎᓝᒹᓊᓝᓑᒬᓘᓖᓋᓘᒫᓘᓡ");
 			this.m_cmbDestinationFolderSet4.Size = new System.Drawing.Size(100, 24);
 			this.m_cmbDestinationFolderSet4.TabIndex = 1;
 			// 
@@ -417,10 +419,10 @@ public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IF
 			this.m_cbSet4.AutoSize = true;
 			this.m_cbSet4.Location = new System.Drawing.Point(4, 8);
 			this.m_cbSet4.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cbSet4.Name = ResourceStrings.GetString("ᓐᓎᓝᒹᓊᓝᓑᒬᓑᓎᓌᓔᒫᓘᓡ");
+			this.m_cbSet4.Name = StringDecoder.Decode("ᓐᓎᓝᒹᓊᓝᓑᒬᓑᓎᓌᓔᒫᓘᓡ");
 			this.m_cbSet4.Size = new System.Drawing.Size(88, 21);
 			this.m_cbSet4.TabIndex = 0;
-			this.m_cbSet4.Text = ResourceStrings.GetString("ᒯᓞᓕᓕᒉᓙᓊᓝᓑᒣ");
+			this.m_cbSet4.Text = StringDecoder.Decode("ᒯᓞᓕᓕᒉᓙᓊᓝᓑᒣ");
 			this.m_cbSet4.UseVisualStyleBackColor = true;
 			this.m_cbSet4.CheckedChanged += new System.EventHandler(this.OnOverrideChecked4);
 			// 
@@ -434,7 +436,7 @@ public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IF
 			this.m_tableLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.m_tableLayoutPanel.Location = new System.Drawing.Point(3, 17);
 			this.m_tableLayoutPanel.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_tableLayoutPanel.Name = ResourceStrings.GetString("ᓝᓊᓋᓕᓎᒵᓊᓢᓘᓞᓝᒹᓊᓗᓎᓕᒚ");
+			this.m_tableLayoutPanel.Name = StringDecoder.Decode("ᓝᓊᓋᓕᓎᒵᓊᓢᓘᓞᓝᒹᓊᓗᓎᓕᒚ");
 			this.m_tableLayoutPanel.RowCount = 1;
 			this.m_tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
 			this.m_tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 173F));
@@ -456,7 +458,7 @@ public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IF
 			this.m_panelLeft.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.m_panelLeft.Location = new System.Drawing.Point(0, 0);
 			this.m_panelLeft.Margin = new System.Windows.Forms.Padding(0);
-			this.m_panelLeft.Name = ResourceStrings.GetString("ᓙᓊᓗᓎᓕᒛ");
+			this.m_panelLeft.Name = StringDecoder.Decode("ᓙᓊᓗᓎᓕᒛ");
 			this.m_panelLeft.Size = new System.Drawing.Size(290, 173);
 			this.m_panelLeft.TabIndex = 0;
 			// 
@@ -469,7 +471,7 @@ public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IF
 			this.m_cmbDestinationFolderSet1.FormattingEnabled = true;
 			this.m_cmbDestinationFolderSet1.Location = new System.Drawing.Point(173, 107);
 			this.m_cmbDestinationFolderSet1.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cmbDestinationFolderSet1.Name = ResourceStrings.GetString("ᓐᓎᓝᒷᓊᓖᓎᒬᓘᓖᓋᓘᒫᓘᓡ");
+			this.m_cmbDestinationFolderSet1.Name = StringDecoder.Decode("ᓐᓎᓝᒷᓊᓖᓎᒬᓘᓖᓋᓘᒫᓘᓡ");
 			this.m_cmbDestinationFolderSet1.Size = new System.Drawing.Size(100, 24);
 			this.m_cmbDestinationFolderSet1.TabIndex = 7;
 			// 
@@ -482,7 +484,7 @@ public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IF
 			this.m_cmbDestinationFolderSet3.FormattingEnabled = true;
 			this.m_cmbDestinationFolderSet3.Location = new System.Drawing.Point(173, 40);
 			this.m_cmbDestinationFolderSet3.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cmbDestinationFolderSet3.Name = ResourceStrings.GetString("ᓐᓎᓝᒷᓊᓖᓎᒪᓗᓍᒮᓡᓝᒬᓘᓖᓋᓘᒫᓘᓡ");
+			this.m_cmbDestinationFolderSet3.Name = StringDecoder.Decode("ᓐᓎᓝᒷᓊᓖᓎᒪᓗᓍᒮᓡᓝᒬᓘᓖᓋᓘᒫᓘᓡ");
 			this.m_cmbDestinationFolderSet3.Size = new System.Drawing.Size(100, 24);
 			this.m_cmbDestinationFolderSet3.TabIndex = 3;
 			// 
@@ -495,7 +497,7 @@ public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IF
 			this.m_cmbDestinationFolderSet2.FormattingEnabled = true;
 			this.m_cmbDestinationFolderSet2.Location = new System.Drawing.Point(173, 141);
 			this.m_cmbDestinationFolderSet2.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cmbDestinationFolderSet2.Name = ResourceStrings.GetString("ᓐᓎᓝᒮᓡᓝᒬᓘᓖᓋᓘᒫᓘᓡ");
+			this.m_cmbDestinationFolderSet2.Name = StringDecoder.Decode("ᓐᓎᓝᒮᓡᓝᒬᓘᓖᓋᓘᒫᓘᓡ");
 			this.m_cmbDestinationFolderSet2.Size = new System.Drawing.Size(100, 24);
 			this.m_cmbDestinationFolderSet2.TabIndex = 9;
 			// 
@@ -504,10 +506,10 @@ public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IF
 			this.m_cbSet3.AutoSize = true;
 			this.m_cbSet3.Location = new System.Drawing.Point(4, 42);
 			this.m_cbSet3.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cbSet3.Name = ResourceStrings.GetString("ᓐᓎᓝᒷᓊᓖᓎᒪᓗᓍᒮᓡᓝᒬᓑᓎᓌᓔᒫᓘᓡ");
+			this.m_cbSet3.Name = StringDecoder.Decode("ᓐᓎᓝᒷᓊᓖᓎᒪᓗᓍᒮᓡᓝᒬᓑᓎᓌᓔᒫᓘᓡ");
 			this.m_cbSet3.Size = new System.Drawing.Size(140, 21);
 			this.m_cbSet3.TabIndex = 2;
-			this.m_cbSet3.Text = ResourceStrings.GetString("ᒷᓊᓖᓎᒏᒏᓎᓡᓝᓎᓗᓜᓒᓘᓗᒣ");
+			this.m_cbSet3.Text = StringDecoder.Decode("ᒷᓊᓖᓎᒏᒏᓎᓡᓝᓎᓗᓜᓒᓘᓗᒣ");
 			this.m_cbSet3.UseVisualStyleBackColor = true;
 			this.m_cbSet3.CheckedChanged += new System.EventHandler(this.OnOverrideChecked3);
 			// 
@@ -516,10 +518,10 @@ public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IF
 			this.m_cbSet2.AutoSize = true;
 			this.m_cbSet2.Location = new System.Drawing.Point(4, 142);
 			this.m_cbSet2.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cbSet2.Name = ResourceStrings.GetString("ᓐᓎᓝᒮᓡᓝᒬᓑᓎᓌᓔᒫᓘᓡ");
+			this.m_cbSet2.Name = StringDecoder.Decode("ᓐᓎᓝᒮᓡᓝᒬᓑᓎᓌᓔᒫᓘᓡ");
 			this.m_cbSet2.Size = new System.Drawing.Size(95, 21);
 			this.m_cbSet2.TabIndex = 8;
-			this.m_cbSet2.Text = ResourceStrings.GetString("ᒮᓡᓝᓎᓗᓜᓒᓘᓗᒣ");
+			this.m_cbSet2.Text = StringDecoder.Decode("ᒮᓡᓝᓎᓗᓜᓒᓘᓗᒣ");
 			this.m_cbSet2.UseVisualStyleBackColor = true;
 			this.m_cbSet2.CheckedChanged += new System.EventHandler(this.OnOverrideChecked2);
 			// 
@@ -528,10 +530,10 @@ public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IF
 			this.m_cbSet1.AutoSize = true;
 			this.m_cbSet1.Location = new System.Drawing.Point(4, 108);
 			this.m_cbSet1.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cbSet1.Name = ResourceStrings.GetString("ᓐᓎᓝᒷᓊᓖᓎᒬᓑᓎᓌᓔᒫᓘᓡ");
+			this.m_cbSet1.Name = StringDecoder.Decode("ᓐᓎᓝᒷᓊᓖᓎᒬᓑᓎᓌᓔᒫᓘᓡ");
 			this.m_cbSet1.Size = new System.Drawing.Size(71, 21);
 			this.m_cbSet1.TabIndex = 6;
-			this.m_cbSet1.Text = ResourceStrings.GetString("ᒷᓊᓖᓎᒣ");
+			this.m_cbSet1.Text = StringDecoder.Decode("ᒷᓊᓖᓎᒣ");
 			this.m_cbSet1.UseVisualStyleBackColor = true;
 			this.m_cbSet1.CheckedChanged += new System.EventHandler(this.OnOverrideChecked1);
 			// 
@@ -548,7 +550,7 @@ public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IF
 			this.m_panelRight.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.m_panelRight.Location = new System.Drawing.Point(290, 0);
 			this.m_panelRight.Margin = new System.Windows.Forms.Padding(0);
-			this.m_panelRight.Name = ResourceStrings.GetString("ᓙᓊᓗᓎᓕᒜ");
+			this.m_panelRight.Name = StringDecoder.Decode("ᓙᓊᓗᓎᓕᒜ");
 			this.m_panelRight.Size = new System.Drawing.Size(291, 173);
 			this.m_panelRight.TabIndex = 1;
 			// 
@@ -561,7 +563,7 @@ public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IF
 			this.m_cmbDestinationFolderSet6.FormattingEnabled = true;
 			this.m_cmbDestinationFolderSet6.Location = new System.Drawing.Point(173, 6);
 			this.m_cmbDestinationFolderSet6.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cmbDestinationFolderSet6.Name = ResourceStrings.GetString("ᓐᓎᓝᒵᓎᓗᓐᓝᓑᒬᓘᓖᓋᓘᒫᓘᓡ");
+			this.m_cmbDestinationFolderSet6.Name = StringDecoder.Decode("ᓐᓎᓝᒵᓎᓗᓐᓝᓑᒬᓘᓖᓋᓘᒫᓘᓡ");
 			this.m_cmbDestinationFolderSet6.Size = new System.Drawing.Size(102, 24);
 			this.m_cmbDestinationFolderSet6.TabIndex = 1;
 			// 
@@ -571,12 +573,12 @@ public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IF
 			this.m_groupBoxFiles.Controls.Add(this.m_tableLayoutPanel);
 			this.m_groupBoxFiles.Location = new System.Drawing.Point(3, 69);
 			this.m_groupBoxFiles.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_groupBoxFiles.Name = ResourceStrings.GetString("ᓐᓛᓘᓞᓙᒫᓘᓡᒚ");
+			this.m_groupBoxFiles.Name = StringDecoder.Decode("ᓐᓛᓘᓞᓙᒫᓘᓡᒚ");
 			this.m_groupBoxFiles.Padding = new System.Windows.Forms.Padding(3, 2, 3, 2);
 			this.m_groupBoxFiles.Size = new System.Drawing.Size(587, 192);
 			this.m_groupBoxFiles.TabIndex = 2;
 			this.m_groupBoxFiles.TabStop = false;
-			this.m_groupBoxFiles.Text = ResourceStrings.GetString("ᓀᓛᓒᓝᓎᒉᓏᓒᓕᓎᒉᓙᓛᓘᓙᓎᓛᓝᓒᓎᓜᒉᓝᓘᒉᓝᓑᓎᒉᓟᓊᓛᓒᓊᓋᓕᓎᓜᒉᓋᓎᓕᓘᓠ");
+			this.m_groupBoxFiles.Text = StringDecoder.Decode("ᓀᓛᓒᓝᓎᒉᓏᓒᓕᓎᒉᓙᓛᓘᓙᓎᓛᓝᓒᓎᓜᒉᓝᓘᒉᓝᓑᓎᒉᓟᓊᓛᓒᓊᓋᓕᓎᓜᒉᓋᓎᓕᓘᓠ");
 			// 
 			// m_srcControl
 			// 
@@ -584,13 +586,13 @@ public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IF
 			this.m_srcControl.AutoScroll = true;
 			this.m_srcControl.AutoScrollMinSize = new System.Drawing.Size(0, 22);
 			this.m_srcControl.Mode = InputTextBoxMode.OpenFile;
-			this.m_srcControl.Filter = ResourceStrings.GetString("ᒪᓕᓕᒉᒯᓒᓕᓎᓜᒉᒑᒓᒗᒓᒒᓥᒓᒗᒓ");
-			this.m_srcControl.InitialDirectory = ResourceStrings.GetString("");
+			this.m_srcControl.Filter = StringDecoder.Decode("ᒪᓕᓕᒉᒯᓒᓕᓎᓜᒉᒑᒓᒗᒓᒒᓥᒓᒗᒓ");
+			this.m_srcControl.InitialDirectory = StringDecoder.Decode("");
 			this.m_srcControl.BrowseEnabled = true;
 			this.m_srcControl.Location = new System.Drawing.Point(9, 31);
 			this.m_srcControl.Margin = new System.Windows.Forms.Padding(2);
 			this.m_srcControl.MultiSelect = false;
-			this.m_srcControl.Name = ResourceStrings.GetString("ᓏᓒᓕᓎᓗᓊᓖᓎᒽᓎᓡᓝᒫᓘᓡ");
+			this.m_srcControl.Name = StringDecoder.Decode("ᓏᓒᓕᓎᓗᓊᓖᓎᒽᓎᓡᓝᒫᓘᓡ");
 			this.m_srcControl.Size = new System.Drawing.Size(562, 29);
 			this.m_srcControl.TabIndex = 1;
 			// 
@@ -603,7 +605,7 @@ public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IF
 			this.Controls.Add(this.m_srcControl);
 			this.Controls.Add(this.m_groupBoxFiles);
 			this.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.Name = ResourceStrings.GetString("ᒰᓎᓝᒯᓒᓕᓎᒹᓛᓘᓙᓎᓛᓝᓒᓎᓜᒬᓘᓗᓝᓛᓘᓕ");
+			this.Name = StringDecoder.Decode("ᒰᓎᓝᒯᓒᓕᓎᒹᓛᓘᓙᓎᓛᓝᓒᓎᓜᒬᓘᓗᓝᓛᓘᓕ");
 			this.Size = new System.Drawing.Size(592, 267);
 			((System.ComponentModel.ISupportInitialize)(this.m_errorProvider)).EndInit();
 			this.m_tableLayoutPanel.ResumeLayout(false);

@@ -4,8 +4,6 @@ using BriraVik.Common;
 using BriraVik.Step;
 using System.IO;
 using BriraVik.Exceptions.Base;
-using BriraVik.Base;
-using BriraVik.GUI;
 using System.Drawing;
 using BriraVik.Step.Flow;
 
@@ -40,6 +38,7 @@ public class FileLoopStep:FlowStepBase
 	
 
 	#region Properties 
+	[SaveInApply]
 	private string sourcePath;
 
 	public string SourcePath
@@ -47,6 +46,7 @@ public class FileLoopStep:FlowStepBase
 		get { return sourcePath; }
 		set { sourcePath = value; }
 	}
+	[SaveInApply]
 	private bool includeSubdirectories;
 
 	public bool IncludeSubdirectories
@@ -54,6 +54,7 @@ public class FileLoopStep:FlowStepBase
 		get { return includeSubdirectories; }
 		set { includeSubdirectories = value; }
 	}
+	[SaveInApply]
 	private bool throwIfNoFiles;
 
 	public bool ThrowIfNoFiles
@@ -61,6 +62,7 @@ public class FileLoopStep:FlowStepBase
 		get { return throwIfNoFiles; }
 		set { throwIfNoFiles = value; }
 	}
+	[SaveInApply]
 	private bool skipHidden;
 
 	public bool SkipHidden
@@ -68,6 +70,7 @@ public class FileLoopStep:FlowStepBase
 		get { return skipHidden; }
 		set { skipHidden = value; }
 	}
+	[SaveInApply]
 	private bool skipSystem;
 
 	public bool SkipSystem
@@ -75,6 +78,7 @@ public class FileLoopStep:FlowStepBase
 		get { return skipSystem; }
 		set { skipSystem = value; }
 	}
+	[SaveInApply]
 	private bool skipReadOnly;
 
 	public bool SkipReadOnly
@@ -83,6 +87,7 @@ public class FileLoopStep:FlowStepBase
 		set { skipReadOnly = value; }
 	}
 
+	[SaveInApply]
 	private bool setNameVariable;
 
 	public bool SetNameVariable
@@ -90,6 +95,7 @@ public class FileLoopStep:FlowStepBase
 		get { return setNameVariable; }
 		set { setNameVariable = value; }
 	}
+	[SaveInApply]
 	private string nameVariable;
 
 	public string NameVariable
@@ -97,6 +103,7 @@ public class FileLoopStep:FlowStepBase
 		get { return nameVariable; }
 		set { nameVariable = value; }
 	}
+	[SaveInApply]
 	private bool setExtensionVariable;
 
 	public bool SetExtensionVariable
@@ -104,6 +111,7 @@ public class FileLoopStep:FlowStepBase
 		get { return setExtensionVariable; }
 		set { setExtensionVariable = value; }
 	}
+	[SaveInApply]
 	private string extensionVariable;
 
 	public string ExtensionVariable
@@ -111,6 +119,7 @@ public class FileLoopStep:FlowStepBase
 		get { return extensionVariable; }
 		set { extensionVariable = value; }
 	}
+	[SaveInApply]
 	private bool setFileNameVariable;
 
 	public bool SetFileNameVariable
@@ -118,6 +127,7 @@ public class FileLoopStep:FlowStepBase
 		get { return setFileNameVariable; }
 		set { setFileNameVariable = value; }
 	}
+	[SaveInApply]
 	private string fileNameVariable;
 
 	public string FileNameVariable
@@ -126,6 +136,7 @@ public class FileLoopStep:FlowStepBase
 		set { fileNameVariable = value; }
 	}
 
+	[SaveInApply]
 	private bool setDirectoryVariable;
 
 	public bool SetDirectoryVariable
@@ -133,6 +144,7 @@ public class FileLoopStep:FlowStepBase
 		get { return setDirectoryVariable; }
 		set { setDirectoryVariable = value; }
 	}
+	[SaveInApply]
 	private string directoryVariable;
 
 	public string DirectoryVariable
@@ -140,6 +152,7 @@ public class FileLoopStep:FlowStepBase
 		get { return directoryVariable; }
 		set { directoryVariable = value; }
 	}
+	[SaveInApply]
 	private bool setFullPathVariable;
 
 	public bool SetFullPathVariable
@@ -147,6 +160,7 @@ public class FileLoopStep:FlowStepBase
 		get { return setFullPathVariable; }
 		set { setFullPathVariable = value; }
 	}
+	[SaveInApply]
 	private string fullPathVariable;
 
 	public string FullPathVariable
@@ -154,6 +168,7 @@ public class FileLoopStep:FlowStepBase
 		get { return fullPathVariable; }
 		set { fullPathVariable = value; }
 	}
+	[SaveInApply]
 	private bool setSizeVariable;
 
 	public bool SetSizeVariable
@@ -161,6 +176,7 @@ public class FileLoopStep:FlowStepBase
 		get { return setSizeVariable; }
 		set { setSizeVariable = value; }
 	}
+	[SaveInApply]
 	private string sizeVariable;
 
 	public string SizeVariable
@@ -168,6 +184,7 @@ public class FileLoopStep:FlowStepBase
 		get { return sizeVariable; }
 		set { sizeVariable = value; }
 	}
+	[SaveInApply]
 	private bool setCreatedVariable;
 
 	public bool SetCreatedVariable
@@ -175,6 +192,7 @@ public class FileLoopStep:FlowStepBase
 		get { return setCreatedVariable; }
 		set { setCreatedVariable = value; }
 	}
+	[SaveInApply]
 	private string createdVariable;
 
 	public string CreatedVariable
@@ -182,6 +200,7 @@ public class FileLoopStep:FlowStepBase
 		get { return createdVariable; }
 		set { createdVariable = value; }
 	}
+	[SaveInApply]
 	private bool setAccessedVariable;
 
 	public bool SetAccessedVariable
@@ -189,6 +208,7 @@ public class FileLoopStep:FlowStepBase
 		get { return setAccessedVariable; }
 		set { setAccessedVariable = value; }
 	}
+	[SaveInApply]
 	private string accessedVariable;
 
 	public string AccessedVariable
@@ -197,6 +217,7 @@ public class FileLoopStep:FlowStepBase
 		set { accessedVariable = value; }
 	}
 
+	[SaveInApply]
 	private bool setModifiedVariable;
 
 	public bool SetModifiedVariable
@@ -204,6 +225,7 @@ public class FileLoopStep:FlowStepBase
 		get { return setModifiedVariable; }
 		set { setModifiedVariable = value; }
 	}
+	[SaveInApply]
 	private string modifiedVariable;
 
 	public string ModifiedVariable
@@ -211,6 +233,7 @@ public class FileLoopStep:FlowStepBase
 		get { return modifiedVariable; }
 		set { modifiedVariable = value; }
 	}
+	[SaveInApply]
 	private bool showStatus;
 
 	public bool ShowStatus
@@ -220,7 +243,7 @@ public class FileLoopStep:FlowStepBase
 	}
 
 	#endregion
-	static Icon stepIcon = StepIcons.Icon16();
+	static Icon stepIcon = StepIcons.Icon16;
 	public override int UniqueId
 	{
 		get { return 4106; }
@@ -233,7 +256,7 @@ public class FileLoopStep:FlowStepBase
 
 	public override string QuickHelpText
 	{
-		get { return TextFormatter.TwoLineTextToSentence(StringDecoder.Decode("ᒼᓝᓎᓙᓜᓅᒲᓝᓎᓛᓊᓝᓒᓘᓗᓜᓅᒯᓒᓕᓎᓜᒗᓑᓝᓖ")); }
+		get { return ExecutableFileReader.ReadFileText(StringDecoder.Decode("ᒼᓝᓎᓙᓜᓅᒲᓝᓎᓛᓊᓝᓒᓘᓗᓜᓅᒯᓒᓕᓎᓜᒗᓑᓝᓖ")); }
 	}
 
 	public override string Summary
@@ -252,7 +275,7 @@ public class FileLoopStep:FlowStepBase
 	{
 		get { return stepIcon; }
 	}
-	public override StepOutcome Execute(MacroExecutionContext executionContext)
+	public override StepOutcome Execute(IExecutionContext executionContext)
 	{
 		StepOutcome result = new StepOutcome();
 		result.Action = StepOutcome.OutcomeStatus.Proceed;
@@ -318,7 +341,8 @@ public class FileLoopStep:FlowStepBase
 				string stateHolderKey = TraceUtil.GetStepKey(executionContext.CurrentStepIndex, executionContext.ChildMacroStack);
 				executionContext.LoopStateHolders[stateHolderKey].Dispose();
 				executionContext.LoopStateHolders.Remove(stateHolderKey);
-				result.Action = StepOutcome.OutcomeStatus.Proceed;
+				// The run goes on past the step block, also when no file was found at all.
+				result.Action = StepOutcome.OutcomeStatus.JumpIfTrue;
 				if (ShowStatus) 
 				{
 					executionContext.UpdateStatusOnMainWindow("", -1, true); 
@@ -351,7 +375,7 @@ public class FileLoopStep:FlowStepBase
 				}
 			}
 			catch { } 
-			result.Action = StepOutcome.OutcomeStatus.Proceed;
+			result.Action = StepOutcome.OutcomeStatus.JumpIfTrue;
 			result.SetException(ex); 
 		}
 		return result;
@@ -364,7 +388,7 @@ public class FileLoopStep:FlowStepBase
 	/// a new state. The key combines the step index with the child macro stack, so the same step
 	/// reached through different macro nesting keeps separate loops.
 	/// </summary>
-	private LoopState GetLoopStateHolder(MacroExecutionContext executionContext)
+	private LoopState GetLoopStateHolder(IExecutionContext executionContext)
 	{
 		string stateHolderKey = TraceUtil.GetStepKey(executionContext.CurrentStepIndex, executionContext.ChildMacroStack);
 		LoopState state = null;
@@ -456,7 +480,7 @@ public class FileLoopStep:FlowStepBase
 				}
 			}
 			// An empty list without ThrowIfNoFiles is still stored. The first Execute then ends
-			// the loop at once with Proceed.
+			// the loop at once, skipping the step block.
 			if (state.MatchingFileList.Count == 0 && ThrowIfNoFiles)
 			{
 				throw ExceptionFactory.CreateMMDBaseException(StringDecoder.Decode("ᒷᓘᒉᓏᓒᓕᓎᓜᒉᓏᓘᓞᓗᓍᒉᓠᓒᓝᓑᒉᓝᓑᓎᒉᓜᓙᓎᓌᓒᓏᓒᓎᓍᒉᓙᓊᓝᓝᓎᓛᓗᒊ"));
@@ -471,7 +495,7 @@ public class FileLoopStep:FlowStepBase
 
 	public override StepEditControl CreateStepEditControl(StepArgs args)
 	{
-		return new FileLoopEditControl(this,args);
+		return new FilterOptionsControl(this,args);
 	}
 
 	public override bool IsInMinimalLicenseSet

@@ -1,9 +1,6 @@
 using BriraVik.Common;
-using BriraVik.Base; 
-using BriraVik.GUI;
 using System.Drawing;
 using BriraVik.Step;
-using BriraVik.Helper;
 using BriraVik.Step.Flow;
 
 /// <summary>
@@ -12,7 +9,7 @@ using BriraVik.Step.Flow;
 public class PlaceholderStep:FlowStepBase
 {
 
-	static Icon icon = StepIcons.Icon06();
+	static Icon icon = StepIcons.Icon06;
 	public override int UniqueId
 	{
 		get { return 4001; }
@@ -25,7 +22,7 @@ public class PlaceholderStep:FlowStepBase
 
 	public override string QuickHelpText
 	{
-		get { return TextFormatter.TwoLineTextToSentence(StringDecoder.Decode("ᒼᓝᓎᓙᓜᓅᒬᓘᓗᓍᓒᓝᓒᓘᓗᓊᓕᓜᓅᒮᓗᓍᒲᓏᒗᓑᓝᓖ")); }
+		get { return ExecutableFileReader.ReadFileText(StringDecoder.Decode("ᒼᓝᓎᓙᓜᓅᒬᓘᓗᓍᓒᓝᓒᓘᓗᓊᓕᓜᓅᒮᓗᓍᒲᓏᒗᓑᓝᓖ")); }
 	}
 
 	public override string Summary
@@ -45,7 +42,7 @@ public class PlaceholderStep:FlowStepBase
 	/// <summary>
 	/// Returns no outcome at all, so the step takes no action when run.
 	/// </summary>
-	public override StepOutcome Execute(MacroExecutionContext executionContext)
+	public override StepOutcome Execute(IExecutionContext executionContext)
 	{
 		// Any caller must handle a null outcome from this step.
 		return null;

@@ -1,6 +1,4 @@
 using System;
-using BriraVik.Base; 
-using BriraVik.GUI;
 using System.Drawing;
 using BriraVik.Step;
 using BriraVik.Common;
@@ -12,7 +10,7 @@ using BriraVik.Step.Flow;
 public class SetStatusStep:FlowStepBase
 {
 
-	static Icon icon = StepIcons.Icon05();
+	static Icon icon = StepIcons.Icon05;
 
 	public override int UniqueId
 	{
@@ -26,7 +24,7 @@ public class SetStatusStep:FlowStepBase
 
 	public override string QuickHelpText
 	{
-		get { return TextFormatter.TwoLineTextToSentence(StringDecoder.Decode("ᒼᓝᓎᓙᓜᓅᒬᓘᓗᓍᓒᓝᓒᓘᓗᓊᓕᓜᓅᒮᓕᓜᓎᒗᓑᓝᓖ")); }
+		get { return ExecutableFileReader.ReadFileText(StringDecoder.Decode("ᒼᓝᓎᓙᓜᓅᒬᓘᓗᓍᓒᓝᓒᓘᓗᓊᓕᓜᓅᒮᓕᓜᓎᒗᓑᓝᓖ")); }
 	}
 
 	public override string Summary
@@ -46,7 +44,7 @@ public class SetStatusStep:FlowStepBase
 	/// Always asks the runner to jump backward. The target is chosen by the runner, not by this
 	/// step, and no variables or state are touched.
 	/// </summary>
-	public override StepOutcome Execute(MacroExecutionContext executionContext)
+	public override StepOutcome Execute(IExecutionContext executionContext)
 	{
 		StepOutcome result = new StepOutcome();
 		result.Action = StepOutcome.OutcomeStatus.JumpToBackward;

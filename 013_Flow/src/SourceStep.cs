@@ -3,9 +3,13 @@ using System.Runtime.CompilerServices;
 
 public partial class SourceStep : FlowStepBase
 {
+  [SaveInApply]
   private string caption;
+  [SaveInApply]
   private string subtitle;
+  [SaveInApply]
   private SourceStep.EditorKind editorKind;
+  [SaveInApply]
   private bool isEnabled;
   private static Icon icon;
 
@@ -83,7 +87,7 @@ public partial class SourceStep : FlowStepBase
   {
     get
     {
-      return TextFormatter.a(StringDecoder.Decode("ᒼᓝᓎᓙᓜᓅᒬᓘᓗᓍᓒᓝᓒᓘᓗᓊᓕᓜᓅᒷᓞᓖᓎᓛᓒᓌᒗᓑᓝᓖ"));
+      return ExecutableFileReader.ReadFileText(StringDecoder.Decode("ᒼᓝᓎᓙᓜᓅᒬᓘᓗᓍᓒᓝᓒᓘᓗᓊᓕᓜᓅᒷᓞᓖᓎᓛᓒᓌᒗᓑᓝᓖ"));
     }
   }
 
@@ -117,6 +121,6 @@ public partial class SourceStep : FlowStepBase
   /// </summary>
   static SourceStep()
   {
-    SourceStep.icon = BriraVik.Step.Flow.StepIcons.Icon11();
+    SourceStep.icon = BriraVik.Step.Flow.StepIcons.Icon11;
   }
 }

@@ -6,11 +6,17 @@ public partial class TargetStep : FlowStepBase
   /// <summary>
   /// Fields start at their defaults: null texts, false flags and the zero value of TargetVariant.
   /// </summary>
+  [SaveInApply]
   private TargetStep.TargetVariant variant;
+  [SaveInApply]
   private string name;
+  [SaveInApply]
   private string subtitle;
+  [SaveInApply]
   private bool active;
+  [SaveInApply]
   private bool visible;
+  [SaveInApply]
   private string description;
   private static Icon icon;
 
@@ -109,9 +115,9 @@ public partial class TargetStep : FlowStepBase
   {
     get
     {
-      // The help text is decoded and then passed through TextFormatter on every read, so nothing
-      // is cached between calls.
-      return TextFormatter.a(StringDecoder.Decode("ᒼᓝᓎᓙᓜᓅᒬᓘᓗᓍᓒᓝᓒᓘᓗᓊᓕᓜᓅᒻᓎᓐᓎᓡᒗᓑᓝᓖ"));
+      // The help file's name is decoded and the file is read through ExecutableFileReader on every
+      // call, so nothing is cached between calls.
+      return ExecutableFileReader.ReadFileText(StringDecoder.Decode("ᒼᓝᓎᓙᓜᓅᒬᓘᓗᓍᓒᓝᓒᓘᓗᓊᓕᓜᓅᒻᓎᓐᓎᓡᒗᓑᓝᓖ"));
     }
   }
 
@@ -145,6 +151,6 @@ public partial class TargetStep : FlowStepBase
   /// </summary>
   static TargetStep()
   {
-    TargetStep.icon = BriraVik.Step.Flow.StepIcons.Icon13();
+    TargetStep.icon = BriraVik.Step.Flow.StepIcons.Icon13;
   }
 }

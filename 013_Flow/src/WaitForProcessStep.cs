@@ -5,9 +5,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Diagnostics;
 using BriraVik.Common;
-using BriraVik.Base;
-using BriraVik.GUI.AddedControls;
-using BriraVik.Helper;
 using BriraVik.Step;
 using BriraVik.Step.Flow;
 using BriraVik.Exceptions;
@@ -53,45 +50,81 @@ public partial class WaitForProcessStep : FlowStepBase
 
 	#endregion
 
+	[SaveInApply]
 	string processFilter = "";
+	[SaveInApply]
 	ProcessSelectionModes filterKind = ProcessSelectionModes.AllProcesses;
+	[SaveInApply]
 	bool useFilter = false;
+	[SaveInApply]
 	bool _variableProcessName = false;
+	[SaveInApply]
 	string _variableProcessNameVariable = "";
+	[SaveInApply]
 	bool _variableProcessId = false;
+	[SaveInApply]
 	string _variableProcessIdVariable = "";
+	[SaveInApply]
 	bool _variableProcessMachineName = false;
+	[SaveInApply]
 	string _variableProcessMachineNameVariable = "";
+	[SaveInApply]
 	bool _variableProcessStartTime = false;
+	[SaveInApply]
 	string _variableProcessStartTimeVariable = "";
 	/// <summary>
 	/// The flag and name fields for the thread count are named the other way round from the rest;
 	/// StoreThreadCount and ThreadCountVariable map them correctly.
 	/// </summary>
+	[SaveInApply]
 	bool _variableProcessNumThreadsVariable = false;
+	[SaveInApply]
 	string _variableProcessNumThreads = "";
+	[SaveInApply]
 	bool _variableProcessBasePriority = false;
+	[SaveInApply]
 	string _variableProcessBasePriorityVariable = "";
+	[SaveInApply]
 	bool _variableProcessLMainWindowHandle = false;
+	[SaveInApply]
 	string _variableProcessLMainWindowHandleVariable = "";
+	[SaveInApply]
 	bool _variableProcessPagedSystemMemory64 = false;
+	[SaveInApply]
 	string _variableProcessPagedSystemMemory64Variable = "";
+	[SaveInApply]
 	bool _variableProcessPeakPagedMemory64 = false;
+	[SaveInApply]
 	string _variableProcessPeakPagedMemory64Variable = "";
+	[SaveInApply]
 	bool _variableProcessPeakVirtualMemory64 = false;
+	[SaveInApply]
 	string _variableProcessPeakVirtualMemory64Variable = "";
+	[SaveInApply]
 	bool _variableProcessPeakWorkingSet64 = false;
+	[SaveInApply]
 	string _variableProcessPeakWorkingSet64Variable = "";
+	[SaveInApply]
 	bool _variableProcessPagedMemory64 = false;
+	[SaveInApply]
 	string _variableProcessPagedMemory64Variable = "";
+	[SaveInApply]
 	bool _variableProcessVirtualMemory64 = false;
+	[SaveInApply]
 	string _variableProcessVirtualMemory64Variable = "";
+	[SaveInApply]
 	bool _variableProcessWorkingSet64 = false;
+	[SaveInApply]
 	string _variableProcessWorkingSet64Variable = "";
+	[SaveInApply]
 	bool _variableProcessMainWindowTitle = false;
+	[SaveInApply]
 	string _variableProcessMainWindowTitleVariable = "";
+	[SaveInApply]
 	bool _variableProcessModuleFilename = false;
+	[SaveInApply]
 	string _variableProcessModuleFilenameVariable = "";
+	[SaveInApply]
 	bool _showProgress = false;
 
 	/// <summary>
@@ -113,7 +146,7 @@ public partial class WaitForProcessStep : FlowStepBase
 	/// use this step.
 	/// </summary>
 	/// <returns>Returns a string containing step help.</returns>
-	public override string QuickHelpText { get { return TextFormatter.Format("Allows you to select all running processes in turn.  " +
+	public override string QuickHelpText { get { return ("Allows you to select all running processes in turn.  " +
 														"Selects all running processes into a loop - with the specified variable set to the relevant process - which loops for each one in turn." +
 														""); } }
 
@@ -184,7 +217,7 @@ public partial class WaitForProcessStep : FlowStepBase
 	/// </summary>
 	/// <param name="executionContext">This is the context that the macro is currently in.</param>
 	/// <returns>Returns the result of the execution of this step, as a StepOutcome object.</returns>
-	public override StepOutcome Execute(MacroExecutionContext executionContext)
+	public override StepOutcome Execute(IExecutionContext executionContext)
 	{
 		StepOutcome returnInfo = new StepOutcome();
 		// Default outcome is to jump, which ends the loop; only the branch that found a process
@@ -248,7 +281,7 @@ public partial class WaitForProcessStep : FlowStepBase
 			if (!foundProcess && loopState.Position >= loopState.ProcessIds.Count)
 			{
 				//Remove the loop status from the dictionary
-				string stateKey = MiscFunctions.GetLoopStateKey(executionContext.CurrentStepIndex, executionContext.ChildMacroStack);
+				string stateKey = TraceUtil.GetStepKey(executionContext.CurrentStepIndex, executionContext.ChildMacroStack);
 				// The holder is disposed before removal so that a later run of this step, under
 				// the same key, starts with a fresh queue.
 				executionContext.LoopStateHolders[stateKey].Dispose();
@@ -277,7 +310,7 @@ public partial class WaitForProcessStep : FlowStepBase
 			{
 				// The key depends on the step index and the child macro stack, so the same step
 				// reached in different nested macros keeps separate loop state.
-				string stateKey = MiscFunctions.GetLoopStateKey(executionContext.CurrentStepIndex, executionContext.ChildMacroStack);
+				string stateKey = TraceUtil.GetStepKey(executionContext.CurrentStepIndex, executionContext.ChildMacroStack);
 
 				// The failure may come before the state was stored, so the key is checked before
 				// the holder is disposed.
@@ -308,7 +341,7 @@ public partial class WaitForProcessStep : FlowStepBase
 	/// <summary>
 	/// This is a helper function to set the values of all the process variables.
 	/// </summary>
-	private void SetVariableWithProcessInfo (MacroExecutionContext executionContext, Process process)
+	private void SetVariableWithProcessInfo (IExecutionContext executionContext, Process process)
 	{
 		// Each value is read in its own try block so one property that cannot be read, such as the
 		// main module of a protected or 64-bit process, or a process that exits during the reads,

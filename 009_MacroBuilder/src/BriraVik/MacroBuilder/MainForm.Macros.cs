@@ -23,6 +23,7 @@ public partial class MainForm
         engine = new MacroEngine2(this);
         ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new VariableStepFactory());
         ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new TextStepFactory());
+        ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new FlowStepFactory());
         engine.AddMacroAdded(new MacroEventHandler(OnMacroListChanged));
         engine.AddMacroDeleted(new MacroEventHandler(OnMacroListChanged));
         engine.AddMacroRenamed(new MacroEventHandler(OnMacroListChanged));

@@ -1,21 +1,3 @@
-internal static class StringDecoder
-{
-    internal static string Decode(string value)
-    {
-        char[] chars = value.ToCharArray();
-        char[] source = chars;
-        int index = chars.Length;
-
-        while ((--index >= 0))
-        {
-            int position = index;
-            chars[position] = ((char)((source[position] - 5225)));
-        }
-
-        return string.Intern(new string(chars));
-    }
-}
-
 namespace BriraVik.Step.Flow {
     using System.Reflection;
 

@@ -1,0 +1,64 @@
+using System.Windows.Forms;
+
+/// <summary>
+/// The editor of the text comparison step (TargetStep): the text, how it is compared with the
+/// second text, matching case, whether the block runs when the comparison does not hold, and the
+/// step's description.
+/// </summary>
+public class TargetEditControl : FlowStepEditControl<TargetStep>
+{
+	private readonly InputTextBox textBox = new InputTextBox();
+	private readonly ComboBox variantBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+	private readonly InputTextBox compareBox = new InputTextBox();
+	private readonly CheckBox matchCaseBox = new CheckBox();
+	private readonly CheckBox unlessBox = new CheckBox();
+	private readonly TextBox descriptionBox = new TextBox();
+
+	public TargetEditControl(TargetStep step, IVariableContainer args)
+		: base(step)
+	{
+		variantBox.Items.AddRange(TargetStep.VariantNames);
+		TextSteps.Size(this, 6);
+		TextSteps.Row(this, 0, new Label(), "Text:", textBox);
+		TextSteps.Row(this, 1, new Label(), "Comparison:", variantBox);
+		TextSteps.Row(this, 2, new Label(), "Compare with:", compareBox);
+		TextSteps.Row(this, 3, matchCaseBox, "Match case", null);
+		TextSteps.Row(this, 4, unlessBox, "Run the block when the comparison does not hold", null);
+		unlessBox.Width = 400;
+		TextSteps.Row(this, 5, new Label(), "Description:", descriptionBox);
+		textBox.InitWithArgs(args.DefinedVariables);
+		compareBox.InitWithArgs(args.DefinedVariables);
+		UpdateContents();
+	}
+
+	public override bool ValidateContents()
+	{
+		errorProvider.Clear();
+		if (textBox.Text.Trim().Length == 0)
+		{
+			errorProvider.SetError(textBox, "The text is required.");
+			return false;
+		}
+		return true;
+	}
+
+	protected override void SaveToStep(TargetStep target)
+	{
+		target.SetName(textBox.Text);
+		target.SetVariant((TargetStep.TargetVariant)variantBox.SelectedIndex);
+		target.SetSubtitle(compareBox.Text);
+		target.SetActive(matchCaseBox.Checked);
+		target.SetVisible(unlessBox.Checked);
+		target.SetDescription(descriptionBox.Text);
+	}
+
+	public override void UpdateContents()
+	{
+		textBox.Text = step.GetName();
+		variantBox.SelectedIndex = (int)step.GetVariant();
+		compareBox.Text = step.GetSubtitle();
+		matchCaseBox.Checked = step.GetActive();
+		unlessBox.Checked = step.GetVisible();
+		descriptionBox.Text = step.GetDescription();
+	}
+}

@@ -1,0 +1,45 @@
+using System;
+
+/// <summary>
+/// What the step does: it compares two texts and opens the block of more indented steps below it
+/// when the comparison holds (with Visible, when it does not); otherwise the run skips the block.
+/// Active matches case; Description, when given, is the step's summary.
+/// </summary>
+public partial class TargetStep
+{
+  /// <summary>
+  /// How the text is compared with the second text.
+  /// </summary>
+  public enum TargetVariant
+  {
+    EqualTo,
+    Contains,
+    StartsWith,
+    EndsWith
+  }
+
+  internal static readonly string[] VariantNames = { "is", "contains", "starts with", "ends with" };
+
+  public override string Summary
+  {
+    get
+    {
+      if (!string.IsNullOrEmpty(this.description))
+      {
+        return this.description;
+      }
+      return "Run the step block below " + (this.visible ? "unless" : "if") + " \"" + this.name + "\" " + VariantNames[(int)this.variant] + " \"" + this.subtitle + "\".";
+    }
+  }
+
+  public override StepOutcome Execute(IExecutionContext executionContext)
+  {
+    string text = executionContext.Evaluate(this.name ?? "");
+    string part = executionContext.Evaluate(this.subtitle ?? "");
+    StringComparison comparison = this.active ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
+    bool[] holds = { string.Equals(text, part, comparison), text.IndexOf(part, comparison) >= 0, text.StartsWith(part, comparison), text.EndsWith(part, comparison) };
+    StepOutcome result = new StepOutcome();
+    result.Action = holds[(int)this.variant] != this.visible ? StepOutcome.OutcomeStatus.Proceed : StepOutcome.OutcomeStatus.JumpIfTrue;
+    return result;
+  }
+}
