@@ -24,6 +24,7 @@ public partial class MainForm
         ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new VariableStepFactory());
         ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new TextStepFactory());
         ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new FlowStepFactory());
+        ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new GeneralStepFactory());
         engine.AddMacroAdded(new MacroEventHandler(OnMacroListChanged));
         engine.AddMacroDeleted(new MacroEventHandler(OnMacroListChanged));
         engine.AddMacroRenamed(new MacroEventHandler(OnMacroListChanged));

@@ -17,7 +17,7 @@ namespace BriraVik.Step.General
             {
                 global::System.Resources.ResourceManager temp =
                     new global::System.Resources.ResourceManager(
-                    StringDecoder.DecodeString("ᒶᓊᓌᓛᓘᒶᒭᒗᒼᓝᓎᓙᒗᒰᓎᓗᓎᓛᓊᓕᒗᒼᓝᓎᓙᒲᓌᓘᓗᓜ"), typeof(StepIcons).Assembly);
+                    StringDecoder.Decode("ᒶᓊᓌᓛᓘᒶᒭᒗᒼᓝᓎᓙᒗᒰᓎᓗᓎᓛᓊᓕᒗᒼᓝᓎᓙᒲᓌᓘᓗᓜ"), typeof(StepIcons).Assembly);
 
                 resourceMan = temp;
             }
@@ -37,56 +37,56 @@ namespace BriraVik.Step.General
 
         internal static global::System.Drawing.Icon LoadFirstIcon()
         {
-            object obj = GetResourceManager().GetObject(StringDecoder.DecodeString("ᒬᓘᓖᓖᓎᓗᓝ"), resourceCulture);
+            object obj = GetResourceManager().GetObject(StringDecoder.Decode("ᒬᓘᓖᓖᓎᓗᓝ"), resourceCulture);
 
             return ((global::System.Drawing.Icon)(obj));
         }
 
         internal static global::System.Drawing.Icon LoadSecondIcon()
         {
-            object obj = GetResourceManager().GetObject(StringDecoder.DecodeString("ᒮᓡᓎᓌᓞᓝᓎ"), resourceCulture);
+            object obj = GetResourceManager().GetObject(StringDecoder.Decode("ᒮᓡᓎᓌᓞᓝᓎ"), resourceCulture);
 
             return ((global::System.Drawing.Icon)(obj));
         }
 
         internal static global::System.Drawing.Icon LoadThirdIcon()
         {
-            object obj = GetResourceManager().GetObject(StringDecoder.DecodeString("ᒰᓎᓗᓎᓛᓊᓕ"), resourceCulture);
+            object obj = GetResourceManager().GetObject(StringDecoder.Decode("ᒰᓎᓗᓎᓛᓊᓕ"), resourceCulture);
 
             return ((global::System.Drawing.Icon)(obj));
         }
 
         internal static global::System.Drawing.Icon LoadFourthIcon()
         {
-            object obj = GetResourceManager().GetObject(StringDecoder.DecodeString("ᒰᓘᓝᓘ"), resourceCulture);
+            object obj = GetResourceManager().GetObject(StringDecoder.Decode("ᒰᓘᓝᓘ"), resourceCulture);
 
             return ((global::System.Drawing.Icon)(obj));
         }
 
         internal static global::System.Drawing.Icon LoadFifthIcon()
         {
-            object obj = GetResourceManager().GetObject(StringDecoder.DecodeString("ᒵᓊᓋᓎᓕ"), resourceCulture);
+            object obj = GetResourceManager().GetObject(StringDecoder.Decode("ᒵᓊᓋᓎᓕ"), resourceCulture);
 
             return ((global::System.Drawing.Icon)(obj));
         }
 
         internal static global::System.Drawing.Icon LoadSixthIcon()
         {
-            object obj = GetResourceManager().GetObject(StringDecoder.DecodeString("ᒼᓎᓗᓍᒴᓎᓢᓜ"), resourceCulture);
+            object obj = GetResourceManager().GetObject(StringDecoder.Decode("ᒼᓎᓗᓍᒴᓎᓢᓜ"), resourceCulture);
 
             return ((global::System.Drawing.Icon)(obj));
         }
 
         internal static global::System.Drawing.Icon LoadSeventhIcon()
         {
-            object obj = GetResourceManager().GetObject(StringDecoder.DecodeString("ᒼᓑᓘᓠᒶᓎᓜᓜᓊᓐᓎ"), resourceCulture);
+            object obj = GetResourceManager().GetObject(StringDecoder.Decode("ᒼᓑᓘᓠᒶᓎᓜᓜᓊᓐᓎ"), resourceCulture);
 
             return ((global::System.Drawing.Icon)(obj));
         }
 
         internal static global::System.Drawing.Icon LoadEighthIcon()
         {
-            object obj = GetResourceManager().GetObject(StringDecoder.DecodeString("ᒼᓝᓘᓙ"), resourceCulture);
+            object obj = GetResourceManager().GetObject(StringDecoder.Decode("ᒼᓝᓘᓙ"), resourceCulture);
 
             return ((global::System.Drawing.Icon)(obj));
         }

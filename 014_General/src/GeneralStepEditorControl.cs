@@ -1,10 +1,9 @@
 using System;
 using System.Windows.Forms;
 using BriraVik.Common;
-using BriraVik.GUI;
 using BriraVik.Step;
 
-public partial class StepEditorControl : UserControl, IStepView
+public partial class GeneralStepEditorControl : UserControl, IStepEditControl
 {
     private System.ComponentModel.IContainer components;
     private ErrorProvider epValidation;
@@ -28,7 +27,7 @@ public partial class StepEditorControl : UserControl, IStepView
         this.components = new System.ComponentModel.Container();
 
         this.epValidation = new ErrorProvider(this.components);
-        this.txtComment = new TextInputBox();
+        this.txtComment = new InputTextBox();
         this.lblComment = new System.Windows.Forms.Label();
         this.toolTip = new System.Windows.Forms.ToolTip(this.components);
         ((System.ComponentModel.ISupportInitialize)(this.epValidation)).BeginInit();
@@ -42,32 +41,32 @@ public partial class StepEditorControl : UserControl, IStepView
                     | System.Windows.Forms.AnchorStyles.Right)));
         this.txtComment.AutoScroll = true;
         this.txtComment.AutoScrollMinSize = new System.Drawing.Size(0, 22);
-        this.txtComment.Mode = TextBoxMode.Browse;
-        this.txtComment.LetterCharacterExpression =
-            StringDecoder.DecodeString("ᒶᓊᓌᓛᓘᒉᒶᒭᒉᒶᓊᓌᓛᓘᓜᒉᒑᒓᒗᓖᓖᓍᓖᓊᓌᓛᓘᒒᓥᒓᒗᓖᓖᓍᓖᓊᓌᓛᓘ");
-        this.txtComment.Caption = StringDecoder.DecodeString("ᒶᓊᓌᓛᓘᒉᒹᓊᓝᓑ");
+        this.txtComment.Mode = InputTextBoxMode.Browse;
+        this.txtComment.Filter =
+            StringDecoder.Decode("ᒶᓊᓌᓛᓘᒉᒶᒭᒉᒶᓊᓌᓛᓘᓜᒉᒑᒓᒗᓖᓖᓍᓖᓊᓌᓛᓘᒒᓥᒓᒗᓖᓖᓍᓖᓊᓌᓛᓘ");
+        this.txtComment.Caption = StringDecoder.Decode("ᒶᓊᓌᓛᓘᒉᒹᓊᓝᓑ");
         this.txtComment.Location = new System.Drawing.Point(6, 30);
         this.txtComment.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-        this.txtComment.Name = StringDecoder.DecodeString("ᓖᓊᓌᓛᓘᒹᓊᓝᓑᒽᓎᓡᓝᒫᓘᓡ");
+        this.txtComment.Name = StringDecoder.Decode("ᓖᓊᓌᓛᓘᒹᓊᓝᓑᒽᓎᓡᓝᒫᓘᓡ");
         this.txtComment.Size = new System.Drawing.Size(286, 29);
         this.txtComment.TabIndex = 1;
 
         // lblComment
         this.lblComment.AutoSize = true;
         this.lblComment.Location = new System.Drawing.Point(6, 5);
-        this.lblComment.Name = StringDecoder.DecodeString("ᓕᓊᓋᓎᓕᒜ");
+        this.lblComment.Name = StringDecoder.Decode("ᓕᓊᓋᓎᓕᒜ");
         this.lblComment.Size = new System.Drawing.Size(83, 17);
         this.lblComment.TabIndex = 0;
-        this.lblComment.Text = StringDecoder.DecodeString("ᒶᓊᓌᓛᓘᒉᓙᓊᓝᓑᒣ");
+        this.lblComment.Text = StringDecoder.Decode("ᒶᓊᓌᓛᓘᒉᓙᓊᓝᓑᒣ");
 
-        // StepEditorControl
+        // GeneralStepEditorControl
         this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         this.AutoScroll = true;
         this.Controls.Add(this.txtComment);
         this.Controls.Add(this.lblComment);
         this.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-        this.Name = StringDecoder.DecodeString("ᒻᓞᓗᒶᓊᓌᓛᓘᒬᓘᓗᓝᓛᓘᓕ");
+        this.Name = StringDecoder.Decode("ᒻᓞᓗᒶᓊᓌᓛᓘᒬᓘᓗᓝᓛᓘᓕ");
         this.Size = new System.Drawing.Size(311, 71);
         ((System.ComponentModel.ISupportInitialize)(this.epValidation)).EndInit();
         this.ResumeLayout(false);
@@ -79,7 +78,7 @@ public partial class StepEditorControl : UserControl, IStepView
     /// </summary>
     /// <param name="step">recorded step</param>
     /// <param name="args">parameters</param>
-    public StepEditorControl(StepModel step, StepContext args) : base()
+    public GeneralStepEditorControl(StepModel step, IVariableContainer args) : base()
     {
         // Init GUI
         InitializeComponent();
@@ -91,7 +90,7 @@ public partial class StepEditorControl : UserControl, IStepView
         UpdateContents();
     }
 
-    #region IStepView Members
+    #region IStepEditControl Members
 
     // Window user control
     public UserControl UserControl
@@ -111,7 +110,7 @@ public partial class StepEditorControl : UserControl, IStepView
         if (txtComment.Text.Trim().Length == 0)
         {
             epValidation.SetError(
-                txtComment, StringDecoder.DecodeString("ᒶᓊᓌᓛᓘᒉᓏᓒᓕᓎᒉᓙᓊᓝᓑᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ")
+                txtComment, StringDecoder.Decode("ᒶᓊᓌᓛᓘᒉᓏᓒᓕᓎᒉᓙᓊᓝᓑᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ")
             );
 
             success = false;

@@ -1,0 +1,23 @@
+/// <summary>
+/// The step the editor edits and its text box.
+/// </summary>
+public partial class GeneralStepEditorControl
+{
+    private InputTextBox txtComment;
+    private StepModel m_stepComment;
+
+    public IStep Step
+    {
+        get { return m_stepComment; }
+    }
+
+    /// <summary>
+    /// A copy of the step with the editor's text, valid or not.
+    /// </summary>
+    public IStep GetStepTemplateClone()
+    {
+        StepModel clone = (StepModel)m_stepComment.Clone();
+        SaveToStep(clone);
+        return clone;
+    }
+}
