@@ -30,3 +30,7 @@ global using StepExecutionContext = IExecutionContext;
 global using StepDefinition = IStepInfo;
 global using VariableSet = IVariableContainer;
 global using PathTextBox = InputTextBox;
+global using FlowStepBase = TextMacroStep;
+global using StepOutcome = StepResult;
+global using StepEditControl = IStepEditControl;
+global using StepArgs = IVariableContainer;

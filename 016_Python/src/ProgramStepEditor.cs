@@ -289,7 +289,7 @@ public partial class ProgramStepEditor : UserControl, IStepEditor
         this.tbCode.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
         this.tbCode.AutoScroll = true;
         this.tbCode.AutoScrollMinSize = new System.Drawing.Size(0, 22);
-        this.tbCode.Mode = PathTextBox.BrowseMode.File;
+        this.tbCode.Mode = InputTextBoxMode.OpenFile;
         this.tbCode.Filter = StringDecoder.Decode("ᒹᓢᓝᓑᓘᓗᒉᓏᓒᓕᓎᓜᒉᒑᒓᒗᓙᓢᒒᓥᒓᒗᓙᓢᓥᒪᓕᓕᒉᓏᓒᓕᓎᓜᒉᒑᒓᒗᒓᒒᓥᒓᒗᒓ");
         this.tbCode.InitialDirectory = "";
         this.tbCode.EnableVariables = true;
