@@ -34,3 +34,4 @@ global using FlowStepBase = TextMacroStep;
 global using StepOutcome = StepResult;
 global using StepEditControl = IStepEditControl;
 global using StepArgs = IVariableContainer;
+global using OperationContext = IExecutionContext;

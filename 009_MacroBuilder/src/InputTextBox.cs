@@ -4,19 +4,21 @@ using System.Drawing;
 using System.Windows.Forms;
 
 /// <summary>
-/// What an InputTextBox's browse button picks: nothing (no button), or a file.
+/// What an InputTextBox's browse button picks: nothing (no button), a file or a folder.
 /// </summary>
 public enum InputTextBoxMode
 {
     Text,
     OpenFile,
-    Browse = OpenFile
+    Browse = OpenFile,
+    Folder
 }
 
 /// <summary>
 /// A text box for step settings whose text may refer to the macro's variables: the text is typed,
 /// and the button beside it lists the defined variables and inserts the chosen one as a reference
-/// (@@name@@) where the caret stands. In a browse mode a second button picks a file for the text.
+/// (@@name@@) where the caret stands. In a browse mode a second button picks a file or a folder
+/// for the text.
 /// </summary>
 public class InputTextBox : UserControl
 {
@@ -24,6 +26,7 @@ public class InputTextBox : UserControl
     private readonly Button variableButton = new Button();
     private readonly ContextMenuStrip variableMenu = new ContextMenuStrip();
     private readonly Button browseButton = new Button();
+    private readonly ToolTip toolTip = new ToolTip();
     private InputTextBoxMode mode;
 
     public InputTextBox()
@@ -59,6 +62,24 @@ public class InputTextBox : UserControl
         set { browseButton.Enabled = value; }
     }
 
+    public bool ButtonVisible
+    {
+        get { return browseButton.Visible; }
+        set { browseButton.Visible = value; }
+    }
+
+    public string ButtonToolTip
+    {
+        get { return toolTip.GetToolTip(browseButton); }
+        set { toolTip.SetToolTip(browseButton, value); }
+    }
+
+    public bool ReadOnly
+    {
+        get { return textBox.ReadOnly; }
+        set { textBox.ReadOnly = value; }
+    }
+
     /// <summary>
     /// The file dialog's filter, title and first folder, and whether it picks several files
     /// (their paths are then joined with ";").
@@ -78,6 +99,19 @@ public class InputTextBox : UserControl
 
     private void Browse()
     {
+        if (mode == InputTextBoxMode.Folder)
+        {
+            using (FolderBrowserDialog dialog = new FolderBrowserDialog())
+            {
+                dialog.Description = Caption;
+                dialog.SelectedPath = Text;
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    Text = dialog.SelectedPath;
+                }
+            }
+            return;
+        }
         using (OpenFileDialog dialog = new OpenFileDialog())
         {
             dialog.Filter = Filter;

@@ -266,7 +266,7 @@ public partial class FileBatchOperator
 	{
 		ValidateArgs();
 		sTargetFolder = sTargetFolder.Trim();
-		sTargetFolder = PathNormalizer.a(sTargetFolder);
+		sTargetFolder = PathHelper.TrimTrailingSeparators(sTargetFolder);
 		// The check comes after trimming and normalising, so a target made only of blanks is
 		// rejected here.
 		if (sTargetFolder.Length == 0)
@@ -357,7 +357,7 @@ public partial class FileBatchOperator
 
 						// The folder is recreated under its relative path, so the source tree
 						// shape is kept below the target.
-						string sFolderName = System.IO.Path.GetFileName(PathNormalizer.a(folder.SourceFullPath));
+						string sFolderName = System.IO.Path.GetFileName(PathHelper.TrimTrailingSeparators(folder.SourceFullPath));
 						string sTargetPath;
 						if (folder.RelativePath.Length > 0)
 							sTargetPath = string.Concat(sTargetFolder, System.IO.Path.DirectorySeparatorChar, folder.RelativePath, System.IO.Path.DirectorySeparatorChar, sFolderName);
@@ -671,7 +671,7 @@ public partial class FileBatchOperator
 		string[] paths = new string[1];
 		paths[0] = path;
 		// Operation 3 is the shell's delete operation.
-		NativeOperationInfo operationInfo = a(3, flags, paths, null);
+		FileOperation operationInfo = a(3, flags, paths, null);
 
 		int result;
 		// The unmanaged-code assert covers only the native call and is always reverted in the
@@ -679,7 +679,7 @@ public partial class FileBatchOperator
 		new System.Security.Permissions.SecurityPermission(System.Security.Permissions.SecurityPermissionFlag.UnmanagedCode).Assert();
 		try
 		{
-			result = NativeShell.a(ref operationInfo);
+			result = ShellApi.SHFileOperation(ref operationInfo);
 		}
 		finally
 		{

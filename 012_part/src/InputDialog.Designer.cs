@@ -33,7 +33,7 @@ public partial class InputDialog : Form
         DirectoryTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right)));
         DirectoryTextBox.AutoScroll = true;
         DirectoryTextBox.AutoScrollMinSize = new System.Drawing.Size(0, 22);
-        DirectoryTextBox.ButtonMode = InputTextBox.InputTextBoxMode.Folder;
+        DirectoryTextBox.Mode = InputTextBoxMode.Folder;
         DirectoryTextBox.ButtonToolTip = ResourceStrings.CacheDirectoryChooserTooltip;
         DirectoryTextBox.Filter = "";
         DirectoryTextBox.ButtonVisible = true;

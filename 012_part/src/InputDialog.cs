@@ -3,6 +3,11 @@ using System.Windows.Forms;
 
 public partial class InputDialog
 {
+	public InputDialog()
+	{
+		InitializeComponent();
+	}
+
 	public string cacheDirectoryPath
 	{
 		get { return DirectoryTextBox.Text; }

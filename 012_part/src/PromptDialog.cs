@@ -19,6 +19,12 @@ public partial class PromptDialog : System.Windows.Forms.Form
 	private System.Windows.Forms.ErrorProvider m_errorProvider;
 	private System.Windows.Forms.Button m_cancel;
 	private System.Windows.Forms.Button m_ok;
+
+	public PromptDialog()
+	{
+		InitializeComponent();
+	}
+
 	protected override void Dispose(bool disposing)
 	{
 		if (disposing && (components != null))
