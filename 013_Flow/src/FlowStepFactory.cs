@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Factory for the flow steps: it maps the ids 4001, 4004, 4011, 4013, 4106 and 4109 to new step
+/// Factory for the flow steps: it maps the ids 4001, 4004, 4011, 4013, 4106, 4107 and 4109 to new step
 /// instances and lists them in one category. None of them is in the minimal licence set, so the
 /// step catalogue leaves them out; macros and templates that hold them still load them by id.
 /// </summary>
@@ -16,7 +16,7 @@ public class FlowStepFactory : IStepFactoryAssembly
 	public FlowStepFactory()
 	{
 		categories.AddLast(new StepCategory(CategoryName, BriraVik.Step.Flow.StepIcons.Icon16));
-		foreach (int id in new int[] { 4001, 4004, 4011, 4013, 4106, 4109 })
+		foreach (int id in new int[] { 4001, 4004, 4011, 4013, 4106, 4107, 4109 })
 		{
 			IStep step = CreateStep(id);
 			steps.AddLast(new LaunchItem(id, step.Title, CategoryName, step.Icon));
@@ -37,6 +37,8 @@ public class FlowStepFactory : IStepFactoryAssembly
 				return new TargetStep();
 			case 4106:
 				return new FileLoopStep();
+			case 4107:
+				return new FileBatchStep();
 			case 4109:
 				return new WaitForProcessStep();
 			default:

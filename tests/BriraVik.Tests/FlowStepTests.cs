@@ -39,6 +39,7 @@ public class FlowStepTests
     [InlineData(4011)]
     [InlineData(4013)]
     [InlineData(4106)]
+    [InlineData(4107)]
     [InlineData(4109)]
     public void EveryFlowStepOpensItsEditorAndKeepsItsSettingsThroughTheEditorSaveLoadAndClone(int id)
     {
