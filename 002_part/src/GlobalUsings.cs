@@ -34,3 +34,6 @@ global using FlowStepBase = TextMacroStep;
 global using StepOutcome = StepResult;
 global using StepEditControl = IStepEditControl;
 global using StepArgs = IVariableContainer;
+global using IStepContext = IVariableContainer;
+global using StepCatalogBase = IStepFactoryAssembly;
+global using StepListEntry = LaunchItem;

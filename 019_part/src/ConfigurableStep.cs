@@ -1,6 +1,6 @@
 using System;
 
-public partial class ConfigurableStep : MacroStep
+public partial class ConfigurableStep : TextMacroStep
 {
     /// <summary>
     /// Holds the settings edited by StepEditControl2. Strings start empty and flags start false, so
@@ -370,7 +370,7 @@ public partial class ConfigurableStep : MacroStep
     public override string QuickHelpText
     {
         // The help text is loaded by a fixed resource name on every get and is not cached here.
-        get { return LoadHelpText(StringDecoder.Decode("ᒼᓝᓎᓙᓜᓅᓀᓒᓗᓍᓘᓠᒬᓘᓗᓝᓛᓘᓕᓜᓅᒰᓎᓝᒬᓘᓗᓝᓛᓘᓕᒹᓛᓘᓙᓎᓛᓝᓒᓎᓜᒗᓑᓝᓖ")); }
+        get { return ExecutableFileReader.ReadFileText(StringDecoder.Decode("ᒼᓝᓎᓙᓜᓅᓀᓒᓗᓍᓘᓠᒬᓘᓗᓝᓛᓘᓕᓜᓅᒰᓎᓝᒬᓘᓗᓝᓛᓘᓕᒹᓛᓘᓙᓎᓛᓝᓒᓎᓜᒗᓑᓝᓖ")); }
     }
 
     public override string Summary
@@ -382,7 +382,7 @@ public partial class ConfigurableStep : MacroStep
         {
             System.Text.StringBuilder sb = new System.Text.StringBuilder(StringDecoder.Decode("ᒰᓎᓝᒉᓙᓛᓘᓙᓎᓛᓝᓒᓎᓜᒉᓘᓏᒉᓝᓑᓎᒉᓠᓒᓗᓍᓘᓠᒉᓌᓘᓗᓝᓛᓘᓕᒉᓠᓒᓝᓑᒉ"));
             sb.Append(
-                SummaryFormatter.Format(
+                QueryClauseBuilder.BuildWhereClause(
                 IsVisible, Group, IsOptional, Caption, IsReadOnly, Hint, IsExpanded,
                 Footer, IsCollapsible, Prefix, Suffix, Kind, Option11Text));
             sb.Append(StringDecoder.Decode("ᒗ"));
@@ -417,66 +417,122 @@ public partial class ConfigurableStep : MacroStep
     /// Strings default to "" rather than null, so a new step gives the editor empty text for each
     /// field.
     /// </summary>
+    [SaveInApply]
     private string _description = "";
+    [SaveInApply]
     private string _option2Text = "";
+    [SaveInApply]
     private string _version = "";
+    [SaveInApply]
     private bool _isEnabled;
+    [SaveInApply]
     private bool _option2Flag;
+    [SaveInApply]
     private bool _isLocked;
+    [SaveInApply]
     private bool _isDirty;
+    [SaveInApply]
     private bool _isRequired;
 
+    [SaveInApply]
     private string _caption = "";
+    [SaveInApply]
     private bool _isOptional;
+    [SaveInApply]
     private string _hint = "";
+    [SaveInApply]
     private bool _isReadOnly;
+    [SaveInApply]
     private string _group = "";
+    [SaveInApply]
     private bool _isVisible;
+    [SaveInApply]
     private string _footer = "";
+    [SaveInApply]
     private bool _isExpanded;
+    [SaveInApply]
     private string _prefix = "";
+    [SaveInApply]
     private string _suffix = "";
+    [SaveInApply]
     private string _kind = "";
+    [SaveInApply]
     private string _option11Text = "";
+    [SaveInApply]
     private bool _isCollapsible;
+    [SaveInApply]
     private bool _option11Flag;
+    [SaveInApply]
     private bool _isSelectable;
+    [SaveInApply]
     private bool _isFrozen;
 
     /// <summary>
     /// Each string is paired with the flag that follows it. The first two pairs use IsPinned and
     /// IsSealed as their flags.
     /// </summary>
+    [SaveInApply]
     private string _firstValue = "";
+    [SaveInApply]
     private bool _isPinned;
+    [SaveInApply]
     private string _secondValue = "";
+    [SaveInApply]
     private bool _isSealed;
+    [SaveInApply]
     private string _thirdValue = "";
+    [SaveInApply]
     private bool _thirdValueEnabled;
+    [SaveInApply]
     private string _fourthValue = "";
+    [SaveInApply]
     private bool _fourthValueEnabled;
+    [SaveInApply]
     private string _fifthValue = "";
+    [SaveInApply]
     private bool _fifthValueEnabled;
+    [SaveInApply]
     private string _sixthValue = "";
+    [SaveInApply]
     private bool _sixthValueEnabled;
+    [SaveInApply]
     private string _seventhValue = "";
+    [SaveInApply]
     private bool _seventhValueEnabled;
+    [SaveInApply]
     private string _eighthValue = "";
+    [SaveInApply]
     private bool _eighthValueEnabled;
+    [SaveInApply]
     private string _ninthValue = "";
+    [SaveInApply]
     private bool _ninthValueEnabled;
+    [SaveInApply]
     private string _tenthValue = "";
+    [SaveInApply]
     private bool _tenthValueEnabled;
+    [SaveInApply]
     private string _eleventhValue = "";
+    [SaveInApply]
     private bool _eleventhValueEnabled;
+    [SaveInApply]
     private string _twelfthValue = "";
+    [SaveInApply]
     private bool _twelfthValueEnabled;
+    [SaveInApply]
     private string _thirteenthValue = "";
+    [SaveInApply]
     private bool _thirteenthValueEnabled;
+    [SaveInApply]
     private string _fourteenthValue = "";
+    [SaveInApply]
     private bool _fourteenthValueEnabled;
+    [SaveInApply]
     private string _fifteenthValue = "";
+    [SaveInApply]
     private bool _fifteenthValueEnabled;
+    [SaveInApply]
     private string _sixteenthValue = "";
+    [SaveInApply]
     private bool _sixteenthValueEnabled;
 }

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Drawing;
 
 using BriraVik.Step.Window;
-using BriraVik.Base;
-using BriraVik.GUI;
 
 /// <summary>
 /// Provides the window steps and their categories.
@@ -23,8 +21,8 @@ public class StepCatalog : StepCatalogBase
 	private static Icon IconEighthAction = BriraVik.Step.Window.StepIcons.LoadTenthIcon();
 	private static Icon IconSixthAction = BriraVik.Step.Window.StepIcons.LoadSixthIcon();
 
-	private LinkedList<StepListEntry> AvailableStepTheme;
-	private LinkedList<StepCategory> AvailableCategoryTheme;
+	private LinkedList<IStepInfo> AvailableStepTheme;
+	private LinkedList<IStepCategory> AvailableCategoryTheme;
 
 	#endregion
 
@@ -32,8 +30,8 @@ public class StepCatalog : StepCatalogBase
 
 	public StepCatalog ()
 	{
-		AvailableStepTheme = new LinkedList<StepListEntry> ();
-		AvailableCategoryTheme = new LinkedList<StepCategory> ();
+		AvailableStepTheme = new LinkedList<IStepInfo> ();
+		AvailableCategoryTheme = new LinkedList<IStepCategory> ();
 
 		// Each category name is decoded once and reused in every entry. Entries are tied to their
 		// category by this string.
@@ -75,7 +73,7 @@ public class StepCatalog : StepCatalogBase
 			// Each of these steps is checked on its own. Unsupported ones are left out, and the
 			// rest are filed under the window category.
 			IStep[] steps = new IStep[] {
-				new MacroStep(),
+				new SecondStepDefinition(),
 				new DefaultStep(),
 				new ThirdStepDefinition()
 			};
@@ -150,7 +148,7 @@ public class StepCatalog : StepCatalogBase
 		case 12001:
 			return new FirstStepDefinition();
 		case 12002:
-			return new MacroStep();
+			return new SecondStepDefinition();
 		case 12003:
 			return new ConfigurableStep();
 		case 12004:
@@ -194,7 +192,7 @@ public class StepCatalog : StepCatalogBase
 	/// <summary>
 	/// Returns the live list, not a copy, so changes by callers alter the catalog.
 	/// </summary>
-	public LinkedList<StepListEntry> AvailableSteps ()
+	public LinkedList<IStepInfo> AvailableSteps ()
 	{
 		return AvailableStepTheme;
 	}
@@ -202,7 +200,7 @@ public class StepCatalog : StepCatalogBase
 	/// <summary>
 	/// Returns the live list, not a copy.
 	/// </summary>
-	public LinkedList<StepCategory> AvailableCategories ()
+	public LinkedList<IStepCategory> AvailableCategories ()
 	{
 		return AvailableCategoryTheme;
 	}

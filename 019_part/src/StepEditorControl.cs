@@ -153,29 +153,29 @@ public class StepEditorControl : UserControl, IStepEditControl
   /// </summary>
   public void CopyToTemplate( DefaultStep theStep )
   {
-    theStep.IsEnabled( this.widthCheckBox.Checked );
-    theStep.Description( this.widthTxt.Text );
+    theStep.IsEnabled = this.widthCheckBox.Checked;
+    theStep.Description = this.widthTxt.Text;
 
-    theStep.OptionBEnabled( this.subTitleCheckBox.Checked );
-    theStep.OptionBText( this.subTitleTxt.Text );
+    theStep.OptionBEnabled = this.subTitleCheckBox.Checked;
+    theStep.OptionBText = this.subTitleTxt.Text;
 
-    theStep.IsLocked( this.messageCheckBox.Checked );
-    theStep.Version( this.messageTxt.Text );
+    theStep.IsLocked = this.messageCheckBox.Checked;
+    theStep.Version = this.messageTxt.Text;
 
-    theStep.IsDirty( this.titleCheckBox.Checked );
-    theStep.Caption( this.titleTxt.Text );
+    theStep.IsDirty = this.titleCheckBox.Checked;
+    theStep.Caption = this.titleTxt.Text;
 
-    theStep.IsRequired( this.fromCheckBox.Checked );
-    theStep.Hint( this.fromTxt.Text );
+    theStep.IsRequired = this.fromCheckBox.Checked;
+    theStep.Hint = this.fromTxt.Text;
 
-    theStep.IsOptional( this.toWidthCheckBox.Checked );
-    theStep.Group( this.toWidthTxt.Text );
+    theStep.IsOptional = this.toWidthCheckBox.Checked;
+    theStep.Group = this.toWidthTxt.Text;
 
-    theStep.IsReadOnly( this.toCheckBox.Checked );
-    theStep.Footer( this.toTxt.Text );
+    theStep.IsReadOnly = this.toCheckBox.Checked;
+    theStep.Footer = this.toTxt.Text;
 
-    theStep.IsVisible( this.toHeightCheckBox.Checked );
-    theStep.Prefix( this.toHeightTxt.Text );
+    theStep.IsVisible = this.toHeightCheckBox.Checked;
+    theStep.Prefix = this.toHeightTxt.Text;
   }
 
   public bool ApplyChanges()
@@ -198,29 +198,29 @@ public class StepEditorControl : UserControl, IStepEditControl
     // The combo boxes start disabled. Setting Checked raises CheckedChanged only when the value
     // changes, so a step whose flag is false leaves its box disabled. A step whose flag is true
     // enables it through the handler.
-    this.widthCheckBox.Checked = this.step.IsEnabled();
-    this.widthTxt.Text = this.step.Description();
+    this.widthCheckBox.Checked = this.step.IsEnabled;
+    this.widthTxt.Text = this.step.Description;
 
-    this.subTitleCheckBox.Checked = this.step.OptionBEnabled();
-    this.subTitleTxt.Text = this.step.OptionBText();
+    this.subTitleCheckBox.Checked = this.step.OptionBEnabled;
+    this.subTitleTxt.Text = this.step.OptionBText;
 
-    this.messageCheckBox.Checked = this.step.IsLocked();
-    this.messageTxt.Text = this.step.Tooltip();
+    this.messageCheckBox.Checked = this.step.IsLocked;
+    this.messageTxt.Text = this.step.Version;
 
-    this.titleCheckBox.Checked = this.step.IsDirty();
-    this.titleTxt.Text = this.step.Caption();
+    this.titleCheckBox.Checked = this.step.IsDirty;
+    this.titleTxt.Text = this.step.Caption;
 
-    this.fromCheckBox.Checked = this.step.IsRequired();
-    this.fromTxt.Text = this.step.Hint();
+    this.fromCheckBox.Checked = this.step.IsRequired;
+    this.fromTxt.Text = this.step.Hint;
 
-    this.toWidthCheckBox.Checked = this.step.IsOptional();
-    this.toWidthTxt.Text = this.step.Group();
+    this.toWidthCheckBox.Checked = this.step.IsOptional;
+    this.toWidthTxt.Text = this.step.Group;
 
-    this.toCheckBox.Checked = this.step.IsReadOnly();
-    this.toTxt.Text = this.step.Footer();
+    this.toCheckBox.Checked = this.step.IsReadOnly;
+    this.toTxt.Text = this.step.Footer;
 
-    this.toHeightCheckBox.Checked = this.step.IsVisible();
-    this.toHeightTxt.Text = this.step.Prefix();
+    this.toHeightCheckBox.Checked = this.step.IsVisible;
+    this.toHeightTxt.Text = this.step.Prefix;
   }
 
   #endregion

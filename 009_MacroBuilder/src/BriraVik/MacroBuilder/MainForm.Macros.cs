@@ -27,6 +27,7 @@ public partial class MainForm
         ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new PythonStepFactory());
         ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new FlowStepFactory());
         ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new GeneralStepFactory());
+        ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new StepCatalog());
         engine.AddMacroAdded(new MacroEventHandler(OnMacroListChanged));
         engine.AddMacroDeleted(new MacroEventHandler(OnMacroListChanged));
         engine.AddMacroRenamed(new MacroEventHandler(OnMacroListChanged));
