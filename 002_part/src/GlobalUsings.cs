@@ -35,3 +35,6 @@ global using StepOutcome = StepResult;
 global using StepEditControl = IStepEditControl;
 global using StepArgs = IVariableContainer;
 global using OperationContext = IExecutionContext;
+global using IStepContext = IVariableContainer;
+global using StepCatalogBase = IStepFactoryAssembly;
+global using StepListEntry = LaunchItem;
