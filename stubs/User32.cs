@@ -337,11 +337,6 @@ public static class User32
         });
     }
 
-    public static bool IsIconic(IntPtr window)
-    {
-        return On(window, control => control is Form && ((Form)control).WindowState == FormWindowState.Minimized);
-    }
-
     /// <summary>
     /// A top-level window is placed on the screen, a child control in its parent.
     /// </summary>
