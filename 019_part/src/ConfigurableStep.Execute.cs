@@ -6,8 +6,8 @@ using BriraVik.Win32Api;
 /// <summary>
 /// Running ConfigurableStep (12003): it finds the window that its To part picks (title, class and
 /// handle; the foreground window when none is ticked) and the control of that window that its From
-/// part picks (text, class and handle, in the order of the To part's title, class and handle, then
-/// number and rectangle; the window itself when none is ticked), and stores what it reads in the ticked
+/// part picks (handle, as the running summary names the first criterion, class, text, number and
+/// rectangle; the window itself when none is ticked), and stores what it reads in the ticked
 /// variables. Its title and labels are hidden; this is a reading of the sixteen pickers: Return left, top, width and height take the control's place in
 /// the window's client area and its size, From left, top, width and height the control's place on
 /// the screen, To left, top, width and height the window's place on the screen, and Wait
@@ -65,14 +65,14 @@ public partial class ConfigurableStep
         {
             return window;
         }
-        string text = executionContext.Evaluate(_group);
+        string handle = executionContext.Evaluate(_group).Trim();
         string controlClass = executionContext.Evaluate(_caption);
-        string handle = executionContext.Evaluate(_hint).Trim();
+        string text = executionContext.Evaluate(_hint);
         Rectangle inside = _isCollapsible ? Rectangle.FromLTRB(TextSteps.Number(executionContext, _prefix), TextSteps.Number(executionContext, _suffix),
             TextSteps.Number(executionContext, _kind), TextSteps.Number(executionContext, _option11Text)) : Rectangle.Empty;
         int number = _isExpanded ? TextSteps.Number(executionContext, _footer) : 1;
-        return WindowSteps.Find(WindowSteps.Children(window).Where(control => WindowSteps.Matches(control, _isVisible, text, _isOptional, controlClass)
-            && (!_isReadOnly || control.ToInt64().ToString() == handle) && (!_option11Flag || User32.IsWindowVisible(control))
+        return WindowSteps.Find(WindowSteps.Children(window).Where(control => WindowSteps.Matches(control, _isReadOnly, text, _isOptional, controlClass)
+            && (!_isVisible || control.ToInt64().ToString() == handle) && (!_option11Flag || User32.IsWindowVisible(control))
             && (!_isFrozen || User32.IsWindowEnabled(control)) && (!_isSelectable || User32.GetParent(control) == window)
             && (!_isCollapsible || inside.Contains(ClientBounds(window, control)))).Skip(number - 1), control => true,
             "control that the step's control settings pick");

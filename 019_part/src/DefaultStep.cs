@@ -3,11 +3,11 @@ using BriraVik.Step.Window;
 
 /// <summary>
 /// Provides a window step with its own edit control. Running it reads the foreground window into
-/// the ticked variables. Its title and labels are hidden; this is a reading of its eight pairs, in
-/// their order: IsEnabled/Description the title, OptionBEnabled/OptionBText the class,
-/// IsLocked/Version the handle, IsDirty/Caption the process id, then IsRequired/Hint the left
-/// edge, IsOptional/Group the top edge, IsReadOnly/Footer the width and IsVisible/Prefix the
-/// height on the screen.
+/// the ticked variables. Its title and labels are hidden; this is a reading of its eight pairs:
+/// IsEnabled/Description the title, OptionBEnabled/OptionBText the class, IsLocked/Version the
+/// handle, IsDirty/Caption the process id (the editor's left column), IsRequired/Hint the width,
+/// IsOptional/Group the height, IsReadOnly/Footer the left edge and IsVisible/Prefix the top edge
+/// on the screen (its right column, as the running editor labels it).
 /// </summary>
 public class DefaultStep : TextMacroStep
 {
@@ -106,10 +106,10 @@ public class DefaultStep : TextMacroStep
 		WindowSteps.Store(executionContext, OptionBEnabled, OptionBText, WindowSteps.ClassName(window));
 		WindowSteps.Store(executionContext, IsLocked, Version, window.ToInt64());
 		WindowSteps.Store(executionContext, IsDirty, Caption, processId);
-		WindowSteps.Store(executionContext, IsRequired, Hint, bounds.Left);
-		WindowSteps.Store(executionContext, IsOptional, Group, bounds.Top);
-		WindowSteps.Store(executionContext, IsReadOnly, Footer, bounds.Width);
-		WindowSteps.Store(executionContext, IsVisible, Prefix, bounds.Height);
+		WindowSteps.Store(executionContext, IsRequired, Hint, bounds.Width);
+		WindowSteps.Store(executionContext, IsOptional, Group, bounds.Height);
+		WindowSteps.Store(executionContext, IsReadOnly, Footer, bounds.Left);
+		WindowSteps.Store(executionContext, IsVisible, Prefix, bounds.Top);
 		return new ExecutionResult();
 	}
 }

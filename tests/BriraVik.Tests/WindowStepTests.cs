@@ -149,7 +149,7 @@ public class WindowStepTests
             Make<DefaultStep>(12005, s =>
             {
                 s.IsEnabled = true; s.Description = "t"; s.OptionBEnabled = true; s.OptionBText = "c"; s.IsDirty = true; s.Caption = "pid";
-                s.IsRequired = true; s.Hint = "x"; s.IsOptional = true; s.Group = "y"; s.IsReadOnly = true; s.Footer = "w"; s.IsVisible = true; s.Prefix = "h";
+                s.IsRequired = true; s.Hint = "w"; s.IsOptional = true; s.Group = "h"; s.IsReadOnly = true; s.Footer = "x"; s.IsVisible = true; s.Prefix = "y";
             }));
         Assert.Equal(new[] { title, "Form", "400", "300", "200", "150", "" + System.Diagnostics.Process.GetCurrentProcess().Id },
             new[] { "t", "c", "w", "h", "x", "y", "pid" }.Select(name => seen[name]));
