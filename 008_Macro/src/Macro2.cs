@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml;
 using BriraVik.Exceptions.Base;
@@ -325,9 +326,16 @@ public class Macro2 : IMacro, IThreadEndedListener
     {
         XmlDocument document = new XmlDocument();
         document.XmlResolver = null;
+        document.PreserveWhitespace = true;
         using (Stream stream = repository.GetInputStream(folder, name))
         {
             document.Load(stream);
+        }
+        // A value made of spaces is kept; the indentation Save writes between elements, and the
+        // line break it writes inside an element of empty text, is dropped.
+        foreach (XmlNode indentation in document.SelectNodes("//text()[normalize-space() = ''][../* or contains(., '\n')]").Cast<XmlNode>().ToList())
+        {
+            indentation.ParentNode.RemoveChild(indentation);
         }
         XmlElement root = document.DocumentElement;
         notes = root["Notes"].InnerText;

@@ -463,7 +463,6 @@ internal partial class MacroExecutionThread : IMacroThread {
             context.LogStartup(LiteralResolver.Decode("ᒶᓊᓌᓛᓘᒉᓗᓊᓖᓎᒣᒉ") + context.MacroName);
             context.LogStartup(LiteralResolver.Decode("ᒶᓊᓌᓛᓘᒉᓏᓘᓕᓍᓎᓛᒣᒉ") + context.MacroFolder);
             context.LogStartup(LiteralResolver.Decode("ᒻᓘᓘᓝᒉᓛᓎᓙᓘᓜᓒᓝᓘᓛᓢᒉᓏᓘᓕᓍᓎᓛᒣᒉ") + context.RepositoryRootUrl);
-            // The logged total is one more than the macroSteps count.
             context.LogStartup(LiteralResolver.Decode("ᒽᓘᓝᓊᓕᒉᓗᓞᓖᓋᓎᓛᒉᓘᓏᒉᓜᓝᓎᓙᓜᒣᒉ") + macroSteps.Count);
             context.LogStartup(LiteralResolver.Decode("ᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓ"));
             context.LogStartup("");

@@ -122,6 +122,29 @@ public class MacroTests
     }
 
     [Fact]
+    public void ValuesOfSpacesComeBackAfterARestartAndEmptyOnesStayEmpty()
+    {
+        MainForm form = OpenWindow();
+        string folder = NewFolder(form);
+        form.CreateMacro("Spaces");
+        Macro2 macro = form.SelectedMacro;
+        macro.SetVariablesFrom(new Dictionary<string, string> { { "gap", " " }, { "none", "" } });
+        macro.SetStepsFrom(new List<IStep> { new FileStep { Source = "Ab12 cd345 Ab", Optional = " ", ResultVariable = "count" } });
+        form.SaveSelectedMacro();
+        form.Close();
+
+        MainForm again = OpenWindow();
+        IMacro loaded = ((IMacroEngine)again.Engine).GetMacroByPath(MacroFile(again, folder, "Spaces"));
+        Assert.Equal("", loaded.Notes);
+        Assert.Equal(" ", loaded.GetCloneOfVariables()["gap"]);
+        Assert.Equal("", loaded.GetCloneOfVariables()["none"]);
+        FileStep step = Assert.IsType<FileStep>(Assert.Single(loaded.GetCloneOfSteps()));
+        Assert.Equal(" ", step.Optional);
+        Assert.Equal("", step.FirstVariable);
+        again.Close();
+    }
+
+    [Fact]
     public void RenameMovesTheFileAndRefusesATakenName()
     {
         MainForm form = OpenWindow();
