@@ -49,8 +49,10 @@ public class XmlEntryStore
         xmlDocument.XmlResolver = null;
         try
         {
-            Stream stream = new FileStream(this.configFullPath, FileMode.Open, FileAccess.Read);
-            xmlDocument.Load(stream);
+            using (Stream stream = new FileStream(this.configFullPath, FileMode.Open, FileAccess.Read))
+            {
+                xmlDocument.Load(stream);
+            }
 
             // The loop casts every child of the root to XmlElement. A comment or text node there
             // makes the cast throw, which ends the load; entries read before that point stay in
@@ -66,8 +68,6 @@ public class XmlEntryStore
                     this.GetLockedRectangles(xmlElement);
                 }
             }
-
-            stream.Close();
         }
         catch
         {
@@ -195,8 +195,10 @@ public partial class CacheFileLoader
         xmlDocument.XmlResolver = null;
         try
         {
-            Stream stream = new FileStream(this.configFullPath, FileMode.Open, FileAccess.Read);
-            xmlDocument.Load(stream);
+            using (Stream stream = new FileStream(this.configFullPath, FileMode.Open, FileAccess.Read))
+            {
+                xmlDocument.Load(stream);
+            }
 
             foreach (XmlElement xmlElement in xmlDocument.DocumentElement.ChildNodes)
             {
@@ -207,8 +209,6 @@ public partial class CacheFileLoader
                     this.GetBackupDocumentPath(xmlElement);
                 }
             }
-
-            stream.Close();
         }
         catch
         {

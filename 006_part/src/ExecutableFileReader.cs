@@ -18,10 +18,10 @@ public static class ExecutableFileReader
             {
                 _basePath = Path.GetDirectoryName(Application.ExecutablePath) + Path.DirectorySeparatorChar + StringDecoder.Decode("ᒺᓞᓒᓌᓔᒱᓎᓕᓙ") + Path.DirectorySeparatorChar;
             }
-            // The reader is never disposed, so the file handle stays open until the reader is
-            // finalized.
-            TextReader reader = new StreamReader(_basePath + fileName);
-            strUniversalActionComponents = reader.ReadToEnd();
+            using (TextReader reader = new StreamReader(_basePath + fileName))
+            {
+                strUniversalActionComponents = reader.ReadToEnd();
+            }
         }
         catch
         {

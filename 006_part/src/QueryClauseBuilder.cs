@@ -69,11 +69,11 @@ public class QueryClauseBuilder
         }
         // Counts the items still to come; for example, with criteria 1 and 3 and the range set,
         // the output is criterion 1, a comma, criterion 3, the joining word, then the range.
-        if ((i > 1) && (count > 0))
+        if (hasCriterion2 && (i > 1) && (count > 0))
         {
             sb.Append(StringDecoder.Decode("ᒕᒉ"));
         }
-        else if ((i == 1) && (count > 0))
+        else if (hasCriterion2 && (i == 1) && (count > 0))
         {
             sb.Append(StringDecoder.Decode("ᒉᓊᓗᓍᒉ"));
         }
@@ -95,11 +95,11 @@ public class QueryClauseBuilder
         {
             i++;
         }
-        if ((i > 1) && (count > 0))
+        if (hasCriterion3 && (i > 1) && (count > 0))
         {
             sb.Append(StringDecoder.Decode("ᒕᒉ"));
         }
-        else if ((i == 1) && (count > 0))
+        else if (hasCriterion3 && (i == 1) && (count > 0))
         {
             sb.Append(StringDecoder.Decode("ᒉᓊᓗᓍᒉ"));
         }
@@ -117,11 +117,11 @@ public class QueryClauseBuilder
         {
             i++;
         }
-        if ((i > 1) && (count > 0))
+        if (hasCriterion4 && (i > 1) && (count > 0))
         {
             sb.Append(StringDecoder.Decode("ᒕᒉ"));
         }
-        else if ((i == 1) && (count > 0))
+        else if (hasCriterion4 && (i == 1) && (count > 0))
         {
             sb.Append(StringDecoder.Decode("ᒉᓊᓗᓍᒉ"));
         }

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace BriraVik.Launcher
 {
@@ -23,12 +24,13 @@ namespace BriraVik.Launcher
                 if (argsArray != null)
                 {
                     // Index 0 is this launcher's own path, so forwarding starts at 1. Empty
-                    // arguments are dropped; each kept one is quoted so spaces survive.
+                    // arguments are dropped; each kept one is quoted so spaces survive, its quotes
+                    // escaped and the backslashes before them or the closing quote doubled.
                     for (int i = 1; i < argsArray.Length; i++)
                     {
                         if (argsArray[i].Length > 0)
                         {
-                            args.Append("\"" + argsArray[i] + "\"");
+                            args.Append("\"" + Regex.Replace(Regex.Replace(argsArray[i], @"(\\*)""", @"$1$1\"""), @"(\\+)$", "$1$1") + "\"");
                             // A trailing space can still appear when the last argument is empty
                             // and skipped.
                             if (i != argsArray.Length - 1)

@@ -25,11 +25,15 @@ public class MacroRepository : AbstractRepository
 
         this.rootFolder = this.rootFolder.Trim();
         // Removes a trailing separator so that later joins like rootFolder + separator + name
-        // never produce a doubled separator; " C:\Macros\ " becomes "C:\Macros".
-        this.rootFolder = this.rootFolder.TrimEnd(System.IO.Path.DirectorySeparatorChar);
+        // never produce a doubled separator; " C:\Macros\ " becomes "C:\Macros". A disk's root
+        // keeps it, as "C:" alone names the current folder of that disk.
+        if (this.rootFolder != System.IO.Path.GetPathRoot(this.rootFolder))
+        {
+            this.rootFolder = this.rootFolder.TrimEnd(System.IO.Path.DirectorySeparatorChar);
+        }
 
         //Ueberpruefe, ob das angegebene Wurzelverzeichnis existiert
-        DirectoryInfo rootDirInfo = new DirectoryInfo(rootFolder);
+        DirectoryInfo rootDirInfo = new DirectoryInfo(this.rootFolder);
         if (!rootDirInfo.Exists)
         {
             throw ExceptionFactory.CreateRepositoryException(

@@ -268,6 +268,7 @@ public partial class WaitForProcessStep : FlowStepBase
 				if (process != null)
 				{
 					SetVariableWithProcessInfo (executionContext, process);
+					process.Dispose ();
 					foundProcess = true;
 					// Only one process is handled per Execute call; the loop body steps run
 					// between calls.

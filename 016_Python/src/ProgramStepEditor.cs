@@ -194,6 +194,10 @@ public partial class ProgramStepEditor : UserControl, IStepEditor
                             ex.Message, StringDecoder.Decode("ᒶᓊᓌᓛᓘᒉᒶᒭ"),
                             MessageBoxButtons.OK, MessageBoxIcon.Stop);
         }
+        finally
+        {
+            process.Dispose( );
+        }
     }
 
     protected override void Dispose(bool disposing)

@@ -275,6 +275,10 @@ public partial class PythonStepEditor : UserControl, IStepEditor
                             ex.Message, StringDecoder.Decode("ᒶᓊᓌᓛᓘᒉᒶᒭ"),
                             MessageBoxButtons.OK, MessageBoxIcon.Stop);
         }
+        finally
+        {
+            process.Dispose( );
+        }
     }
     
 
@@ -304,13 +308,18 @@ public partial class PythonStepEditor : UserControl, IStepEditor
             tbCode.IsDirty = false;
             int oldstart = tbCode.SelectionStart;
             int oldlength = tbCode.SelectionLength;
+            string text = tbCode.Text;
+            string tab = StringDecoder.Decode("ᑲ");
+            string spaces = StringDecoder.Decode("ᒉᒉᒉᒉ");
             tbCode.SuspendLayout( );
             // Tabs are expanded to four spaces before parsing, so the stored source never keeps
             // tab characters after an edit.
-            tbCode.Rtf = python.Parse(tbCode.Text.Replace(StringDecoder.Decode("ᑲ"), StringDecoder.Decode("ᒉᒉᒉᒉ")));
-            // The caret and selection are restored because assigning Rtf resets them.
-            tbCode.SelectionStart = oldstart;
-            tbCode.SelectionLength = oldlength;
+            tbCode.Rtf = python.Parse(text.Replace(tab, spaces));
+            // The caret and selection are restored because assigning Rtf resets them; the tabs
+            // before and inside them have become spaces.
+            tbCode.SelectionStart = text.Substring(0, oldstart).Replace(tab, spaces).Length;
+            tbCode.SelectionLength = text.Substring(oldstart, oldlength).Replace(tab, spaces).Length;
+            tbCode.ResumeLayout( );
             // Re-armed only after the reparse, so the next user edit triggers highlighting again.
             tbCode.IsDirty = true;
         }

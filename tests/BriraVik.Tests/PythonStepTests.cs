@@ -143,4 +143,24 @@ public class PythonStepTests
             Assert.Equal(values, Settings(copy).Select(s => s.GetValue(copy)));
         }
     }
+
+    [Fact]
+    public void ScriptBoxKeepsTheCaretAfterTheTabsItTurnsIntoSpaces()
+    {
+        TemplateStepDialog dialog = new TemplateStepDialog(factory.CreateStep(9001), new Dictionary<string, string>(), new StepTemplateCollectionImp(), new StepTemplateCollectionImp());
+        int caret = -1, length = -1;
+        dialog.Shown += delegate
+        {
+            RichTextBox code = TextStepTests.Field<RichTextBox>(dialog.CurrentStep, "tbCode");
+            code.Text = "a\tb";
+            code.Select(code.TextLength, 0);
+            code.SelectedText = "\tc";
+            caret = code.SelectionStart;
+            length = code.TextLength;
+            dialog.Close();
+        };
+        dialog.ShowDialog();
+        dialog.Dispose();
+        Assert.Equal(length, caret);
+    }
 }

@@ -193,6 +193,21 @@ public class WindowStepTests
         target.Close();
     }
 
+    [Fact]
+    public void ControlStepSummaryPutsOneSeparatorBeforeEachCriterionThatIsSet()
+    {
+        Func<ConfigurableStep, string, string, string> gap = (step, from, to) =>
+        {
+            string summary = step.Summary;
+            int start = summary.IndexOf(from) + from.Length;
+            return summary.Substring(start, summary.IndexOf(to) - start);
+        };
+        ConfigurableStep all = new ConfigurableStep { IsVisible = true, Group = "#1#", IsOptional = true, Caption = "#2#", IsReadOnly = true, Hint = "#3#", IsExpanded = true, Footer = "#4#", IsCollapsible = true, Prefix = "#5#" };
+        ConfigurableStep some = new ConfigurableStep { IsVisible = true, Group = "#1#", IsReadOnly = true, Hint = "#3#", IsCollapsible = true, Prefix = "#5#" };
+        Assert.Equal(gap(all, "#2#", "#3#"), gap(some, "#1#", "#3#"));
+        Assert.Equal(gap(all, "#4#", "#5#"), gap(some, "#3#", "#5#"));
+    }
+
     [Theory]
     [InlineData(12001)]
     [InlineData(12002)]

@@ -54,7 +54,7 @@ namespace BriraVik
 
 
                 //Iterate through all the nodes
-                foreach (XmlElement element in root.ChildNodes)
+                foreach (XmlElement element in root.SelectNodes("*"))
                 {
                     // Elements missing either required attribute are skipped without any message.
                     if (element.Name.Equals(StringDecryptor.Decrypt("ᒼᓝᓎᓙ")) && element.HasAttribute(StringDecryptor.Decrypt("ᒲᒭ")) && element.HasAttribute(StringDecryptor.Decrypt("ᒽᓎᓖᓙᓕᓊᓝᓎᒲᒭ")))
