@@ -139,9 +139,9 @@ public partial class LoggingOptions : MacroSchedulerBase, IDisposable {
 		try {
 			WindowInfo wnd = new WindowInfo(hWnd);
 
-			// A repeat notification for the handle already being tracked, whose stored title still
-			// ends with the freshly read title, is dropped so that triggers are not checked twice.
-			if (currentWindow == hWnd && currentTitle.EndsWith(wnd.GetWindowTitle())) {
+			// A repeat notification for the handle already being tracked, whose stored title equals
+			// the freshly read title, is dropped so that triggers are not checked twice.
+			if (currentWindow == hWnd && currentTitle == wnd.GetWindowTitle()) {
                 return;
             }
 

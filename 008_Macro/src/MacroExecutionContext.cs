@@ -657,7 +657,7 @@ using BriraVik.Common;
         throw ExceptionFactory.CreateVariableException("A Variable by the name '" + varName + "' already exists.");
       }
 
-      _pythonEngine.Globals.Add(varName, varValue);
+      _pythonEngine.Globals.Add(varName, varValue ?? string.Empty);
     }
 
 

@@ -69,9 +69,8 @@ public partial class MonthlySchedule : IScheduleCandidate {
         // Takes the date from startingFrom and the time from startTime, with seconds set to zero.
         candidate = new DateTime(startingFrom.Year, startingFrom.Month, startingFrom.Day, startTime.Hour, startTime.Minute, 0, 0);
 
-        // A time at or before startingFrom is never used; the search starts from the next valid
-        // date.
-        if (candidate <= startingFrom) {
+        // A time before startingFrom is never used; the search starts from the next valid date.
+        if (candidate < startingFrom) {
             IterateToNextCandidate();
             return;
         }
@@ -323,8 +322,8 @@ public partial class MonthlySchedule : IScheduleCandidate {
             return;
         }
 
-        // First searches the rest of the current month; the candidate itself is included, so the
-        // caller must already have moved past a used time.
+        // Steps past the current candidate, then first searches the rest of its month.
+        candidate = candidate + oneDay;
         if (selectedMonths[candidate.Month - 1] && SearchNextMonthlyTiming()) {
             return;
         }

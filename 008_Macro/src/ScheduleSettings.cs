@@ -173,12 +173,6 @@ public class ScheduleSettings : ISchedule {
 
             case ScheduleKind.Monthly:
                 next = CreateMonthlySchedule(startingFrom).CurrentCandidate;
-
-                // MonthlySchedule keeps today's start time when today is a selected day, even if
-                // that time has passed; the search then starts again from tomorrow.
-                if (next <= now) {
-                    next = CreateMonthlySchedule(now.Date.AddDays(1)).CurrentCandidate;
-                }
                 break;
 
             default:

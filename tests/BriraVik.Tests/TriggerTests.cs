@@ -166,6 +166,32 @@ public class TriggerTests
     }
 
     [Fact]
+    public void AWindowRetitledToTheEndOfItsTitleIsCheckedAgain()
+    {
+        MainForm form = MacroTests.OpenWindow();
+        MacroTests.NewFolder(form);
+        Macro2 appears = TriggeredMacro(form, "Retitled", () =>
+        {
+            Field<CheckBox>(form, "checkBox11").Checked = true;
+            Field<CheckBox>(form, "checkBox12").Checked = true;
+            Field<TextBox>(form, "textBox4").Text = "Report ?";
+        });
+        WaitingStep.Release.Reset();
+        using (Form report = new Form { Text = "Old Report 1" })
+        {
+            report.Show();
+            MethodInfo wndProc = typeof(MainForm).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+            wndProc.Invoke(form, new object[] { Message.Create(form.Handle, (int)form.Engine.GetSequenceNumber(), new IntPtr(17), report.Handle) });
+            Assert.Equal(0, appears.ExecutingThreadCount);
+            // 18: the window changed, here to the end of its old title.
+            report.Text = "Report 1";
+            wndProc.Invoke(form, new object[] { Message.Create(form.Handle, (int)form.Engine.GetSequenceNumber(), new IntPtr(18), report.Handle) });
+            Assert.True(Runs(appears));
+        }
+        Clean(form, appears);
+    }
+
+    [Fact]
     public void ScheduleOnceAMinuteAheadRunsItsMacroWhenDue()
     {
         MainForm form = MacroTests.OpenWindow();
@@ -262,5 +288,20 @@ public class TriggerTests
         ScheduleSettings dayOrder = new ScheduleSettings { Kind = Kind.Monthly, SelectedMonthlyType = ScheduleSettings.MonthlyType.DayOrder, StartDateEnabled = true, StartDate = march };
         dayOrder.MonthlySelectedMonths[1] = dayOrder.MonthlyDayOrders[4] = dayOrder.MonthlyDayOrdersSelectedDays[4] = true;
         Assert.Equal(lastFriday, dayOrder.CalculateNextExecutionDateTime());
+    }
+
+    [Fact]
+    public void MonthlyCandidatesComeAfterTheStartAndAfterEachOther()
+    {
+        // Days 1 and 15 of March and April at 08:00: from 10:00 on 15 March the first is 1 April;
+        // from 06:00 it is 15 March, and the one after it 1 April.
+        DateTime march = new DateTime(DateTime.Today.Year + 2, 3, 15);
+        bool[] months = new bool[12];
+        months[2] = months[3] = true;
+        MonthlySchedule late = new MonthlySchedule(ScheduleSettings.MonthlyType.DayNumber, months, "1, 15", new bool[5], new bool[7], march.AddHours(8), march.AddHours(10));
+        MonthlySchedule early = new MonthlySchedule(ScheduleSettings.MonthlyType.DayNumber, months, "1, 15", new bool[5], new bool[7], march.AddHours(8), march.AddHours(6));
+        DateTime first = early.CurrentCandidate;
+        early.IterateToNextCandidate();
+        Assert.Equal(new[] { march.AddDays(17).AddHours(8), march.AddHours(8), march.AddDays(17).AddHours(8) }, new[] { late.CurrentCandidate, first, early.CurrentCandidate });
     }
 }
