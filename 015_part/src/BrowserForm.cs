@@ -308,6 +308,8 @@ public partial class BrowserForm : Form
             {
                 // Frames get the same handlers so elements inside them can also be outlined and
                 // picked; a frame that throws stops the loop for the rest.
+                webBrowser.Document.MouseDown -= mouseDownHandler;
+                webBrowser.Document.MouseMove -= mouseMoveHandler;
                 webBrowser.Document.MouseDown += mouseDownHandler;
                 webBrowser.Document.MouseMove += mouseMoveHandler;
 
@@ -315,6 +317,8 @@ public partial class BrowserForm : Form
                 {
                     foreach (HtmlWindow iframeWindow in webBrowser.Document.Window.Frames)
                     {
+                        iframeWindow.Document.MouseDown -= mouseDownHandler;
+                        iframeWindow.Document.MouseMove -= mouseMoveHandler;
                         iframeWindow.Document.MouseDown += mouseDownHandler;
                         iframeWindow.Document.MouseMove += mouseMoveHandler;
                     }

@@ -96,6 +96,9 @@ public class BrowserWindowLocator
 					}
 				}
 
+				foreach (Process ieProcess in allIEProcesses)
+					ieProcess.Dispose();
+
 				if (windowHandle != IntPtr.Zero)
 				{
 					break;

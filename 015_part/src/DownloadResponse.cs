@@ -36,7 +36,7 @@ class DownloadResponse
 
 		CheckForGoodResponse(webResponseHandler.mResponse, urlString);
 
-		string nameWithoutDir = Path.GetFileName(webResponseHandler.mResponse.ResponseUri.ToString());
+		string nameWithoutDir = Path.GetFileName((webResponseHandler.mResponse.ResponseUri.Host + webResponseHandler.mResponse.ResponseUri.LocalPath).TrimEnd('/'));
 		string destinationPath = Path.Combine(destinationDirectory, nameWithoutDir);
 		if (!doResume)
 		{
@@ -71,6 +71,7 @@ class DownloadResponse
 					{
 						// Restart download
 						File.Delete(destinationPath);
+						webResponseHandler.mDownloadStartPosition = 0;
 					}
 
 					// Assumes there is a partial file stream
@@ -79,7 +80,7 @@ class DownloadResponse
 						webResponseHandler.mResponse.Close();
 						
 						request = webResponseHandler.CreateWebRequest(urlString);
-						((HttpWebRequest)request).AddRange((int)webResponseHandler.mDownloadStartPosition);
+						((HttpWebRequest)request).AddRange(webResponseHandler.mDownloadStartPosition);
 
 						webResponseHandler.mResponse = request.GetResponse();
 						// Only a 206 reply carries the remainder. Any other status sends the whole

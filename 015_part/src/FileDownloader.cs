@@ -3,6 +3,7 @@ using System.IO;
 using System.Net;
 using System.Threading;
 using System.Collections.Generic;
+using System.ComponentModel;
 using BriraVik.Common;
 
 public class FileDownloader
@@ -66,10 +67,11 @@ public class FileDownloader
 		}
 	}
 
-	private void NotifyDownloadCompleted()
+	private void NotifyDownloadCompleted(Exception error = null)
 	{
-		if (mDownloadCompleted != null)
-			mDownloadCompleted(this, new EventArgs());
+		EventHandler handler = mDownloadCompleted;
+		if (handler != null)
+			handler(this, new AsyncCompletedEventArgs(error, false, null));
 	}
 
 	public StepExecutionContext ExecutionContext
@@ -86,9 +88,9 @@ public class FileDownloader
 	}
 
 	/// <summary>
-	/// Writes the response body to a file named after the last segment of the response URI,
-	/// appending to what is already there. A pending stop closes both streams and skips the
-	/// completed event.
+	/// Writes the response body to a file named after the last segment of the response URI's path
+	/// (its host when the path has none), appending to what is already there. A pending stop closes
+	/// both streams and skips the completed event.
 	/// </summary>
 	public void DownloadFile(string urlString, string destinationDirectory, bool doResume)
 	{
@@ -99,8 +101,8 @@ public class FileDownloader
 		{
 			webResponseHandler = DownloadResponse.Open(urlString, destinationDirectory, mProxy, doResume);
 
-			string nameWithoutDir = Path.GetFileName(webResponseHandler.Response.ResponseUri.ToString());
-			destinationDirectory = destinationDirectory.Replace("\\\\", "").Replace("\\\\", "");
+			string nameWithoutDir = Path.GetFileName((webResponseHandler.Response.ResponseUri.Host + webResponseHandler.Response.ResponseUri.LocalPath).TrimEnd('/'));
+			destinationDirectory = (destinationDirectory.StartsWith("\\\\") ? "\\" : "") + destinationDirectory.Replace("\\\\", "\\").Replace("\\\\", "\\");
 			this.mDownloadedFilename = Path.Combine(destinationDirectory, nameWithoutDir);
 
 			// Created empty when absent so it can be opened in Append mode. With resume, the new
@@ -231,21 +233,30 @@ public class FileDownloader
 
 	private void Download(object download)
 	{
-		// The first argument decides the call: a string means one URL, otherwise a list.
+		// The first argument decides the call: a string means one URL, otherwise a list. A failure
+		// reaches the completed handlers as the Error of their AsyncCompletedEventArgs.
 		object[] downloadArgs = download as object[];
-		if (downloadArgs[0] is string)
+		try
 		{
-			DownloadFile((string)downloadArgs[0], (string)downloadArgs[1], (bool)downloadArgs[2]);
+			if (downloadArgs[0] is string)
+			{
+				DownloadFile((string)downloadArgs[0], (string)downloadArgs[1], (bool)downloadArgs[2]);
+			}
+			else
+			{
+				DownloadFiles((List<string>)downloadArgs[0], (string)downloadArgs[1], (bool)downloadArgs[2]);
+			}
 		}
-		else
+		catch (Exception e)
 		{
-			DownloadFiles((List<string>)downloadArgs[0], (string)downloadArgs[1], (bool)downloadArgs[2]);
+			NotifyDownloadCompleted(e);
 		}
 	}
 
 	private void NotifyPercentDone(long current, long total)
 	{
-		if (mHandler != null)
-			mHandler(this, new DownloadProgressEventArgs(total, current));
+		ProgressListener handler = mHandler;
+		if (handler != null)
+			handler(this, new DownloadProgressEventArgs(total, current));
 	}
 }

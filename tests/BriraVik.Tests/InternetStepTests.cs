@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -237,6 +238,47 @@ public class InternetStepTests : IDisposable
         Assert.Equal(Saved, downloader.DownloadedFilename);
         Assert.Throws<NotSupportedException>(() => downloader.DownloadFiles(new List<string> { server.Url + "missing.bin", "nothing://x" }, folder, false));
         Assert.Throws<ArgumentException>(() => downloader.DownloadFiles(new List<string>(), folder, false));
+    }
+
+    [Fact]
+    public void APartFileInAFolderGivenAsAShareIsResumedThere()
+    {
+        string share = "\\\\" + folder.Substring(1).Replace('/', '\\');
+        File.WriteAllBytes(Saved, data.Take(1000).ToArray());
+        FileDownloader downloader = new FileDownloader(Context);
+        downloader.DownloadFile(server.Url + "data.bin", share, true);
+        Assert.Equal(Path.Combine(share, "data.bin"), downloader.DownloadedFilename);
+        Assert.Equal(data, File.ReadAllBytes(Saved));
+    }
+
+    [Fact]
+    public void TheSavedFileIsNamedWithoutTheQueryAndAfterTheFolderOrHostAnAddressEndsIn()
+    {
+        server.Files["dir/"] = data;
+        server.Files[""] = data;
+        FileDownloader downloader = new FileDownloader(Context);
+        foreach (string[] pair in new[] { new[] { "data.bin?x=1", "data.bin" }, new[] { "dir/", "dir" }, new[] { "", "127.0.0.1" } })
+        {
+            downloader.DownloadFile(server.Url + pair[0], folder, false);
+            Assert.Equal(Path.Combine(folder, pair[1]), downloader.DownloadedFilename);
+            Assert.Equal(data, File.ReadAllBytes(downloader.DownloadedFilename));
+        }
+    }
+
+    [Fact]
+    public void ABackgroundDownloadHandsItsFailureToTheCompletedHandlers()
+    {
+        FileDownloader downloader = new FileDownloader(Context);
+        List<Exception> errors = new List<Exception>();
+        AutoResetEvent done = new AutoResetEvent(false);
+        downloader.AddCompletedHandler((sender, e) => { errors.Add(((AsyncCompletedEventArgs)e).Error); done.Set(); });
+        downloader.DownloadFileAsync(server.Url + "missing.bin", folder, false);
+        Assert.True(done.WaitOne(10000));
+        downloader.DownloadFilesAsync(new List<string> { "nothing://x", server.Url + "data.bin" }, folder, false);
+        Assert.True(done.WaitOne(10000));
+        Assert.IsType<WebException>(errors[0]);
+        Assert.Null(errors[1]);
+        Assert.Equal(Saved, downloader.DownloadedFilename);
     }
 
     [Fact]
