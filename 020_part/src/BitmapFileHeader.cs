@@ -8,9 +8,9 @@ namespace BriraVik.Win32Api;
 #endregion
 
 /// <summary>
-/// With sequential layout, the int Size after the short Type is aligned to offset 4.
+/// With two-byte packing, the int Size follows the short Type at offset 2, 14 bytes in all.
 /// </summary>
-[StructLayout(LayoutKind.Sequential)]
+[StructLayout(LayoutKind.Sequential, Pack = 2)]
 public struct BitmapFileHeader
 {
     // Fields

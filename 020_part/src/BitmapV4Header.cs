@@ -32,7 +32,7 @@ public struct BitmapV4Header
     public int BlueMask;
     public int AlphaMask;
     public int ColorSpaceType;
-    public int Endpoints;
+    public CieXyzTriple Endpoints;
     public int GammaRed;
     public int GammaGreen;
     public int GammaBlue;

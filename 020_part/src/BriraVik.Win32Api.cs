@@ -715,7 +715,7 @@ public struct ContextRecord
     public int Flags;
     public int Count;
     [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.ByValArray, SizeConst = 32)]
-    public byte Data;
+    public byte[] Data;
 }
 public struct ProcessDescriptor
 {

@@ -8,18 +8,18 @@ namespace BriraVik.Win32Api;
 #endregion
 
 /// <summary>
-/// Apart from Owner, every field is held as an int.
+/// Flags and Image are ints; every other field is pointer-sized.
 /// </summary>
 [StructLayout(LayoutKind.Sequential)]
 public struct BrowseInfo
 {
     // Fields
     public IntPtr Owner;
-    public int Root;
-    public int DisplayName;
-    public int Title;
+    public IntPtr Root;
+    public IntPtr DisplayName;
+    public IntPtr Title;
     public int Flags;
-    public int Callback;
-    public int Param;
+    public IntPtr Callback;
+    public IntPtr Param;
     public int Image;
 }

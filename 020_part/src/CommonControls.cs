@@ -9,7 +9,7 @@ public abstract class CommonControls
     public static extern int ImageList_AddIcon(nint imageList, nint icon);
 
     [DllImport("COMCTL32", EntryPoint = "ImageList_Create")]
-    public static extern int ImageList_Create(int width, int height, int flags, int initial, int grow);
+    public static extern nint ImageList_Create(int width, int height, int flags, int initial, int grow);
 
     /// <summary>
     /// The index picks an image already added to the list; x and y are device coordinates in the

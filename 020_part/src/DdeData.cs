@@ -20,5 +20,5 @@ public struct DdeData
     public short AckRequired;
     public short Format;
     [MarshalAs(UnmanagedType.ByValArray, SizeConst=1)]
-    public byte Value;
+    public byte[] Value;
 }

@@ -17,5 +17,5 @@ public struct DdeMessageHookData
     public int High;
     public int DataSize;
     [MarshalAs(UnmanagedType.ByValArray, SizeConst=8)]
-    public int Data;
+    public int[] Data;
 }

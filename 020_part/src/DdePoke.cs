@@ -18,5 +18,5 @@ public struct DdePoke
     public short Reserved;
     public short Format;
     [MarshalAs(UnmanagedType.ByValArray, SizeConst=1)]
-    public byte Data;
+    public byte[] Data;
 }

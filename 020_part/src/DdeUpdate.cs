@@ -20,5 +20,5 @@ public struct DdeUpdate
     public short AckRequired;
     public short Format;
     [MarshalAs(UnmanagedType.ByValArray, SizeConst=1)]
-    public byte Data;
+    public byte[] Data;
 }

@@ -17,5 +17,5 @@ public struct EnhMetaRecord
     public int Type;
     public int Size;
     [MarshalAs(UnmanagedType.ByValArray, SizeConst=1)]
-    public int Parameters;
+    public int[] Parameters;
 }

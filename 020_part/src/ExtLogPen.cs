@@ -20,5 +20,5 @@ public struct ExtLogPen
     public int Hatch;
     public int EntryCount;
     [MarshalAs(UnmanagedType.ByValArray, SizeConst=1)]
-    public int StyleEntry;
+    public int[] StyleEntry;
 }

@@ -14,7 +14,7 @@ public struct FontSignature
 {
     // Fields
     [MarshalAs(UnmanagedType.ByValArray, SizeConst=4)]
-    public int UnicodeSubset;
+    public int[] UnicodeSubset;
     [MarshalAs(UnmanagedType.ByValArray, SizeConst=2)]
-    public int CodePageSubset;
+    public int[] CodePageSubset;
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.InteropServices;
 
 namespace BriraVik.Win32Api;
@@ -7,12 +8,12 @@ namespace BriraVik.Win32Api;
 #endregion
 
 /// <summary>
-/// A single int marked as an inline array.
+/// A one-entry inline array of object handles.
 /// </summary>
 [StructLayout(LayoutKind.Sequential)]
 public struct HandleTable
 {
     // Fields
     [MarshalAs(UnmanagedType.ByValArray, SizeConst=1)]
-    public int Handles;
+    public IntPtr[] Handles;
 }

@@ -14,9 +14,9 @@ public struct LocaleSignature
 {
     // Fields
     [MarshalAs(UnmanagedType.ByValArray, SizeConst=4)]
-    public int UnicodeSubset;
+    public int[] UnicodeSubset;
     [MarshalAs(UnmanagedType.ByValArray, SizeConst=2)]
-    public int DefaultCodePages;
+    public int[] DefaultCodePages;
     [MarshalAs(UnmanagedType.ByValArray, SizeConst=2)]
-    public int SupportedCodePages;
+    public int[] SupportedCodePages;
 }

@@ -17,5 +17,5 @@ public struct LogPalette
     public short Version;
     public short EntryCount;
     [MarshalAs(UnmanagedType.ByValArray, SizeConst=1)]
-    public PaletteEntry Entry;
+    public PaletteEntry[] Entry;
 }

@@ -35,7 +35,7 @@ public abstract class LzApi
     [DllImport("lz32", EntryPoint = "LZOpenFile")]
     public static extern int LZOpenFile(string lpszFile, ref WideBuffer openBuffer, int style);
     [DllImport("lz32", EntryPoint = "LZRead")]
-    public static extern int LZRead(IntPtr hFile, string buffer, int count);
+    public static extern int LZRead(IntPtr hFile, [Out] byte[] buffer, int count);
     [DllImport("lz32", EntryPoint = "LZSeek")]
     public static extern int LZSeek(IntPtr hFile, int offset, int origin);
     /// <summary>

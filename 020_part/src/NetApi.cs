@@ -15,28 +15,28 @@ public abstract class NetApi
     // Methods
     protected NetApi() {}
     /// <summary>
-    /// The buffer is passed as an int here, so its value is a 32-bit address.
+    /// The buffer is the address that a query returned through its buffer argument.
     /// </summary>
     [DllImport("Netapi32", EntryPoint="NetApiBufferFree", CallingConvention=CallingConvention.Winapi)]
-    public static extern int BufferFree(int buffer);
+    public static extern int BufferFree(IntPtr buffer);
     [DllImport("Netapi32", EntryPoint="NetRemoteTOD", CallingConvention=CallingConvention.Winapi)]
-    public static extern int RemoteTimeOfDay(IntPtr serverName, int buffer);
-    [DllImport("Netapi32", EntryPoint="NetUserChangePassword", CallingConvention=CallingConvention.Winapi)]
-    public static extern int ChangePassword(IntPtr domainName, IntPtr userName, byte oldPassword, byte newPassword);
+    public static extern int RemoteTimeOfDay(IntPtr serverName, out IntPtr buffer);
+    [DllImport("Netapi32", EntryPoint="NetUserChangePassword", CallingConvention=CallingConvention.Winapi, CharSet=CharSet.Unicode)]
+    public static extern int ChangePassword(IntPtr domainName, IntPtr userName, string oldPassword, string newPassword);
     /// <summary>
     /// Buffer, entriesRead and totalEntries are written by the native side and read back through
     /// ref.
     /// </summary>
-    [DllImport("Netapi32", EntryPoint="NetUserGetGroups", CallingConvention=CallingConvention.Winapi)]
-    public static extern int GetGroups(IntPtr serverName, byte userName, int level, ref int buffer, int preferredMaxLength, ref int entriesRead, ref int totalEntries);
-    [DllImport("Netapi32", EntryPoint="NetUserGetInfo", CallingConvention=CallingConvention.Winapi)]
-    public static extern int GetUserInfo(IntPtr serverName, byte userName, int level, ref int buffer);
+    [DllImport("Netapi32", EntryPoint="NetUserGetGroups", CallingConvention=CallingConvention.Winapi, CharSet=CharSet.Unicode)]
+    public static extern int GetGroups(IntPtr serverName, string userName, int level, ref IntPtr buffer, int preferredMaxLength, ref int entriesRead, ref int totalEntries);
+    [DllImport("Netapi32", EntryPoint="NetUserGetInfo", CallingConvention=CallingConvention.Winapi, CharSet=CharSet.Unicode)]
+    public static extern int GetUserInfo(IntPtr serverName, string userName, int level, ref IntPtr buffer);
     /// <summary>
     /// This has the same output pattern as GetGroups, with an extra flags argument placed before
     /// the buffer.
     /// </summary>
-    [DllImport("Netapi32", EntryPoint="NetUserGetLocalGroups", CallingConvention=CallingConvention.Winapi)]
-    public static extern int GetLocalGroups(IntPtr serverName, byte userName, int level, int flags, ref int buffer, int preferredMaxLength, ref int entriesRead, ref int totalEntries);
+    [DllImport("Netapi32", EntryPoint="NetUserGetLocalGroups", CallingConvention=CallingConvention.Winapi, CharSet=CharSet.Unicode)]
+    public static extern int GetLocalGroups(IntPtr serverName, string userName, int level, int flags, ref IntPtr buffer, int preferredMaxLength, ref int entriesRead, ref int totalEntries);
     [DllImport("Netapi32", EntryPoint="NetWkstaGetInfo", CallingConvention=CallingConvention.Winapi)]
     public static extern int GetWorkstationInfo(IntPtr serverName, int level, IntPtr buffer);
     [DllImport("Netapi32", EntryPoint="NetWkstaUserGetInfo", CallingConvention=CallingConvention.Winapi)]

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using System.Text;
 
 namespace BriraVik.Win32Api;
 
@@ -11,15 +12,15 @@ namespace BriraVik.Win32Api;
 public abstract class ShellApi
 {
     /// <summary>
-    /// No CharSet is given, so strings are marshaled as ANSI. Without ExactSpelling, the runtime
-    /// may also bind the name with an "A" suffix.
+    /// Only the wide entry point exists, so the command line is marshaled as Unicode. The result
+    /// points to numArgs string pointers.
     /// </summary>
-    [DllImport("shell32", EntryPoint = "CommandLineToArgv")]
-    public static extern int CommandLineToArgv(string commandLine, short numArgs);
+    [DllImport("shell32", EntryPoint = "CommandLineToArgvW", CharSet = CharSet.Unicode)]
+    public static extern IntPtr CommandLineToArgv(string commandLine, out int numArgs);
     [DllImport("shell32", EntryPoint = "DoEnvironmentSubst")]
-    public static extern int DoEnvironmentSubst(string text, int size);
+    public static extern int DoEnvironmentSubst(StringBuilder text, int size);
     [DllImport("shell32", EntryPoint = "DragQueryFile")]
-    public static extern int DragQueryFile(IntPtr hDrop, int fileIndex, string fileName, int size);
+    public static extern int DragQueryFile(IntPtr hDrop, int fileIndex, StringBuilder fileName, int size);
     [DllImport("shell32", EntryPoint = "DragQueryPoint")]
     public static extern int DragQueryPoint(IntPtr hDrop, ref ControlBlock point);
     [DllImport("shell32", EntryPoint = "DuplicateIcon")]
@@ -31,7 +32,7 @@ public abstract class ShellApi
     [DllImport("shell32", EntryPoint = "ExtractIconEx")]
     public static extern int ExtractIconEx(string fileName, int iconIndex, ref int largeIcon, ref int smallIcon, int icons);
     [DllImport("shell32", EntryPoint = "FindExecutable")]
-    public static extern int FindExecutable(string file, string directory, string result);
+    public static extern int FindExecutable(string file, string directory, StringBuilder result);
     [DllImport("shell32", EntryPoint = "SHAppBarMessage")]
     public static extern int SHAppBarMessage(int message, ref AppBarData data);
     [DllImport("shell32", EntryPoint = "SHFileOperation")]
@@ -59,9 +60,9 @@ public abstract class ShellApi
     [DllImport("shell32", EntryPoint = "WinExecError")]
     public static extern void WinExecError(IntPtr hWnd, int error, string fileName, string title);
     [DllImport("shell32", EntryPoint = "SHBrowseForFolder")]
-    public static extern int SHBrowseForFolder(BrowseInfo browseInfo);
+    public static extern IntPtr SHBrowseForFolder(ref BrowseInfo browseInfo);
     [DllImport("shell32", EntryPoint = "SHGetPathFromIDList")]
-    public static extern int SHGetPathFromIDList(int idList, string path);
+    public static extern int SHGetPathFromIDList(IntPtr idList, StringBuilder path);
     [DllImport("shell32", EntryPoint = "SHEmptyRecycleBin")]
     public static extern int SHEmptyRecycleBin(IntPtr hWnd, string rootPath, int flags);
 }

@@ -20,5 +20,5 @@ public struct SmpteTime
     public byte FramesPerSecond;
     public byte Dummy;
     [MarshalAs(UnmanagedType.ByValArray, SizeConst=2)]
-    public byte Padding;
+    public byte[] Padding;
 }

@@ -45,12 +45,12 @@ public abstract class WNetApi
     [DllImport("mpr", EntryPoint="WNetEnumResource", CallingConvention=CallingConvention.Winapi)]
     public static extern int EnumResource(IntPtr enumHandle, ref int count, ref QuadStringRecord buffer, ref int bufferSize);
     [DllImport("mpr", EntryPoint="WNetGetConnection", CallingConvention=CallingConvention.Winapi)]
-    public static extern int GetConnection(string localName, string remoteName, int length);
+    public static extern int GetConnection(string localName, StringBuilder remoteName, ref int length);
     /// <summary>
     /// The caller allocates errorBuffer, and errorBufferSize must not exceed its capacity.
     /// </summary>
     [DllImport("mpr", EntryPoint="WNetGetLastError", CallingConvention=CallingConvention.Winapi)]
-    public static extern int GetLastError(int error, StringBuilder errorBuffer, int errorBufferSize, string nameBuffer, int nameBufferSize);
+    public static extern int GetLastError(ref int error, StringBuilder errorBuffer, int errorBufferSize, StringBuilder nameBuffer, int nameBufferSize);
     /// <summary>
     /// Length is in-out: it holds the capacity of userName going in and is updated by the native
     /// side.
@@ -62,5 +62,5 @@ public abstract class WNetApi
     /// CloseEnum.
     /// </summary>
     [DllImport("mpr", EntryPoint="WNetOpenEnum", CallingConvention=CallingConvention.Winapi)]
-    public static extern int OpenEnum(int scope, int type, int usage, ref QuadStringRecord netResource, ref int enumHandle);
+    public static extern int OpenEnum(int scope, int type, int usage, ref QuadStringRecord netResource, ref IntPtr enumHandle);
 }

@@ -8,7 +8,7 @@ namespace BriraVik.Win32Api;
 #endregion
 
 /// <summary>
-/// WindowProcedure is held as an int here, not as an IntPtr.
+/// WindowProcedure is held as an IntPtr, the address of the window procedure.
 /// </summary>
 [StructLayout(LayoutKind.Sequential)]
 public struct WindowClassEx
@@ -16,7 +16,7 @@ public struct WindowClassEx
     // Fields
     public int Size;
     public int Style;
-    public int WindowProcedure;
+    public IntPtr WindowProcedure;
     public int ClassExtra;
     public int WindowExtra;
     public IntPtr Instance;

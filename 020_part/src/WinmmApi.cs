@@ -18,7 +18,7 @@ public abstract class WinmmApi
     /// The "A" suffix is spelled out, so the ANSI entry point is bound directly.
     /// </summary>
     [DllImport("winmm", EntryPoint = "mmioInstallIOProcA")]
-    public static extern int mmioInstallIOProcA(int ioProcId, ref int ioProc, int flags);
+    public static extern IntPtr mmioInstallIOProcA(int ioProcId, IntPtr ioProc, int flags);
     /// <summary>
     /// The device count comes back as a 16-bit short, unlike the other GetNumDevs declarations,
     /// which return int.
@@ -82,7 +82,7 @@ public abstract class WinmmApi
     [DllImport("winmm", EntryPoint = "mciGetDeviceIDFromElementID")]
     public static extern int mciGetDeviceIDFromElementID(int elementId, string type);
     [DllImport("winmm", EntryPoint = "mciGetErrorString")]
-    public static extern int mciGetErrorString(int error, string buffer, int length);
+    public static extern int mciGetErrorString(int error, StringBuilder buffer, int length);
     [DllImport("winmm", EntryPoint = "mciSendCommand")]
     public static extern int mciSendCommand(int deviceId, int message, int flags, IntPtr param);
     /// <summary>
@@ -110,7 +110,7 @@ public abstract class WinmmApi
     [DllImport("winmm", EntryPoint = "midiInMessage")]
     public static extern int midiInMessage(IntPtr hMidiIn, int message, int param1, int param2);
     [DllImport("winmm", EntryPoint = "midiInOpen")]
-    public static extern int midiInOpen(int hMidiIn, int deviceId, int callback, int callbackInstance, int flags);
+    public static extern int midiInOpen(out IntPtr hMidiIn, int deviceId, IntPtr callback, IntPtr callbackInstance, int flags);
     /// <summary>
     /// A header must be prepared before it is added or sent, and unprepared only after the device
     /// has returned it.
@@ -128,7 +128,7 @@ public abstract class WinmmApi
     [DllImport("winmm", EntryPoint = "midiOutCacheDrumPatches")]
     public static extern int midiOutCacheDrumPatches(IntPtr hMidiOut, int patch, ref int keyArray, int flags);
     [DllImport("winmm", EntryPoint = "midiOutCachePatches")]
-    public static extern int midiOutCachePatches(IntPtr hMidiOut, int bank, ref int patchArray, int flags);
+    public static extern int midiOutCachePatches(IntPtr hMidiOut, int bank, [In, Out] short[] patchArray, int flags);
     [DllImport("winmm", EntryPoint = "midiOutClose")]
     public static extern int midiOutClose(IntPtr hMidiOut);
     [DllImport("winmm", EntryPoint = "midiOutGetDevCaps")]
@@ -147,7 +147,7 @@ public abstract class WinmmApi
     [DllImport("winmm", EntryPoint = "midiOutMessage")]
     public static extern int midiOutMessage(IntPtr hMidiOut, int message, int param1, int param2);
     [DllImport("winmm", EntryPoint = "midiOutOpen")]
-    public static extern int midiOutOpen(int hMidiOut, int deviceId, int callback, int callbackInstance, int flags);
+    public static extern int midiOutOpen(out IntPtr hMidiOut, int deviceId, IntPtr callback, IntPtr callbackInstance, int flags);
     [DllImport("winmm", EntryPoint = "midiOutPrepareHeader")]
     public static extern int midiOutPrepareHeader(IntPtr hMidiOut, ref MidiHeader header, int headerSize);
     [DllImport("winmm", EntryPoint = "midiOutReset")]
@@ -169,7 +169,7 @@ public abstract class WinmmApi
     [DllImport("winmm", EntryPoint = "midiStreamClose")]
     public static extern int midiStreamClose(IntPtr hStream);
     [DllImport("winmm", EntryPoint = "midiStreamOpen")]
-    public static extern int midiStreamOpen(int hStream, int deviceId, int midiCount, int callback, int callbackInstance, int flags);
+    public static extern int midiStreamOpen(out IntPtr hStream, ref int deviceId, int midiCount, IntPtr callback, IntPtr callbackInstance, int flags);
     [DllImport("winmm", EntryPoint = "midiStreamOut")]
     public static extern int midiStreamOut(IntPtr hStream, ref MidiHeader header, int headerSize);
     [DllImport("winmm", EntryPoint = "midiStreamPause")]
@@ -177,7 +177,7 @@ public abstract class WinmmApi
     [DllImport("winmm", EntryPoint = "midiStreamPosition")]
     public static extern int midiStreamPosition(IntPtr hStream, ref MmTime time, int timeSize);
     [DllImport("winmm", EntryPoint = "midiStreamProperty")]
-    public static extern int midiStreamProperty(IntPtr hStream, byte propertyData, int property);
+    public static extern int midiStreamProperty(IntPtr hStream, IntPtr propertyData, int property);
     [DllImport("winmm", EntryPoint = "midiStreamRestart")]
     public static extern int midiStreamRestart(IntPtr hStream);
     [DllImport("winmm", EntryPoint = "midiStreamStop")]
@@ -199,11 +199,10 @@ public abstract class WinmmApi
     [DllImport("winmm", EntryPoint = "mixerMessage")]
     public static extern int mixerMessage(IntPtr hMixer, int message, int param1, int param2);
     /// <summary>
-    /// The mixer handle is returned into native memory through the first argument. Close it with
-    /// mixerClose.
+    /// The mixer handle comes back through the first argument. Close it with mixerClose.
     /// </summary>
     [DllImport("winmm", EntryPoint = "mixerOpen")]
-    public static extern int mixerOpen(int hMixer, int mixerId, int callback, int callbackInstance, int flags);
+    public static extern int mixerOpen(out IntPtr hMixer, int mixerId, IntPtr callback, IntPtr callbackInstance, int flags);
     [DllImport("winmm", EntryPoint = "mixerSetControlDetails")]
     public static extern int mixerSetControlDetails(IntPtr hMixer, ref MixerControlDetails details, int flags);
     [DllImport("winmm", EntryPoint = "mmioAdvance")]
@@ -230,7 +229,7 @@ public abstract class WinmmApi
     [DllImport("winmm", EntryPoint = "mmioOpen")]
     public static extern int mmioOpen(string fileName, ref MmioInfo info, int openFlags);
     [DllImport("winmm", EntryPoint = "mmioRead")]
-    public static extern int mmioRead(IntPtr hMmio, string buffer, int count);
+    public static extern int mmioRead(IntPtr hMmio, [Out] byte[] buffer, int count);
     [DllImport("winmm", EntryPoint = "mmioRename")]
     public static extern int mmioRename(string fileName, string newFileName, ref MmioInfo info, int flags);
     [DllImport("winmm", EntryPoint = "mmioSeek")]
@@ -238,7 +237,7 @@ public abstract class WinmmApi
     [DllImport("winmm", EntryPoint = "mmioSendMessage")]
     public static extern int mmioSendMessage(IntPtr hMmio, int message, int param1, int param2);
     [DllImport("winmm", EntryPoint = "mmioSetBuffer")]
-    public static extern int mmioSetBuffer(IntPtr hMmio, string buffer, int bufferSize, int flags);
+    public static extern int mmioSetBuffer(IntPtr hMmio, IntPtr buffer, int bufferSize, int flags);
     [DllImport("winmm", EntryPoint = "mmioSetInfo")]
     public static extern int mmioSetInfo(IntPtr hMmio, ref MmioInfo info, int flags);
     /// <summary>
@@ -276,7 +275,7 @@ public abstract class WinmmApi
     /// Returns zero on failure. Otherwise the returned id is the one to pass to timeKillEvent.
     /// </summary>
     [DllImport("winmm", EntryPoint = "timeSetEvent")]
-    public static extern int timeSetEvent(int delay, int resolution, ref int callback, int user, int eventType);
+    public static extern int timeSetEvent(int delay, int resolution, IntPtr callback, IntPtr user, int eventType);
     [DllImport("winmm", EntryPoint = "waveInAddBuffer")]
     public static extern int waveInAddBuffer(IntPtr hWaveIn, ref WaveHeader header, int headerSize);
     [DllImport("winmm", EntryPoint = "waveInClose")]
@@ -284,7 +283,7 @@ public abstract class WinmmApi
     [DllImport("winmm", EntryPoint = "waveInGetDevCaps")]
     public static extern int waveInGetDevCaps(int deviceId, ref WaveInDeviceCaps caps, int capsSize);
     [DllImport("winmm", EntryPoint = "waveInGetErrorText")]
-    public static extern int waveInGetErrorText(int error, string text, int textLength);
+    public static extern int waveInGetErrorText(int error, StringBuilder text, int textLength);
     [DllImport("winmm", EntryPoint = "waveInGetID")]
     public static extern int waveInGetID(IntPtr hWaveIn, ref int deviceId);
     [DllImport("winmm", EntryPoint = "waveInGetNumDevs")]
@@ -294,11 +293,11 @@ public abstract class WinmmApi
     [DllImport("winmm", EntryPoint = "waveInMessage")]
     public static extern int waveInMessage(IntPtr hWaveIn, int message, int param1, int param2);
     /// <summary>
-    /// The format struct describes the sample layout. The device handle is returned into native
-    /// memory through the first argument.
+    /// The format struct describes the sample layout. The device handle comes back through the
+    /// first argument.
     /// </summary>
     [DllImport("winmm", EntryPoint = "waveInOpen")]
-    public static extern int waveInOpen(int hWaveIn, int deviceId, ref WaveFormat format, int callback, int callbackInstance, int flags);
+    public static extern int waveInOpen(out IntPtr hWaveIn, int deviceId, ref WaveFormat format, IntPtr callback, IntPtr callbackInstance, int flags);
     /// <summary>
     /// Prepare each buffer before waveInAddBuffer, and unprepare it only after the device has
     /// marked it done.
@@ -320,7 +319,7 @@ public abstract class WinmmApi
     [DllImport("winmm", EntryPoint = "waveOutGetDevCaps")]
     public static extern int waveOutGetDevCaps(int deviceId, ref WaveOutDeviceCaps caps, int capsSize);
     [DllImport("winmm", EntryPoint = "waveOutGetErrorText")]
-    public static extern int waveOutGetErrorText(int error, string text, int textLength);
+    public static extern int waveOutGetErrorText(int error, StringBuilder text, int textLength);
     [DllImport("winmm", EntryPoint = "waveOutGetID")]
     public static extern int waveOutGetID(IntPtr hWaveOut, ref int deviceId);
     [DllImport("winmm", EntryPoint = "waveOutGetNumDevs")]
@@ -336,7 +335,7 @@ public abstract class WinmmApi
     [DllImport("winmm", EntryPoint = "waveOutMessage")]
     public static extern int waveOutMessage(IntPtr hWaveOut, int message, int param1, int param2);
     [DllImport("winmm", EntryPoint = "waveOutOpen")]
-    public static extern int waveOutOpen(int hWaveOut, int deviceId, ref WaveFormat format, int callback, int callbackInstance, int flags);
+    public static extern int waveOutOpen(out IntPtr hWaveOut, int deviceId, ref WaveFormat format, IntPtr callback, IntPtr callbackInstance, int flags);
     [DllImport("winmm", EntryPoint = "waveOutPause")]
     public static extern int waveOutPause(IntPtr hWaveOut);
     [DllImport("winmm", EntryPoint = "waveOutPrepareHeader")]
