@@ -81,7 +81,7 @@ public class TriggerTests
         Assert.False(File.Exists(log));
 
         MainForm again = MacroTests.OpenWindow();
-        RunTests.WaitFor(() => File.Exists(log));
+        RunTests.WaitFor(() => File.Exists(log) && File.ReadAllText(log).Contains("Macro execution started."));
         Assert.Contains("Macro execution started.", File.ReadAllText(log));
         Macro2 loaded = (Macro2)((IMacroEngine)again.Engine).GetMacroByPath(MacroTests.MacroFile(again, folder, "Start"));
         IMacroTriggers triggers = loaded.GetCloneOfTriggers();
