@@ -158,6 +158,7 @@ public class FileDownloader
 
 			if (!doStop)
 			{
+				destinationStream.Close();
 				NotifyDownloadCompleted();
 			}
 		}

@@ -29,5 +29,5 @@ public struct MonitorCallback
     public ConversationContext Context;
     public int DataSize;
     [MarshalAs(UnmanagedType.ByValArray, SizeConst=8)]
-    public int Data;
+    public int[] Data;
 }

@@ -38,9 +38,9 @@ public abstract class NetApi
     [DllImport("Netapi32", EntryPoint="NetUserGetLocalGroups", CallingConvention=CallingConvention.Winapi, CharSet=CharSet.Unicode)]
     public static extern int GetLocalGroups(IntPtr serverName, string userName, int level, int flags, ref IntPtr buffer, int preferredMaxLength, ref int entriesRead, ref int totalEntries);
     [DllImport("Netapi32", EntryPoint="NetWkstaGetInfo", CallingConvention=CallingConvention.Winapi)]
-    public static extern int GetWorkstationInfo(IntPtr serverName, int level, IntPtr buffer);
+    public static extern int GetWorkstationInfo(IntPtr serverName, int level, out IntPtr buffer);
     [DllImport("Netapi32", EntryPoint="NetWkstaUserGetInfo", CallingConvention=CallingConvention.Winapi)]
-    public static extern int GetWorkstationUserInfo(IntPtr reserved, int level, IntPtr buffer);
+    public static extern int GetWorkstationUserInfo(IntPtr reserved, int level, out IntPtr buffer);
     /// <summary>
     /// ParameterError is written back by the native side through ref.
     /// </summary>

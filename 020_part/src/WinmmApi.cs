@@ -102,7 +102,7 @@ public abstract class WinmmApi
     [DllImport("winmm", EntryPoint = "midiInGetDevCaps")]
     public static extern int midiInGetDevCaps(int deviceId, ref MidiInDeviceCaps caps, int capsSize);
     [DllImport("winmm", EntryPoint = "midiInGetErrorText")]
-    public static extern int midiInGetErrorText(int error, string text, int textLength);
+    public static extern int midiInGetErrorText(int error, StringBuilder text, int textLength);
     [DllImport("winmm", EntryPoint = "midiInGetID")]
     public static extern int midiInGetID(IntPtr hMidiIn, ref int deviceId);
     [DllImport("winmm", EntryPoint = "midiInGetNumDevs")]
@@ -126,7 +126,7 @@ public abstract class WinmmApi
     [DllImport("winmm", EntryPoint = "midiInUnprepareHeader")]
     public static extern int midiInUnprepareHeader(IntPtr hMidiIn, ref MidiHeader header, int headerSize);
     [DllImport("winmm", EntryPoint = "midiOutCacheDrumPatches")]
-    public static extern int midiOutCacheDrumPatches(IntPtr hMidiOut, int patch, ref int keyArray, int flags);
+    public static extern int midiOutCacheDrumPatches(IntPtr hMidiOut, int patch, [In, Out] short[] keyArray, int flags);
     [DllImport("winmm", EntryPoint = "midiOutCachePatches")]
     public static extern int midiOutCachePatches(IntPtr hMidiOut, int bank, [In, Out] short[] patchArray, int flags);
     [DllImport("winmm", EntryPoint = "midiOutClose")]

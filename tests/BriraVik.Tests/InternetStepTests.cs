@@ -271,7 +271,8 @@ public class InternetStepTests : IDisposable
         FileDownloader downloader = new FileDownloader(Context);
         List<Exception> errors = new List<Exception>();
         AutoResetEvent done = new AutoResetEvent(false);
-        downloader.AddCompletedHandler((sender, e) => { errors.Add(((AsyncCompletedEventArgs)e).Error); done.Set(); });
+        long length = -1;
+        downloader.AddCompletedHandler((sender, e) => { errors.Add(((AsyncCompletedEventArgs)e).Error); length = File.Exists(Saved) ? new FileInfo(Saved).Length : -1; done.Set(); });
         downloader.DownloadFileAsync(server.Url + "missing.bin", folder, false);
         Assert.True(done.WaitOne(10000));
         downloader.DownloadFilesAsync(new List<string> { "nothing://x", server.Url + "data.bin" }, folder, false);
@@ -279,6 +280,7 @@ public class InternetStepTests : IDisposable
         Assert.IsType<WebException>(errors[0]);
         Assert.Null(errors[1]);
         Assert.Equal(Saved, downloader.DownloadedFilename);
+        Assert.Equal(data.Length, length);
     }
 
     [Fact]
