@@ -49,8 +49,8 @@ public abstract class NetApi
     /// <summary>
     /// TotalEntries tells the native side how many entries to read from buffer.
     /// </summary>
-    [DllImport("netapi32", EntryPoint="NetLocalGroupDelMembers", CallingConvention=CallingConvention.Winapi)]
-    public static extern int DeleteLocalGroupMembers(int serverName, int groupName, int level, ref SingleCount buffer, int totalEntries);
-    [DllImport("netapi32", EntryPoint="NetLocalGroupGetMembers", CallingConvention=CallingConvention.Winapi)]
-    public static extern int GetLocalGroupMembers(int serverName, int groupName, int level, int buffer, int preferredMaxLength, int entriesRead, int totalEntries, int resumeHandle);
+    [DllImport("netapi32", EntryPoint="NetLocalGroupDelMembers", CallingConvention=CallingConvention.Winapi, CharSet=CharSet.Unicode)]
+    public static extern int DeleteLocalGroupMembers(string serverName, string groupName, int level, ref SingleCount buffer, int totalEntries);
+    [DllImport("netapi32", EntryPoint="NetLocalGroupGetMembers", CallingConvention=CallingConvention.Winapi, CharSet=CharSet.Unicode)]
+    public static extern int GetLocalGroupMembers(string serverName, string groupName, int level, out IntPtr buffer, int preferredMaxLength, out int entriesRead, out int totalEntries, ref IntPtr resumeHandle);
 }
