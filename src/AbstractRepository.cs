@@ -58,7 +58,7 @@ public abstract class AbstractRepository : IRepository, IMacroRepository
     /// Stellt eine Liste aller im Repository enthaltenen Makro-Namen bereit
     /// </summary>
     /// <returns>Eine Aufzählung mit allen Makro-Elementen im Repository</returns>
-    public abstract LinkedList<MacroEntry> EnumerateMacroNames();
+    public abstract LinkedList<StringPair> EnumerateMacroNames();
     /// <summary>
     /// Gibt an, ob das Repository nur lesend ist
     /// </summary>

@@ -339,7 +339,7 @@ public partial class BrowserController : IDisposable
 		}
 	}
 
-	public void WaitUntilReadyOrStopped(StepExecutionContext step)
+	public void WaitUntilReadyOrStopped(IExecutionContext step)
 	{
 		while (IsNavigating())
 		{
@@ -351,7 +351,7 @@ public partial class BrowserController : IDisposable
 		}
 	}
 
-	public void WaitUntilReadyWithTimeout(StepExecutionContext step, int timeoutInSeconds)
+	public void WaitUntilReadyWithTimeout(IExecutionContext step, int timeoutInSeconds)
 	{
 		// The counter advances by the 500 ms sleep, so the limit is counted in milliseconds: 10000
 		// gives 20 polls, about 10 seconds. A pending stop ends the wait without an exception.

@@ -55,12 +55,12 @@ public class ConditionStep : TextMacroStep
         get { return "Reads the text as text, a whole number, a decimal number or a number in the given format, and fails when it is not one. It can store the value in that form and whether it equals the compared value."; }
     }
 
-    public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
+    public override IStepEditControl CreateStepEditControl(IVariableContainer args)
     {
         return new ConditionStepEditor(this, args);
     }
 
-    public override ExecutionResult Execute(ExecutionContext executionContext)
+    public override StepResult Execute(IExecutionContext executionContext)
     {
         return VariableSteps.Run(delegate
         {
@@ -79,7 +79,7 @@ public class ConditionStep : TextMacroStep
     /// <summary>
     /// The evaluated setting in the plain form of the step's kind; throws when it is not of it.
     /// </summary>
-    private string Read(ExecutionContext executionContext, string setting)
+    private string Read(IExecutionContext executionContext, string setting)
     {
         string text = executionContext.Evaluate(setting);
         switch (Type)

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-public partial class ConditionStepEditor : UserControl, IStepEditor
+public partial class ConditionStepEditor : UserControl, IStepEditControl
 {
     private IContainer components;
     private CheckBox boolStyleBox;
@@ -27,7 +27,7 @@ public partial class ConditionStepEditor : UserControl, IStepEditor
         base.Dispose(disposing);
     }
 
-    public ConditionStepEditor(ConditionStep step, IVariableContext args)
+    public ConditionStepEditor(ConditionStep step, IVariableContainer args)
     {
         InitializeComponent();
 
@@ -47,7 +47,7 @@ public partial class ConditionStepEditor : UserControl, IStepEditor
         }
     }
 
-    #region IStepEditor Members
+    #region IStepEditControl Members
 
     public UserControl UserControl
     {

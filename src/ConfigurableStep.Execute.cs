@@ -16,7 +16,7 @@ using BriraVik.Win32Api;
 /// </summary>
 public partial class ConfigurableStep
 {
-    public override ExecutionResult Execute(ExecutionContext executionContext)
+    public override StepResult Execute(IExecutionContext executionContext)
     {
         IntPtr window = FindWindow(executionContext);
         if (_isRequired)
@@ -42,10 +42,10 @@ public partial class ConfigurableStep
         {
             WindowSteps.Store(executionContext, ticked[i], variables[i], read[i]);
         }
-        return new ExecutionResult();
+        return new StepResult();
     }
 
-    private IntPtr FindWindow(ExecutionContext executionContext)
+    private IntPtr FindWindow(IExecutionContext executionContext)
     {
         if (!_option2Flag && !_isEnabled && !_isLocked)
         {
@@ -59,7 +59,7 @@ public partial class ConfigurableStep
             "window that the step's window settings pick");
     }
 
-    private IntPtr FindControl(ExecutionContext executionContext, IntPtr window)
+    private IntPtr FindControl(IExecutionContext executionContext, IntPtr window)
     {
         if (!_isVisible && !_isOptional && !_isReadOnly && !_isExpanded && !_isCollapsible)
         {

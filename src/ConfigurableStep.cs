@@ -403,7 +403,7 @@ public partial class ConfigurableStep : TextMacroStep
         get { return icon; }
     }
 
-    public override IStepEditControl CreateStepEditControl(IStepContext args)
+    public override IStepEditControl CreateStepEditControl(IVariableContainer args)
     {
         // The editor gets this instance itself. ApplyChanges writes into it directly, while
         // GetStepTemplateClone works on a copy.

@@ -10,6 +10,6 @@ public partial class DebugEventArgs
   #endregion // Types
 
   #region Fields
-  private readonly DebugEventCode code;
+  private readonly DebugEventType code;
   #endregion // Fields
 }

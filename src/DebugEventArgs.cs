@@ -16,7 +16,7 @@ public partial class DebugEventArgs : EventArgs
   /// <summary>
   /// All values are fixed at construction, so a handler cannot change what other handlers see.
   /// </summary>
-  public DebugEventArgs( DebugEventCode code, IMacroThread macroThread, int nextStepIndex)
+  public DebugEventArgs( DebugEventType code, IMacroThread macroThread, int nextStepIndex)
   {
     this.code = code;
     this.macroThread = macroThread;
@@ -25,7 +25,7 @@ public partial class DebugEventArgs : EventArgs
   #endregion // Constructors
   
   #region Properties
-  public DebugEventCode Code
+  public DebugEventType Code
   {
     get{ return code; }
   }

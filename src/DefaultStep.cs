@@ -91,12 +91,12 @@ public class DefaultStep : TextMacroStep
 	/// <summary>
 	/// A new editor is built on every call. It is bound to this step and the given context.
 	/// </summary>
-	public override IStepEditControl CreateStepEditControl(IStepContext args)
+	public override IStepEditControl CreateStepEditControl(IVariableContainer args)
 	{
 		return new StepEditorControl(this, args);
 	}
 
-	public override ExecutionResult Execute(ExecutionContext executionContext)
+	public override StepResult Execute(IExecutionContext executionContext)
 	{
 		System.IntPtr window = WindowSteps.FindWindow(executionContext, false, "", false, "");
 		Rectangle bounds = WindowSteps.Bounds(window);
@@ -110,6 +110,6 @@ public class DefaultStep : TextMacroStep
 		WindowSteps.Store(executionContext, IsOptional, Group, bounds.Height);
 		WindowSteps.Store(executionContext, IsReadOnly, Footer, bounds.Left);
 		WindowSteps.Store(executionContext, IsVisible, Prefix, bounds.Top);
-		return new ExecutionResult();
+		return new StepResult();
 	}
 }

@@ -45,12 +45,12 @@ public class DownloadStep : TextMacroStep
         get { return "Downloads a file into the folder. The addresses, one a line, are tried in order until one gives the file. With resume, a part of the file already in the folder is completed. The saved file's path can be stored in a variable."; }
     }
 
-    public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
+    public override IStepEditControl CreateStepEditControl(IVariableContainer args)
     {
         return new DownloadStepEditor(this, args);
     }
 
-    public override ExecutionResult Execute(ExecutionContext executionContext)
+    public override StepResult Execute(IExecutionContext executionContext)
     {
         return VariableSteps.Run(delegate
         {

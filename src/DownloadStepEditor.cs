@@ -5,7 +5,7 @@ using System.Windows.Forms;
 /// Editor of the download step: the addresses (one a line), the folder, resume and the variable
 /// for the saved file's path. At least one address and the folder are required.
 /// </summary>
-public class DownloadStepEditor : UserControl, IStepEditor
+public class DownloadStepEditor : UserControl, IStepEditControl
 {
     private readonly DownloadStep step;
     private readonly IContainer components = new Container();
@@ -15,7 +15,7 @@ public class DownloadStepEditor : UserControl, IStepEditor
     private readonly CheckBox resumeBox = new CheckBox();
     private readonly VariableComboBox variableBox = new VariableComboBox();
 
-    public DownloadStepEditor(DownloadStep step, IStepEditArgs args)
+    public DownloadStepEditor(DownloadStep step, IVariableContainer args)
     {
         errorProvider = new ErrorProvider(components) { ContainerControl = this };
         TextSteps.Size(this, 6);

@@ -38,12 +38,12 @@ public class EvaluateStep : PythonMacroStep
         get { return "Evaluates the Python expression, in which the macro's variables are names, and stores its value as text in the variable."; }
     }
 
-    public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
+    public override IStepEditControl CreateStepEditControl(IVariableContainer args)
     {
         return new PythonExpressionEditor(this, args);
     }
 
-    public override ExecutionResult Execute(ExecutionContext executionContext)
+    public override StepResult Execute(IExecutionContext executionContext)
     {
         return Run(executionContext, false, null, engine =>
             Store(executionContext, Varname, engine.Evaluate(PythonSyntaxChecker.WithoutMarkers(Evaluate))));

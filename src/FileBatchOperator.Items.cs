@@ -30,7 +30,7 @@ public partial class FileBatchOperator
 	/// paths begin with its name and it is gathered too. Files and folders whose names match one
 	/// of the PathDerivCopy patterns are left out, a folder with all it holds.
 	/// </summary>
-	private void a(OperationContext context, string path, string relPath, LinkedList<FileEntry> files, LinkedList<FileEntry> folders)
+	private void a(IExecutionContext context, string path, string relPath, LinkedList<FileEntry> files, LinkedList<FileEntry> folders)
 	{
 		string folder = PathHelper.TrimTrailingSeparators(path.Trim());
 		string pattern = "*";

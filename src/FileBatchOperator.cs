@@ -231,7 +231,7 @@ public partial class FileBatchOperator
 	/// during the gathering are collected and thrown together at the end. That throw is skipped
 	/// when a stop is pending, so a cancelled run ends quietly.
 	/// </summary>
-	public void GatherItems(OperationContext context, System.Collections.Generic.LinkedList<FileEntry> files, System.Collections.Generic.LinkedList<FileEntry> folders)
+	public void GatherItems(IExecutionContext context, System.Collections.Generic.LinkedList<FileEntry> files, System.Collections.Generic.LinkedList<FileEntry> folders)
 	{
 		ValidateArgs();
 		ResetLog();
@@ -262,7 +262,7 @@ public partial class FileBatchOperator
 	/// gather the items, create the folders, transfer the files, then (for a move only) remove the
 	/// emptied source folders.
 	/// </summary>
-	public void TransferItems(OperationContext context, bool fCopy, string sTargetFolder, bool fCreateTarget)
+	public void TransferItems(IExecutionContext context, bool fCopy, string sTargetFolder, bool fCreateTarget)
 	{
 		ValidateArgs();
 		sTargetFolder = sTargetFolder.Trim();
@@ -482,7 +482,7 @@ public partial class FileBatchOperator
 	/// Deletes or recycles the matched files, then the matched folders that are left empty. The
 	/// gathering, error and cancellation rules are the same as for TransferItems.
 	/// </summary>
-	public void DeleteItems(OperationContext context, bool fRecycle)
+	public void DeleteItems(IExecutionContext context, bool fRecycle)
 	{
 		ValidateArgs();
 		ResetLog();

@@ -5,7 +5,7 @@ using BriraVik.Step.Flow;
 /// Copies, moves, deletes or recycles the files that match its patterns, through
 /// FileBatchOperator with the step's options; the operator's error fails the step.
 /// </summary>
-public class FileBatchStep : FlowStepBase
+public class FileBatchStep : TextMacroStep
 {
 	public enum Operation
 	{
@@ -66,7 +66,7 @@ public class FileBatchStep : FlowStepBase
 		get { return icon; }
 	}
 
-	public override StepOutcome Execute(IExecutionContext executionContext)
+	public override StepResult Execute(IExecutionContext executionContext)
 	{
 		FileBatchOperator files = new FileBatchOperator();
 		files.PathString = executionContext.Evaluate(PathString);
@@ -81,10 +81,10 @@ public class FileBatchStep : FlowStepBase
 			files.TransferItems(executionContext, Kind == Operation.Copy, executionContext.Evaluate(TargetFolder), CreateTarget);
 		else
 			files.DeleteItems(executionContext, Kind == Operation.Recycle);
-		return new StepOutcome();
+		return new StepResult();
 	}
 
-	public override StepEditControl CreateStepEditControl(StepArgs args)
+	public override IStepEditControl CreateStepEditControl(IVariableContainer args)
 	{
 		return new FileBatchEditControl(this, args);
 	}

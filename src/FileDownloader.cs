@@ -12,7 +12,7 @@ public class FileDownloader
 	private ProgressListener mHandler;
 	private IWebProxy mProxy;
 	private EventHandler mDownloadCompleted;
-	private StepExecutionContext mStep;
+	private IExecutionContext mStep;
 
 	public string DownloadedFilename
 	{
@@ -74,7 +74,7 @@ public class FileDownloader
 			handler(this, new AsyncCompletedEventArgs(error, false, null));
 	}
 
-	public StepExecutionContext ExecutionContext
+	public IExecutionContext ExecutionContext
 	{
 		get
 		{
@@ -82,7 +82,7 @@ public class FileDownloader
 		}
 	}
 
-	public FileDownloader(StepExecutionContext executionContext)
+	public FileDownloader(IExecutionContext executionContext)
 	{
 		this.mStep = executionContext;
 	}

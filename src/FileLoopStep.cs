@@ -7,7 +7,7 @@ using BriraVik.Exceptions.Base;
 using System.Drawing;
 using BriraVik.Step.Flow;
 
-public class FileLoopStep:FlowStepBase 
+public class FileLoopStep:TextMacroStep 
 {
 	/// <summary>
 	/// Per-run loop state: the list of matched full paths, fixed when the loop starts, and the
@@ -275,10 +275,10 @@ public class FileLoopStep:FlowStepBase
 	{
 		get { return stepIcon; }
 	}
-	public override StepOutcome Execute(IExecutionContext executionContext)
+	public override StepResult Execute(IExecutionContext executionContext)
 	{
-		StepOutcome result = new StepOutcome();
-		result.Action = StepOutcome.OutcomeStatus.Proceed;
+		StepResult result = new StepResult();
+		result.Action = StepResult.OutcomeStatus.Proceed;
 		try
 		{
 			LoopState state = GetLoopStateHolder(executionContext);
@@ -342,7 +342,7 @@ public class FileLoopStep:FlowStepBase
 				executionContext.LoopStateHolders[stateHolderKey].Dispose();
 				executionContext.LoopStateHolders.Remove(stateHolderKey);
 				// The run goes on past the step block, also when no file was found at all.
-				result.Action = StepOutcome.OutcomeStatus.JumpIfTrue;
+				result.Action = StepResult.OutcomeStatus.JumpIfTrue;
 				if (ShowStatus) 
 				{
 					executionContext.UpdateStatusOnMainWindow("", -1, true); 
@@ -352,7 +352,7 @@ public class FileLoopStep:FlowStepBase
 			{
 				// Redo is also returned when a file was found but it was the last one in the list.
 				// The next run then finds the list used up and ends the loop.
-				result.Action = StepOutcome.OutcomeStatus.Redo;
+				result.Action = StepResult.OutcomeStatus.Redo;
 			}
 		}
 		catch (Exception ex) 
@@ -375,7 +375,7 @@ public class FileLoopStep:FlowStepBase
 				}
 			}
 			catch { } 
-			result.Action = StepOutcome.OutcomeStatus.JumpIfTrue;
+			result.Action = StepResult.OutcomeStatus.JumpIfTrue;
 			result.SetException(ex); 
 		}
 		return result;
@@ -493,7 +493,7 @@ public class FileLoopStep:FlowStepBase
 		return state;
 	}
 
-	public override StepEditControl CreateStepEditControl(StepArgs args)
+	public override IStepEditControl CreateStepEditControl(IVariableContainer args)
 	{
 		return new FilterOptionsControl(this,args);
 	}

@@ -49,12 +49,12 @@ public class FileStep : TextMacroStep
         get { return "Cuts the text into items at the separator, or into lines when no separator is given, and can store the number of items and one item (counted from 1)."; }
     }
 
-    public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
+    public override IStepEditControl CreateStepEditControl(IVariableContainer args)
     {
         return new FileStepEditor(this, args);
     }
 
-    public override ExecutionResult Execute(ExecutionContext executionContext)
+    public override StepResult Execute(IExecutionContext executionContext)
     {
         return VariableSteps.Run(delegate
         {

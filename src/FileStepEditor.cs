@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-public partial class FileStepEditor : UserControl, IStepEditor
+public partial class FileStepEditor : UserControl, IStepEditControl
 {
     private readonly FileStep step;
     private IContainer components;
@@ -17,7 +17,7 @@ public partial class FileStepEditor : UserControl, IStepEditor
     private CheckBox firstFlagBox;
     private CheckBox secondFlagBox;
 
-    public FileStepEditor(FileStep step, IVariableContext args)
+    public FileStepEditor(FileStep step, IVariableContainer args)
     {
         InitializeComponent();
 
@@ -37,7 +37,7 @@ public partial class FileStepEditor : UserControl, IStepEditor
         }
     }
 
-    #region IStepEditor Members
+    #region IStepEditControl Members
 
     public UserControl UserControl
     {

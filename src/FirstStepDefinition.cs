@@ -46,7 +46,7 @@ public class FirstStepDefinition : WindowStep
         return operation == 6 ? new[] { "Left:", "Top:" } : operation == 7 ? new[] { "Width:", "Height:" } : new string[0];
     }
 
-    public override ExecutionResult Execute(ExecutionContext executionContext)
+    public override StepResult Execute(IExecutionContext executionContext)
     {
         IntPtr window = FindWindow(executionContext);
         switch (operation)
@@ -85,6 +85,6 @@ public class FirstStepDefinition : WindowStep
                 }
                 break;
         }
-        return new ExecutionResult();
+        return new StepResult();
     }
 }

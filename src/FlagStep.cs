@@ -90,12 +90,12 @@ public class FlagStep : MacroStep
         get { return "Shows a window with Description as its prompt and puts the typed answer into the variable Name. Enabled starts the answer with the variable's current value, Visible shows the typed text (off hides it, as for a password) and Optional accepts an empty answer. Cancelling the window fails the step."; }
     }
 
-    public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
+    public override IStepEditControl CreateStepEditControl(IVariableContainer args)
     {
         return new VariableStepEditor(this, args);
     }
 
-    public override ExecutionResult Execute(ExecutionContext executionContext)
+    public override StepResult Execute(IExecutionContext executionContext)
     {
         return VariableSteps.Run(delegate
         {

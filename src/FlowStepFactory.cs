@@ -19,7 +19,7 @@ public class FlowStepFactory : IStepFactoryAssembly
 		foreach (int id in new int[] { 4001, 4004, 4011, 4013, 4106, 4107, 4109 })
 		{
 			IStep step = CreateStep(id);
-			steps.AddLast(new LaunchItem(id, step.Title, CategoryName, step.Icon));
+			steps.AddLast(new StepListEntry(id, step.Title, CategoryName, step.Icon));
 		}
 	}
 

@@ -16,7 +16,7 @@ public class GeneralStepFactory : IStepFactoryAssembly
     {
         categories.AddLast(new StepCategory(CategoryName, StepIcons.LoadThirdIcon()));
         IStep step = CreateStep(1001);
-        steps.AddLast(new LaunchItem(step.UniqueId, step.Title, CategoryName, step.Icon));
+        steps.AddLast(new StepListEntry(step.UniqueId, step.Title, CategoryName, step.Icon));
     }
 
     public IStep CreateStep(int id)

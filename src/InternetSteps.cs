@@ -11,7 +11,7 @@ public class InternetSteps : IStepFactoryAssembly
 {
 	private const string CategoryName = "Internet";
 
-	private LinkedList<StepDefinition> availableSteps = new LinkedList<StepDefinition>();
+	private LinkedList<IStepInfo> availableSteps = new LinkedList<IStepInfo>();
 
 	private readonly LinkedList<IStepCategory> categories = new LinkedList<IStepCategory>();
 
@@ -20,7 +20,7 @@ public class InternetSteps : IStepFactoryAssembly
 		categories.AddLast(new StepCategory(CategoryName, getFromURLIcon));
 		foreach (int id in new int[] { 15001, 15002 })
 		{
-			availableSteps.AddLast(new LaunchItem(id, CreateStep(id).Title, CategoryName, getFromURLIcon));
+			availableSteps.AddLast(new StepListEntry(id, CreateStep(id).Title, CategoryName, getFromURLIcon));
 		}
 	}
 
@@ -37,7 +37,7 @@ public class InternetSteps : IStepFactoryAssembly
 		}
 	}
 
-	public LinkedList<StepDefinition> AvailableSteps()
+	public LinkedList<IStepInfo> AvailableSteps()
 	{
 		return availableSteps;
 	}

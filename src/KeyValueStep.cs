@@ -63,12 +63,12 @@ public class KeyValueStep : MacroStep
         get { return "Sets the variable named by Key to Value. Variable references in Value are replaced with their current values first."; }
     }
 
-    public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
+    public override IStepEditControl CreateStepEditControl(IVariableContainer args)
     {
         return new VariableStepEditor(this, args);
     }
 
-    public override ExecutionResult Execute(ExecutionContext executionContext)
+    public override StepResult Execute(IExecutionContext executionContext)
     {
         return VariableSteps.Run(delegate
         {

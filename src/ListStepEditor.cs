@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-public partial class ListStepEditor : UserControl, IStepEditor
+public partial class ListStepEditor : UserControl, IStepEditControl
 {
     private readonly ListStep step;
     private IContainer components;
@@ -13,7 +13,7 @@ public partial class ListStepEditor : UserControl, IStepEditor
     private ComboBox modeBox;
     private ErrorProvider errorProvider;
 
-    public ListStepEditor(ListStep step, IVariableContext args)
+    public ListStepEditor(ListStep step, IVariableContainer args)
     {
         InitializeComponent();
 
@@ -33,7 +33,7 @@ public partial class ListStepEditor : UserControl, IStepEditor
         }
     }
 
-    #region IStepEditor Members
+    #region IStepEditControl Members
 
     public UserControl UserControl
     {

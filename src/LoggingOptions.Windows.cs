@@ -10,7 +10,7 @@ public partial class LoggingOptions
     private IntPtr currentWindow;
     private string currentTitle;
     private string currentClass;
-    private readonly MacroEngine macroEngine;
+    private readonly IMacroEngine macroEngine;
     private readonly LinkedList<WindowTrigger> windowTriggers;
     private readonly LinkedList<ControlTrigger> controlTriggers;
 
@@ -25,7 +25,7 @@ public partial class LoggingOptions
     public void AddNewMacroTriggers(IMacro macroObject)
     {
         IMacroTriggers triggers = macroObject.GetCloneOfTriggers();
-        MacroUri uri = new ResourceLocation(macroObject.Repository, macroObject.Folder, macroObject.Name);
+        IMacroUri uri = new ResourceLocation(macroObject.Repository, macroObject.Folder, macroObject.Name);
         if (triggers.RunOnWindowAppears)
         {
             windowTriggers.AddLast(new WindowTrigger(uri, macroEngine, triggers.WindowAppear_TitleEnabled, triggers.WindowAppear_Title,
@@ -57,26 +57,26 @@ public partial class LoggingOptions
     {
         private readonly List<WindowEntry> entries;
         private readonly List<IntPtr> firedHandles;
-        public readonly MacroUri identity;
+        public readonly IMacroUri identity;
         private readonly bool titleEnabled;
         private readonly string windowTitle;
         private readonly bool classEnabled;
         private readonly string windowClass;
         private readonly bool triggerOnce;
-        private readonly MacroEngine macroEngine;
+        private readonly IMacroEngine macroEngine;
     }
 
     private partial class ControlTrigger
     {
         private readonly List<IntPtr> matchedHandles;
         private readonly List<IntPtr> firedHandles;
-        public readonly MacroUri identity;
+        public readonly IMacroUri identity;
         private readonly bool titleEnabled;
         private readonly string windowTitle;
         private readonly bool classEnabled;
         private readonly string windowClass;
         private readonly bool triggerOnce;
-        private readonly MacroEngine macroEngine;
+        private readonly IMacroEngine macroEngine;
     }
 }
 

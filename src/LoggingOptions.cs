@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using BriraVik.Exceptions.Base;
 using BriraVik.Exceptions.Execution;
 
-public partial class LoggingOptions : MacroSchedulerBase, IDisposable {
+public partial class LoggingOptions : IMacroTriggerManager, IDisposable {
 	/// <summary>
 	/// Gets the hook identifier.
 	/// </summary>
@@ -21,7 +21,7 @@ public partial class LoggingOptions : MacroSchedulerBase, IDisposable {
 	/// <summary>
 	/// Initializes a new instance of the <see cref="LoggingOptions"/> class.
 	/// </summary>
-	public LoggingOptions(MacroEngine macroEngine) {
+	public LoggingOptions(IMacroEngine macroEngine) {
 		// Starting from IntPtr.Zero ensures that the first real window can never pass the repeat
 		// check in CheckNewWindow.
 		currentWindow = IntPtr.Zero;
@@ -72,14 +72,14 @@ public partial class LoggingOptions : MacroSchedulerBase, IDisposable {
 		}
 	}
 
-	public void UpdateMacroTriggers(IMacro macroObject, MacroUri previousMacroUri) {
+	public void UpdateMacroTriggers(IMacro macroObject, IMacroUri previousMacroUri) {
 		// Triggers are removed under the previous URI before the new ones are added, so an
 		// unchanged URI ends up replaced rather than duplicated.
 		DeleteMacroTriggers(previousMacroUri);
 		AddNewMacroTriggers(macroObject);
 	}
 
-	public void DeleteMacroTriggers(MacroUri uri) {
+	public void DeleteMacroTriggers(IMacroUri uri) {
 		LinkedList<WindowTrigger> removeStart = new LinkedList<WindowTrigger>();
 		foreach (WindowTrigger startData in windowTriggers) {
 			if (startData.identity.IsEqualUri(uri)) {
@@ -199,7 +199,7 @@ public partial class LoggingOptions : MacroSchedulerBase, IDisposable {
     }
 
     private partial class WindowTrigger {
-		public WindowTrigger(MacroUri uri, MacroEngine macroEngine, Boolean titleEnabled, String windowTitle, Boolean classEnabled, String windowClass, Boolean triggerOnlyOnce) {
+		public WindowTrigger(IMacroUri uri, IMacroEngine macroEngine, Boolean titleEnabled, String windowTitle, Boolean classEnabled, String windowClass, Boolean triggerOnlyOnce) {
             entries = new List<WindowEntry>();
             firedHandles = new List<IntPtr>();
 
@@ -321,7 +321,7 @@ public partial class LoggingOptions : MacroSchedulerBase, IDisposable {
 	}
 
 	private partial class ControlTrigger {
-		public ControlTrigger(MacroUri uri, MacroEngine macroEngine, Boolean titleEnabled, String windowTitle, Boolean classEnabled, String windowClass, Boolean triggerOnlyOnce) {
+		public ControlTrigger(IMacroUri uri, IMacroEngine macroEngine, Boolean titleEnabled, String windowTitle, Boolean classEnabled, String windowClass, Boolean triggerOnlyOnce) {
 			matchedHandles = new List<IntPtr>();
 			firedHandles = new List<IntPtr>();
 

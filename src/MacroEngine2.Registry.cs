@@ -6,7 +6,7 @@ using BriraVik.Macro;
 /// <summary>
 /// Receives the engine's macro added, deleted and renamed messages.
 /// </summary>
-public delegate void MacroEventHandler(MacroEvent macroEvent);
+public delegate void MacroEventHandler(MacroMessageEventArgs macroEvent);
 
 /// <summary>
 /// The engine's state: the macros of the connected repositories, the step factory, the main
@@ -17,17 +17,17 @@ public partial class MacroEngine2
     private MacroEventHandler _addNewMacroEventSubscribers;
     private MacroEventHandler _deleteMacroEventSubscribers;
     private MacroEventHandler _renameMacroEventSubscribers;
-    private readonly MainAppThread _mainAppThread;
+    private readonly IMainThread _mainAppThread;
     private readonly MacroTriggerManager _keyTriggerRegistry;
     private readonly LoggingOptions _interProcessMessageProcessor;
     private readonly MacroTriggerScheduler _hotKeyTriggerRegistry;
     private readonly MacroRegistry _macroRegistry;
-    private readonly MacroStepFactory _stepFactory;
+    private readonly IStepFactory _stepFactory;
     private readonly List<MacroRepository> _allConnectedRepos;
     private MacroRepository _writeRepository;
     private uint _allOpenReposCookie;
 
-    public MacroEngine2(MainAppThread mainAppThread)
+    public MacroEngine2(IMainThread mainAppThread)
     {
         _mainAppThread = mainAppThread;
         _macroRegistry = new MacroRegistry();
@@ -67,7 +67,7 @@ public partial class MacroEngine2
     private void AddRepositoryTriggers(MacroRepository rep)
     {
         rep.InitializeRepository();
-        foreach (MacroEntry entry in rep.EnumerateMacroNames())
+        foreach (StringPair entry in rep.EnumerateMacroNames())
         {
             Macro2 macro = new Macro2(this, rep, entry.First, entry.Second);
             try

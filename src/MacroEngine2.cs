@@ -48,7 +48,7 @@ using BriraVik.Common;
 
 
 
-  public partial class MacroEngine2 : MacroEngine
+  public partial class MacroEngine2 : IMacroEngine
 
   {
 
@@ -138,13 +138,13 @@ using BriraVik.Common;
 
     #region CriticalSection
 
-    //'MainAppThread' is the equivalent UiThread.
+    //'IMainThread' is the equivalent UiThread.
 
     //This property gives access to MainAppThread
 
-    //that enables the MacroEngine to send message to it.
+    //that enables the IMacroEngine to send message to it.
 
-    public MainAppThread MainAppThread
+    public IMainThread MainAppThread
     {
 
       get
@@ -246,7 +246,7 @@ using BriraVik.Common;
 
 
 
-    //Stops all trigger listeners of the MacroEngine.
+    //Stops all trigger listeners of the IMacroEngine.
 
     private void ShutdownMacroEngine()
 
@@ -439,7 +439,7 @@ using BriraVik.Common;
 
       {
 
-        MacroEvent mre = new MacroEvent(MacroEvent.MessageType.ADD_NEW_MACRO, -1, macro.Folder, macro.Name);
+        MacroMessageEventArgs mre = new MacroMessageEventArgs(MacroMessageEventArgs.MessageType.ADD_NEW_MACRO, -1, macro.Folder, macro.Name);
 
         _addNewMacroEventSubscribers(mre);
 
@@ -490,7 +490,7 @@ using BriraVik.Common;
 
       {
 
-        MacroEvent mde = new MacroEvent(MacroEvent.MessageType.DELETE_MACRO, -1, folder, name);
+        MacroMessageEventArgs mde = new MacroMessageEventArgs(MacroMessageEventArgs.MessageType.DELETE_MACRO, -1, folder, name);
 
         _deleteMacroEventSubscribers(mde);
 
@@ -532,7 +532,7 @@ using BriraVik.Common;
 
       string previousMacroName = macro.Name;
 
-      MacroUri previousMacroUri = new ResourceLocation(macro.Repository,macro.Folder,macro.Name);
+      IMacroUri previousMacroUri = new ResourceLocation(macro.Repository,macro.Folder,macro.Name);
 
 
       //Check if the new name is already taken.
@@ -555,7 +555,7 @@ using BriraVik.Common;
       //Notify macro rename to all subscribers.
       if (_renameMacroEventSubscribers != null)
       {
-        MacroEvent rme = new MacroEvent(MacroEvent.MessageType.RENAME_MACRO, -1, macro.Folder, macro.Name);
+        MacroMessageEventArgs rme = new MacroMessageEventArgs(MacroMessageEventArgs.MessageType.RENAME_MACRO, -1, macro.Folder, macro.Name);
         // A rename never changes the folder, so the old folder is the current one.
         rme.OldFolder = macro.Folder;
         rme.OldName   = previousMacroName;
@@ -575,7 +575,7 @@ using BriraVik.Common;
 
     #region MainOperation
 
-    public MacroStepFactory StepFactory
+    public IStepFactory StepFactory
     {
       get
       {
@@ -647,7 +647,7 @@ using BriraVik.Common;
 
     #region TriggerOperations
 
-    public void UpdateMacroTriggers(IMacro macroObject, MacroUri previousMacroUri)
+    public void UpdateMacroTriggers(IMacro macroObject, IMacroUri previousMacroUri)
     {
       _keyTriggerRegistry.UpdateMacroTriggers(macroObject, previousMacroUri);
       _interProcessMessageProcessor.UpdateMacroTriggers(macroObject, previousMacroUri);
@@ -740,7 +740,7 @@ using BriraVik.Common;
     /// Executes a macro with zero (0) command line arguments.
     /// </summary>
     /// <param name="macroUri"></param>
-    public void ExecuteMacro(MacroUri macroUri)
+    public void ExecuteMacro(IMacroUri macroUri)
     {
       Macro2 macro = GetMacro(macroUri.Repository, macroUri.Folder, macroUri.Name);
       macro.Execute();
@@ -752,7 +752,7 @@ using BriraVik.Common;
     /// </summary>
     /// <param name="macroUri"></param>
     /// <param name="args">Macro Arguments</param>
-    public void ExecuteMacro(MacroUri macroUri, MacroArguments args)
+    public void ExecuteMacro(IMacroUri macroUri, IKeyboardState args)
     {
       Macro2 macro = GetMacro(macroUri.Repository, macroUri.Folder, macroUri.Name);
       macro.Execute(args);

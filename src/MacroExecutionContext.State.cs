@@ -10,12 +10,12 @@ public partial class MacroExecutionContext
 {
     private readonly object _syncObjExecutingThreadId;
     private int _executingThreadId;
-    private readonly MacroUri _macroUri;
+    private readonly IMacroUri _macroUri;
     private readonly string _repositoryRootUrl;
     private readonly string _macroFolder;
     private readonly string _macroName;
     private readonly int _totalStepCount;
-    private readonly MainAppThread _mainAppThread;
+    private readonly IMainThread _mainAppThread;
     private readonly Dictionary<string, string> _initialVariables;
     private readonly Stack<string> _childMacroStack;
     private readonly Dictionary<string, IDisposable> _loopStateHolders;

@@ -36,7 +36,7 @@ using BriraVik.Common;
 
   /// </summary>
 
-  public partial class MacroExecutionContext : ExecutionContextBase, IDisposable
+  public partial class MacroExecutionContext : IExecutionContext, IDisposable
 
   {
 
@@ -44,7 +44,7 @@ using BriraVik.Common;
 
     //Constructor.
 
-    public MacroExecutionContext(MacroUri macroUri, string repositoryRootUrl, string macroFolder, string macroName, int totalStepCount, MainAppThread mainAppThread, ILoggingOptions loggingOptions )
+    public MacroExecutionContext(IMacroUri macroUri, string repositoryRootUrl, string macroFolder, string macroName, int totalStepCount, IMainThread mainAppThread, ILoggingOptions loggingOptions )
 
     {
 
@@ -302,7 +302,7 @@ using BriraVik.Common;
 
 
 
-    public MacroUri MacroUri
+    public IMacroUri MacroUri
 
     {
 
@@ -366,7 +366,7 @@ using BriraVik.Common;
 
 
 
-    public MainAppThread MainAppThread
+    public IMainThread MainAppThread
 
     {
 
@@ -412,7 +412,7 @@ using BriraVik.Common;
 
       {
 
-        MacroEvent msg = new MacroEvent(MacroEvent.MessageType.UPDATE_MACRO_EXECUTION_STATUS,ExecutingThreadId);
+        MacroMessageEventArgs msg = new MacroMessageEventArgs(MacroMessageEventArgs.MessageType.UPDATE_MACRO_EXECUTION_STATUS,ExecutingThreadId);
 
         msg.StatusText = info;
 

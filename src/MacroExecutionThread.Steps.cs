@@ -14,7 +14,7 @@ internal partial class MacroExecutionThread
     /// </summary>
     private readonly Stack<int> loopHeads = new Stack<int>();
 
-    public MacroExecutionThread(ExecutionContextBase context, List<IStep> macroSteps, MacroArguments arguments, DebugHandler debugHandler, bool isDebugMode)
+    public MacroExecutionThread(IExecutionContext context, List<IStep> macroSteps, IKeyboardState arguments, IMacroDebugger debugHandler, bool isDebugMode)
     {
         this.context = context;
         this.macroSteps = macroSteps;
@@ -61,7 +61,7 @@ internal partial class MacroExecutionThread
                 {
                     suspendPending = true;
                 }
-                debugHandler.OnDebugEvent(new DebugEvent(DebugEvent.DebugEventType.BreakpointReached, this, index));
+                debugHandler.OnDebugEvent(new DebugEventArgs(DebugEventArgs.DebugEventType.BreakpointReached, this, index));
                 EvaluateSuspendFlag();
                 if (IsStopPending)
                 {
@@ -116,7 +116,7 @@ internal partial class MacroExecutionThread
             index = NextIndex(steps, index, ResultIndex(steps, index, result.ResultCode));
             if (debugEventsEnabled && !IsUnboundFromDebugger)
             {
-                debugHandler.OnDebugEvent(new DebugEvent(DebugEvent.DebugEventType.StepExecuted, this, index));
+                debugHandler.OnDebugEvent(new DebugEventArgs(DebugEventArgs.DebugEventType.StepExecuted, this, index));
             }
         }
         if (reportProgress)
@@ -140,25 +140,25 @@ internal partial class MacroExecutionThread
     /// loop when the step was looping. JumpIfTrue skips the block. JumpToBackward goes back to the
     /// innermost looping step.
     /// </summary>
-    private int ResultIndex(List<IStep> steps, int index, StepStatus status)
+    private int ResultIndex(List<IStep> steps, int index, StepResult.OutcomeStatus status)
     {
         bool looping = loopHeads.Count > 0 && loopHeads.Peek() == index;
         switch (status)
         {
-            case StepStatus.Redo:
-            case StepStatus.DoNotJump:
+            case StepResult.OutcomeStatus.Redo:
+            case StepResult.OutcomeStatus.DoNotJump:
                 if (!looping)
                 {
                     loopHeads.Push(index);
                 }
                 return index + 1;
-            case StepStatus.JumpIfTrue:
+            case StepResult.OutcomeStatus.JumpIfTrue:
                 if (looping)
                 {
                     loopHeads.Pop();
                 }
                 return BlockEnd(steps, index);
-            case StepStatus.JumpToBackward:
+            case StepResult.OutcomeStatus.JumpToBackward:
                 return loopHeads.Count > 0 ? loopHeads.Peek() : index + 1;
             default:
                 if (looping)

@@ -7,19 +7,19 @@ using BriraVik.Exceptions.Base;
 
 internal partial class MacroExecutionThread : IMacroThread {
     // 親クラス(MacroClass)
-    private readonly ExecutionContextBase context;
+    private readonly IExecutionContext context;
 
     // 本インスタンスを走らせるスレッド
     private readonly System.Threading.Thread thread;
 
     // マクロに渡す、あるいはマクロから受け取るマジックキー
-    private readonly MacroArguments arguments;
+    private readonly IKeyboardState arguments;
 
     // このスレッドがデバッグ起動になっているかどうか
     private readonly bool isDebugMode;
 
     // デバッガ(MacroBox)のイベントを受け取るデリゲート
-    private DebugHandler debugHandler;
+    private IMacroDebugger debugHandler;
 
     // デバッガ(MacroBox)のイベントを利用可能にしているかどうか
     private bool debugEventsEnabled;
@@ -580,7 +580,7 @@ internal partial class MacroExecutionThread : IMacroThread {
             // The debugger gets one final event, then the handler is dropped so no further events
             // reach it.
             if (debugEventsEnabled) {
-                DebugEvent tdDebugEvent = new DebugEvent(DebugEvent.DebugEventType.ExecutionThreadEnded, this, 0);
+                DebugEventArgs tdDebugEvent = new DebugEventArgs(DebugEventArgs.DebugEventType.ExecutionThreadEnded, this, 0);
                 debugHandler.OnDebugEvent(tdDebugEvent);
 
                 debugEventsEnabled = false;

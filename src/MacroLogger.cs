@@ -10,7 +10,7 @@ public class MacroLogger : ILogger
     private readonly string logFilePath;
     private StreamWriter writer;
 
-    public MacroLogger(MacroUri macroUri)
+    public MacroLogger(IMacroUri macroUri)
     {
         string folder = Path.Combine(Path.Combine(AppDataPaths.AppDataFolder, "Logs"), macroUri.Folder);
         logFilePath = Path.Combine(folder, macroUri.Name + ".log");

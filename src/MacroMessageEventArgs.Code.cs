@@ -11,7 +11,7 @@ public partial class MacroMessageEventArgs
   #endregion // Types
 
   #region Fields
-  private readonly MessageCode code;
+  private readonly MessageType code;
   private string oldFolder = "";
   private string oldName = "";
   #endregion // Fields

@@ -28,7 +28,7 @@ public partial class MacroMessageEventArgs : EventArgs
   /// Use this form when the message concerns no particular macro; folder and name keep their
   /// initial values.
   /// </summary>
-  public MacroMessageEventArgs( MessageCode code,
+  public MacroMessageEventArgs( MessageType code,
     int executingThreadId)
   {
     this.code = code;
@@ -39,7 +39,7 @@ public partial class MacroMessageEventArgs : EventArgs
   /// Folder and name are fixed once set, because only the status, detail, error and output texts
   /// have setters.
   /// </summary>
-  public MacroMessageEventArgs( MessageCode code,
+  public MacroMessageEventArgs( MessageType code,
     int executingThreadId,
     string macroFolder,
     string macroName)
@@ -52,7 +52,7 @@ public partial class MacroMessageEventArgs : EventArgs
   #endregion // Constructors
 
   #region Properties
-  public MessageCode Code
+  public MessageType Code
   {
     get{ return code; }
   }

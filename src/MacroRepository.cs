@@ -91,12 +91,12 @@ public class MacroRepository : AbstractRepository
     /// Stellt eine Liste aller im Repository enthaltenen Makro-Namen bereit
     /// </summary>
     /// <returns>Eine Aufzählung mit allen Makro-Elementen im Repository</returns>
-    public override LinkedList<MacroEntry> EnumerateMacroNames()
+    public override LinkedList<StringPair> EnumerateMacroNames()
     {
         // Entries come out depth-first, with the macros of a folder listed before those of its
         // subfolders.
-        LinkedList<MacroEntry> result = 
-            new LinkedList<MacroEntry>();
+        LinkedList<StringPair> result = 
+            new LinkedList<StringPair>();
         EnumerateMacroNamesHelper(result, "");
         return result;
     }
@@ -105,7 +105,7 @@ public class MacroRepository : AbstractRepository
     /// Diese rekurisve Hilfsmethode sorgt dafür, dass sämtliche Makro-Dateien
     /// im Repository aufgezählt werden
     /// </summary>
-    private void EnumerateMacroNamesHelper(LinkedList<MacroEntry> result, 
+    private void EnumerateMacroNamesHelper(LinkedList<StringPair> result, 
         string curFolder)
     {
 
@@ -125,7 +125,7 @@ public class MacroRepository : AbstractRepository
         {
             // Strips the ".macro" extension, which is "macro".Length plus one for the dot, six
             // characters in all: "Report.macro" (12 chars) becomes "Report".
-            result.AddLast(new MacroEntry(curFolder,
+            result.AddLast(new StringPair(curFolder,
                 curMacroFile.Name.Substring(0, curMacroFile.Name.Length
                 - "macro".Length - 1)));
         }

@@ -26,9 +26,9 @@ public abstract class MacroStep : IStep
 
     public abstract Icon Icon { get; }
 
-    public abstract IStepEditControl CreateStepEditControl(IStepEditArgs args);
+    public abstract IStepEditControl CreateStepEditControl(IVariableContainer args);
 
-    public abstract ExecutionResult Execute(ExecutionContext executionContext);
+    public abstract StepResult Execute(IExecutionContext executionContext);
 
     /// <summary>
     /// Abstract base class must implement Clone fully, not leaving that to interface class

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 /// </summary>
 public partial class MacroTriggerManager
 {
-    private readonly MacroEngine _macroEngine;
+    private readonly IMacroEngine _macroEngine;
     private readonly Dictionary<Keys, LinkedList<HotkeyTrigger>> _keyboardRegistry;
     private readonly LinkedList<MagicKeysTrigger> _systemWideMagicStrings;
     private readonly KeyboardHook _globalKeyHook;
@@ -17,7 +17,7 @@ public partial class MacroTriggerManager
     public void AddNewMacroTriggers(IMacro macroObject)
     {
         IMacroTriggers triggers = macroObject.GetCloneOfTriggers();
-        MacroUri uri = new ResourceLocation(macroObject.Repository, macroObject.Folder, macroObject.Name);
+        IMacroUri uri = new ResourceLocation(macroObject.Repository, macroObject.Folder, macroObject.Name);
         if (triggers.RunOnHotkey)
         {
             LinkedList<HotkeyTrigger> combinations;
@@ -69,7 +69,7 @@ public partial class MacroTriggerManager
         }
     }
 
-    private void RunTriggeredMacro(MacroUri uri, MacroArguments args)
+    private void RunTriggeredMacro(IMacroUri uri, IKeyboardState args)
     {
         try
         {

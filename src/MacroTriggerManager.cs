@@ -12,15 +12,15 @@ using System.Text;
 
 
 
-  public partial class MacroTriggerManager : MacroSchedulerBase
+  public partial class MacroTriggerManager : IMacroTriggerManager
 
   {
 
     private class HotkeyTrigger
 
     {
-      //This field actually contains MacroUri.
-      public readonly MacroUri TriggerMacroUri;
+      //This field actually contains IMacroUri.
+      public readonly IMacroUri TriggerMacroUri;
 
       public readonly Keys CombinedKey;
 
@@ -33,11 +33,11 @@ using System.Text;
       public readonly bool WinKeyPressed;
 
 
-      public HotkeyTrigger(MacroUri macroUri, Keys key, bool ctrl, bool alt, bool shift, bool winKey)
+      public HotkeyTrigger(IMacroUri macroUri, Keys key, bool ctrl, bool alt, bool shift, bool winKey)
 
       {
 
-        // The trigger keeps its own MacroUri built from the parts, so later changes to the
+        // The trigger keeps its own IMacroUri built from the parts, so later changes to the
         // caller's instance do not alter what this trigger matches.
         TriggerMacroUri = new ResourceLocation(macroUri.Repository, macroUri.Folder, macroUri.Name);
 
@@ -119,15 +119,15 @@ using System.Text;
 
     {
 
-      //This field actually contains MacroUri.
+      //This field actually contains IMacroUri.
 
-      public readonly MacroUri TriggerMacroUri;
+      public readonly IMacroUri TriggerMacroUri;
 
       public readonly string   MagicString;
       public readonly bool     DeleteMagicStringTextFromBoundWindow;
 
 
-      public MagicKeysTrigger(MacroUri macroUri, string magicKeys, bool deleteText)
+      public MagicKeysTrigger(IMacroUri macroUri, string magicKeys, bool deleteText)
 
       {
 
@@ -148,7 +148,7 @@ using System.Text;
     }
 
 
-    public MacroTriggerManager(MacroEngine macroEngine)
+    public MacroTriggerManager(IMacroEngine macroEngine)
 
     : base()
 
@@ -218,7 +218,7 @@ using System.Text;
     }
 
 
-    public void UpdateMacroTriggers(IMacro macroObject, MacroUri previousMacroUri)
+    public void UpdateMacroTriggers(IMacro macroObject, IMacroUri previousMacroUri)
 
     {
 
@@ -231,7 +231,7 @@ using System.Text;
     }
 
 
-    public void DeleteMacroTriggers(MacroUri uri)
+    public void DeleteMacroTriggers(IMacroUri uri)
 
     {
 

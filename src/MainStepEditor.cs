@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-public partial class MainStepEditor : UserControl, IStepEditor
+public partial class MainStepEditor : UserControl, IStepEditControl
 {
     private IContainer components;
     private CheckBox storeResultBox;
@@ -34,7 +34,7 @@ public partial class MainStepEditor : UserControl, IStepEditor
     /// Loads the step into the controls before the variable lists are filled, so the saved texts
     /// are set on boxes whose drop-down items are still empty.
     /// </summary>
-    public MainStepEditor(StepBase step, IVariableContext args)
+    public MainStepEditor(StepBase step, IVariableContainer args)
     {
         InitializeComponent();
 
@@ -57,7 +57,7 @@ public partial class MainStepEditor : UserControl, IStepEditor
         }
     }
 
-    #region IStepEditor Members
+    #region IStepEditControl Members
 
     public UserControl UserControl
     {

@@ -46,12 +46,12 @@ public class PathStep : TextMacroStep
         get { return "Replaces the searched text in the text with the replacement (empty removes it), all of them or at most the given number, and stores the new text."; }
     }
 
-    public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
+    public override IStepEditControl CreateStepEditControl(IVariableContainer args)
     {
         return new PathStepEditor(this, args);
     }
 
-    public override ExecutionResult Execute(ExecutionContext executionContext)
+    public override StepResult Execute(IExecutionContext executionContext)
     {
         return VariableSteps.Run(delegate
         {

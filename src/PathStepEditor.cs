@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-public partial class PathStepEditor : UserControl, IStepEditor
+public partial class PathStepEditor : UserControl, IStepEditControl
 {
     private IContainer components;
     private Label label1;
@@ -26,7 +26,7 @@ public partial class PathStepEditor : UserControl, IStepEditor
         base.Dispose(disposing);
     }
 
-    public PathStepEditor(PathStep step, IVariableContext args)
+    public PathStepEditor(PathStep step, IVariableContainer args)
     {
         InitializeComponent();
 
@@ -43,7 +43,7 @@ public partial class PathStepEditor : UserControl, IStepEditor
         }
     }
 
-    #region IStepEditor Members
+    #region IStepEditControl Members
 
     public UserControl UserControl
     {

@@ -99,12 +99,12 @@ public class PatternStep : MacroStep
         get { return "Shows a window with Replacement as its prompt and the choices in Source in a list, and puts the chosen one into the variable Pattern. Multiline takes one choice per line (otherwise the choices are separated by commas), Trimmed removes the white space around each choice, and the choice equal to the variable's current value is selected first, compared with or without case as Case sensitive says. Cancelling the window fails the step."; }
     }
 
-    public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
+    public override IStepEditControl CreateStepEditControl(IVariableContainer args)
     {
         return new VariableStepEditor(this, args);
     }
 
-    public override ExecutionResult Execute(ExecutionContext executionContext)
+    public override StepResult Execute(IExecutionContext executionContext)
     {
         return VariableSteps.Run(delegate
         {

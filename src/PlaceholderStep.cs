@@ -6,7 +6,7 @@ using BriraVik.Step.Flow;
 /// <summary>
 /// A marker step with no behaviour of its own, kept with the other flow steps.
 /// </summary>
-public class PlaceholderStep:FlowStepBase
+public class PlaceholderStep:TextMacroStep
 {
 
 	static Icon icon = StepIcons.Icon06;
@@ -42,13 +42,13 @@ public class PlaceholderStep:FlowStepBase
 	/// <summary>
 	/// Returns no outcome at all, so the step takes no action when run.
 	/// </summary>
-	public override StepOutcome Execute(IExecutionContext executionContext)
+	public override StepResult Execute(IExecutionContext executionContext)
 	{
 		// Any caller must handle a null outcome from this step.
 		return null;
 	}
 
-	public override StepEditControl CreateStepEditControl(StepArgs args)
+	public override IStepEditControl CreateStepEditControl(IVariableContainer args)
 	{
 		return new DefaultStepEditControl(this, args);
 	}

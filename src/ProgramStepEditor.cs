@@ -6,10 +6,10 @@ using System.IO;
 using System.Windows.Forms;
 using BriraVik.Step;
 
-public partial class ProgramStepEditor : UserControl, IStepEditor
+public partial class ProgramStepEditor : UserControl, IStepEditControl
 {
     private System.ComponentModel.IContainer components;
-    private PathTextBox tbCode;
+    private InputTextBox tbCode;
     private System.Windows.Forms.Label label1;
     private System.Windows.Forms.ErrorProvider errorProvider;
     private System.Windows.Forms.ComboBox cbVarname;
@@ -23,7 +23,7 @@ public partial class ProgramStepEditor : UserControl, IStepEditor
     // Contructor
     //
 
-    public ProgramStepEditor(RunProgramStep step, VariableSet args)
+    public ProgramStepEditor(RunProgramStep step, IVariableContainer args)
     {
         InitializeComponent( );
         
@@ -51,7 +51,7 @@ public partial class ProgramStepEditor : UserControl, IStepEditor
     
 
     //
-    // Implementation of IStepEditor.Step
+    // Implementation of IStepEditControl.Step
     //
     public IStep Step
     {
@@ -63,7 +63,7 @@ public partial class ProgramStepEditor : UserControl, IStepEditor
     
 
     //
-    // Implementation of IStepEditor.ValidateContents( )
+    // Implementation of IStepEditControl.ValidateContents( )
     //
     public bool ValidateContents( )
     {
@@ -106,7 +106,7 @@ public partial class ProgramStepEditor : UserControl, IStepEditor
     
 
     //
-    // Implementation of IStepEditor.GetStepTemplateClone( ): the current control values written
+    // Implementation of IStepEditControl.GetStepTemplateClone( ): the current control values written
     // into a copy, leaving the edited step as it is
     //
     public IStep GetStepTemplateClone( )
@@ -118,7 +118,7 @@ public partial class ProgramStepEditor : UserControl, IStepEditor
 
 
     //
-    // Implementation of IStepEditor.ApplyChanges( )
+    // Implementation of IStepEditControl.ApplyChanges( )
     //
     public bool ApplyChanges( )
     {
@@ -136,7 +136,7 @@ public partial class ProgramStepEditor : UserControl, IStepEditor
 
 
     //
-    // Implementation of IStepEditor.UpdateContents( )
+    // Implementation of IStepEditControl.UpdateContents( )
     //
     public void UpdateContents( )
     {
@@ -219,7 +219,7 @@ public partial class ProgramStepEditor : UserControl, IStepEditor
         this.cbVarname = new System.Windows.Forms.ComboBox( );
         this.cbAddPath = new System.Windows.Forms.CheckBox( );
         this.openEditorButton = new System.Windows.Forms.Button( );
-        this.tbCode = new PathTextBox( );
+        this.tbCode = new InputTextBox( );
         this.toolTip = new System.Windows.Forms.ToolTip(this.components);
         ((System.ComponentModel.ISupportInitialize)(this.errorProvider)).BeginInit( );
         this.SuspendLayout( );

@@ -5,7 +5,7 @@ using IronPython.Hosting;
 
 using BriraVik.Step;
 
-public partial class PythonExpressionEditor : UserControl, IStepEditor
+public partial class PythonExpressionEditor : UserControl, IStepEditControl
 {
     private System.ComponentModel.IContainer components;
     private System.Windows.Forms.Label label1;
@@ -16,7 +16,7 @@ public partial class PythonExpressionEditor : UserControl, IStepEditor
     private System.Windows.Forms.Button button2;
 
     // reference to the macro's context
-    private readonly VariableSet macroDescription;
+    private readonly IVariableContainer macroDescription;
 
     private readonly EvaluateStep step;
     
@@ -32,7 +32,7 @@ public partial class PythonExpressionEditor : UserControl, IStepEditor
         base.Dispose(disposing);
     }
 
-    public PythonExpressionEditor(EvaluateStep step, VariableSet args)
+    public PythonExpressionEditor(EvaluateStep step, IVariableContainer args)
     {
         InitializeComponent( );
 
@@ -105,7 +105,7 @@ public partial class PythonExpressionEditor : UserControl, IStepEditor
     }
 
     //
-    // Implementation of IStepEditor.GetStepTemplateClone( ): the current control values written
+    // Implementation of IStepEditControl.GetStepTemplateClone( ): the current control values written
     // into a copy, leaving the edited step as it is
     //
     public IStep GetStepTemplateClone( )
@@ -117,7 +117,7 @@ public partial class PythonExpressionEditor : UserControl, IStepEditor
 
 
     //
-    // Implementation of IStepEditor.ApplyChanges( )
+    // Implementation of IStepEditControl.ApplyChanges( )
     // 
     public bool ApplyChanges( )
     {

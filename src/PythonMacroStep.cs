@@ -15,7 +15,7 @@ public abstract class PythonMacroStep : TextMacroStep
     /// printed (without the last line break) goes into the variable varname. A Python error fails
     /// the step with Python's message.
     /// </summary>
-    protected static ExecutionResult Run(ExecutionContext executionContext, bool saveResult, string varname, Action<PythonEngine> body)
+    protected static StepResult Run(IExecutionContext executionContext, bool saveResult, string varname, Action<PythonEngine> body)
     {
         return VariableSteps.Run(delegate
         {
@@ -33,7 +33,7 @@ public abstract class PythonMacroStep : TextMacroStep
     /// Sets the variable (its name as typed or picked from the editor's list), defining it first
     /// when the macro has none of that name, as a script's own assignments do.
     /// </summary>
-    protected static void Store(ExecutionContext executionContext, string varname, string value)
+    protected static void Store(IExecutionContext executionContext, string varname, string value)
     {
         string name = PythonSyntaxChecker.WithoutMarkers(varname.Trim());
         if (!executionContext.PythonEngine.Globals.ContainsKey(name))

@@ -39,12 +39,12 @@ public class PythonScriptStep : PythonMacroStep
         get { return "Runs the Python script. The macro's variables are the script's global names: it reads them and sets them (new names become variables). What the script prints can be stored in a variable. A Python error fails the step with Python's message."; }
     }
 
-    public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
+    public override IStepEditControl CreateStepEditControl(IVariableContainer args)
     {
         return new PythonStepEditor(this, args);
     }
 
-    public override ExecutionResult Execute(ExecutionContext executionContext)
+    public override StepResult Execute(IExecutionContext executionContext)
     {
         return Run(executionContext, SaveResult, Varname, engine => engine.Execute(Source));
     }

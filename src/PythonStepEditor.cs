@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Wilco.Windows.SyntaxHighlighting;
 using BriraVik.Step;
 
-public partial class PythonStepEditor : UserControl, IStepEditor
+public partial class PythonStepEditor : UserControl, IStepEditControl
 {
     private System.ComponentModel.IContainer components;
     private System.Windows.Forms.Label label1;
@@ -135,7 +135,7 @@ public partial class PythonStepEditor : UserControl, IStepEditor
     // Contructor
     //
 
-    public PythonStepEditor(PythonScriptStep step, VariableSet args)
+    public PythonStepEditor(PythonScriptStep step, IVariableContainer args)
     {
         InitializeComponent( );
         // Created after InitializeComponent but configured only in the Load handler, once the text
@@ -161,7 +161,7 @@ public partial class PythonStepEditor : UserControl, IStepEditor
     
 
     //
-    // Implementation of IStepEditor.Step
+    // Implementation of IStepEditControl.Step
     //
     public IStep Step
     {
@@ -173,7 +173,7 @@ public partial class PythonStepEditor : UserControl, IStepEditor
 
 
     //
-    // Implementation of IStepEditor.ValidateContents( )
+    // Implementation of IStepEditControl.ValidateContents( )
     //
     public bool ValidateContents( )
     {
@@ -211,7 +211,7 @@ public partial class PythonStepEditor : UserControl, IStepEditor
     
 
     //
-    // Implementation of IStepEditor.GetStepTemplateClone( ): the current control values written
+    // Implementation of IStepEditControl.GetStepTemplateClone( ): the current control values written
     // into a copy, leaving the edited step as it is
     //
     public IStep GetStepTemplateClone( )
@@ -223,7 +223,7 @@ public partial class PythonStepEditor : UserControl, IStepEditor
 
 
     //
-    // Implementation of IStepEditor.ApplyChanges( )
+    // Implementation of IStepEditControl.ApplyChanges( )
     //
     public bool ApplyChanges( )
     {
@@ -240,7 +240,7 @@ public partial class PythonStepEditor : UserControl, IStepEditor
 
 
     //
-    // Implementation of IStepEditor.UpdateContents( )
+    // Implementation of IStepEditControl.UpdateContents( )
     //
     public void UpdateContents( )
     {

@@ -21,7 +21,7 @@ public class PythonStepFactory : IStepFactoryAssembly
         for (int id = 9001; id <= 9003; id++)
         {
             IStep step = CreateStep(id);
-            steps.AddLast(new LaunchItem(id, step.Title, CategoryName, step.Icon));
+            steps.AddLast(new StepListEntry(id, step.Title, CategoryName, step.Icon));
         }
     }
 

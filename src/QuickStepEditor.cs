@@ -7,8 +7,8 @@ using BriraVik.MacroBuilder;
 
 public partial class TemplateStepDialog : Form
 {
-    private PaneState programTree;
-    private PaneState subProgramTree;
+    private IStepTemplateStore programTree;
+    private IStepTemplateStore subProgramTree;
     private IContainer components;
     private Button okButton;
     private Button cancelButton;
@@ -31,7 +31,7 @@ public partial class TemplateStepDialog : Form
     /// Edits the step in its own editor, which is offered the macro's variables; the template menu
     /// saves into programTree (local) and subProgramTree (global). The caller positions the dialog.
     /// </summary>
-    public TemplateStepDialog(IStep step, Dictionary<string, string> variables, PaneState programTree, PaneState subProgramTree)
+    public TemplateStepDialog(IStep step, Dictionary<string, string> variables, IStepTemplateStore programTree, IStepTemplateStore subProgramTree)
     {
         this.InitializeComponent();
         this.programTree = programTree;

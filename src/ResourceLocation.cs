@@ -1,12 +1,12 @@
 using System;
 
-public class ResourceLocation : LocationBase
+public class ResourceLocation : IMacroUri
 {
-    readonly SourceRepository m_repository;
+    readonly IMacroRepository m_repository;
     readonly string m_folder;
     readonly string m_name;
 
-    public SourceRepository Repository
+    public IMacroRepository Repository
     {
         get { return m_repository; }
     }
@@ -22,7 +22,7 @@ public class ResourceLocation : LocationBase
     }
 
 
-    public ResourceLocation(SourceRepository repository,
+    public ResourceLocation(IMacroRepository repository,
                        string folder, 
                        string name)
     {
@@ -35,7 +35,7 @@ public class ResourceLocation : LocationBase
     /// Name and folder match ignoring case under the current culture; the repository must match by
     /// the != operator. A null argument throws.
     /// </summary>
-    public bool IsEqualUri(LocationBase uri)
+    public bool IsEqualUri(IMacroUri uri)
     {
         if (!Name.Equals(uri.Name, StringComparison.
                                    CurrentCultureIgnoreCase))

@@ -51,12 +51,12 @@ public class ResultStep : MacroStep
         get { return "Reads the values of the macro's variables from the file at Path, one name=value line per variable, as the step that saves variables to a file writes them. Lines for variables the macro does not define are skipped."; }
     }
 
-    public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
+    public override IStepEditControl CreateStepEditControl(IVariableContainer args)
     {
         return new VariableStepEditor(this, args);
     }
 
-    public override ExecutionResult Execute(ExecutionContext executionContext)
+    public override StepResult Execute(IExecutionContext executionContext)
     {
         return VariableSteps.Run(delegate
         {

@@ -42,12 +42,12 @@ public class RunProgramStep : PythonMacroStep
         get { return "Runs the Python file. The macro's variables are its global names: it reads them and sets them. The file's folder can be put on the module search path, so that it imports the modules beside it. What it prints can be stored in a variable."; }
     }
 
-    public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
+    public override IStepEditControl CreateStepEditControl(IVariableContainer args)
     {
         return new ProgramStepEditor(this, args);
     }
 
-    public override ExecutionResult Execute(ExecutionContext executionContext)
+    public override StepResult Execute(IExecutionContext executionContext)
     {
         return Run(executionContext, SaveResult, Varname, engine =>
         {

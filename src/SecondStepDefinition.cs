@@ -48,7 +48,7 @@ public class SecondStepDefinition : WindowStep
         return "Store its title in:";
     }
 
-    public override ExecutionResult Execute(ExecutionContext executionContext)
+    public override StepResult Execute(IExecutionContext executionContext)
     {
         DateTime end = DateTime.Now.AddSeconds(TextSteps.Number(executionContext, value));
         IntPtr window = IntPtr.Zero;
@@ -68,6 +68,6 @@ public class SecondStepDefinition : WindowStep
             }
         }
         Store(executionContext, WindowSteps.Text(window));
-        return new ExecutionResult();
+        return new StepResult();
     }
 }

@@ -7,7 +7,7 @@ using BriraVik.Step.Flow;
 /// <summary>
 /// Despite its name, this step only returns a backward jump and sets no status.
 /// </summary>
-public class SetStatusStep:FlowStepBase
+public class SetStatusStep:TextMacroStep
 {
 
 	static Icon icon = StepIcons.Icon05;
@@ -44,14 +44,14 @@ public class SetStatusStep:FlowStepBase
 	/// Always asks the runner to jump backward. The target is chosen by the runner, not by this
 	/// step, and no variables or state are touched.
 	/// </summary>
-	public override StepOutcome Execute(IExecutionContext executionContext)
+	public override StepResult Execute(IExecutionContext executionContext)
 	{
-		StepOutcome result = new StepOutcome();
-		result.Action = StepOutcome.OutcomeStatus.JumpToBackward;
+		StepResult result = new StepResult();
+		result.Action = StepResult.OutcomeStatus.JumpToBackward;
 		return result;
 	}
 
-	public override StepEditControl CreateStepEditControl(StepArgs args)
+	public override IStepEditControl CreateStepEditControl(IVariableContainer args)
 	{
 		return new DefaultStepEditControl(this, args);
 	}

@@ -34,14 +34,14 @@ public partial class SourceStep
   /// Both values are evaluated and read as numbers in the invariant culture; one that is no
   /// number fails the step.
   /// </summary>
-  public override StepOutcome Execute(IExecutionContext executionContext)
+  public override StepResult Execute(IExecutionContext executionContext)
   {
     double first = double.Parse(executionContext.Evaluate(this.caption).Trim(), CultureInfo.InvariantCulture);
     double second = double.Parse(executionContext.Evaluate(this.subtitle).Trim(), CultureInfo.InvariantCulture);
     int order = first.CompareTo(second);
     bool[] holds = { order == 0, order != 0, order < 0, order <= 0, order > 0, order >= 0 };
-    StepOutcome result = new StepOutcome();
-    result.Action = holds[(int)this.editorKind] != this.isEnabled ? StepOutcome.OutcomeStatus.Proceed : StepOutcome.OutcomeStatus.JumpIfTrue;
+    StepResult result = new StepResult();
+    result.Action = holds[(int)this.editorKind] != this.isEnabled ? StepResult.OutcomeStatus.Proceed : StepResult.OutcomeStatus.JumpIfTrue;
     return result;
   }
 }

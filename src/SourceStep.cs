@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Runtime.CompilerServices;
 
-public partial class SourceStep : FlowStepBase
+public partial class SourceStep : TextMacroStep
 {
   [SaveInApply]
   private string caption;
@@ -103,7 +103,7 @@ public partial class SourceStep : FlowStepBase
   /// Each call builds a new edit control bound to this instance, so edits made in it act on this
   /// step's own settings.
   /// </summary>
-  public override StepEditControl CreateStepEditControl(StepArgs args)
+  public override IStepEditControl CreateStepEditControl(IVariableContainer args)
   {
     return new SourceEditControl(this, args);
   }

@@ -55,12 +55,12 @@ public class StepBase : TextMacroStep
         get { return "Finds the matches of the regular expression in the text. It can store the number of matches, the text of one match (counted from 1) and one group (a number or a name) of one match. A match or group that is not there gives an empty text."; }
     }
 
-    public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
+    public override IStepEditControl CreateStepEditControl(IVariableContainer args)
     {
         return new MainStepEditor(this, args);
     }
 
-    public override ExecutionResult Execute(ExecutionContext executionContext)
+    public override StepResult Execute(IExecutionContext executionContext)
     {
         return VariableSteps.Run(delegate
         {

@@ -6,7 +6,7 @@ using BriraVik.Step.Window;
 /// <summary>
 /// Provides the window steps and their categories.
 /// </summary>
-public class StepCatalog : StepCatalogBase
+public class StepCatalog : IStepFactoryAssembly
 {
 	#region Fields
 

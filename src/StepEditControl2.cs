@@ -10,7 +10,7 @@ public partial class StepEditControl2 : UserControl, IStepEditControl
 	/// variable pickers are filled afterwards, so a saved name typed into a combo box stays as its
 	/// Text even when it is no longer among the defined variables.
 	/// </summary>
-	public StepEditControl2(ConfigurableStep step, IStepContext args)
+	public StepEditControl2(ConfigurableStep step, IVariableContainer args)
 	{
 		InitializeComponent();
 		InitializeSize();

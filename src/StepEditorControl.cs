@@ -6,7 +6,7 @@ public class StepEditorControl : UserControl, IStepEditControl
 {
   private DefaultStep step = null;
 
-  public StepEditorControl( DefaultStep step, IStepContext args )
+  public StepEditorControl( DefaultStep step, IVariableContainer args )
   {
     InitializeComponent();
     this.step = step;

@@ -83,12 +83,12 @@ public class VariableValueStep : MacroStep, IVariableStep
         get { return "Divides the number in Variable by Amount. Whole numbers are used unless floating point is chosen."; }
     }
 
-    public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
+    public override IStepEditControl CreateStepEditControl(IVariableContainer args)
     {
         return new VariableStepEditor(this, args);
     }
 
-    public override ExecutionResult Execute(ExecutionContext executionContext)
+    public override StepResult Execute(IExecutionContext executionContext)
     {
         return VariableSteps.Apply(executionContext, this, (a, b) => a / b, (a, b) => a / b);
     }
@@ -183,12 +183,12 @@ public class VariableCounterStep : MacroStep, IVariableStep
         get { return "Multiplies the number in Variable by Amount. Whole numbers are used unless floating point is chosen."; }
     }
 
-    public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
+    public override IStepEditControl CreateStepEditControl(IVariableContainer args)
     {
         return new VariableStepEditor(this, args);
     }
 
-    public override ExecutionResult Execute(ExecutionContext executionContext)
+    public override StepResult Execute(IExecutionContext executionContext)
     {
         return VariableSteps.Apply(executionContext, this, (a, b) => a * b, (a, b) => a * b);
     }
@@ -280,12 +280,12 @@ public class VariableFlagStep : MacroStep, IVariableStep
         get { return "Adds Amount to the number in Variable. Whole numbers are used unless floating point is chosen."; }
     }
 
-    public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
+    public override IStepEditControl CreateStepEditControl(IVariableContainer args)
     {
         return new VariableStepEditor(this, args);
     }
 
-    public override ExecutionResult Execute(ExecutionContext executionContext)
+    public override StepResult Execute(IExecutionContext executionContext)
     {
         return VariableSteps.Apply(executionContext, this, (a, b) => a + b, (a, b) => a + b);
     }
@@ -378,12 +378,12 @@ public class VariableLoopStep : MacroStep, IVariableStep
         get { return "Subtracts Amount from the number in Variable. Whole numbers are used unless floating point is chosen."; }
     }
 
-    public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
+    public override IStepEditControl CreateStepEditControl(IVariableContainer args)
     {
         return new VariableStepEditor(this, args);
     }
 
-    public override ExecutionResult Execute(ExecutionContext executionContext)
+    public override StepResult Execute(IExecutionContext executionContext)
     {
         return VariableSteps.Apply(executionContext, this, (a, b) => a - b, (a, b) => a - b);
     }

@@ -42,14 +42,14 @@ public class StepModel : TextMacroStep
         get { return icon; }
     }
 
-    public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
+    public override IStepEditControl CreateStepEditControl(IVariableContainer args)
     {
         return new GeneralStepEditorControl(this, args);
     }
 
-    public override ExecutionResult Execute(ExecutionContext executionContext)
+    public override StepResult Execute(IExecutionContext executionContext)
     {
         executionContext.LogEssentialInfo(executionContext.Evaluate(comment));
-        return new ExecutionResult();
+        return new StepResult();
     }
 }

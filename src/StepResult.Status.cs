@@ -15,6 +15,6 @@ public partial class StepResult
   #endregion // Types
 
   #region Fields
-  private StepStatus resultCode = StepStatus.Proceed;
+  private OutcomeStatus resultCode = OutcomeStatus.Proceed;
   #endregion // Fields
 }

@@ -25,7 +25,7 @@ public partial class StepResult
   #endregion // Constructors
   
   #region Properties
-  public StepStatus ResultCode
+  public OutcomeStatus ResultCode
   {
     get{ return resultCode; }
     set{ resultCode = value; }
@@ -54,13 +54,13 @@ public partial class StepResult
   /// <summary>
   /// The flow steps' names for ResultCode and Error.
   /// </summary>
-  public StepStatus Action
+  public OutcomeStatus Action
   {
     get{ return resultCode; }
     set{ resultCode = value; }
   }
 
-  public void SetJumpCommand( StepStatus status)
+  public void SetJumpCommand( OutcomeStatus status)
   {
     resultCode = status;
   }

@@ -32,14 +32,14 @@ public partial class TargetStep
     }
   }
 
-  public override StepOutcome Execute(IExecutionContext executionContext)
+  public override StepResult Execute(IExecutionContext executionContext)
   {
     string text = executionContext.Evaluate(this.name ?? "");
     string part = executionContext.Evaluate(this.subtitle ?? "");
     StringComparison comparison = this.active ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
     bool[] holds = { string.Equals(text, part, comparison), text.IndexOf(part, comparison) >= 0, text.StartsWith(part, comparison), text.EndsWith(part, comparison) };
-    StepOutcome result = new StepOutcome();
-    result.Action = holds[(int)this.variant] != this.visible ? StepOutcome.OutcomeStatus.Proceed : StepOutcome.OutcomeStatus.JumpIfTrue;
+    StepResult result = new StepResult();
+    result.Action = holds[(int)this.variant] != this.visible ? StepResult.OutcomeStatus.Proceed : StepResult.OutcomeStatus.JumpIfTrue;
     return result;
   }
 }

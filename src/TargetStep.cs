@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Runtime.CompilerServices;
 
-public partial class TargetStep : FlowStepBase
+public partial class TargetStep : TextMacroStep
 {
   /// <summary>
   /// Fields start at their defaults: null texts, false flags and the zero value of TargetVariant.
@@ -133,7 +133,7 @@ public partial class TargetStep : FlowStepBase
   /// <summary>
   /// Each call builds a new edit control tied to this instance.
   /// </summary>
-  public override StepEditControl CreateStepEditControl(StepArgs args)
+  public override IStepEditControl CreateStepEditControl(IVariableContainer args)
   {
     return new TargetEditControl(this, args);
   }

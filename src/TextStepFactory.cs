@@ -11,7 +11,7 @@ public class TextStepFactory : IStepFactoryAssembly
 {
     private const string CategoryName = "Text";
 
-    private readonly LinkedList<StepDescriptor> availableSteps = new LinkedList<StepDescriptor>();
+    private readonly LinkedList<IStepInfo> availableSteps = new LinkedList<IStepInfo>();
 
     private readonly LinkedList<IStepCategory> categories = new LinkedList<IStepCategory>();
 
@@ -22,7 +22,7 @@ public class TextStepFactory : IStepFactoryAssembly
         {
             IStep step = CreateStep(id);
             string title = id > 10100 ? ListStep.ModeNames[((ListStep)step).Mode] : step.Title;
-            availableSteps.AddLast(new LaunchItem(id, title, CategoryName, step.Icon));
+            availableSteps.AddLast(new StepListEntry(id, title, CategoryName, step.Icon));
         }
     }
 
@@ -78,7 +78,7 @@ public class TextStepFactory : IStepFactoryAssembly
     /// <summary>
     /// Returns the stored list itself, so callers that change it also change this factory's list.
     /// </summary>
-    public LinkedList<StepDescriptor> AvailableSteps()
+    public LinkedList<IStepInfo> AvailableSteps()
     {
         return this.availableSteps;
     }

@@ -76,7 +76,7 @@ internal static class TextSteps
     /// <summary>
     /// The whole number a setting holds once its variable references are evaluated.
     /// </summary>
-    internal static int Number(ExecutionContext executionContext, string setting)
+    internal static int Number(IExecutionContext executionContext, string setting)
     {
         return int.Parse(executionContext.Evaluate(setting).Trim(), CultureInfo.InvariantCulture);
     }

@@ -39,11 +39,11 @@ public class ThirdStepDefinition : WindowStep
         get { return true; }
     }
 
-    public override ExecutionResult Execute(ExecutionContext executionContext)
+    public override StepResult Execute(IExecutionContext executionContext)
     {
         string title = executionContext.Evaluate(windowTitle);
         string windowClass = executionContext.Evaluate(this.windowClass);
         Store(executionContext, WindowSteps.TopWindows().Any(window => WindowSteps.Matches(window, useTitle, title, useClass, windowClass)));
-        return new ExecutionResult();
+        return new StepResult();
     }
 }

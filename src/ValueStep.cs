@@ -46,12 +46,12 @@ public class ValueStep : TextMacroStep
         get { return "Replaces the matches of the regular expression in the text with the replacement (empty removes them; $1 stands for group 1), all of them or at most the given number, and stores the new text."; }
     }
 
-    public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
+    public override IStepEditControl CreateStepEditControl(IVariableContainer args)
     {
         return new ValueStepEditor(this, args);
     }
 
-    public override ExecutionResult Execute(ExecutionContext executionContext)
+    public override StepResult Execute(IExecutionContext executionContext)
     {
         return VariableSteps.Run(delegate
         {

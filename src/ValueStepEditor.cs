@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-public partial class ValueStepEditor : UserControl, IStepEditor
+public partial class ValueStepEditor : UserControl, IStepEditControl
 {
     private IContainer components;
     private Label label1;
@@ -16,7 +16,7 @@ public partial class ValueStepEditor : UserControl, IStepEditor
     private CheckBox useExtraBox;
     private Label label5;
 
-    public ValueStepEditor(ValueStep step, IVariableContext args)
+    public ValueStepEditor(ValueStep step, IVariableContainer args)
     {
         InitializeComponent();
 
@@ -35,7 +35,7 @@ public partial class ValueStepEditor : UserControl, IStepEditor
         }
     }
 
-    #region IStepEditor Members
+    #region IStepEditControl Members
 
     public UserControl UserControl
     {

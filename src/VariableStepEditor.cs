@@ -26,7 +26,7 @@ public class VariableStepEditor : UserControl, IStepEditControl
     private Control requiredBox;
     private string requiredMessage;
 
-    public VariableStepEditor(MacroStep step, IStepEditArgs args)
+    public VariableStepEditor(MacroStep step, IVariableContainer args)
     {
         InitializeComponent();
         this.step = step;

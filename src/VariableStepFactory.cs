@@ -18,7 +18,7 @@ public class VariableStepFactory : IStepFactoryAssembly
         for (int id = 11001; id <= 11009; id++)
         {
             IStep step = CreateStep(id);
-            steps.AddLast(new LaunchItem(id, step.Title, CategoryName, step.Icon));
+            steps.AddLast(new StepListEntry(id, step.Title, CategoryName, step.Icon));
         }
     }
 

@@ -13,9 +13,9 @@ internal static class VariableSteps
     /// Runs the step body. A failure is handed back in the result, where the step's failure action
     /// deals with it, so Execute never throws.
     /// </summary>
-    internal static ExecutionResult Run(Action body)
+    internal static StepResult Run(Action body)
     {
-        ExecutionResult result = new ExecutionResult();
+        StepResult result = new StepResult();
         try
         {
             body();
@@ -40,7 +40,7 @@ internal static class VariableSteps
     /// <summary>
     /// Writes one "name=value" line for each of the macro's variables.
     /// </summary>
-    internal static void SaveVariables(ExecutionContext executionContext, string path)
+    internal static void SaveVariables(IExecutionContext executionContext, string path)
     {
         using (StreamWriter writer = new StreamWriter(path))
         {
@@ -55,7 +55,7 @@ internal static class VariableSteps
     /// Reads "name=value" lines and sets each variable the macro defines; the name is trimmed, the
     /// value is kept as written, and other lines are skipped.
     /// </summary>
-    internal static void LoadVariables(ExecutionContext executionContext, string path)
+    internal static void LoadVariables(IExecutionContext executionContext, string path)
     {
         foreach (string line in File.ReadAllLines(path))
         {
@@ -73,7 +73,7 @@ internal static class VariableSteps
     /// or as floating point numbers when the step asks for them. Numbers are read and written in
     /// the invariant culture.
     /// </summary>
-    internal static ExecutionResult Apply(ExecutionContext executionContext, IVariableStep step,
+    internal static StepResult Apply(IExecutionContext executionContext, IVariableStep step,
         Func<long, long, long> wholeOperation, Func<double, double, double> floatingOperation)
     {
         return Run(delegate

@@ -12,7 +12,7 @@ using BriraVik.Exceptions;
 /// <summary>
 /// Loops through the running processes, storing details of each one in variables.
 /// </summary>
-public partial class WaitForProcessStep : FlowStepBase
+public partial class WaitForProcessStep : TextMacroStep
 {
 	#region Variables and Constructors
 
@@ -216,13 +216,13 @@ public partial class WaitForProcessStep : FlowStepBase
 	/// has been handled.
 	/// </summary>
 	/// <param name="executionContext">This is the context that the macro is currently in.</param>
-	/// <returns>Returns the result of the execution of this step, as a StepOutcome object.</returns>
-	public override StepOutcome Execute(IExecutionContext executionContext)
+	/// <returns>Returns the result of the execution of this step, as a StepResult object.</returns>
+	public override StepResult Execute(IExecutionContext executionContext)
 	{
-		StepOutcome returnInfo = new StepOutcome();
+		StepResult returnInfo = new StepResult();
 		// Default outcome is to jump, which ends the loop; only the branch that found a process
 		// switches to DoNotJump.
-		returnInfo.SetJumpCommand (StepOutcome.OutcomeStatus.JumpIfTrue);
+		returnInfo.SetJumpCommand (StepResult.OutcomeStatus.JumpIfTrue);
 		
 		try
 		{
@@ -288,7 +288,7 @@ public partial class WaitForProcessStep : FlowStepBase
 				executionContext.LoopStateHolders[stateKey].Dispose();
 				executionContext.LoopStateHolders.Remove(stateKey);
 			
-				returnInfo.SetJumpCommand (StepOutcome.OutcomeStatus.JumpIfTrue);
+				returnInfo.SetJumpCommand (StepResult.OutcomeStatus.JumpIfTrue);
 
 				//Set the status back to normal on the main window, if we need to.
 				if (ShowProgress)
@@ -301,7 +301,7 @@ public partial class WaitForProcessStep : FlowStepBase
 			else
 			{
 				//Loop again
-				returnInfo.SetJumpCommand (StepOutcome.OutcomeStatus.DoNotJump);
+				returnInfo.SetJumpCommand (StepResult.OutcomeStatus.DoNotJump);
 			}
 		}
 		catch (Exception exceptionInstance)
@@ -332,7 +332,7 @@ public partial class WaitForProcessStep : FlowStepBase
 
 			// Any exception ends the loop and reports the error through the outcome instead of
 			// throwing to the caller.
-			returnInfo.SetJumpCommand (StepOutcome.OutcomeStatus.JumpIfTrue);
+			returnInfo.SetJumpCommand (StepResult.OutcomeStatus.JumpIfTrue);
 			returnInfo.SetException (exceptionInstance);
 		}
 		
@@ -619,9 +619,9 @@ public partial class WaitForProcessStep : FlowStepBase
 	/// <summary>
 	/// This function returns a new instance of the ForEachProcessStepEditControl class.
 	/// </summary>
-	/// <param name="args">The arguments to pass to the edit control (as a <see cref="StepArgs"/>)</param>
+	/// <param name="args">The arguments to pass to the edit control (as a <see cref="IVariableContainer"/>)</param>
 	/// <returns>Returns an instance of the ForEachProcessStepEditControl class.</returns>
-	public override StepEditControl CreateStepEditControl (StepArgs args)
+	public override IStepEditControl CreateStepEditControl (IVariableContainer args)
 	{
 		return new ForEachProcessStepEditControl (this, args);
 	}

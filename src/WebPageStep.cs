@@ -77,12 +77,12 @@ public class WebPageStep : TextMacroStep
         get { return "Opens the web page in a new browser, or in the open browser showing a page with the given title, and waits until the page is ready (at most the given seconds). The page's HTML can be stored in a variable. An element of the page can be picked and kept with the step."; }
     }
 
-    public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
+    public override IStepEditControl CreateStepEditControl(IVariableContainer args)
     {
         return new WebPageStepEditor(this, args);
     }
 
-    public override ExecutionResult Execute(ExecutionContext executionContext)
+    public override StepResult Execute(IExecutionContext executionContext)
     {
         return VariableSteps.Run(delegate
         {

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 /// for the page's HTML, and the element picked on the page in the element picker (BrowserForm).
 /// The address is required, and the title when attaching.
 /// </summary>
-public class WebPageStepEditor : UserControl, IStepEditor
+public class WebPageStepEditor : UserControl, IStepEditControl
 {
     private readonly WebPageStep step;
     private readonly IContainer components = new Container();
@@ -22,7 +22,7 @@ public class WebPageStepEditor : UserControl, IStepEditor
     private readonly TextBox elementBox = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical };
     private string[] pickedValues;
 
-    public WebPageStepEditor(WebPageStep step, IStepEditArgs args)
+    public WebPageStepEditor(WebPageStep step, IVariableContainer args)
     {
         errorProvider = new ErrorProvider(components) { ContainerControl = this };
         TextSteps.Size(this, 8);

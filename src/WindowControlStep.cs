@@ -77,7 +77,7 @@ public class WindowControlStep : WindowStep
         }
     }
 
-    public override ExecutionResult Execute(ExecutionContext executionContext)
+    public override StepResult Execute(IExecutionContext executionContext)
     {
         IntPtr control = FindWindow(executionContext);
         if (UseControlText || UseControlClass)
@@ -162,7 +162,7 @@ public class WindowControlStep : WindowStep
                 Store(executionContext, control.ToInt64());
                 break;
         }
-        return new ExecutionResult();
+        return new StepResult();
     }
 
     /// <summary>

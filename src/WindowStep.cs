@@ -88,12 +88,12 @@ public abstract class WindowStep : TextMacroStep
         get { return (Operations == null ? Title : Operations[operation]) + ": " + WindowSteps.Describe(useTitle, windowTitle, useClass, windowClass, "window"); }
     }
 
-    public override IStepEditControl CreateStepEditControl(IStepEditArgs args)
+    public override IStepEditControl CreateStepEditControl(IVariableContainer args)
     {
         return new WindowStepEditor(this, args);
     }
 
-    protected IntPtr FindWindow(ExecutionContext executionContext)
+    protected IntPtr FindWindow(IExecutionContext executionContext)
     {
         return WindowSteps.FindWindow(executionContext, useTitle, windowTitle, useClass, windowClass);
     }
@@ -101,7 +101,7 @@ public abstract class WindowStep : TextMacroStep
     /// <summary>
     /// Stores the value in the step's variable when its box is ticked.
     /// </summary>
-    protected void Store(ExecutionContext executionContext, object read)
+    protected void Store(IExecutionContext executionContext, object read)
     {
         WindowSteps.Store(executionContext, useVariable || VariableRequired, variable, read);
     }
@@ -116,7 +116,7 @@ internal static class WindowSteps
     /// The first open window whose title and class match the ticked patterns; with none ticked,
     /// the foreground window. Fails when there is none.
     /// </summary>
-    internal static IntPtr FindWindow(ExecutionContext executionContext, bool useTitle, string title, bool useClass, string windowClass)
+    internal static IntPtr FindWindow(IExecutionContext executionContext, bool useTitle, string title, bool useClass, string windowClass)
     {
         if (!useTitle && !useClass)
         {
@@ -210,7 +210,7 @@ internal static class WindowSteps
         return bounds;
     }
 
-    internal static void Store(ExecutionContext executionContext, bool use, string variable, object read)
+    internal static void Store(IExecutionContext executionContext, bool use, string variable, object read)
     {
         if (use)
         {

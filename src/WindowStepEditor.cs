@@ -33,7 +33,7 @@ public class WindowStepEditor : UserControl, IStepEditControl
     private readonly CheckBox variableCheck = new CheckBox();
     private readonly ComboBox variableBox = new ComboBox();
 
-    public WindowStepEditor(WindowStep step, IStepEditArgs args)
+    public WindowStepEditor(WindowStep step, IVariableContainer args)
     {
         this.step = step;
         controlStep = step as WindowControlStep;

@@ -28,7 +28,7 @@ namespace BriraVik
         /// </summary>
         /// <param name="filename"></param>
         /// <param name="macroEngine">Required to translate steps from their IDs to actual objects</param>
-        public void LoadFromFile(string filename, MacroEngine macroEngine)
+        public void LoadFromFile(string filename, IMacroEngine macroEngine)
         {
             //Local data
             Stream stream = null;

@@ -46,7 +46,7 @@ public class FlowStepTests
         IStep step = flow.CreateStep(id);
         Assert.Contains(flow.AvailableSteps(), info => info.UniqueId == id && info.Category == "Flow");
         Assert.False(step.FunctionalitySupported);
-        FieldInfo[] settings = step.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => f.IsDefined(typeof(MarkerAttribute), false)).ToArray();
+        FieldInfo[] settings = step.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => f.IsDefined(typeof(SaveInApplyAttribute), false)).ToArray();
         foreach (FieldInfo setting in settings)
         {
             setting.SetValue(step, setting.FieldType == typeof(string) ? "a <b> " + setting.Name : setting.FieldType == typeof(bool) ? (object)true : Enum.ToObject(setting.FieldType, 1));

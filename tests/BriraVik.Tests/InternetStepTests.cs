@@ -140,7 +140,7 @@ public class InternetStepTests : IDisposable
         Assert.Equal("Internet", factory.AvailableCategories().Single().Category);
         Assert.Contains(id, factory.AvailableSteps().Select(info => info.UniqueId));
         IStep step = factory.CreateStep(id);
-        FieldInfo[] settings = step.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => f.IsDefined(typeof(MarkerAttribute), false)).ToArray();
+        FieldInfo[] settings = step.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => f.IsDefined(typeof(SaveInApplyAttribute), false)).ToArray();
         foreach (FieldInfo setting in settings)
         {
             setting.SetValue(step, setting.FieldType == typeof(string) ? "a <b> " + setting.Name : setting.FieldType == typeof(bool) ? !(bool)setting.GetValue(step) : (object)7);

@@ -25,7 +25,7 @@ public class PythonStepTests
 
     private static IEnumerable<FieldInfo> Settings(IStep step)
     {
-        return step.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => f.IsDefined(typeof(MarkerAttribute), false));
+        return step.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => f.IsDefined(typeof(SaveInApplyAttribute), false));
     }
 
     [Fact]

@@ -18,12 +18,12 @@ using Status = StepResult.OutcomeStatus;
 public class ProbeStep : MacroStep
 {
     public static int Ticks;
-    [Marker] public string Name = "p";
-    [Marker] public string Text = "";
-    [Marker] public Status Result;
-    [Marker] public int Repeat;
-    [Marker] public int Sleep;
-    [Marker] public bool Fail;
+    [SaveInApply] public string Name = "p";
+    [SaveInApply] public string Text = "";
+    [SaveInApply] public Status Result;
+    [SaveInApply] public int Repeat;
+    [SaveInApply] public int Sleep;
+    [SaveInApply] public bool Fail;
     private int runs;
 
     public override int UniqueId { get { return 99002; } }

@@ -19,7 +19,7 @@ public class StepDialogTests
 
     public class NoteStep : MacroStep
     {
-        [Marker]
+        [SaveInApply]
         public string Note = "";
 
         public override int UniqueId { get { return 77; } }

@@ -22,7 +22,7 @@ public class StepListTests
     class GatedFactory : IStepFactoryAssembly
     {
         public IStep CreateStep(int id) { return id == 99001 ? new WaitingStep() : id == 99002 ? new GatedStep() : null; }
-        public LinkedList<IStepInfo> AvailableSteps() { return new LinkedList<IStepInfo>(new IStepInfo[] { new LaunchItem(99001, "Wait", "Test steps", null), new LaunchItem(99002, "Gated", "Test steps", null) }); }
+        public LinkedList<IStepInfo> AvailableSteps() { return new LinkedList<IStepInfo>(new IStepInfo[] { new StepListEntry(99001, "Wait", "Test steps", null), new StepListEntry(99002, "Gated", "Test steps", null) }); }
         public LinkedList<IStepCategory> AvailableCategories() { return new LinkedList<IStepCategory>(new IStepCategory[] { new StepCategory("Test steps", null) }); }
     }
 

@@ -28,7 +28,7 @@ public class TextStepTests
 
     private static IEnumerable<FieldInfo> Settings(IStep step)
     {
-        return step.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => f.IsDefined(typeof(MarkerAttribute), false));
+        return step.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => f.IsDefined(typeof(SaveInApplyAttribute), false));
     }
 
     internal static IStepEditControl Editor(IStep step)

@@ -218,7 +218,7 @@ public class WindowStepTests
     public void EveryStepKeepsItsSettingsThroughItsEditorSaveLoadAndClone(int id)
     {
         IStep step = catalog.CreateStep(id);
-        List<FieldInfo> settings = step.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => f.IsDefined(typeof(MarkerAttribute), false)).ToList();
+        List<FieldInfo> settings = step.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => f.IsDefined(typeof(SaveInApplyAttribute), false)).ToList();
         foreach (FieldInfo setting in settings)
         {
             setting.SetValue(step, setting.FieldType == typeof(string) ? "a <b> " + setting.Name : setting.FieldType == typeof(bool) ? (object)true : 1);

@@ -7,14 +7,14 @@ namespace BriraVik.Macro
     {
         // The schedules of each macro, kept so that a macro's next runs can be worked out after
         // one of its entries has run or was missed. AddScheduleTriggers replaces a macro's list.
-        List<KeyValuePair<MacroUri, List<ISchedule>>> macroSchedules = new List<KeyValuePair<MacroUri, List<ISchedule>>>();
+        List<KeyValuePair<IMacroUri, List<ISchedule>>> macroSchedules = new List<KeyValuePair<IMacroUri, List<ISchedule>>>();
 
         private partial class TriggerEntry
         {
-            private readonly MacroUri macroUri;
+            private readonly IMacroUri macroUri;
             private DateTime runTime;
 
-            public TriggerEntry(MacroUri macroUri, DateTime runTime)
+            public TriggerEntry(IMacroUri macroUri, DateTime runTime)
             {
                 this.macroUri = macroUri;
                 this.runTime = runTime;
@@ -25,7 +25,7 @@ namespace BriraVik.Macro
         /// Called with syncRoot held. Keeps the macro's schedules and adds one entry per schedule
         /// at its next run time.
         /// </summary>
-        private void AddScheduleTriggers(List<ISchedule> schedules, MacroUri macroUri)
+        private void AddScheduleTriggers(List<ISchedule> schedules, IMacroUri macroUri)
         {
             int index = FindSchedules(macroUri);
 
@@ -34,7 +34,7 @@ namespace BriraVik.Macro
                 macroSchedules.RemoveAt(index);
             }
 
-            macroSchedules.Add(new KeyValuePair<MacroUri, List<ISchedule>>(macroUri, schedules));
+            macroSchedules.Add(new KeyValuePair<IMacroUri, List<ISchedule>>(macroUri, schedules));
 
             foreach (ISchedule schedule in schedules)
             {
@@ -67,7 +67,7 @@ namespace BriraVik.Macro
         /// lastRunTime. Puts each of the macro's schedules in the list at its next run, if that
         /// falls after the minute of lastRunTime and is not listed already.
         /// </summary>
-        private void ScheduleNext(MacroUri macroUri, DateTime lastRunTime)
+        private void ScheduleNext(IMacroUri macroUri, DateTime lastRunTime)
         {
             int index = FindSchedules(macroUri);
 
@@ -93,7 +93,7 @@ namespace BriraVik.Macro
         /// Inserts an entry unless the schedule has no run left (DateTime.MaxValue) or the macro
         /// already has an entry at that time, so two schedules that meet never run the macro twice.
         /// </summary>
-        private void AddEntry(MacroUri macroUri, DateTime runTime)
+        private void AddEntry(IMacroUri macroUri, DateTime runTime)
         {
             if (runTime == DateTime.MaxValue)
             {
@@ -111,7 +111,7 @@ namespace BriraVik.Macro
             InsertEntry(new TriggerEntry(macroUri, runTime));
         }
 
-        private int FindSchedules(MacroUri macroUri)
+        private int FindSchedules(IMacroUri macroUri)
         {
             for (int i = 0; i < macroSchedules.Count; i++)
             {

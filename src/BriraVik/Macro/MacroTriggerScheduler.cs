@@ -5,16 +5,16 @@ using System.Windows.Forms;
 
 namespace BriraVik.Macro
 {
-    partial class MacroTriggerScheduler : MacroSchedulerBase
+    partial class MacroTriggerScheduler : IMacroTriggerManager
     {
         LinkedList<TriggerEntry> entries;
         Thread checkerThread;
-        MacroEngine engine;
+        IMacroEngine engine;
         bool running = false;
         object syncRoot;
         private partial class TriggerEntry
         {
-            public MacroUri MacroUri { get { return macroUri; } }
+            public IMacroUri MacroUri { get { return macroUri; } }
             public DateTime RunTime
             {
                 get { return runTime; }
@@ -27,7 +27,7 @@ namespace BriraVik.Macro
             }
         }
 
-        public MacroTriggerScheduler(MacroEngine macroEngine)
+        public MacroTriggerScheduler(IMacroEngine macroEngine)
         {
             syncRoot = new Object();
             engine = macroEngine;
@@ -49,7 +49,7 @@ namespace BriraVik.Macro
         /// The delete and the add each take the lock separately, so a check can run between them
         /// and see none of this macro's triggers.
         /// </summary>
-        public void UpdateMacroTriggers(IMacro macroObject, MacroUri previousMacroUri)
+        public void UpdateMacroTriggers(IMacro macroObject, IMacroUri previousMacroUri)
         {
             DeleteMacroTriggers(previousMacroUri);
             AddNewMacroTriggers(macroObject);
@@ -57,7 +57,7 @@ namespace BriraVik.Macro
 
         public void AddNewMacroTriggers(IMacro macroObject)
         {
-            MacroUri macroUri;
+            IMacroUri macroUri;
 
             // The lock keeps the checker thread from scanning while triggers are being added.
             lock (syncRoot)
@@ -67,7 +67,7 @@ namespace BriraVik.Macro
             }
         }
 
-        public void DeleteMacroTriggers(MacroUri macroUri)
+        public void DeleteMacroTriggers(IMacroUri macroUri)
         {
             LinkedList<TriggerEntry> toRemove;
 

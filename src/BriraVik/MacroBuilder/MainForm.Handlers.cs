@@ -62,7 +62,7 @@ public partial class MainForm
             BeginInvoke(new Action<MacroMessageEventArgs>(SendMessageToMainThread), message);
             return;
         }
-        if (message.Code == MessageCode.UPDATE_MACRO_EXECUTION_STATUS)
+        if (message.Code == MacroMessageEventArgs.MessageType.UPDATE_MACRO_EXECUTION_STATUS)
         {
             // A level below 0 means no progress to show.
             toolStripLabel1.Text = message.Level < 0 ? message.StatusText : message.StatusText + " (" + message.Level + "%)";

@@ -175,7 +175,7 @@ public partial class MainForm
         ShowSelectedMacro();
     }
 
-    private void OnMacroListChanged(MacroEvent macroEvent)
+    private void OnMacroListChanged(MacroMessageEventArgs macroEvent)
     {
         if (InvokeRequired)
         {

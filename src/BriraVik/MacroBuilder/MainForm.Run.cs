@@ -175,12 +175,12 @@ public partial class MainForm : IMacroDebugger
             BeginInvoke(new Action<DebugEventArgs>(OnDebugEvent), args);
             return;
         }
-        if (args.Code == DebugEventCode.BreakpointReached)
+        if (args.Code == DebugEventArgs.DebugEventType.BreakpointReached)
         {
             toolStripLabel1.Text = "Paused before step " + (args.NextStepIndex + 1);
             ShowDebugVariables(args.MacroThread);
         }
-        else if (args.Code == DebugEventCode.ExecutionThreadEnded)
+        else if (args.Code == DebugEventArgs.DebugEventType.ExecutionThreadEnded)
         {
             toolStripLabel1.Text = "Debug run ended";
             debugThread = null;

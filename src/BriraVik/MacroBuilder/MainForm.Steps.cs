@@ -408,7 +408,7 @@ public partial class MainForm
     private IStep NewStep(int id)
     {
         IStep step = ((IMacroEngine)engine).StepFactory.CreateStep(id);
-        foreach (PaneState templates in new PaneState[] { primaryPane, secondaryPane })
+        foreach (IStepTemplateStore templates in new IStepTemplateStore[] { primaryPane, secondaryPane })
         {
             if (templates.ContainsTemplate(step.TemplateId))
             {

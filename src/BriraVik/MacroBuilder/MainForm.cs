@@ -9,7 +9,7 @@ using Microsoft.Win32;
 
 namespace BriraVik.MacroBuilder;
 
-public partial class MainForm : Form, IMainView
+public partial class MainForm : Form, IMainThread
 {
     /// <summary>
     /// Container for designer-created components that are not controls. It is the only thing this
@@ -741,13 +741,13 @@ public partial class MainForm : Form, IMainView
     /// State of the first of the two switchable work panes. Switching panes changes which of these
     /// two states is active, not the objects themselves.
     /// </summary>
-    private PaneState primaryPane;
+    private IStepTemplateStore primaryPane;
 
     /// <summary>
     /// State of the second work pane. It is kept alongside primaryPane so each pane's state
     /// survives while the other one is showing.
     /// </summary>
-    private PaneState secondaryPane;
+    private IStepTemplateStore secondaryPane;
 
     /// <summary>
     /// Releases the form's resources. Windows Forms calls this with disposing true from Dispose()

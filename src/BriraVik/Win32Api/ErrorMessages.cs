@@ -13,7 +13,7 @@ namespace BriraVik.Win32Api;
             // fixed text only when the caller asks for custom text.
             if (useCustomText & errorCode == 6)
             {
-                return LiteralDecoder.Decode("ᒬᓊᓗᓗᓘᓝᒉᓛᓎᓊᓍᒘᓠᓛᓒᓝᓎᒉᓏᓛᓘᓖᒘᓝᓘᒉᓏᓒᓕᓎᒉᓘᓛᒉᓍᓒᓜᓔᒗᒉᒶᓊᓔᓎᒉᓜᓞᓛᓎᒉᓝᓑᓊᓝᒉᓝᓑᓎᒉᓜᓙᓎᓌᓒᓏᓒᓎᓍᒉᓏᓒᓕᓎᓜᒉᓎᓡᓒᓜᓝᒗ");
+                return StringDecoder.Decode("ᒬᓊᓗᓗᓘᓝᒉᓛᓎᓊᓍᒘᓠᓛᓒᓝᓎᒉᓏᓛᓘᓖᒘᓝᓘᒉᓏᓒᓕᓎᒉᓘᓛᒉᓍᓒᓜᓔᒗᒉᒶᓊᓔᓎᒉᓜᓞᓛᓎᒉᓝᓑᓊᓝᒉᓝᓑᓎᒉᓜᓙᓎᓌᓒᓏᓒᓎᓍᒉᓏᓒᓕᓎᓜᒉᓎᓡᓒᓜᓝᒗ");
             }
             try
             {
@@ -30,13 +30,13 @@ namespace BriraVik.Win32Api;
                 }
                 else
                 {
-                    return LiteralDecoder.Decode("ᒪᓗᒉᓞᓗᓔᓗᓘᓠᓗᒉᓎᓛᓛᓘᓛᒉᓘᓌᓌᓞᓛᓛᓎᓍᒗᒉᒮᓛᓛᓘᓛᒉᓌᓘᓍᓎᒣᒉ") + errorCode.ToString();
+                    return StringDecoder.Decode("ᒪᓗᒉᓞᓗᓔᓗᓘᓠᓗᒉᓎᓛᓛᓘᓛᒉᓘᓌᓌᓞᓛᓛᓎᓍᒗᒉᒮᓛᓛᓘᓛᒉᓌᓘᓍᓎᒣᒉ") + errorCode.ToString();
                 }
             }
 
             catch 
             {
-                return LiteralDecoder.Decode("ᒪᓗᒉᓞᓗᓔᓗᓘᓠᓗᒉᓎᓛᓛᓘᓛᒉᓘᓌᓌᓞᓛᓛᓎᓍᒗᒉᒮᓛᓛᓘᓛᒉᓌᓘᓍᓎᒣᒉ") + errorCode.ToString();
+                return StringDecoder.Decode("ᒪᓗᒉᓞᓗᓔᓗᓘᓠᓗᒉᓎᓛᓛᓘᓛᒉᓘᓌᓌᓞᓛᓛᓎᓍᒗᒉᒮᓛᓛᓘᓛᒉᓌᓘᓍᓎᒣᒉ") + errorCode.ToString();
             }
         }
     }

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 /// Immutable item details; every value is fixed by the constructor and only exposed through
 /// getters.
 /// </summary>
-public class LaunchItem : ItemBase
+public class StepListEntry : IStepInfo
 {
     private readonly int m_uniqueId;
     private readonly string m_title;
@@ -15,7 +15,7 @@ public class LaunchItem : ItemBase
     /// <summary>
     /// No argument is checked, so null title, category or icon are stored as given.
     /// </summary>
-    public LaunchItem(int uniqueId,
+    public StepListEntry(int uniqueId,
         string title,
         string category,
         Icon icon)

@@ -5,10 +5,10 @@ using System;
 /// Marks a field; it holds no data, so only its presence matters.
 /// </summary>
 [AttributeUsage( AttributeTargets.Field, AllowMultiple= false ) ]
-public class MarkerAttribute : Attribute
+public class SaveInApplyAttribute : Attribute
 {
   #region Constructors
-  public MarkerAttribute()
+  public SaveInApplyAttribute()
   {
   }
   #endregion // Constructors
