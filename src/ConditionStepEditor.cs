@@ -41,7 +41,7 @@ public partial class ConditionStepEditor : UserControl, IStepEditControl
         formatBox.InitWithArgs(args.DefinedVariables);
         foreach (string varName in args.DefinedVariables.Keys)
         {
-            string markedName = TextLookup.GetText("ᒍ") + varName + TextLookup.GetText("ᒍ");
+            string markedName = StringDecoder.Decode("ᒍ") + varName + StringDecoder.Decode("ᒍ");
             this.resultVarBox.Items.Add(markedName);
             this.firstVarBox.Items.Add(markedName);
         }
@@ -78,7 +78,7 @@ public partial class ConditionStepEditor : UserControl, IStepEditControl
 
         if (this.sourceBox.Text.Length == 0)
         {
-            this.errorProvider.SetError(this.sourceBox, TextLookup.GetText("ᒽᓎᓡᓝᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
+            this.errorProvider.SetError(this.sourceBox, StringDecoder.Decode("ᒽᓎᓡᓝᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             valid = false;
         }
 
@@ -86,25 +86,25 @@ public partial class ConditionStepEditor : UserControl, IStepEditControl
         // used in OnTypeBoxIndexChanged.
         if (this.typeBox.SelectedIndex == 3 && this.formatBox.Text.Length == 0)
         {
-            this.errorProvider.SetError(this.formatBox, TextLookup.GetText("ᒭᓎᓕᓒᓖᓒᓝᓎᓛᓜᒉᓊᓛᓎᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
+            this.errorProvider.SetError(this.formatBox, StringDecoder.Decode("ᒭᓎᓕᓒᓖᓒᓝᓎᓛᓜᒉᓊᓛᓎᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             valid = false;
         }
 
         if (this.storeResultBox.Checked && this.resultVarBox.Text.Trim().Length == 0)
         {
-            this.errorProvider.SetError(this.resultVarBox, TextLookup.GetText("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
+            this.errorProvider.SetError(this.resultVarBox, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             valid = false;
         }
 
         if (this.storeFirstBox.Checked && this.firstValueBox.Text.Trim().Length == 0)
         {
-            this.errorProvider.SetError(this.firstValueBox, TextLookup.GetText("ᒶᓊᓝᓌᓑᒉᒌᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
+            this.errorProvider.SetError(this.firstValueBox, StringDecoder.Decode("ᒶᓊᓝᓌᓑᒉᒌᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             valid = false;
         }
 
         if (this.storeFirstBox.Checked && this.firstVarBox.Text.Trim().Length == 0)
         {
-            this.errorProvider.SetError(this.firstVarBox, TextLookup.GetText("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
+            this.errorProvider.SetError(this.firstVarBox, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             valid = false;
         }
 

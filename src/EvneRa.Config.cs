@@ -63,7 +63,7 @@ public class XmlEntryStore
                 string elementName = name;
                 // Only the one expected section is read. Unknown sections are ignored, so files
                 // carrying extra elements still load.
-                if (name != null && elementName == TextLookup.Lookup("ᓀᓒᓗᓍᓘᓠᒲᓗᓏᓘᒵᓒᓜᓝ"))
+                if (name != null && elementName == StringDecoder.Decode("ᓀᓒᓗᓍᓘᓠᒲᓗᓏᓘᒵᓒᓜᓝ"))
                 {
                     this.GetLockedRectangles(xmlElement);
                 }
@@ -86,7 +86,7 @@ public class XmlEntryStore
         {
             // An entry needs the name attribute and all four edge attributes. An entry missing any
             // of them is skipped instead of being stored with zero edges.
-            if (!childNode.HasAttribute(TextLookup.Lookup("ᒽᓒᓝᓕᓎ")) || !childNode.HasAttribute(TextLookup.Lookup("ᓁ")) || !childNode.HasAttribute(TextLookup.Lookup("ᓂ")) || !childNode.HasAttribute(TextLookup.Lookup("ᓀ")) || !childNode.HasAttribute(TextLookup.Lookup("ᒱ")))
+            if (!childNode.HasAttribute(StringDecoder.Decode("ᒽᓒᓝᓕᓎ")) || !childNode.HasAttribute(StringDecoder.Decode("ᓁ")) || !childNode.HasAttribute(StringDecoder.Decode("ᓂ")) || !childNode.HasAttribute(StringDecoder.Decode("ᓀ")) || !childNode.HasAttribute(StringDecoder.Decode("ᒱ")))
             {
                 continue;
             }
@@ -96,11 +96,11 @@ public class XmlEntryStore
             try
             {
                 lockRectangle = new Extent();
-                lockRectangle.Left = int.Parse(childNode.GetAttribute(TextLookup.Lookup("ᓁ")));
-                lockRectangle.Top = int.Parse(childNode.GetAttribute(TextLookup.Lookup("ᓂ")));
-                lockRectangle.Right = int.Parse(childNode.GetAttribute(TextLookup.Lookup("ᓀ")));
-                lockRectangle.Bottom = int.Parse(childNode.GetAttribute(TextLookup.Lookup("ᒱ")));
-                attribute = childNode.GetAttribute(TextLookup.Lookup("ᒽᓒᓝᓕᓎ"));
+                lockRectangle.Left = int.Parse(childNode.GetAttribute(StringDecoder.Decode("ᓁ")));
+                lockRectangle.Top = int.Parse(childNode.GetAttribute(StringDecoder.Decode("ᓂ")));
+                lockRectangle.Right = int.Parse(childNode.GetAttribute(StringDecoder.Decode("ᓀ")));
+                lockRectangle.Bottom = int.Parse(childNode.GetAttribute(StringDecoder.Decode("ᒱ")));
+                attribute = childNode.GetAttribute(StringDecoder.Decode("ᒽᓒᓝᓕᓎ"));
                 // Loading merges into whatever the dictionary already holds and is never cleared
                 // first. If a name appears twice, the later entry replaces the earlier one.
                 if (!this.lockedRectangles.ContainsKey(attribute))
@@ -129,23 +129,23 @@ public class XmlEntryStore
         {
             XmlDocument xmlDocument = new XmlDocument();
             // The root name is not checked on load; only the section name under it matters.
-            XmlElement rootElement = xmlDocument.CreateElement(TextLookup.Lookup("ᒼᓝᓎᓙᒮᓍᓒᓝᓘᓛᒯᓘᓛᓖᒗᓞᓜᓎᓛᒗᓌᓘᓗᓏᓒᓐ"));
+            XmlElement rootElement = xmlDocument.CreateElement(StringDecoder.Decode("ᒼᓝᓎᓙᒮᓍᓒᓝᓘᓛᒯᓘᓛᓖᒗᓞᓜᓎᓛᒗᓌᓘᓗᓏᓒᓐ"));
             xmlDocument.AppendChild(rootElement);
-            XmlElement entriesElement = xmlDocument.CreateElement(TextLookup.Lookup("ᓀᓒᓗᓍᓘᓠᒲᓗᓏᓘᒵᓒᓜᓝ"));
+            XmlElement entriesElement = xmlDocument.CreateElement(StringDecoder.Decode("ᓀᓒᓗᓍᓘᓠᒲᓗᓏᓘᒵᓒᓜᓝ"));
             Extent value;
             XmlElement entryElement;
             foreach (KeyValuePair<string, Extent> lockedRectangle in this.lockedRectangles)
             {
                 value = lockedRectangle.Value;
-                entryElement = xmlDocument.CreateElement(TextLookup.Lookup("ᓀᓒᓗᓍᓘᓠᒲᓗᓏᓘ"));
-                entryElement.SetAttribute(TextLookup.Lookup("ᒽᓒᓝᓕᓎ"), lockedRectangle.Key);
+                entryElement = xmlDocument.CreateElement(StringDecoder.Decode("ᓀᓒᓗᓍᓘᓠᒲᓗᓏᓘ"));
+                entryElement.SetAttribute(StringDecoder.Decode("ᒽᓒᓝᓕᓎ"), lockedRectangle.Key);
                 // Edges are written with int.ToString, which uses the current culture. int.Parse
                 // on load also uses the current culture, so the round trip only holds while that
                 // culture stays the same.
-                entryElement.SetAttribute(TextLookup.Lookup("ᓁ"), value.Left.ToString());
-                entryElement.SetAttribute(TextLookup.Lookup("ᓂ"), value.Top.ToString());
-                entryElement.SetAttribute(TextLookup.Lookup("ᓀ"), value.Right.ToString());
-                entryElement.SetAttribute(TextLookup.Lookup("ᒱ"), value.Bottom.ToString());
+                entryElement.SetAttribute(StringDecoder.Decode("ᓁ"), value.Left.ToString());
+                entryElement.SetAttribute(StringDecoder.Decode("ᓂ"), value.Top.ToString());
+                entryElement.SetAttribute(StringDecoder.Decode("ᓀ"), value.Right.ToString());
+                entryElement.SetAttribute(StringDecoder.Decode("ᒱ"), value.Bottom.ToString());
                 entriesElement.AppendChild(entryElement);
             }
 
@@ -204,7 +204,7 @@ public partial class CacheFileLoader
             {
                 string name = xmlElement.Name;
                 string elementName = name;
-                if (name != null && elementName == TextLookup.Lookup("ᒻᓎᓙᓘᓜᓒᓝᓘᓛᓢᒵᓒᓜᓝ"))
+                if (name != null && elementName == StringDecoder.Decode("ᒻᓎᓙᓘᓜᓒᓝᓘᓛᓢᒵᓒᓜᓝ"))
                 {
                     this.GetBackupDocumentPath(xmlElement);
                 }

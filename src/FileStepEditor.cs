@@ -31,7 +31,7 @@ public partial class FileStepEditor : UserControl, IStepEditControl
         optionalBox.InitWithArgs(args.DefinedVariables);
         foreach (string varName in args.DefinedVariables.Keys)
         {
-            string markedName = TextLookup.GetText("ᒍ") + varName + TextLookup.GetText("ᒍ");
+            string markedName = StringDecoder.Decode("ᒍ") + varName + StringDecoder.Decode("ᒍ");
             this.resultVarBox.Items.Add(markedName);
             this.firstVarBox.Items.Add(markedName);
         }
@@ -71,26 +71,26 @@ public partial class FileStepEditor : UserControl, IStepEditControl
         // fields below are trimmed.
         if (this.sourceBox.Text.Length == 0)
         {
-            this.errorProvider.SetError(this.sourceBox, TextLookup.GetText("ᒽᓎᓡᓝᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
+            this.errorProvider.SetError(this.sourceBox, StringDecoder.Decode("ᒽᓎᓡᓝᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             valid = false;
         }
 
         if (this.storeResultBox.Checked && this.resultVarBox.Text.Trim().Length == 0)
         {
-            this.errorProvider.SetError(this.resultVarBox, TextLookup.GetText("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
+            this.errorProvider.SetError(this.resultVarBox, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             valid = false;
         }
 
         // The first value and its variable are both required only while storeFirstBox is checked.
         if (this.storeFirstBox.Checked && this.firstValueBox.Text.Trim().Length == 0)
         {
-            this.errorProvider.SetError(this.firstValueBox, TextLookup.GetText("ᒶᓊᓝᓌᓑᒉᒌᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
+            this.errorProvider.SetError(this.firstValueBox, StringDecoder.Decode("ᒶᓊᓝᓌᓑᒉᒌᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             valid = false;
         }
 
         if (this.storeFirstBox.Checked && this.firstVarBox.Text.Trim().Length == 0)
         {
-            this.errorProvider.SetError(this.firstVarBox, TextLookup.GetText("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
+            this.errorProvider.SetError(this.firstVarBox, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             valid = false;
         }
 

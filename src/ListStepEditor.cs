@@ -29,7 +29,7 @@ public partial class ListStepEditor : UserControl, IStepEditControl
         sourceBox.InitWithArgs(args.DefinedVariables);
         foreach (string varName in args.DefinedVariables.Keys)
         {
-            this.resultVarBox.Items.Add(TextLookup.GetText("ᒍ") + varName + TextLookup.GetText("ᒍ"));
+            this.resultVarBox.Items.Add(StringDecoder.Decode("ᒍ") + varName + StringDecoder.Decode("ᒍ"));
         }
     }
 
@@ -67,13 +67,13 @@ public partial class ListStepEditor : UserControl, IStepEditControl
         // editors.
         if (this.sourceBox.Text.Trim().Length == 0)
         {
-            this.errorProvider.SetError(this.sourceBox, TextLookup.GetText("ᒽᓎᓡᓝᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
+            this.errorProvider.SetError(this.sourceBox, StringDecoder.Decode("ᒽᓎᓡᓝᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             valid = false;
         }
 
         if (this.resultVarBox.Text.Trim().Length == 0)
         {
-            this.errorProvider.SetError(this.resultVarBox, TextLookup.GetText("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
+            this.errorProvider.SetError(this.resultVarBox, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             valid = false;
         }
 

@@ -50,7 +50,7 @@ public partial class MainStepEditor : UserControl, IStepEditControl
         // the same marker text on both sides.
         foreach (string varName in args.DefinedVariables.Keys)
         {
-            string markedName = TextLookup.GetText("ᒍ") + varName + TextLookup.GetText("ᒍ");
+            string markedName = StringDecoder.Decode("ᒍ") + varName + StringDecoder.Decode("ᒍ");
             this.resultVarBox.Items.Add(markedName);
             this.firstVarBox.Items.Add(markedName);
             this.secondVarBox.Items.Add(markedName);
@@ -95,13 +95,13 @@ public partial class MainStepEditor : UserControl, IStepEditControl
         // unlike the variable and value fields below.
         if (this.sourceBox.Text.Length == 0)
         {
-            this.errorProvider.SetError(this.sourceBox, TextLookup.GetText("ᒽᓎᓡᓝᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
+            this.errorProvider.SetError(this.sourceBox, StringDecoder.Decode("ᒽᓎᓡᓝᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             valid = false;
         }
 
         if (this.expressionBox.Text.Length == 0)
         {
-            this.errorProvider.SetError(this.expressionBox, TextLookup.GetText("ᒻᓎᓐᓞᓕᓊᓛᒉᓎᓡᓙᓛᓎᓜᓜᓒᓘᓗᒉᓙᓊᓝᓝᓎᓛᓗᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
+            this.errorProvider.SetError(this.expressionBox, StringDecoder.Decode("ᒻᓎᓐᓞᓕᓊᓛᒉᓎᓡᓙᓛᓎᓜᓜᓒᓘᓗᒉᓙᓊᓝᓝᓎᓛᓗᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             valid = false;
         }
 
@@ -109,37 +109,37 @@ public partial class MainStepEditor : UserControl, IStepEditControl
         // when it is unchecked they may stay empty.
         if (this.storeResultBox.Checked && this.resultVarBox.Text.Trim().Length == 0)
         {
-            this.errorProvider.SetError(this.resultVarBox, TextLookup.GetText("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
+            this.errorProvider.SetError(this.resultVarBox, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             valid = false;
         }
 
         if (this.storeFirstBox.Checked && this.firstValueBox.Text.Trim().Length == 0)
         {
-            this.errorProvider.SetError(this.firstValueBox, TextLookup.GetText("ᒶᓊᓝᓌᓑᒉᒌᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
+            this.errorProvider.SetError(this.firstValueBox, StringDecoder.Decode("ᒶᓊᓝᓌᓑᒉᒌᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             valid = false;
         }
 
         if (this.storeFirstBox.Checked && this.firstVarBox.Text.Trim().Length == 0)
         {
-            this.errorProvider.SetError(this.firstVarBox, TextLookup.GetText("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
+            this.errorProvider.SetError(this.firstVarBox, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             valid = false;
         }
 
         if (this.storeSecondBox.Checked && this.secondKeyBox.Text.Trim().Length == 0)
         {
-            this.errorProvider.SetError(this.secondKeyBox, TextLookup.GetText("ᒰᓛᓘᓞᓙᒉᒌᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
+            this.errorProvider.SetError(this.secondKeyBox, StringDecoder.Decode("ᒰᓛᓘᓞᓙᒉᒌᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             valid = false;
         }
 
         if (this.storeSecondBox.Checked && this.secondValueBox.Text.Trim().Length == 0)
         {
-            this.errorProvider.SetError(this.secondValueBox, TextLookup.GetText("ᒶᓊᓝᓌᓑᒉᒌᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
+            this.errorProvider.SetError(this.secondValueBox, StringDecoder.Decode("ᒶᓊᓝᓌᓑᒉᒌᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             valid = false;
         }
 
         if (this.storeSecondBox.Checked && this.secondVarBox.Text.Trim().Length == 0)
         {
-            this.errorProvider.SetError(this.secondVarBox, TextLookup.GetText("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
+            this.errorProvider.SetError(this.secondVarBox, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             valid = false;
         }
 

@@ -39,7 +39,7 @@ public partial class PathStepEditor : UserControl, IStepEditControl
         extraBox.InitWithArgs(args.DefinedVariables);
         foreach (string varName in args.DefinedVariables.Keys)
         {
-            this.resultVarBox.Items.Add(TextLookup.GetText("ᒍ") + varName + TextLookup.GetText("ᒍ"));
+            this.resultVarBox.Items.Add(StringDecoder.Decode("ᒍ") + varName + StringDecoder.Decode("ᒍ"));
         }
     }
 
@@ -80,19 +80,19 @@ public partial class PathStepEditor : UserControl, IStepEditControl
         // text made only of spaces fails.
         if (this.sourceBox.Text.Length == 0)
         {
-            this.errorProvider.SetError(this.sourceBox, TextLookup.GetText("ᒽᓎᓡᓝᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
+            this.errorProvider.SetError(this.sourceBox, StringDecoder.Decode("ᒽᓎᓡᓝᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             valid = false;
         }
 
         if (this.targetBox.Text.Length == 0)
         {
-            this.errorProvider.SetError(this.targetBox, TextLookup.GetText("ᒽᓎᓡᓝᒉᓝᓘᒉᓜᓎᓊᓛᓌᓑᒉᓏᓘᓛᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
+            this.errorProvider.SetError(this.targetBox, StringDecoder.Decode("ᒽᓎᓡᓝᒉᓝᓘᒉᓜᓎᓊᓛᓌᓑᒉᓏᓘᓛᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             valid = false;
         }
 
         if (this.resultVarBox.Text.Trim().Length == 0)
         {
-            this.errorProvider.SetError(this.resultVarBox, TextLookup.GetText("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
+            this.errorProvider.SetError(this.resultVarBox, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             valid = false;
         }
 
@@ -100,7 +100,7 @@ public partial class PathStepEditor : UserControl, IStepEditControl
         // the check box rather than on the text field.
         if (this.useExtraBox.Checked && this.extraBox.Text.Trim().Length == 0)
         {
-            this.errorProvider.SetError(this.useExtraBox, TextLookup.GetText("ᒶᓊᓡᓒᓖᓞᓖᒉᓌᓘᓞᓗᓝᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
+            this.errorProvider.SetError(this.useExtraBox, StringDecoder.Decode("ᒶᓊᓡᓒᓖᓞᓖᒉᓌᓘᓞᓗᓝᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             valid = false;
         }
 

@@ -171,7 +171,7 @@ public partial class CacheFileLoader
         XmlDocument xmlDocument = new XmlDocument();
         XmlElement rootElement = xmlDocument.CreateElement("Settings");
         xmlDocument.AppendChild(rootElement);
-        XmlElement section = xmlDocument.CreateElement(TextLookup.Lookup("ᒻᓎᓙᓘᓜᓒᓝᓘᓛᓢᒵᓒᓜᓝ"));
+        XmlElement section = xmlDocument.CreateElement(StringDecoder.Decode("ᒻᓎᓙᓘᓜᓒᓝᓘᓛᓢᒵᓒᓜᓝ"));
         rootElement.AppendChild(section);
         foreach (string itemFile in this.itemFiles)
         {

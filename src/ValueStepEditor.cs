@@ -31,7 +31,7 @@ public partial class ValueStepEditor : UserControl, IStepEditControl
         extraBox.InitWithArgs(args.DefinedVariables);
         foreach (string varName in args.DefinedVariables.Keys)
         {
-            this.resultVarBox.Items.Add(TextLookup.GetText("ᒍ") + varName + TextLookup.GetText("ᒍ"));
+            this.resultVarBox.Items.Add(StringDecoder.Decode("ᒍ") + varName + StringDecoder.Decode("ᒍ"));
         }
     }
 
@@ -66,7 +66,7 @@ public partial class ValueStepEditor : UserControl, IStepEditControl
 
         if (this.sourceBox.Text.Length == 0)
         {
-            this.errorProvider.SetError(this.sourceBox, TextLookup.GetText("ᒽᓎᓡᓝᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
+            this.errorProvider.SetError(this.sourceBox, StringDecoder.Decode("ᒽᓎᓡᓝᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             valid = false;
         }
 
@@ -74,13 +74,13 @@ public partial class ValueStepEditor : UserControl, IStepEditControl
         // text made only of spaces rejected.
         if (this.expressionBox.Text.Length == 0)
         {
-            this.errorProvider.SetError(this.expressionBox, TextLookup.GetText("ᒻᓎᓐᓞᓕᓊᓛᒉᓎᓡᓙᓛᓎᓜᓜᓒᓘᓗᒉᓙᓊᓝᓝᓎᓛᓗᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
+            this.errorProvider.SetError(this.expressionBox, StringDecoder.Decode("ᒻᓎᓐᓞᓕᓊᓛᒉᓎᓡᓙᓛᓎᓜᓜᓒᓘᓗᒉᓙᓊᓝᓝᓎᓛᓗᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             valid = false;
         }
 
         if (this.resultVarBox.Text.Trim().Length == 0)
         {
-            this.errorProvider.SetError(this.resultVarBox, TextLookup.GetText("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
+            this.errorProvider.SetError(this.resultVarBox, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             valid = false;
         }
 
@@ -88,7 +88,7 @@ public partial class ValueStepEditor : UserControl, IStepEditControl
         // check box.
         if (this.useExtraBox.Checked && this.extraBox.Text.Trim().Length == 0)
         {
-            this.errorProvider.SetError(this.useExtraBox, TextLookup.GetText("ᒶᓊᓡᓒᓖᓞᓖᒉᓌᓘᓞᓗᓝᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
+            this.errorProvider.SetError(this.useExtraBox, StringDecoder.Decode("ᒶᓊᓡᓒᓖᓞᓖᒉᓌᓘᓞᓗᓝᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             valid = false;
         }
 

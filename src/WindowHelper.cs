@@ -6,12 +6,12 @@ public static class WindowHelper
 {
 	public static void ShowError(string message, Exception exception)
 	{
-		string text = TextLookup.Lookup("ᒶᓊᓌᓛᓘᒉᒶᒭᒉᓎᓗᓌᓘᓞᓗᓝᓎᓛᓎᓍᒉᓊᒉᓌᓘᓗᓏᓒᓐᓞᓛᓊᓝᓒᓘᓗᒖᓜᓢᓜᓝᓎᓖᒉᓎᓛᓛᓘᓛᒉᓒᓗᒉ") + message + TextLookup.Lookup("ᒗᒉᒽᓑᓒᓜᒉᓎᓛᓛᓘᓛᒉᓐᓎᓗᓎᓛᓊᓕᓕᓢᒉᓑᓊᓙᓙᓎᓗᓜᒉᓠᓑᓎᓗᒉᓝᓑᓎᒉᓌᓘᓗᓏᓒᓐᓞᓛᓊᓝᓒᓘᓗᒉᓏᓒᓕᓎᒉᓒᓜᒉᓋᓛᓘᓔᓎᓗᒗ") + Environment.NewLine + Environment.NewLine + TextLookup.Lookup("ᒲᓗᒉᓖᓘᓜᓝᒉᓌᓊᓜᓎᓜᒕᒉᓍᓎᓕᓎᓝᓒᓗᓐᒉᓊᓕᓕᒉᓝᓑᓎᒉᓞᓜᓎᓛᒉᓌᓘᓗᓏᓒᓐᓞᓛᓊᓝᓒᓘᓗᒉᓏᓒᓕᓎᓜᒉᓒᓗᒉᒶᓊᓌᓛᓘᒉᒶᒭᒉᓝᓑᓎᒉᓕᓘᓌᓊᓕᒉᓞᓜᓎᓛᒉᓜᓎᓝᓝᓒᓗᓐᒉᓏᓘᓕᓍᓎᓛᒉᒑᓝᓢᓙᓒᓌᓊᓕᓕᓢᒉᒬᒣᓅᒭᓘᓌᓞᓖᓎᓗᓝᓜᒉᓊᓗᓍᒉᒼᓎᓝᓝᓒᓗᓐᓜᓅᒾᒼᒮᒻᓈᒷᒪᒶᒮᓅᒵᓘᓌᓊᓕᒉᒼᓎᓝᓝᓒᓗᓐᓜᓅᒪᓙᓙᓕᓒᓌᓊᓝᓒᓘᓗᒉᒭᓊᓝᓊᓅᒶᓊᓌᓛᓘᒶᒭᒒᒉᒉᓜᓘᓕᓟᓎᓜᒉᓝᓑᓎᒉᓙᓛᓘᓋᓕᓎᓖᒗᒉᒯᓘᓛᒉᓖᓘᓛᓎᒉᓒᓗᓏᓘᓛᓖᓊᓝᓒᓘᓗᒕᒉᓙᓕᓎᓊᓜᓎᒉᓌᓘᓗᓝᓊᓌᓝᒉᓝᓘᒉᓜᓞᓙᓙᓘᓛᓝᒩᓖᓊᓌᓛᓘᒶᒭᒗᓌᓘᓖᒗ") + Environment.NewLine + Environment.NewLine + exception.Message;
+		string text = StringDecoder.Decode("ᒶᓊᓌᓛᓘᒉᒶᒭᒉᓎᓗᓌᓘᓞᓗᓝᓎᓛᓎᓍᒉᓊᒉᓌᓘᓗᓏᓒᓐᓞᓛᓊᓝᓒᓘᓗᒖᓜᓢᓜᓝᓎᓖᒉᓎᓛᓛᓘᓛᒉᓒᓗᒉ") + message + StringDecoder.Decode("ᒗᒉᒽᓑᓒᓜᒉᓎᓛᓛᓘᓛᒉᓐᓎᓗᓎᓛᓊᓕᓕᓢᒉᓑᓊᓙᓙᓎᓗᓜᒉᓠᓑᓎᓗᒉᓝᓑᓎᒉᓌᓘᓗᓏᓒᓐᓞᓛᓊᓝᓒᓘᓗᒉᓏᓒᓕᓎᒉᓒᓜᒉᓋᓛᓘᓔᓎᓗᒗ") + Environment.NewLine + Environment.NewLine + StringDecoder.Decode("ᒲᓗᒉᓖᓘᓜᓝᒉᓌᓊᓜᓎᓜᒕᒉᓍᓎᓕᓎᓝᓒᓗᓐᒉᓊᓕᓕᒉᓝᓑᓎᒉᓞᓜᓎᓛᒉᓌᓘᓗᓏᓒᓐᓞᓛᓊᓝᓒᓘᓗᒉᓏᓒᓕᓎᓜᒉᓒᓗᒉᒶᓊᓌᓛᓘᒉᒶᒭᒉᓝᓑᓎᒉᓕᓘᓌᓊᓕᒉᓞᓜᓎᓛᒉᓜᓎᓝᓝᓒᓗᓐᒉᓏᓘᓕᓍᓎᓛᒉᒑᓝᓢᓙᓒᓌᓊᓕᓕᓢᒉᒬᒣᓅᒭᓘᓌᓞᓖᓎᓗᓝᓜᒉᓊᓗᓍᒉᒼᓎᓝᓝᓒᓗᓐᓜᓅᒾᒼᒮᒻᓈᒷᒪᒶᒮᓅᒵᓘᓌᓊᓕᒉᒼᓎᓝᓝᓒᓗᓐᓜᓅᒪᓙᓙᓕᓒᓌᓊᓝᓒᓘᓗᒉᒭᓊᓝᓊᓅᒶᓊᓌᓛᓘᒶᒭᒒᒉᒉᓜᓘᓕᓟᓎᓜᒉᓝᓑᓎᒉᓙᓛᓘᓋᓕᓎᓖᒗᒉᒯᓘᓛᒉᓖᓘᓛᓎᒉᓒᓗᓏᓘᓛᓖᓊᓝᓒᓘᓗᒕᒉᓙᓕᓎᓊᓜᓎᒉᓌᓘᓗᓝᓊᓌᓝᒉᓝᓘᒉᓜᓞᓙᓙᓘᓛᓝᒩᓖᓊᓌᓛᓘᒶᒭᒗᓌᓘᓖᒗ") + Environment.NewLine + Environment.NewLine + exception.Message;
 		if (exception.InnerException != null)
 		{
-			text = text + TextLookup.Lookup("ᒣᒉ") + exception.InnerException.Message;
+			text = text + StringDecoder.Decode("ᒣᒉ") + exception.InnerException.Message;
 		}
-		MessageBox.Show(text, TextLookup.Lookup("ᒶᓊᓌᓛᓘᒉᒶᒭ"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+		MessageBox.Show(text, StringDecoder.Decode("ᒶᓊᓌᓛᓘᒉᒶᒭ"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 	}
 
 	public static void SaveWindowState(IWindowSettings settings, Form form)

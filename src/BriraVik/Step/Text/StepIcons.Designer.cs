@@ -26,7 +26,7 @@ namespace BriraVik.Step.Text {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager(global::TextLookup.GetText("ᒶᓊᓌᓛᓘᒶᒭᒗᒼᓝᓎᓙᒗᒽᓎᓡᓝᒗᒼᓝᓎᓙᒲᓌᓘᓗᓜ"), typeof(StepIcons).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager(global::StringDecoder.Decode("ᒶᓊᓌᓛᓘᒶᒭᒗᒼᓝᓎᓙᒗᒽᓎᓡᓝᒗᒼᓝᓎᓙᒲᓌᓘᓗᓜ"), typeof(StepIcons).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
@@ -52,7 +52,7 @@ namespace BriraVik.Step.Text {
         /// </summary>
         internal static System.Drawing.Icon MainIcon {
             get {
-                object obj = ResourceManager.GetObject(global::TextLookup.GetText("ᒻᓎᓙᓕᓊᓌᓎ"), resourceCulture);
+                object obj = ResourceManager.GetObject(global::StringDecoder.Decode("ᒻᓎᓙᓕᓊᓌᓎ"), resourceCulture);
                 return ((System.Drawing.Icon)(obj));
             }
         }
@@ -62,7 +62,7 @@ namespace BriraVik.Step.Text {
         /// </summary>
         internal static System.Drawing.Icon SecondaryIcon {
             get {
-                object obj = ResourceManager.GetObject(global::TextLookup.GetText("ᒼᓎᓊᓛᓌᓑ"), resourceCulture);
+                object obj = ResourceManager.GetObject(global::StringDecoder.Decode("ᒼᓎᓊᓛᓌᓑ"), resourceCulture);
                 return ((System.Drawing.Icon)(obj));
             }
         }
@@ -72,7 +72,7 @@ namespace BriraVik.Step.Text {
         /// </summary>
         internal static System.Drawing.Icon DefaultIcon {
             get {
-                object obj = ResourceManager.GetObject(global::TextLookup.GetText("ᒽᓎᓡᓝ"), resourceCulture);
+                object obj = ResourceManager.GetObject(global::StringDecoder.Decode("ᒽᓎᓡᓝ"), resourceCulture);
                 return ((System.Drawing.Icon)(obj));
             }
         }
@@ -82,7 +82,7 @@ namespace BriraVik.Step.Text {
         /// </summary>
         internal static System.Drawing.Icon ExtraIcon {
             get {
-                object obj = ResourceManager.GetObject(global::TextLookup.GetText("ᒽᓎᓡᓝᒯᓞᓗᓌᓝᓒᓘᓗᓜ"), resourceCulture);
+                object obj = ResourceManager.GetObject(global::StringDecoder.Decode("ᒽᓎᓡᓝᒯᓞᓗᓌᓝᓒᓘᓗᓜ"), resourceCulture);
                 return ((System.Drawing.Icon)(obj));
             }
         }
