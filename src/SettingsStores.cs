@@ -135,35 +135,35 @@ public class SessionStore : WindowSettingsFile
 /// The list of macro repository folders. With no list on disk, the default repository folder
 /// "Macros" in AppDataPaths.AppDataFolder is the only one.
 /// </summary>
-public partial class CacheFileLoader
+public partial class RepositoryFolderList
 {
-    private readonly List<string> itemFiles = new List<string>();
+    private readonly List<string> repositoryFolders = new List<string>();
 
-    private CacheFileLoader()
+    private RepositoryFolderList()
     {
         this.configFullPath = Path.Combine(AppDataPaths.AppDataFolder, "Repositories.xml");
     }
 
-    public List<string> GetItemFiles()
+    public List<string> GetRepositoryFolders()
     {
-        return this.itemFiles;
+        return this.repositoryFolders;
     }
 
-    private void GetBackupDocumentPath(XmlElement section)
+    private void ReadRepositoryFolders(XmlElement section)
     {
         foreach (XmlElement element in section.ChildNodes)
         {
             // A second load keeps one entry per folder.
-            if (!this.itemFiles.Contains(element.GetAttribute("Path")))
+            if (!this.repositoryFolders.Contains(element.GetAttribute("Path")))
             {
-                this.itemFiles.Add(element.GetAttribute("Path"));
+                this.repositoryFolders.Add(element.GetAttribute("Path"));
             }
         }
     }
 
-    private void AddBackupFiles()
+    private void AddDefaultRepositoryFolder()
     {
-        this.itemFiles.Add(Path.Combine(AppDataPaths.AppDataFolder, "Macros"));
+        this.repositoryFolders.Add(Path.Combine(AppDataPaths.AppDataFolder, "Macros"));
     }
 
     public void SaveFile()
@@ -173,10 +173,10 @@ public partial class CacheFileLoader
         xmlDocument.AppendChild(rootElement);
         XmlElement section = xmlDocument.CreateElement(StringDecoder.Decode("ᒻᓎᓙᓘᓜᓒᓝᓘᓛᓢᒵᓒᓜᓝ"));
         rootElement.AppendChild(section);
-        foreach (string itemFile in this.itemFiles)
+        foreach (string folder in this.repositoryFolders)
         {
             XmlElement element = xmlDocument.CreateElement("Item");
-            element.SetAttribute("Path", itemFile);
+            element.SetAttribute("Path", folder);
             section.AppendChild(element);
         }
         xmlDocument.Save(this.configFullPath);

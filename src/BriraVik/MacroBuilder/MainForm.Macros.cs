@@ -31,7 +31,7 @@ public partial class MainForm
         engine.AddMacroAdded(new MacroEventHandler(OnMacroListChanged));
         engine.AddMacroDeleted(new MacroEventHandler(OnMacroListChanged));
         engine.AddMacroRenamed(new MacroEventHandler(OnMacroListChanged));
-        foreach (string rootFolder in CacheFileLoader.Instance().GetItemFiles())
+        foreach (string rootFolder in RepositoryFolderList.Instance().GetRepositoryFolders())
         {
             Directory.CreateDirectory(rootFolder);
             MacroRepository repository = new MacroRepository(Path.GetFileName(rootFolder), rootFolder);

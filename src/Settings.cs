@@ -174,13 +174,13 @@ public class XmlEntryStore
     }
 }
 
-public partial class CacheFileLoader
+public partial class RepositoryFolderList
 {
     private readonly string configFullPath;
 
-    private static CacheFileLoader instance = new CacheFileLoader();
+    private static RepositoryFolderList instance = new RepositoryFolderList();
 
-    public static CacheFileLoader Instance()
+    public static RepositoryFolderList Instance()
     {
         return instance;
     }
@@ -206,7 +206,7 @@ public partial class CacheFileLoader
                 string elementName = name;
                 if (name != null && elementName == StringDecoder.Decode("ᒻᓎᓙᓘᓜᓒᓝᓘᓛᓢᒵᓒᓜᓝ"))
                 {
-                    this.GetBackupDocumentPath(xmlElement);
+                    this.ReadRepositoryFolders(xmlElement);
                 }
             }
         }
@@ -214,9 +214,9 @@ public partial class CacheFileLoader
         {
             // Defaults are added only when no items were loaded, so a partial load that already
             // produced items keeps them without defaults being mixed in.
-            if (this.GetItemFiles().Count == 0)
+            if (this.GetRepositoryFolders().Count == 0)
             {
-                this.AddBackupFiles();
+                this.AddDefaultRepositoryFolder();
             }
         }
 
@@ -663,7 +663,7 @@ public class SettingsPersistence
             // loaded after it.
             XmlEntryStore.Instance().LoadEntries();
             HistoryStore.Instance().Load();
-            CacheFileLoader.Instance().LoadFile();
+            RepositoryFolderList.Instance().LoadFile();
             SessionStore.Instance().Load();
         }
         catch
@@ -685,7 +685,7 @@ public class SettingsPersistence
             // saved after it.
             XmlEntryStore.Instance().SaveEntries();
             HistoryStore.Instance().Save();
-            CacheFileLoader.Instance().SaveFile();
+            RepositoryFolderList.Instance().SaveFile();
             SessionStore.Instance().Save();
         }
         catch
