@@ -19,7 +19,7 @@ public class XmlEntryStore
     /// <summary>
     /// Created once when the type is initialised, so every caller shares the same dictionary.
     /// </summary>
-    private static XmlEntryStore applicationConfiguration = new XmlEntryStore();
+    private static XmlEntryStore instance = new XmlEntryStore();
 
     private XmlEntryStore()
     {
@@ -29,7 +29,7 @@ public class XmlEntryStore
 
     public static XmlEntryStore Instance()
     {
-        return applicationConfiguration;
+        return instance;
     }
 
     /// <summary>
@@ -60,10 +60,9 @@ public class XmlEntryStore
             foreach (XmlElement xmlElement in xmlDocument.DocumentElement.ChildNodes)
             {
                 string name = xmlElement.Name;
-                string elementName = name;
                 // Only the one expected section is read. Unknown sections are ignored, so files
                 // carrying extra elements still load.
-                if (name != null && elementName == StringDecoder.Decode("ᓀᓒᓗᓍᓘᓠᒲᓗᓏᓘᒵᓒᓜᓝ"))
+                if (name != null && name == StringDecoder.Decode("ᓀᓒᓗᓍᓘᓠᒲᓗᓏᓘᒵᓒᓜᓝ"))
                 {
                     this.GetLockedRectangles(xmlElement);
                 }
@@ -203,8 +202,7 @@ public partial class RepositoryFolderList
             foreach (XmlElement xmlElement in xmlDocument.DocumentElement.ChildNodes)
             {
                 string name = xmlElement.Name;
-                string elementName = name;
-                if (name != null && elementName == StringDecoder.Decode("ᒻᓎᓙᓘᓜᓒᓝᓘᓛᓢᒵᓒᓜᓝ"))
+                if (name != null && name == StringDecoder.Decode("ᒻᓎᓙᓘᓜᓒᓝᓘᓛᓢᒵᓒᓜᓝ"))
                 {
                     this.ReadRepositoryFolders(xmlElement);
                 }
@@ -307,7 +305,7 @@ public class ToolWindowSettings : IWindowSettings
 
     private int windowHeight;
 
-    private bool isOpend;
+    private bool isOpened;
 
     private readonly string configFullPath;
 
@@ -356,12 +354,12 @@ public class ToolWindowSettings : IWindowSettings
     /// </summary>
     public bool IsEnabled()
     {
-        return this.isOpend;
+        return this.isOpened;
     }
 
     public void IsEnabled(bool flag)
     {
-        this.isOpend = flag;
+        this.isOpened = flag;
     }
 
     public static ToolWindowSettings Instance()
@@ -382,7 +380,7 @@ public class LogWindowSettings : IWindowSettings
 
     private int windowHeight;
 
-    private bool isOpend;
+    private bool isOpened;
 
     private readonly string configFullPath;
 
@@ -428,12 +426,12 @@ public class LogWindowSettings : IWindowSettings
 
     public bool IsEnabled()
     {
-        return this.isOpend;
+        return this.isOpened;
     }
 
     public void IsEnabled(bool flag)
     {
-        this.isOpend = flag;
+        this.isOpened = flag;
     }
 
     public static LogWindowSettings Instance()
