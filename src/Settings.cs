@@ -535,7 +535,7 @@ public class ViewSettings : IWindowSettings
         return this.rowHeight;
     }
 
-    public void Margin(int flag)
+    public void RowHeight(int flag)
     {
         this.rowHeight = flag;
     }
@@ -545,7 +545,7 @@ public class ViewSettings : IWindowSettings
         return this.pageSize;
     }
 
-    public void Scale(int flag)
+    public void PageSize(int flag)
     {
         this.pageSize = flag;
     }
@@ -555,7 +555,7 @@ public class ViewSettings : IWindowSettings
         return this.pageCount;
     }
 
-    public void Offset(int flag)
+    public void PageCount(int flag)
     {
         this.pageCount = flag;
     }
@@ -565,7 +565,7 @@ public class ViewSettings : IWindowSettings
         return this.offset;
     }
 
-    public void Depth(int flag)
+    public void Offset(int flag)
     {
         this.offset = flag;
     }
@@ -575,7 +575,7 @@ public class ViewSettings : IWindowSettings
         return this.margin;
     }
 
-    public void Rank(int flag)
+    public void Margin(int flag)
     {
         this.margin = flag;
     }
@@ -595,7 +595,7 @@ public class ViewSettings : IWindowSettings
         return this.sortColumn;
     }
 
-    public void Tier(int flag)
+    public void SortColumn(int flag)
     {
         this.sortColumn = flag;
     }
@@ -618,7 +618,7 @@ public class ViewSettings : IWindowSettings
         return this.sortOrder;
     }
 
-    public void Weight(int flag)
+    public void SortOrder(int flag)
     {
         this.sortOrder = flag;
     }
@@ -628,7 +628,7 @@ public class ViewSettings : IWindowSettings
         return this.depth;
     }
 
-    public void Slot(int flag)
+    public void Depth(int flag)
     {
         this.depth = flag;
     }
