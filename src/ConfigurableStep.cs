@@ -376,13 +376,13 @@ public partial class ConfigurableStep : TextMacroStep
     public override string Summary
     {
         // Built fresh on every get: a fixed opening, the From-control fields formatted by
-        // SummaryFormatter, then fixed closing text. Changes to the To-control or variable fields
+        // CriteriaTextBuilder, then fixed closing text. Changes to the To-control or variable fields
         // do not alter it.
         get
         {
             System.Text.StringBuilder sb = new System.Text.StringBuilder(StringDecoder.Decode("ᒰᓎᓝᒉᓙᓛᓘᓙᓎᓛᓝᓒᓎᓜᒉᓘᓏᒉᓝᓑᓎᒉᓠᓒᓗᓍᓘᓠᒉᓌᓘᓗᓝᓛᓘᓕᒉᓠᓒᓝᓑᒉ"));
             sb.Append(
-                QueryClauseBuilder.BuildWhereClause(
+                CriteriaTextBuilder.BuildCriteriaText(
                 IsVisible, Group, IsOptional, Caption, IsReadOnly, Hint, IsExpanded,
                 Footer, IsCollapsible, Prefix, Suffix, Kind, Option11Text));
             sb.Append(StringDecoder.Decode("ᒗ"));

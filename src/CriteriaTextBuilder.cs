@@ -1,11 +1,11 @@
 using System.Text;
 
-public class QueryClauseBuilder
+public class CriteriaTextBuilder
 {
     /// <summary>
     /// Describes up to three criteria as readable text; the third criterion is written first.
     /// </summary>
-    public static string BuildWhereClause(bool hasCriterion1, string criterion1, bool hasCriterion2, string criterion2, bool hasCriterion3, string criterion3)
+    public static string BuildCriteriaText(bool hasCriterion1, string criterion1, bool hasCriterion2, string criterion2, bool hasCriterion3, string criterion3)
     {
         StringBuilder sb = new StringBuilder();
         if (hasCriterion3)
@@ -41,7 +41,7 @@ public class QueryClauseBuilder
     /// Joins up to four criteria and a range clause in this order, putting a comma before an item
     /// when more than one item still follows and the joining word when exactly one follows.
     /// </summary>
-    public static string BuildWhereClause(bool hasCriterion1, string criterion1, bool hasCriterion2, string criterion2, bool hasCriterion3, string criterion3, bool hasCriterion4, string criterion4, bool hasRange, string rangeValue1, string rangeValue2, string rangeValue3, string rangeValue4)
+    public static string BuildCriteriaText(bool hasCriterion1, string criterion1, bool hasCriterion2, string criterion2, bool hasCriterion3, string criterion3, bool hasCriterion4, string criterion4, bool hasRange, string rangeValue1, string rangeValue2, string rangeValue3, string rangeValue4)
     {
         StringBuilder sb = new StringBuilder();
         int count = 0;
@@ -159,7 +159,7 @@ public class QueryClauseBuilder
     /// Joins up to nine criteria in fixed order; the separator is added only after the first item
     /// written, so the output never starts with one and is empty when no flag is set.
     /// </summary>
-    public static string BuildWhereClause(bool hasCriterion1, string criterion1, bool hasCriterion2, string criterion2, bool hasCriterion3, string criterion3, bool hasCriterion4, string criterion4, bool hasCriterion5, string criterion5, bool hasCriterion6, string criterion6, bool hasCriterion7, string criterion7, bool hasCriterion8, string criterion8, bool hasCriterion9, string criterion9)
+    public static string BuildCriteriaText(bool hasCriterion1, string criterion1, bool hasCriterion2, string criterion2, bool hasCriterion3, string criterion3, bool hasCriterion4, string criterion4, bool hasCriterion5, string criterion5, bool hasCriterion6, string criterion6, bool hasCriterion7, string criterion7, bool hasCriterion8, string criterion8, bool hasCriterion9, string criterion9)
     {
         string firstString = string.Empty;
         StringBuilder sb = new StringBuilder();
