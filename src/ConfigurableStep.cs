@@ -370,7 +370,7 @@ public partial class ConfigurableStep : TextMacroStep
     public override string QuickHelpText
     {
         // The help text is loaded by a fixed resource name on every get and is not cached here.
-        get { return ExecutableFileReader.ReadFileText(StringDecoder.Decode("ᒼᓝᓎᓙᓜᓅᓀᓒᓗᓍᓘᓠᒬᓘᓗᓝᓛᓘᓕᓜᓅᒰᓎᓝᒬᓘᓗᓝᓛᓘᓕᒹᓛᓘᓙᓎᓛᓝᓒᓎᓜᒗᓑᓝᓖ")); }
+        get { return HelpTextReader.ReadHelpText(StringDecoder.Decode("ᒼᓝᓎᓙᓜᓅᓀᓒᓗᓍᓘᓠᒬᓘᓗᓝᓛᓘᓕᓜᓅᒰᓎᓝᒬᓘᓗᓝᓛᓘᓕᒹᓛᓘᓙᓎᓛᓝᓒᓎᓜᒗᓑᓝᓖ")); }
     }
 
     public override string Summary

@@ -75,7 +75,7 @@ public class DefaultStep : TextMacroStep
 
 	public override string QuickHelpText
 	{
-		get { return ExecutableFileReader.ReadFileText(StringDecoder.Decode("ᒼᓝᓎᓙᓜᓅᓀᓒᓗᓍᓘᓠᓅᒰᓎᓝᒯᓘᓛᓎᓐᓛᓘᓞᓗᓍᒹᓛᓘᓙᓎᓛᓝᓒᓎᓜᒗᓑᓝᓖ")); }
+		get { return HelpTextReader.ReadHelpText(StringDecoder.Decode("ᒼᓝᓎᓙᓜᓅᓀᓒᓗᓍᓘᓠᓅᒰᓎᓝᒯᓘᓛᓎᓐᓛᓘᓞᓗᓍᒹᓛᓘᓙᓎᓛᓝᓒᓎᓜᒗᓑᓝᓖ")); }
 	}
 
 	public override string Summary

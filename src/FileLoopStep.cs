@@ -256,7 +256,7 @@ public class FileLoopStep:TextMacroStep
 
 	public override string QuickHelpText
 	{
-		get { return ExecutableFileReader.ReadFileText(StringDecoder.Decode("ᒼᓝᓎᓙᓜᓅᒲᓝᓎᓛᓊᓝᓒᓘᓗᓜᓅᒯᓒᓕᓎᓜᒗᓑᓝᓖ")); }
+		get { return HelpTextReader.ReadHelpText(StringDecoder.Decode("ᒼᓝᓎᓙᓜᓅᒲᓝᓎᓛᓊᓝᓒᓘᓗᓜᓅᒯᓒᓕᓎᓜᒗᓑᓝᓖ")); }
 	}
 
 	public override string Summary

@@ -22,7 +22,7 @@ public class PlaceholderStep:TextMacroStep
 
 	public override string QuickHelpText
 	{
-		get { return ExecutableFileReader.ReadFileText(StringDecoder.Decode("ᒼᓝᓎᓙᓜᓅᒬᓘᓗᓍᓒᓝᓒᓘᓗᓊᓕᓜᓅᒮᓗᓍᒲᓏᒗᓑᓝᓖ")); }
+		get { return HelpTextReader.ReadHelpText(StringDecoder.Decode("ᒼᓝᓎᓙᓜᓅᒬᓘᓗᓍᓒᓝᓒᓘᓗᓊᓕᓜᓅᒮᓗᓍᒲᓏᒗᓑᓝᓖ")); }
 	}
 
 	public override string Summary

@@ -24,7 +24,7 @@ public class SetStatusStep:TextMacroStep
 
 	public override string QuickHelpText
 	{
-		get { return ExecutableFileReader.ReadFileText(StringDecoder.Decode("ᒼᓝᓎᓙᓜᓅᒬᓘᓗᓍᓒᓝᓒᓘᓗᓊᓕᓜᓅᒮᓕᓜᓎᒗᓑᓝᓖ")); }
+		get { return HelpTextReader.ReadHelpText(StringDecoder.Decode("ᒼᓝᓎᓙᓜᓅᒬᓘᓗᓍᓒᓝᓒᓘᓗᓊᓕᓜᓅᒮᓕᓜᓎᒗᓑᓝᓖ")); }
 	}
 
 	public override string Summary

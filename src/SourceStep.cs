@@ -87,7 +87,7 @@ public partial class SourceStep : TextMacroStep
   {
     get
     {
-      return ExecutableFileReader.ReadFileText(StringDecoder.Decode("ᒼᓝᓎᓙᓜᓅᒬᓘᓗᓍᓒᓝᓒᓘᓗᓊᓕᓜᓅᒷᓞᓖᓎᓛᓒᓌᒗᓑᓝᓖ"));
+      return HelpTextReader.ReadHelpText(StringDecoder.Decode("ᒼᓝᓎᓙᓜᓅᒬᓘᓗᓍᓒᓝᓒᓘᓗᓊᓕᓜᓅᒷᓞᓖᓎᓛᓒᓌᒗᓑᓝᓖ"));
     }
   }
 

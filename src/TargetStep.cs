@@ -115,9 +115,9 @@ public partial class TargetStep : TextMacroStep
   {
     get
     {
-      // The help file's name is decoded and the file is read through ExecutableFileReader on every
+      // The help file's name is decoded and the file is read through HelpTextReader on every
       // call, so nothing is cached between calls.
-      return ExecutableFileReader.ReadFileText(StringDecoder.Decode("ᒼᓝᓎᓙᓜᓅᒬᓘᓗᓍᓒᓝᓒᓘᓗᓊᓕᓜᓅᒻᓎᓐᓎᓡᒗᓑᓝᓖ"));
+      return HelpTextReader.ReadHelpText(StringDecoder.Decode("ᒼᓝᓎᓙᓜᓅᒬᓘᓗᓍᓒᓝᓒᓘᓗᓊᓕᓜᓅᒻᓎᓐᓎᓡᒗᓑᓝᓖ"));
     }
   }
 
