@@ -1,4 +1,4 @@
-// Stand-in for the obfuscator's attribute assembly that the 005 exceptions name. The obfuscator
+// Stand-in for the obfuscator's attribute assembly that the exception classes name. The obfuscator
 // itself is not part of this build, so the attribute only has to exist and carry its flag.
 using System;
 
