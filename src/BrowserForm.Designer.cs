@@ -80,12 +80,12 @@ partial class BrowserForm : Form
         this.groupBox.Dock = DockStyle.Bottom;
         this.groupBox.Location = new Point(0, 337);
         this.groupBox.Margin = new Padding(3, 2, 3, 2);
-        this.groupBox.Name = ResourceStrings.a("ᓐᓛᓘᓞᓙᒫᓘᓡᒛ");
+        this.groupBox.Name = StringDecoder.Decode("ᓐᓛᓘᓞᓙᒫᓘᓡᒛ");
         this.groupBox.Padding = new Padding(3, 2, 3, 2);
         this.groupBox.Size = new Size(784, 178);
         this.groupBox.TabIndex = 6;
         this.groupBox.TabStop = false;
-        this.groupBox.Text = ResourceStrings.a("ᒬᓕᓒᓌᓔᓎᓍᒉᓠᓎᓋᒉᓙᓊᓐᓎᒉᓘᓋᓓᓎᓌᓝᒐᓜᒉᓙᓛᓘᓙᓎᓛᓝᓒᓎᓜ");
+        this.groupBox.Text = StringDecoder.Decode("ᒬᓕᓒᓌᓔᓎᓍᒉᓠᓎᓋᒉᓙᓊᓐᓎᒉᓘᓋᓓᓎᓌᓝᒐᓜᒉᓙᓛᓘᓙᓎᓛᓝᓒᓎᓜ");
         // 
         // listView
         // 
@@ -97,7 +97,7 @@ partial class BrowserForm : Form
         this.listView.HeaderStyle = ColumnHeaderStyle.None;
         this.listView.Location = new Point(5, 20);
         this.listView.Margin = new Padding(3, 2, 3, 2);
-        this.listView.Name = ResourceStrings.a("ᓜᓞᓖᓖᓊᓛᓢᒵᓒᓜᓝᒿᓒᓎᓠ");
+        this.listView.Name = StringDecoder.Decode("ᓜᓞᓖᓖᓊᓛᓢᒵᓒᓜᓝᒿᓒᓎᓠ");
         this.listView.Size = new Size(773, 116);
         this.listView.SmallImageList = this.imageList;
         this.listView.TabIndex = 0;
@@ -115,14 +115,14 @@ partial class BrowserForm : Form
         // 
         // imageList
         // 
-        this.imageList.ImageStream = ((ImageListStreamer)(resources.GetObject(ResourceStrings.a("ᓒᓖᓊᓐᓎᒵᓒᓜᓝᒚᒗᒲᓖᓊᓐᓎᒼᓝᓛᓎᓊᓖ"))));
+        this.imageList.ImageStream = ((ImageListStreamer)(resources.GetObject(StringDecoder.Decode("ᓒᓖᓊᓐᓎᒵᓒᓜᓝᒚᒗᒲᓖᓊᓐᓎᒼᓝᓛᓎᓊᓖ"))));
         this.imageList.TransparentColor = Color.Transparent;
         // The image stream is a missing resource: blank placeholders stand in for its four images.
         while (this.imageList.Images.Count < 4) this.imageList.Images.Add(new Bitmap(16, 16));
-        this.imageList.Images.SetKeyName(0, ResourceStrings.a("ᓀᓎᓋᓈᒱᒽᒶᒵᒗᓒᓌᓘ"));
-        this.imageList.Images.SetKeyName(1, ResourceStrings.a("ᒵᓒᓗᓔᒗᓒᓌᓘ"));
-        this.imageList.Images.SetKeyName(2, ResourceStrings.a("ᒸᓞᓝᓕᓒᓗᓎᒗᓒᓌᓘ"));
-        this.imageList.Images.SetKeyName(3, ResourceStrings.a("ᒭᓘᓌᒖᒱᒽᒶᒵᒗᓒᓌᓘ"));
+        this.imageList.Images.SetKeyName(0, StringDecoder.Decode("ᓀᓎᓋᓈᒱᒽᒶᒵᒗᓒᓌᓘ"));
+        this.imageList.Images.SetKeyName(1, StringDecoder.Decode("ᒵᓒᓗᓔᒗᓒᓌᓘ"));
+        this.imageList.Images.SetKeyName(2, StringDecoder.Decode("ᒸᓞᓝᓕᓒᓗᓎᒗᓒᓌᓘ"));
+        this.imageList.Images.SetKeyName(3, StringDecoder.Decode("ᒭᓘᓌᒖᒱᒽᒶᒵᒗᓒᓌᓘ"));
         // 
         // cancelButton
         // 
@@ -130,10 +130,10 @@ partial class BrowserForm : Form
         this.cancelButton.DialogResult = DialogResult.Cancel;
         this.cancelButton.Location = new Point(420, 144);
         this.cancelButton.Margin = new Padding(3, 2, 3, 2);
-        this.cancelButton.Name = ResourceStrings.a("ᓌᓊᓗᓌᓎᓕᒫᓞᓝᓝᓘᓗ");
+        this.cancelButton.Name = StringDecoder.Decode("ᓌᓊᓗᓌᓎᓕᒫᓞᓝᓝᓘᓗ");
         this.cancelButton.Size = new Size(167, 30);
         this.cancelButton.TabIndex = 1;
-        this.cancelButton.Text = ResourceStrings.a("ᒬᓊᓗᓌᓎᓕ");
+        this.cancelButton.Text = StringDecoder.Decode("ᒬᓊᓗᓌᓎᓕ");
         this.cancelButton.UseVisualStyleBackColor = true;
         // 
         // okButton
@@ -142,10 +142,10 @@ partial class BrowserForm : Form
         this.okButton.DialogResult = DialogResult.OK;
         this.okButton.Location = new Point(611, 144);
         this.okButton.Margin = new Padding(3, 2, 3, 2);
-        this.okButton.Name = ResourceStrings.a("ᓘᓔᒫᓞᓝᓝᓘᓗ");
+        this.okButton.Name = StringDecoder.Decode("ᓘᓔᒫᓞᓝᓝᓘᓗ");
         this.okButton.Size = new Size(167, 30);
         this.okButton.TabIndex = 2;
-        this.okButton.Text = ResourceStrings.a("ᒼᓎᓕᓎᓌᓝᒉᒽᓑᓒᓜᒉᒮᓕᓎᓖᓎᓗᓝ");
+        this.okButton.Text = StringDecoder.Decode("ᒼᓎᓕᓎᓌᓝᒉᒽᓑᓒᓜᒉᒮᓕᓎᓖᓎᓗᓝ");
         this.okButton.UseVisualStyleBackColor = true;
         // 
         // webBrowser
@@ -156,7 +156,7 @@ partial class BrowserForm : Form
         this.webBrowser.Location = new Point(5, 131);
         this.webBrowser.Margin = new Padding(3, 2, 3, 2);
         this.webBrowser.MinimumSize = new Size(18, 16);
-        this.webBrowser.Name = ResourceStrings.a("ᓠᓎᓋᒫᓛᓘᓠᓜᓎᓛᒚ");
+        this.webBrowser.Name = StringDecoder.Decode("ᓠᓎᓋᒫᓛᓘᓠᓜᓎᓛᒚ");
         this.webBrowser.Size = new Size(772, 195);
         this.webBrowser.TabIndex = 5;
         this.webBrowser.ProgressChanged += new WebBrowserProgressChangedEventHandler(this.WebBrowser_ProgressChanged);
@@ -167,66 +167,66 @@ partial class BrowserForm : Form
         // refreshButton
         // 
         this.refreshButton.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Right);
-        this.refreshButton.Image = ((System.Drawing.Image)(resources.GetObject(ResourceStrings.a("ᓛᓎᓏᓛᓎᓜᓑᒫᓞᓝᓝᓘᓗᒗᒲᓖᓊᓐᓎ"))));
+        this.refreshButton.Image = ((System.Drawing.Image)(resources.GetObject(StringDecoder.Decode("ᓛᓎᓏᓛᓎᓜᓑᒫᓞᓝᓝᓘᓗᒗᒲᓖᓊᓐᓎ"))));
         this.refreshButton.Location = new Point(708, 96);
         this.refreshButton.Margin = new Padding(3, 2, 3, 2);
-        this.refreshButton.Name = ResourceStrings.a("ᓛᓎᓏᓛᓎᓜᓑᒫᓞᓝᓝᓘᓗ");
+        this.refreshButton.Name = StringDecoder.Decode("ᓛᓎᓏᓛᓎᓜᓑᒫᓞᓝᓝᓘᓗ");
         this.refreshButton.Size = new Size(32, 30);
         this.refreshButton.TabIndex = 3;
-        this.toolTip.SetToolTip(this.refreshButton, ResourceStrings.a("ᒻᓎᓏᓛᓎᓜᓑ"));
+        this.toolTip.SetToolTip(this.refreshButton, StringDecoder.Decode("ᒻᓎᓏᓛᓎᓜᓑ"));
         this.refreshButton.UseVisualStyleBackColor = true;
         this.refreshButton.Click += new EventHandler(this.RefreshButton_Click);
         // 
         // navigationBar
         // 
         this.navigationBar.BackColor = Color.White;
-        this.navigationBar.e(ResourceStrings.a("ᒽᓘᒉᓜᓎᓕᓎᓌᓝᒉᓊᒉᓠᓎᓋᒉᓙᓊᓐᓎᒉᓎᓕᓎᓖᓎᓗᓝᒕᒉᓏᓒᓛᓜᓝᒉᓛᓒᓐᓑᓝᒉᓌᓕᓒᓌᓔᒉᓘᓗᒉᓒᓝᒉᓊᓗᓍᒉᓝᓑᓎᓗᒉᓌᓕᓒᓌᓔᒉᓘᓗᒉᓝᓑᓎᒉᒐᒼᓎᓕᓎᓌᓝᒉᒽᓑᓒᓜᒉᒮᓕᓎᓖᓎᓗᓝᒐᒉᓋᓞᓝᓝᓘᓗᒗ"));
+        this.navigationBar.e(StringDecoder.Decode("ᒽᓘᒉᓜᓎᓕᓎᓌᓝᒉᓊᒉᓠᓎᓋᒉᓙᓊᓐᓎᒉᓎᓕᓎᓖᓎᓗᓝᒕᒉᓏᓒᓛᓜᓝᒉᓛᓒᓐᓑᓝᒉᓌᓕᓒᓌᓔᒉᓘᓗᒉᓒᓝᒉᓊᓗᓍᒉᓝᓑᓎᓗᒉᓌᓕᓒᓌᓔᒉᓘᓗᒉᓝᓑᓎᒉᒐᒼᓎᓕᓎᓌᓝᒉᒽᓑᓒᓜᒉᒮᓕᓎᓖᓎᓗᓝᒐᒉᓋᓞᓝᓝᓘᓗᒗ"));
         this.navigationBar.Dock = DockStyle.Top;
-        this.navigationBar.g(((System.Drawing.Image)(resources.GetObject(ResourceStrings.a("ᓒᓗᓏᓘᓛᓖᓊᓝᓒᓘᓗᒹᓊᓗᓎᓕᒗᒲᓖᓊᓐᓎ")))));
+        this.navigationBar.g(((System.Drawing.Image)(resources.GetObject(StringDecoder.Decode("ᓒᓗᓏᓘᓛᓖᓊᓝᓒᓘᓗᒹᓊᓗᓎᓕᒗᒲᓖᓊᓐᓎ")))));
         this.navigationBar.Location = new Point(0, 0);
         this.navigationBar.Margin = new Padding(3, 2, 3, 2);
-        this.navigationBar.Name = ResourceStrings.a("ᓒᓗᓏᓘᓛᓖᓊᓝᓒᓘᓗᒹᓊᓗᓎᓕ");
+        this.navigationBar.Name = StringDecoder.Decode("ᓒᓗᓏᓘᓛᓖᓊᓝᓒᓘᓗᒹᓊᓗᓎᓕ");
         this.navigationBar.Size = new Size(784, 74);
         this.navigationBar.TabIndex = 5;
         this.navigationBar.TabStop = false;
-        this.navigationBar.c(ResourceStrings.a("ᒼᓎᓕᓎᓌᓝᒉᓊᒉᓀᓎᓋᒉᒹᓊᓐᓎᒉᒮᓕᓎᓖᓎᓗᓝ"));
+        this.navigationBar.c(StringDecoder.Decode("ᒼᓎᓕᓎᓌᓝᒉᓊᒉᓀᓎᓋᒉᒹᓊᓐᓎᒉᒮᓕᓎᓖᓎᓗᓝ"));
         // 
         // stopButton
         // 
         this.stopButton.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Right);
-        this.stopButton.Image = ((System.Drawing.Image)(resources.GetObject(ResourceStrings.a("ᓜᓝᓘᓙᒫᓞᓝᓝᓘᓗᒗᒲᓖᓊᓐᓎ"))));
+        this.stopButton.Image = ((System.Drawing.Image)(resources.GetObject(StringDecoder.Decode("ᓜᓝᓘᓙᒫᓞᓝᓝᓘᓗᒗᒲᓖᓊᓐᓎ"))));
         this.stopButton.Location = new Point(746, 96);
         this.stopButton.Margin = new Padding(3, 2, 3, 2);
-        this.stopButton.Name = ResourceStrings.a("ᓜᓝᓘᓙᒫᓞᓝᓝᓘᓗ");
+        this.stopButton.Name = StringDecoder.Decode("ᓜᓝᓘᓙᒫᓞᓝᓝᓘᓗ");
         this.stopButton.Size = new Size(32, 30);
         this.stopButton.TabIndex = 4;
-        this.toolTip.SetToolTip(this.stopButton, ResourceStrings.a("ᒼᓝᓘᓙ"));
+        this.toolTip.SetToolTip(this.stopButton, StringDecoder.Decode("ᒼᓝᓘᓙ"));
         this.stopButton.UseVisualStyleBackColor = true;
         this.stopButton.Click += new EventHandler(this.StopButton_Click);
         // 
         // forwardButton
         // 
         this.forwardButton.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Right);
-        this.forwardButton.Image = ((System.Drawing.Image)(resources.GetObject(ResourceStrings.a("ᓏᓘᓛᓠᓊᓛᓍᒫᓞᓝᓝᓘᓗᒗᒲᓖᓊᓐᓎ"))));
+        this.forwardButton.Image = ((System.Drawing.Image)(resources.GetObject(StringDecoder.Decode("ᓏᓘᓛᓠᓊᓛᓍᒫᓞᓝᓝᓘᓗᒗᒲᓖᓊᓐᓎ"))));
         this.forwardButton.Location = new Point(669, 96);
         this.forwardButton.Margin = new Padding(3, 2, 3, 2);
-        this.forwardButton.Name = ResourceStrings.a("ᓏᓘᓛᓠᓊᓛᓍᒫᓞᓝᓝᓘᓗ");
+        this.forwardButton.Name = StringDecoder.Decode("ᓏᓘᓛᓠᓊᓛᓍᒫᓞᓝᓝᓘᓗ");
         this.forwardButton.Size = new Size(32, 30);
         this.forwardButton.TabIndex = 2;
-        this.toolTip.SetToolTip(this.forwardButton, ResourceStrings.a("ᒯᓘᓛᓠᓊᓛᓍ"));
+        this.toolTip.SetToolTip(this.forwardButton, StringDecoder.Decode("ᒯᓘᓛᓠᓊᓛᓍ"));
         this.forwardButton.UseVisualStyleBackColor = true;
         this.forwardButton.Click += new EventHandler(this.ForwardButton_Click);
         // 
         // backButton
         // 
         this.backButton.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Right);
-        this.backButton.Image = ((System.Drawing.Image)(resources.GetObject(ResourceStrings.a("ᓋᓊᓌᓔᒫᓞᓝᓝᓘᓗᒗᒲᓖᓊᓐᓎ"))));
+        this.backButton.Image = ((System.Drawing.Image)(resources.GetObject(StringDecoder.Decode("ᓋᓊᓌᓔᒫᓞᓝᓝᓘᓗᒗᒲᓖᓊᓐᓎ"))));
         this.backButton.Location = new Point(631, 96);
         this.backButton.Margin = new Padding(3, 2, 3, 2);
-        this.backButton.Name = ResourceStrings.a("ᓋᓊᓌᓔᒫᓞᓝᓝᓘᓗ");
+        this.backButton.Name = StringDecoder.Decode("ᓋᓊᓌᓔᒫᓞᓝᓝᓘᓗ");
         this.backButton.Size = new Size(32, 30);
         this.backButton.TabIndex = 1;
-        this.toolTip.SetToolTip(this.backButton, ResourceStrings.a("ᒫᓊᓌᓔ"));
+        this.toolTip.SetToolTip(this.backButton, StringDecoder.Decode("ᒫᓊᓌᓔ"));
         this.backButton.UseVisualStyleBackColor = true;
         this.backButton.Click += new EventHandler(this.BackButton_Click);
         // 
@@ -237,7 +237,7 @@ partial class BrowserForm : Form
         this.addressPanel.Controls.Add(this.progressPanel);
         this.addressPanel.Location = new Point(4, 78);
         this.addressPanel.Margin = new Padding(3, 2, 3, 2);
-        this.addressPanel.Name = ResourceStrings.a("ᓙᓊᓗᓎᓕᒚ");
+        this.addressPanel.Name = StringDecoder.Decode("ᓙᓊᓗᓎᓕᒚ");
         this.addressPanel.Size = new Size(617, 49);
         this.addressPanel.TabIndex = 0;
         // 
@@ -248,7 +248,7 @@ partial class BrowserForm : Form
         this.urlPanel.Dock = DockStyle.Fill;
         this.urlPanel.Location = new Point(0, 0);
         this.urlPanel.Margin = new Padding(3, 2, 3, 2);
-        this.urlPanel.Name = ResourceStrings.a("ᓙᓊᓗᓎᓕᒜ");
+        this.urlPanel.Name = StringDecoder.Decode("ᓙᓊᓗᓎᓕᒜ");
         this.urlPanel.Size = new Size(491, 49);
         this.urlPanel.TabIndex = 0;
         // 
@@ -256,17 +256,17 @@ partial class BrowserForm : Form
         // 
         this.urlLabel.AutoSize = true;
         this.urlLabel.Location = new Point(3, 2);
-        this.urlLabel.Name = ResourceStrings.a("ᓕᓊᓋᓎᓕᒚ");
+        this.urlLabel.Name = StringDecoder.Decode("ᓕᓊᓋᓎᓕᒚ");
         this.urlLabel.Size = new Size(109, 17);
         this.urlLabel.TabIndex = 0;
-        this.urlLabel.Text = ResourceStrings.a("ᓀᓎᓋᒉᓙᓊᓐᓎᒉᒾᒻᒵᒣ");
+        this.urlLabel.Text = StringDecoder.Decode("ᓀᓎᓋᒉᓙᓊᓐᓎᒉᒾᒻᒵᒣ");
         // 
         // urlTextBox
         // 
         this.urlTextBox.Anchor = (AnchorStyles)(AnchorStyles.Top | ((AnchorStyles.Left | AnchorStyles.Right)));
         this.urlTextBox.Location = new Point(3, 22);
         this.urlTextBox.Margin = new Padding(3, 2, 3, 2);
-        this.urlTextBox.Name = ResourceStrings.a("ᓞᓛᓕᒽᓎᓡᓝᒫᓘᓡ");
+        this.urlTextBox.Name = StringDecoder.Decode("ᓞᓛᓕᒽᓎᓡᓝᒫᓘᓡ");
         this.urlTextBox.Size = new Size(486, 22);
         this.urlTextBox.TabIndex = 1;
         this.urlTextBox.KeyPress += new KeyPressEventHandler(this.UrlTextBox_KeyPress);
@@ -278,7 +278,7 @@ partial class BrowserForm : Form
         this.progressPanel.Dock = DockStyle.Right;
         this.progressPanel.Location = new Point(491, 0);
         this.progressPanel.Margin = new Padding(3, 2, 3, 2);
-        this.progressPanel.Name = ResourceStrings.a("ᓙᓛᓘᓐᓛᓎᓜᓜᒹᓊᓗᓎᓕ");
+        this.progressPanel.Name = StringDecoder.Decode("ᓙᓛᓘᓐᓛᓎᓜᓜᒹᓊᓗᓎᓕ");
         this.progressPanel.Size = new Size(126, 49);
         this.progressPanel.TabIndex = 0;
         this.progressPanel.Visible = false;
@@ -288,17 +288,17 @@ partial class BrowserForm : Form
         this.progressLabel.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Right);
         this.progressLabel.AutoSize = true;
         this.progressLabel.Location = new Point(5, 2);
-        this.progressLabel.Name = ResourceStrings.a("ᓙᓛᓘᓐᓛᓎᓜᓜᒵᓊᓋᓎᓕ");
+        this.progressLabel.Name = StringDecoder.Decode("ᓙᓛᓘᓐᓛᓎᓜᓜᒵᓊᓋᓎᓕ");
         this.progressLabel.Size = new Size(69, 17);
         this.progressLabel.TabIndex = 0;
-        this.progressLabel.Text = ResourceStrings.a("ᒹᓛᓘᓐᓛᓎᓜᓜᒣ");
+        this.progressLabel.Text = StringDecoder.Decode("ᒹᓛᓘᓐᓛᓎᓜᓜᒣ");
         // 
         // progressBar
         // 
         this.progressBar.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Right);
         this.progressBar.Location = new Point(5, 22);
         this.progressBar.Margin = new Padding(3, 2, 3, 2);
-        this.progressBar.Name = ResourceStrings.a("ᓙᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒚ");
+        this.progressBar.Name = StringDecoder.Decode("ᓙᓛᓘᓐᓛᓎᓜᓜᒫᓊᓛᒚ");
         this.progressBar.Size = new Size(118, 21);
         this.progressBar.TabIndex = 1;
         // 
@@ -316,10 +316,10 @@ partial class BrowserForm : Form
         this.Controls.Add(this.webBrowser);
         this.Controls.Add(this.groupBox);
         this.Margin = new Padding(3, 2, 3, 2);
-        this.Name = ResourceStrings.a("ᒲᒮᒮᓕᓎᓖᓎᓗᓝᒵᓒᓜᓝᓎᓛ");
+        this.Name = StringDecoder.Decode("ᒲᒮᒮᓕᓎᓖᓎᓗᓝᒵᓒᓜᓝᓎᓛ");
         this.ShowIcon = false;
         this.ShowInTaskbar = false;
-        this.Text = ResourceStrings.a("ᒼᓎᓕᓎᓌᓝᒉᓊᒉᓀᓎᓋᒉᒹᓊᓐᓎᒉᒮᓕᓎᓖᓎᓗᓝ");
+        this.Text = StringDecoder.Decode("ᒼᓎᓕᓎᓌᓝᒉᓊᒉᓀᓎᓋᒉᒹᓊᓐᓎᒉᒮᓕᓎᓖᓎᓗᓝ");
         this.Load += new EventHandler(this.BrowserForm_Load);
         this.FormClosing += new FormClosingEventHandler(this.BrowserForm_FormClosing);
         this.MouseMove += new MouseEventHandler(this.BrowserForm_MouseMove);

@@ -3,79 +3,79 @@ using System.Windows.Forms;
 
 public partial class BrowserForm : Form
 {
-    private string originalStyle = ResourceStrings.a("");
+    private string originalStyle = StringDecoder.Decode("");
 
-    private string value1 = ResourceStrings.a("");
+    private string value1 = StringDecoder.Decode("");
     public string Value1
     {
         get { return value1; }
         set { value1 = value; }
     }
 
-    private string value2 = ResourceStrings.a("");
+    private string value2 = StringDecoder.Decode("");
     public string Value2
     {
         get { return value2; }
         set { value2 = value; }
     }
 
-    private string value3 = ResourceStrings.a("");
+    private string value3 = StringDecoder.Decode("");
     public string Value3
     {
         get { return value3; }
         set { value3 = value; }
     }
 
-    private string value4 = ResourceStrings.a("");
+    private string value4 = StringDecoder.Decode("");
     public string Value4
     {
         get { return value4; }
         set { value4 = value; }
     }
 
-    private string value5 = ResourceStrings.a("");
+    private string value5 = StringDecoder.Decode("");
     public string Value5
     {
         get { return value5; }
         set { value5 = value; }
     }
 
-    private string value6 = ResourceStrings.a("");
+    private string value6 = StringDecoder.Decode("");
     public string Value6
     {
         get { return value6; }
         set { value6 = value; }
     }
 
-    private string value7 = ResourceStrings.a("");
+    private string value7 = StringDecoder.Decode("");
     public string Value7
     {
         get { return value7; }
         set { value7 = value; }
     }
 
-    private string value8 = ResourceStrings.a("");
+    private string value8 = StringDecoder.Decode("");
     public string Value8
     {
         get { return value8; }
         set { value8 = value; }
     }
 
-    private string value9 = ResourceStrings.a("");
+    private string value9 = StringDecoder.Decode("");
     public string Value9
     {
         get { return value9; }
         set { value9 = value; }
     }
 
-    private string value10 = ResourceStrings.a("");
+    private string value10 = StringDecoder.Decode("");
     public string Value10
     {
         get { return value10; }
         set { value10 = value; }
     }
 
-    private string selectedOptionValue = ResourceStrings.a("");
+    private string selectedOptionValue = StringDecoder.Decode("");
     public string SelectedOptionValue
     {
         get { return selectedOptionValue; }
@@ -143,7 +143,7 @@ public partial class BrowserForm : Form
                     // The saved style is appended after the highlight style, so the page's own
                     // inline style still applies; on the next move or when the pointer leaves the
                     // browser, exactly the saved string is put back.
-                    highlightedElement.Style = ResourceStrings.a("ᓋᓊᓌᓔᓐᓛᓘᓞᓗᓍᒖᓌᓘᓕᓘᓛᒣᒱᓒᓐᓑᓕᓒᓐᓑᓝᒤ") + originalStyle;
+                    highlightedElement.Style = StringDecoder.Decode("ᓋᓊᓌᓔᓐᓛᓘᓞᓗᓍᒖᓌᓘᓕᓘᓛᒣᒱᓒᓐᓑᓕᓒᓐᓑᓝᒤ") + originalStyle;
                 }
             }
             catch { }

@@ -147,7 +147,7 @@ public partial class FileBatchOperator
 		// PathString is trimmed by its setter, so whitespace alone counts as empty and fails here.
 		if (pathString.Length == 0)
 		{
-			throw BriraVik.Exceptions.Base.ExceptionFactory.CreateMMDBaseException(ResourceStrings.a("ᒯᓒᓕᓎᓜᒉᓝᓘᒉᓋᓎᒉᓌᓘᓙᓒᓎᓍᒉᓒᓜᒉᓎᓖᓙᓝᓢ"));
+			throw BriraVik.Exceptions.Base.ExceptionFactory.CreateMMDBaseException(StringDecoder.Decode("ᒯᓒᓕᓎᓜᒉᓝᓘᒉᓋᓎᒉᓌᓘᓙᓒᓎᓍᒉᓒᓜᒉᓎᓖᓙᓝᓢ"));
 		}
 	}
 
@@ -181,7 +181,7 @@ public partial class FileBatchOperator
 
 		if (sLog.Length > 16384)
 		{
-			sLog.AppendLine(ResourceStrings.a("ᒓᒓᒓᒓᒓᒉᒽᓘᓘᒉᓖᓊᓗᓢᒉᓎᓛᓛᓘᓛᓜᒉᓘᓌᓌᓞᓛᓎᓍᒗᒉᒽᓛᓒᓖᓖᓒᓗᓐᒉᓝᓑᓎᒉᓎᓛᓛᓘᓛᒉᓖᓎᓜᓜᓊᓐᓎᒉᒓᒓᒓᒓ"));
+			sLog.AppendLine(StringDecoder.Decode("ᒓᒓᒓᒓᒓᒉᒽᓘᓘᒉᓖᓊᓗᓢᒉᓎᓛᓛᓘᓛᓜᒉᓘᓌᓌᓞᓛᓎᓍᒗᒉᒽᓛᓒᓖᓖᓒᓗᓐᒉᓝᓑᓎᒉᓎᓛᓛᓘᓛᒉᓖᓎᓜᓜᓊᓐᓎᒉᒓᒓᒓᒓ"));
 			fLogSizeMsgIssued = true;
 		}
 	}
@@ -215,11 +215,11 @@ public partial class FileBatchOperator
 	{
 		if (DisplayErrorMessageOption)
 		{
-			LogLines(stringary + ResourceStrings.a("ᒣᒉ") + exception.Message);
+			LogLines(stringary + StringDecoder.Decode("ᒣᒉ") + exception.Message);
 			return;
 		}
 
-		throw BriraVik.Exceptions.Base.ExceptionFactory.CreateMMDBaseException(stringary + ResourceStrings.a("ᒣᒉ") + exception.Message, exception);
+		throw BriraVik.Exceptions.Base.ExceptionFactory.CreateMMDBaseException(stringary + StringDecoder.Decode("ᒣᒉ") + exception.Message, exception);
 	}
 
 	#endregion
@@ -271,7 +271,7 @@ public partial class FileBatchOperator
 		// rejected here.
 		if (sTargetFolder.Length == 0)
 		{
-			throw BriraVik.Exceptions.Base.ExceptionFactory.CreateMMDBaseException(ResourceStrings.a("ᒭᓎᓜᓝᓒᓗᓊᓝᓒᓘᓗᒉᓏᓘᓕᓍᓎᓛᒉᓒᓜᒉᓎᓖᓙᓝᓢᒗ"));
+			throw BriraVik.Exceptions.Base.ExceptionFactory.CreateMMDBaseException(StringDecoder.Decode("ᒭᓎᓜᓝᓒᓗᓊᓝᓒᓘᓗᒉᓏᓘᓕᓍᓎᓛᒉᓒᓜᒉᓎᓖᓙᓝᓢᒗ"));
 		}
 
 		ResetLog();
@@ -303,7 +303,7 @@ public partial class FileBatchOperator
 			if (sLog.Length > 0)
 				throw BriraVik.Exceptions.Base.ExceptionFactory.CreateMMDBaseException(sLog.ToString());
 			if (ErrorIfNoMatchOption)
-				throw BriraVik.Exceptions.Base.ExceptionFactory.CreateMMDBaseException(ResourceStrings.a("ᒷᓘᒉᓏᓒᓕᓎᓜᒉᓏᓘᓞᓗᓍᒉᓝᓑᓊᓝᒉᓖᓊᓝᓌᓑᓎᓜᒉᓝᓑᓎᒉᓜᓙᓎᓌᓒᓏᓒᓎᓍᒉᓙᓊᓝᓝᓎᓛᓗᒗ"));
+				throw BriraVik.Exceptions.Base.ExceptionFactory.CreateMMDBaseException(StringDecoder.Decode("ᒷᓘᒉᓏᓒᓕᓎᓜᒉᓏᓘᓞᓗᓍᒉᓝᓑᓊᓝᒉᓖᓊᓝᓌᓑᓎᓜᒉᓝᓑᓎᒉᓜᓙᓎᓌᓒᓏᓒᓎᓍᒉᓙᓊᓝᓝᓎᓛᓗᒗ"));
 			return;
 		}
 
@@ -314,12 +314,12 @@ public partial class FileBatchOperator
 			if (fCreateTarget)
 				System.IO.Directory.CreateDirectory(sTargetFolder);
 			else
-				throw BriraVik.Exceptions.Base.ExceptionFactory.CreateMMDBaseException(string.Concat(ResourceStrings.a("ᒭᓎᓜᓝᓒᓗᓊᓝᓒᓘᓗᒉᓏᓘᓕᓍᓎᓛᒉᒋ"), sTargetFolder, ResourceStrings.a("ᒋᒉᓗᓘᓝᒉᓏᓘᓞᓗᓍᒊ")));
+				throw BriraVik.Exceptions.Base.ExceptionFactory.CreateMMDBaseException(string.Concat(StringDecoder.Decode("ᒭᓎᓜᓝᓒᓗᓊᓝᓒᓘᓗᒉᓏᓘᓕᓍᓎᓛᒉᒋ"), sTargetFolder, StringDecoder.Decode("ᒋᒉᓗᓘᓝᒉᓏᓘᓞᓗᓍᒊ")));
 		}
 
-		string sAction = ResourceStrings.a("ᒬᓘᓙᓢᓒᓗᓐᒉ");
+		string sAction = StringDecoder.Decode("ᒬᓘᓙᓢᓒᓗᓐᒉ");
 		if (!fCopy)
-			sAction = ResourceStrings.a("ᒶᓘᓟᓒᓗᓐᒉ");
+			sAction = StringDecoder.Decode("ᒶᓘᓟᓒᓗᓐᒉ");
 
 		// index restarts in each pass. The percentage adds the counts of the earlier passes, so
 		// progress keeps rising across passes: with the 7 above, the first file shows 100 * (1 +
@@ -343,12 +343,12 @@ public partial class FileBatchOperator
 						// ExceptionLog. It is then swallowed by the outer catch, or left unshown
 						// at the end, because a stop is pending.
 						if (context.IsStopExecutionPending)
-							throw BriraVik.Exceptions.Base.ExceptionFactory.CreateMMDBaseException(ResourceStrings.a("ᒸᓙᓎᓛᓊᓝᓒᓘᓗᒉᓌᓊᓗᓌᓎᓕᓕᓎᓍᒉᓋᓢᒉᓝᓑᓎᒉᓞᓜᓎᓛᒗ"));
+							throw BriraVik.Exceptions.Base.ExceptionFactory.CreateMMDBaseException(StringDecoder.Decode("ᒸᓙᓎᓛᓊᓝᓒᓘᓗᒉᓌᓊᓗᓌᓎᓕᓕᓎᓍᒉᓋᓢᒉᓝᓑᓎᒉᓞᓜᓎᓛᒗ"));
 
 						index++;
 						if (ShowProgressOption)
 						{
-							string sStatus = string.Concat(ResourceStrings.a("ᒬᓛᓎᓊᓝᓒᓗᓐᒉᓏᓘᓕᓍᓎᓛᒉᒑ"), index, ResourceStrings.a("ᒉᓘᓏᒉ"), sFolderCount, ResourceStrings.a("ᒒᒣᒉ"), folder.SourceFullPath);
+							string sStatus = string.Concat(StringDecoder.Decode("ᒬᓛᓎᓊᓝᓒᓗᓐᒉᓏᓘᓕᓍᓎᓛᒉᒑ"), index, StringDecoder.Decode("ᒉᓘᓏᒉ"), sFolderCount, StringDecoder.Decode("ᒒᒣᒉ"), folder.SourceFullPath);
 							int percent = -1;
 							if (total != 0)
 								percent = 100 * index / total;
@@ -382,12 +382,12 @@ public partial class FileBatchOperator
 					try
 					{
 						if (context.IsStopExecutionPending)
-							throw BriraVik.Exceptions.Base.ExceptionFactory.CreateMMDBaseException(ResourceStrings.a("ᒸᓙᓎᓛᓊᓝᓒᓘᓗᒉᓌᓊᓗᓌᓎᓕᓕᓎᓍᒉᓋᓢᒉᓝᓑᓎᒉᓞᓜᓎᓛᒗ"));
+							throw BriraVik.Exceptions.Base.ExceptionFactory.CreateMMDBaseException(StringDecoder.Decode("ᒸᓙᓎᓛᓊᓝᓒᓘᓗᒉᓌᓊᓗᓌᓎᓕᓕᓎᓍᒉᓋᓢᒉᓝᓑᓎᒉᓞᓜᓎᓛᒗ"));
 
 						index++;
 						if (ShowProgressOption)
 						{
-							string sStatus = string.Concat(sAction, ResourceStrings.a("ᓏᓒᓕᓎᒉᒑ"), index, ResourceStrings.a("ᒉᓘᓏᒉ"), sFileCount, ResourceStrings.a("ᒒᒣᒉ"), file.SourceFullPath);
+							string sStatus = string.Concat(sAction, StringDecoder.Decode("ᓏᓒᓕᓎᒉᒑ"), index, StringDecoder.Decode("ᒉᓘᓏᒉ"), sFileCount, StringDecoder.Decode("ᒒᒣᒉ"), file.SourceFullPath);
 							int percent = -1;
 							if (total != 0)
 								percent = 100 * (index + folderCount) / total;
@@ -428,12 +428,12 @@ public partial class FileBatchOperator
 						try
 						{
 							if (context.IsStopExecutionPending)
-								throw BriraVik.Exceptions.Base.ExceptionFactory.CreateMMDBaseException(ResourceStrings.a("ᒸᓙᓎᓛᓊᓝᓒᓘᓗᒉᓌᓊᓗᓌᓎᓕᓕᓎᓍᒉᓋᓢᒉᓝᓑᓎᒉᓞᓜᓎᓛᒗ"));
+								throw BriraVik.Exceptions.Base.ExceptionFactory.CreateMMDBaseException(StringDecoder.Decode("ᒸᓙᓎᓛᓊᓝᓒᓘᓗᒉᓌᓊᓗᓌᓎᓕᓕᓎᓍᒉᓋᓢᒉᓝᓑᓎᒉᓞᓜᓎᓛᒗ"));
 
 							index++;
 							if (ShowProgressOption)
 							{
-								string sStatus = string.Concat(ResourceStrings.a("ᒭᓎᓕᓎᓝᓒᓗᓐᒉᓏᓘᓕᓍᓎᓛᒉᓒᓏᒉᓎᓖᓙᓝᓢᒉᒑ"), index, ResourceStrings.a("ᒉᓘᓏᒉ"), sFolderCount, ResourceStrings.a("ᒒᒣᒉ"), sFolderPath);
+								string sStatus = string.Concat(StringDecoder.Decode("ᒭᓎᓕᓎᓝᓒᓗᓐᒉᓏᓘᓕᓍᓎᓛᒉᓒᓏᒉᓎᓖᓙᓝᓢᒉᒑ"), index, StringDecoder.Decode("ᒉᓘᓏᒉ"), sFolderCount, StringDecoder.Decode("ᒒᒣᒉ"), sFolderPath);
 								int percent = -1;
 								if (total != 0)
 									percent = 100 * (index + folderCount + fileCount) / total;
@@ -463,7 +463,7 @@ public partial class FileBatchOperator
 		{
 			// The status display is always reset, even after an error or a stop.
 			if (ShowProgressOption)
-				context.UpdateStatusOnMainWindow(ResourceStrings.a(""), -1, true);
+				context.UpdateStatusOnMainWindow(StringDecoder.Decode(""), -1, true);
 		}
 
 		// Collected errors are reported only once all passes are done, and never for a cancelled
@@ -508,13 +508,13 @@ public partial class FileBatchOperator
 			if (sLog.Length > 0)
 				throw BriraVik.Exceptions.Base.ExceptionFactory.CreateMMDBaseException(sLog.ToString());
 			if (ErrorIfNoMatchOption)
-				throw BriraVik.Exceptions.Base.ExceptionFactory.CreateMMDBaseException(ResourceStrings.a("ᒷᓘᒉᓏᓒᓕᓎᓜᒉᓏᓘᓞᓗᓍᒉᓝᓑᓊᓝᒉᓖᓊᓝᓌᓑᓎᓜᒉᓝᓑᓎᒉᓜᓙᓎᓌᓒᓏᓒᓎᓍᒉᓙᓊᓝᓝᓎᓛᓗᒗ"));
+				throw BriraVik.Exceptions.Base.ExceptionFactory.CreateMMDBaseException(StringDecoder.Decode("ᒷᓘᒉᓏᓒᓕᓎᓜᒉᓏᓘᓞᓗᓍᒉᓝᓑᓊᓝᒉᓖᓊᓝᓌᓑᓎᓜᒉᓝᓑᓎᒉᓜᓙᓎᓌᓒᓏᓒᓎᓍᒉᓙᓊᓝᓝᓎᓛᓗᒗ"));
 			return;
 		}
 
-		string sAction = ResourceStrings.a("ᒶᓘᓟᓒᓗᓐᒉᓝᓘᒉᓛᓎᓌᓢᓌᓕᓎᒉᓋᓒᓗᒉᒖᒉ");
+		string sAction = StringDecoder.Decode("ᒶᓘᓟᓒᓗᓐᒉᓝᓘᒉᓛᓎᓌᓢᓌᓕᓎᒉᓋᓒᓗᒉᒖᒉ");
 		if (!fRecycle)
-			sAction = ResourceStrings.a("ᒭᓎᓕᓎᓝᓒᓗᓐᒉ");
+			sAction = StringDecoder.Decode("ᒭᓎᓕᓎᓝᓒᓗᓐᒉ");
 
 		int index = 0;
 		int fileCount = files.Count;
@@ -530,12 +530,12 @@ public partial class FileBatchOperator
 					try
 					{
 						if (context.IsStopExecutionPending)
-							throw BriraVik.Exceptions.Base.ExceptionFactory.CreateMMDBaseException(ResourceStrings.a("ᒸᓙᓎᓛᓊᓝᓒᓘᓗᒉᓌᓊᓗᓌᓎᓕᓕᓎᓍᒉᓋᓢᒉᓝᓑᓎᒉᓞᓜᓎᓛᒗ"));
+							throw BriraVik.Exceptions.Base.ExceptionFactory.CreateMMDBaseException(StringDecoder.Decode("ᒸᓙᓎᓛᓊᓝᓒᓘᓗᒉᓌᓊᓗᓌᓎᓕᓕᓎᓍᒉᓋᓢᒉᓝᓑᓎᒉᓞᓜᓎᓛᒗ"));
 
 						index++;
 						if (ShowProgressOption)
 						{
-							string sStatus = string.Concat(sAction, ResourceStrings.a("ᓏᓒᓕᓎᒉᒑ"), index, ResourceStrings.a("ᒉᓘᓏᒉ"), sFileCount, ResourceStrings.a("ᒒᒣᒉ"), file.SourceFullPath);
+							string sStatus = string.Concat(sAction, StringDecoder.Decode("ᓏᓒᓕᓎᒉᒑ"), index, StringDecoder.Decode("ᒉᓘᓏᒉ"), sFileCount, StringDecoder.Decode("ᒒᒣᒉ"), file.SourceFullPath);
 							int percent = -1;
 							if (total != 0)
 								percent = 100 * index / total;
@@ -565,12 +565,12 @@ public partial class FileBatchOperator
 					try
 					{
 						if (context.IsStopExecutionPending)
-							throw BriraVik.Exceptions.Base.ExceptionFactory.CreateMMDBaseException(ResourceStrings.a("ᒸᓙᓎᓛᓊᓝᓒᓘᓗᒉᓌᓊᓗᓌᓎᓕᓕᓎᓍᒉᓋᓢᒉᓝᓑᓎᒉᓞᓜᓎᓛᒗ"));
+							throw BriraVik.Exceptions.Base.ExceptionFactory.CreateMMDBaseException(StringDecoder.Decode("ᒸᓙᓎᓛᓊᓝᓒᓘᓗᒉᓌᓊᓗᓌᓎᓕᓕᓎᓍᒉᓋᓢᒉᓝᓑᓎᒉᓞᓜᓎᓛᒗ"));
 
 						index++;
 						if (ShowProgressOption)
 						{
-							string sStatus = string.Concat(ResourceStrings.a("ᒭᓎᓕᓎᓝᓒᓗᓐᒉᓏᓘᓕᓍᓎᓛᒉᓒᓏᒉᓎᓖᓙᓝᓢᒉᒑ"), index, ResourceStrings.a("ᒉᓘᓏᒉ"), sFolderCount, ResourceStrings.a("ᒒᒣᒉ"), sFolderPath);
+							string sStatus = string.Concat(StringDecoder.Decode("ᒭᓎᓕᓎᓝᓒᓗᓐᒉᓏᓘᓕᓍᓎᓛᒉᓒᓏᒉᓎᓖᓙᓝᓢᒉᒑ"), index, StringDecoder.Decode("ᒉᓘᓏᒉ"), sFolderCount, StringDecoder.Decode("ᒒᒣᒉ"), sFolderPath);
 							int percent = -1;
 							if (total != 0)
 								percent = 100 * (index + fileCount) / total;
@@ -596,7 +596,7 @@ public partial class FileBatchOperator
 		finally
 		{
 			if (ShowProgressOption)
-				context.UpdateStatusOnMainWindow(ResourceStrings.a(""), -1, true);
+				context.UpdateStatusOnMainWindow(StringDecoder.Decode(""), -1, true);
 		}
 
 		if (DisplayErrorMessageOption && sLog.Length > 0 && !context.IsStopExecutionPending)
@@ -622,7 +622,7 @@ public partial class FileBatchOperator
 
 		if (System.IO.File.Exists(sourceFilename) == false)
 		{
-			throw new System.IO.FileNotFoundException(ResourceStrings.a("ᒯᓒᓕᓎᒉᒋ") + lFullyQualifiedPathName + ResourceStrings.a("ᒋᒉᓗᓘᓝᒉᓏᓘᓞᓗᓍᒗ"));
+			throw new System.IO.FileNotFoundException(StringDecoder.Decode("ᒯᓒᓕᓎᒉᒋ") + lFullyQualifiedPathName + StringDecoder.Decode("ᒋᒉᓗᓘᓝᒉᓏᓘᓞᓗᓍᒗ"));
 		}
 
 		CoDeleteFileAndFolder(sourceFilename, fRecycle, false);
@@ -637,13 +637,13 @@ public partial class FileBatchOperator
 
 		if (System.IO.Directory.Exists(sourceFolderName) == false)
 		{
-			throw new System.IO.DirectoryNotFoundException(ResourceStrings.a("ᒭᓒᓛᓎᓌᓝᓘᓛᓢᒉᒋ") + lFullyQualifiedPathName + ResourceStrings.a("ᒋᒉᓗᓘᓝᒉᓏᓘᓞᓗᓍᒗ"));
+			throw new System.IO.DirectoryNotFoundException(StringDecoder.Decode("ᒭᓒᓛᓎᓌᓝᓘᓛᓢᒉᒋ") + lFullyQualifiedPathName + StringDecoder.Decode("ᒋᒉᓗᓘᓝᒉᓏᓘᓞᓗᓍᒗ"));
 		}
 
 		// Deleting a whole drive root is refused before the shell is ever called.
 		if (PathIsRoot(sourceFolderName))
 		{
-			throw new System.IO.IOException(ResourceStrings.a("ᒬᓘᓞᓕᓍᒉᓗᓘᓝᒉᓌᓘᓖᓙᓕᓎᓝᓎᒉᓘᓙᓎᓛᓊᓝᓒᓘᓗᒉᓜᓒᓗᓌᓎᒉᓍᓒᓛᓎᓌᓝᓘᓛᓢᒉᓒᓜᒉᓊᒉᓛᓘᓘᓝᒉᓍᓒᓛᓎᓌᓝᓘᓛᓢᒣᒉᒋ") + lFullyQualifiedPathName + ResourceStrings.a("ᒋᒗ"));
+			throw new System.IO.IOException(StringDecoder.Decode("ᒬᓘᓞᓕᓍᒉᓗᓘᓝᒉᓌᓘᓖᓙᓕᓎᓝᓎᒉᓘᓙᓎᓛᓊᓝᓒᓘᓗᒉᓜᓒᓗᓌᓎᒉᓍᓒᓛᓎᓌᓝᓘᓛᓢᒉᓒᓜᒉᓊᒉᓛᓘᓘᓝᒉᓍᓒᓛᓎᓌᓝᓘᓛᓢᒣᒉᒋ") + lFullyQualifiedPathName + StringDecoder.Decode("ᒋᒗ"));
 		}
 
 		CoDeleteFileAndFolder(sourceFolderName, fRecycle, true);
@@ -697,7 +697,7 @@ public partial class FileBatchOperator
 		System.Text.StringBuilder sb = new System.Text.StringBuilder();
 		foreach (string path in paths)
 		{
-			sb.Append(path + ResourceStrings.a("ᑩ"));
+			sb.Append(path + StringDecoder.Decode("ᑩ"));
 		}
 		return sb.ToString();
 	}
@@ -723,9 +723,9 @@ public partial class FileBatchOperator
 	/// <param name="path">Possibly user input.</param>
 	private static void ValidateLocalAbsolutePath(string path)
 	{
-		if (path.StartsWith(ResourceStrings.a("ᓅᓅᒗᓅ"), System.StringComparison.Ordinal))
+		if (path.StartsWith(StringDecoder.Decode("ᓅᓅᒗᓅ"), System.StringComparison.Ordinal))
 		{
-			throw new System.ArgumentException(ResourceStrings.a("ᒽᓑᓎᒉᓐᓒᓟᓎᓗᒉᓙᓊᓝᓑᒉᒑ") + path + ResourceStrings.a("ᒒᒉᓒᓜᒉᓊᒉᓀᓒᓗᒜᒛᒉᓍᓎᓟᓒᓌᓎᒉᓙᓊᓝᓑᒗᒉᒭᓘᓗᒐᓝᒉᓞᓜᓎᒉᓙᓊᓝᓑᓜᒉᓜᓝᓊᓛᓝᓒᓗᓐᒉᓠᓒᓝᓑᒉᒐᓅᒗᒐᒗ"));
+			throw new System.ArgumentException(StringDecoder.Decode("ᒽᓑᓎᒉᓐᓒᓟᓎᓗᒉᓙᓊᓝᓑᒉᒑ") + path + StringDecoder.Decode("ᒒᒉᓒᓜᒉᓊᒉᓀᓒᓗᒜᒛᒉᓍᓎᓟᓒᓌᓎᒉᓙᓊᓝᓑᒗᒉᒭᓘᓗᒐᓝᒉᓞᓜᓎᒉᓙᓊᓝᓑᓜᒉᓜᓝᓊᓛᓝᓒᓗᓐᒉᓠᓒᓝᓑᒉᒐᓅᒗᒐᒗ"));
 		}
 	}
 
@@ -738,11 +738,11 @@ public partial class FileBatchOperator
 	private static void verifyPath(string path)
 	{
 		if (path.Length == 0)
-			throw new System.ArgumentNullException(ResourceStrings.a("ᓙᓊᓝᓑ"));
+			throw new System.ArgumentNullException(StringDecoder.Decode("ᓙᓊᓝᓑ"));
 
 		// A file path ending in a separator is rejected, since it could only name a directory.
 		if (path.EndsWith(Microsoft.VisualBasic.CompilerServices.Conversions.ToString(System.IO.Path.DirectorySeparatorChar), System.StringComparison.Ordinal) || path.EndsWith(Microsoft.VisualBasic.CompilerServices.Conversions.ToString(System.IO.Path.AltDirectorySeparatorChar), System.StringComparison.Ordinal))
-			throw new System.ArgumentException(ResourceStrings.a("ᒲᓗᓟᓊᓕᓒᓍᒉᓏᓒᓕᓎᒉᓙᓊᓝᓑᒉᒋ") + path + ResourceStrings.a("ᒋ"));
+			throw new System.ArgumentException(StringDecoder.Decode("ᒲᓗᓟᓊᓕᓒᓍᒉᓏᓒᓕᓎᒉᓙᓊᓝᓑᒉᒋ") + path + StringDecoder.Decode("ᒋ"));
 	}
 
 	private static string cleanPath(string path)
@@ -864,7 +864,7 @@ public partial class FileBatchOperator
 		/// </summary>
 		public override string ToString()
 		{
-			return sourceFullPath + ResourceStrings.a("ᒩ") + relativePath;
+			return sourceFullPath + StringDecoder.Decode("ᒩ") + relativePath;
 		}
 	}
 
