@@ -105,7 +105,7 @@ public class InternetStepTests : IDisposable
         AppDomain.CurrentDomain.ResourceResolve += MissingResources.Resolve;
     }
 
-    private readonly InternetSteps factory = new InternetSteps();
+    private readonly InternetStepFactory factory = new InternetStepFactory();
     private readonly LocalServer server = new LocalServer();
     private readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
     private readonly byte[] data = Enumerable.Range(0, 3000).Select(i => (byte)i).ToArray();

@@ -23,7 +23,7 @@ public partial class MainForm
         engine = new MacroEngine2(this);
         ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new VariableStepFactory());
         ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new TextStepFactory());
-        ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new InternetSteps());
+        ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new InternetStepFactory());
         ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new PythonStepFactory());
         ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new FlowStepFactory());
         ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new GeneralStepFactory());

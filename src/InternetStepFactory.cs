@@ -7,7 +7,7 @@ using BriraVik.Step.Internet;
 /// Factory for the internet steps: it maps the ids 15001 (download a file) and 15002 (open a web
 /// page) to new step instances and lists them in one category under the URL icon.
 /// </summary>
-public class InternetSteps : IStepFactoryAssembly
+public class InternetStepFactory : IStepFactoryAssembly
 {
 	private const string CategoryName = "Internet";
 
@@ -15,7 +15,7 @@ public class InternetSteps : IStepFactoryAssembly
 
 	private readonly LinkedList<IStepCategory> categories = new LinkedList<IStepCategory>();
 
-	public InternetSteps()
+	public InternetStepFactory()
 	{
 		categories.AddLast(new StepCategory(CategoryName, getFromURLIcon));
 		foreach (int id in new int[] { 15001, 15002 })
