@@ -15,7 +15,7 @@ partial class BrowserForm : Form
     private Button okButton;
     private WebBrowser webBrowser;
     private Button refreshButton;
-    private NavigationBar navigationBar;
+    private DialogBanner dialogBanner;
     private ListView listView;
     private ColumnHeader nameColumnHeader;
     private ColumnHeader valueColumnHeader;
@@ -54,7 +54,7 @@ partial class BrowserForm : Form
         this.okButton = new Button();
         this.webBrowser = new WebBrowser();
         this.refreshButton = new Button();
-        this.navigationBar = new NavigationBar();
+        this.dialogBanner = new DialogBanner();
         this.stopButton = new Button();
         this.toolTip = new ToolTip(components);
         this.forwardButton = new Button();
@@ -177,19 +177,19 @@ partial class BrowserForm : Form
         this.refreshButton.UseVisualStyleBackColor = true;
         this.refreshButton.Click += new EventHandler(this.RefreshButton_Click);
         // 
-        // navigationBar
+        // dialogBanner
         // 
-        this.navigationBar.BackColor = Color.White;
-        this.navigationBar.e(StringDecoder.Decode("ᒽᓘᒉᓜᓎᓕᓎᓌᓝᒉᓊᒉᓠᓎᓋᒉᓙᓊᓐᓎᒉᓎᓕᓎᓖᓎᓗᓝᒕᒉᓏᓒᓛᓜᓝᒉᓛᓒᓐᓑᓝᒉᓌᓕᓒᓌᓔᒉᓘᓗᒉᓒᓝᒉᓊᓗᓍᒉᓝᓑᓎᓗᒉᓌᓕᓒᓌᓔᒉᓘᓗᒉᓝᓑᓎᒉᒐᒼᓎᓕᓎᓌᓝᒉᒽᓑᓒᓜᒉᒮᓕᓎᓖᓎᓗᓝᒐᒉᓋᓞᓝᓝᓘᓗᒗ"));
-        this.navigationBar.Dock = DockStyle.Top;
-        this.navigationBar.g(((System.Drawing.Image)(resources.GetObject(StringDecoder.Decode("ᓒᓗᓏᓘᓛᓖᓊᓝᓒᓘᓗᒹᓊᓗᓎᓕᒗᒲᓖᓊᓐᓎ")))));
-        this.navigationBar.Location = new Point(0, 0);
-        this.navigationBar.Margin = new Padding(3, 2, 3, 2);
-        this.navigationBar.Name = StringDecoder.Decode("ᓒᓗᓏᓘᓛᓖᓊᓝᓒᓘᓗᒹᓊᓗᓎᓕ");
-        this.navigationBar.Size = new Size(784, 74);
-        this.navigationBar.TabIndex = 5;
-        this.navigationBar.TabStop = false;
-        this.navigationBar.c(StringDecoder.Decode("ᒼᓎᓕᓎᓌᓝᒉᓊᒉᓀᓎᓋᒉᒹᓊᓐᓎᒉᒮᓕᓎᓖᓎᓗᓝ"));
+        this.dialogBanner.BackColor = Color.White;
+        this.dialogBanner.SetDescription(StringDecoder.Decode("ᒽᓘᒉᓜᓎᓕᓎᓌᓝᒉᓊᒉᓠᓎᓋᒉᓙᓊᓐᓎᒉᓎᓕᓎᓖᓎᓗᓝᒕᒉᓏᓒᓛᓜᓝᒉᓛᓒᓐᓑᓝᒉᓌᓕᓒᓌᓔᒉᓘᓗᒉᓒᓝᒉᓊᓗᓍᒉᓝᓑᓎᓗᒉᓌᓕᓒᓌᓔᒉᓘᓗᒉᓝᓑᓎᒉᒐᒼᓎᓕᓎᓌᓝᒉᒽᓑᓒᓜᒉᒮᓕᓎᓖᓎᓗᓝᒐᒉᓋᓞᓝᓝᓘᓗᒗ"));
+        this.dialogBanner.Dock = DockStyle.Top;
+        this.dialogBanner.SetImage(((System.Drawing.Image)(resources.GetObject(StringDecoder.Decode("ᓒᓗᓏᓘᓛᓖᓊᓝᓒᓘᓗᒹᓊᓗᓎᓕᒗᒲᓖᓊᓐᓎ")))));
+        this.dialogBanner.Location = new Point(0, 0);
+        this.dialogBanner.Margin = new Padding(3, 2, 3, 2);
+        this.dialogBanner.Name = StringDecoder.Decode("ᓒᓗᓏᓘᓛᓖᓊᓝᓒᓘᓗᒹᓊᓗᓎᓕ");
+        this.dialogBanner.Size = new Size(784, 74);
+        this.dialogBanner.TabIndex = 5;
+        this.dialogBanner.TabStop = false;
+        this.dialogBanner.SetTitle(StringDecoder.Decode("ᒼᓎᓕᓎᓌᓝᒉᓊᒉᓀᓎᓋᒉᒹᓊᓐᓎᒉᒮᓕᓎᓖᓎᓗᓝ"));
         // 
         // stopButton
         // 
@@ -311,7 +311,7 @@ partial class BrowserForm : Form
         this.Controls.Add(this.backButton);
         this.Controls.Add(this.addressPanel);
         this.Controls.Add(this.stopButton);
-        this.Controls.Add(this.navigationBar);
+        this.Controls.Add(this.dialogBanner);
         this.Controls.Add(this.refreshButton);
         this.Controls.Add(this.webBrowser);
         this.Controls.Add(this.groupBox);

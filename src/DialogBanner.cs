@@ -5,30 +5,30 @@ using System.Windows.Forms;
 /// The banner across the top of a dialog: a title in bold, a description under it and an image
 /// at the right.
 /// </summary>
-public class NavigationBar : Control
+public class DialogBanner : Control
 {
     private string title = "";
     private string description = "";
     private Image image;
 
-    public NavigationBar()
+    public DialogBanner()
     {
         SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer, true);
     }
 
-    public void c(string text)
+    public void SetTitle(string text)
     {
         title = text;
         Invalidate();
     }
 
-    public void e(string text)
+    public void SetDescription(string text)
     {
         description = text;
         Invalidate();
     }
 
-    public void g(Image picture)
+    public void SetImage(Image picture)
     {
         image = picture;
         Invalidate();
