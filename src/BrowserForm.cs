@@ -100,15 +100,15 @@ public partial class BrowserForm : Form
     {
         // Handlers are created once and kept in fields so the same delegate instances can be
         // removed later.
-        mouseDownHandler = new HtmlElementEventHandler(this.a);
+        mouseDownHandler = new HtmlElementEventHandler(this.Document_MouseDown);
         mouseMoveHandler = new HtmlElementEventHandler(this.Document_MouseMove);
-        this.m();
+        this.OpenStartPage();
         // Matches the bar height to the address box so both line up in the address panel.
         progressBar.Height = urlTextBox.Height;
     }
     private void BrowserForm_FormClosing(object sender, FormClosingEventArgs e)
     {
-        this.n();
+        this.DetachFromPage();
     }
     private void Document_MouseMove(object sender, HtmlElementEventArgs e)
     {
@@ -134,7 +134,7 @@ public partial class BrowserForm : Form
                     highlightedElement.Style = originalStyle;
                     highlightedElement = null;
                 }
-                if (!this.a(element))
+                if (!this.IsPickable(element))
                     return;
                 if (element != null)
                 {
@@ -179,7 +179,7 @@ public partial class BrowserForm : Form
 
                         ListViewItem lv = new ListViewItem(optionElement.value, 0);
                         lv.SubItems.Add(new ListViewItem.ListViewSubItem(lv, optionElement.text));
-                        dialog.a().Items.Add(lv);
+                        dialog.OptionList().Items.Add(lv);
 
                     }
                     catch { }
@@ -187,7 +187,7 @@ public partial class BrowserForm : Form
 
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    this.SelectedOptionValue = dialog.b();
+                    this.SelectedOptionValue = dialog.ChosenValue();
                     return true;
                 }
             }

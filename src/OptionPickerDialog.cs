@@ -31,7 +31,7 @@ public class OptionPickerDialog : Form
     /// <summary>
     /// The option list the caller fills.
     /// </summary>
-    public ListView a()
+    public ListView OptionList()
     {
         return optionList;
     }
@@ -39,7 +39,7 @@ public class OptionPickerDialog : Form
     /// <summary>
     /// The chosen option's value, empty when none is chosen.
     /// </summary>
-    public string b()
+    public string ChosenValue()
     {
         return optionList.SelectedItems.Count > 0 ? optionList.SelectedItems[0].Text : "";
     }

@@ -15,7 +15,7 @@ public partial class BrowserForm
     /// <summary>
     /// Opens the page the state names.
     /// </summary>
-    private void m()
+    private void OpenStartPage()
     {
         if (State != null && !string.IsNullOrEmpty(State.Url))
         {
@@ -27,7 +27,7 @@ public partial class BrowserForm
     /// <summary>
     /// Takes the outline off and the handlers from the page.
     /// </summary>
-    private void n()
+    private void DetachFromPage()
     {
         if (webBrowser.Document != null)
         {
@@ -48,7 +48,7 @@ public partial class BrowserForm
     /// <summary>
     /// Only the elements on the page can be picked, not the page itself.
     /// </summary>
-    private bool a(HtmlElement element)
+    private bool IsPickable(HtmlElement element)
     {
         return element != null && !element.TagName.Equals("HTML", StringComparison.OrdinalIgnoreCase) && !element.TagName.Equals("BODY", StringComparison.OrdinalIgnoreCase);
     }
@@ -56,10 +56,10 @@ public partial class BrowserForm
     /// <summary>
     /// A click picks the element under the pointer instead of acting on it.
     /// </summary>
-    private void a(object sender, HtmlElementEventArgs e)
+    private void Document_MouseDown(object sender, HtmlElementEventArgs e)
     {
         HtmlElement element = ((HtmlDocument)sender).GetElementFromPoint(e.ClientMousePosition);
-        if (!a(element))
+        if (!IsPickable(element))
         {
             return;
         }
