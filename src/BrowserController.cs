@@ -18,7 +18,7 @@ public partial class BrowserController : IDisposable
 	/// </summary>
 	public BrowserController(bool vistaCompatMode)
 	{
-		mHangTimeoutSeconds = 10000;
+		mHangTimeoutMilliseconds = 10000;
 
 		if (Environment.OSVersion.Version.Major < 6 || !vistaCompatMode)
 		{
@@ -28,7 +28,7 @@ public partial class BrowserController : IDisposable
 				throw ExceptionFactory.CreateIEException("Could not start the Internet Explorer browser, exiting...");
 			}
 			ieInstance.Visible = true;
-			Navigate2("about:blank");
+			Navigate("about:blank");
 			WaitForReady();
 
 			// The second wait, after a 500 ms pause, also waits out a navigation that starts again
@@ -38,15 +38,14 @@ public partial class BrowserController : IDisposable
 		}
 		else
 		{
-			int ieProcessId;
-			nint hWnd = (nint)0;
+			int ieWindowHandle;
 
-			hWnd = BrowserWindowLocator.FindInternetExplorerWindow();
-			ieProcessId = (int)hWnd;
+			nint hWnd = BrowserWindowLocator.FindInternetExplorerWindow();
+			ieWindowHandle = (int)hWnd;
 
-			if (ieProcessId != 0)
+			if (ieWindowHandle != 0)
 			{
-				this.CreateInstanceFromHWND(false, string.Empty, ieProcessId, 20, 500);
+				this.CreateInstanceFromHWND(false, string.Empty, ieWindowHandle, 20, 500);
 			}
 			else
 			{
@@ -58,7 +57,7 @@ public partial class BrowserController : IDisposable
 				throw ExceptionFactory.CreateIEException("Could not start the Internet Explorer browser, exiting...");
 			}
 			ieInstance.Visible = true;
-			Navigate2("about:blank");
+			Navigate("about:blank");
 			WaitForReady();
 
 			Thread.Sleep(500);
@@ -66,7 +65,7 @@ public partial class BrowserController : IDisposable
 		}
 	}
 
-	private int mHangTimeoutSeconds = 10000;
+	private int mHangTimeoutMilliseconds = 10000;
 
 	public BrowserController(string title)
 	{
@@ -136,8 +135,8 @@ public partial class BrowserController : IDisposable
 
 	public int Timeout
 	{
-		get { return mHangTimeoutSeconds; }
-		set { mHangTimeoutSeconds = value; }
+		get { return mHangTimeoutMilliseconds; }
+		set { mHangTimeoutMilliseconds = value; }
 	}
 
 	public nint HWND
@@ -303,11 +302,11 @@ public partial class BrowserController : IDisposable
 				{
 					try
 					{
-						HTMLDocument imageTagCollection;
+						HTMLDocument frameDocument;
 						object nameOrIndex = i;
-						imageTagCollection = (HTMLDocument)((IHTMLWindow2)((IHTMLFramesCollection2)((DispHTMLDocument)currentDocument).frames).item(ref nameOrIndex)).document;
-						allDocuments.AddLast(imageTagCollection);
-						RetrieveWindows(imageTagCollection, allDocuments);
+						frameDocument = (HTMLDocument)((IHTMLWindow2)((IHTMLFramesCollection2)((DispHTMLDocument)currentDocument).frames).item(ref nameOrIndex)).document;
+						allDocuments.AddLast(frameDocument);
+						RetrieveWindows(frameDocument, allDocuments);
 					} 
 					catch
 					{
@@ -324,11 +323,11 @@ public partial class BrowserController : IDisposable
 	/// Flags are 0 and target, post data and headers are empty strings, so this is a plain
 	/// navigation in the same window.
 	/// </summary>
-	public void Navigate2(string url)
+	public void Navigate(string url)
 	{
-		object cban1 = "";
-		object cban2 = 0;
-		ieInstance.Navigate(url, ref cban2, ref cban1, ref cban1, ref cban1);
+		object emptyArgument = "";
+		object noFlags = 0;
+		ieInstance.Navigate(url, ref noFlags, ref emptyArgument, ref emptyArgument, ref emptyArgument);
 	}
 
 	private void WaitForReady()
@@ -339,11 +338,11 @@ public partial class BrowserController : IDisposable
 		}
 	}
 
-	public void WaitUntilReadyOrStopped(IExecutionContext step)
+	public void WaitUntilReadyOrStopped(IExecutionContext executionContext)
 	{
 		while (IsNavigating())
 		{
-			if(step.IsStopExecutionPending)
+			if(executionContext.IsStopExecutionPending)
 			{
 				return;
 			}
@@ -351,20 +350,20 @@ public partial class BrowserController : IDisposable
 		}
 	}
 
-	public void WaitUntilReadyWithTimeout(IExecutionContext step, int timeoutInSeconds)
+	public void WaitUntilReadyWithTimeout(IExecutionContext executionContext, int timeoutInMilliseconds)
 	{
 		// The counter advances by the 500 ms sleep, so the limit is counted in milliseconds: 10000
 		// gives 20 polls, about 10 seconds. A pending stop ends the wait without an exception.
-		for (int i = 0; IsNavigating() && i < timeoutInSeconds; i = i + 500)
+		for (int i = 0; IsNavigating() && i < timeoutInMilliseconds; i = i + 500)
 		{
-			if (step.IsStopExecutionPending)
+			if (executionContext.IsStopExecutionPending)
 			{
 				break;
 			}
 			Thread.Sleep(500);
 		}
 
-		if (IsNavigating() && !step.IsStopExecutionPending)
+		if (IsNavigating() && !executionContext.IsStopExecutionPending)
 		{
 			throw ExceptionFactory.CreateIEException("A navigation timeout is calculated for this call and could not be invoked.");
 		}

@@ -89,7 +89,7 @@ public class WebPageStep : TextMacroStep
             // A new browser is made directly (compatibility mode off), not started as its own process.
             BrowserController browser = Attach ? new BrowserController(executionContext.Evaluate(WindowTitle)) : new BrowserController(false);
             executionContext.IEInstances[browser.HWND.ToString()] = browser;
-            browser.Navigate2(executionContext.Evaluate(Url));
+            browser.Navigate(executionContext.Evaluate(Url));
             browser.WaitUntilReadyWithTimeout(executionContext, Timeout * 1000);
             if (Variable.Trim().Length > 0 && !executionContext.IsStopExecutionPending)
             {
