@@ -6,7 +6,7 @@ using System.IO;
 class DownloadResponse
 {
 	private WebResponse mResponse;
-	private Stream mMyStream;
+	private Stream mResponseStream;
 	private long mSize;
 	private long mDownloadStartPosition;
 	private IWebProxy mProxy;
@@ -108,7 +108,7 @@ class DownloadResponse
 		this.mResponse = response;
 		this.mSize = size;
 		this.mDownloadStartPosition = start;
-		this.mMyStream = null;
+		this.mResponseStream = null;
 	}
 
 	private static void CheckForGoodResponse(WebResponse response, string urlString)
@@ -180,7 +180,7 @@ class DownloadResponse
 		set { mResponse = value; }
 	} 
 
-	public Stream MyStream
+	public Stream ResponseStream
 	{
 		get
 		{
@@ -189,11 +189,11 @@ class DownloadResponse
 			{
 				return Stream.Null;
 			}
-			if (mMyStream == null)
+			if (mResponseStream == null)
 			{
-				mMyStream = mResponse.GetResponseStream();
+				mResponseStream = mResponse.GetResponseStream();
 			}
-			return mMyStream;
+			return mResponseStream;
 		}
 	} 
 

@@ -12,7 +12,7 @@ public class FileDownloader
 	private ProgressListener mHandler;
 	private IWebProxy mProxy;
 	private EventHandler mDownloadCompleted;
-	private IExecutionContext mStep;
+	private IExecutionContext mExecutionContext;
 
 	public string DownloadedFilename
 	{
@@ -78,13 +78,13 @@ public class FileDownloader
 	{
 		get
 		{
-			return mStep;
+			return mExecutionContext;
 		}
 	}
 
 	public FileDownloader(IExecutionContext executionContext)
 	{
-		this.mStep = executionContext;
+		this.mExecutionContext = executionContext;
 	}
 
 	/// <summary>
@@ -129,9 +129,9 @@ public class FileDownloader
 			long totalRead = webResponseHandler.StartOffset;
 			bool doStop = false;
 
-			while ((numRead = webResponseHandler.MyStream.Read(buffer, 0, 1024)) > 0)
+			while ((numRead = webResponseHandler.ResponseStream.Read(buffer, 0, 1024)) > 0)
 			{
-				if (mStep.IsStopExecutionPending)
+				if (mExecutionContext.IsStopExecutionPending)
 				{
 					doStop = true;
 					destinationStream.Close();
