@@ -40,7 +40,7 @@ public class EvaluateStep : PythonMacroStep
 
     public override IStepEditControl CreateStepEditControl(IVariableContainer args)
     {
-        return new PythonExpressionEditor(this, args);
+        return new EvaluateStepEditor(this, args);
     }
 
     public override StepResult Execute(IExecutionContext executionContext)

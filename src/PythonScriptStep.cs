@@ -41,7 +41,7 @@ public class PythonScriptStep : PythonMacroStep
 
     public override IStepEditControl CreateStepEditControl(IVariableContainer args)
     {
-        return new PythonStepEditor(this, args);
+        return new PythonScriptStepEditor(this, args);
     }
 
     public override StepResult Execute(IExecutionContext executionContext)

@@ -44,7 +44,7 @@ public class RunProgramStep : PythonMacroStep
 
     public override IStepEditControl CreateStepEditControl(IVariableContainer args)
     {
-        return new ProgramStepEditor(this, args);
+        return new RunProgramStepEditor(this, args);
     }
 
     public override StepResult Execute(IExecutionContext executionContext)

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-public partial class PythonExpressionEditor
+public partial class EvaluateStepEditor
 {
     private InputTextBox tbExpression;
 
@@ -58,7 +58,7 @@ public partial class PythonExpressionEditor
         // 
         this.errorProvider.ContainerControl = this;
         // 
-        // PythonExpressionEditor
+        // EvaluateStepEditor
         // 
         this.Controls.Add(this.label1);
         this.Controls.Add(this.tbExpression);

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Wilco.Windows.SyntaxHighlighting;
 using BriraVik.Step;
 
-public partial class PythonStepEditor : UserControl, IStepEditControl
+public partial class PythonScriptStepEditor : UserControl, IStepEditControl
 {
     private System.ComponentModel.IContainer components;
     private System.Windows.Forms.Label label1;
@@ -33,7 +33,7 @@ public partial class PythonStepEditor : UserControl, IStepEditControl
     private void InitializeComponent( )
     {
         this.components = new System.ComponentModel.Container( );
-        System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PythonStepEditor));
+        System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PythonScriptStepEditor));
         this.label1 = new System.Windows.Forms.Label( );
         this.errorProvider = new System.Windows.Forms.ErrorProvider(this.components);
         this.cbVarname = new System.Windows.Forms.ComboBox( );
@@ -112,7 +112,7 @@ public partial class PythonStepEditor : UserControl, IStepEditControl
         this.tbCode.WordWrap = false;
         this.tbCode.TextChanged += new System.EventHandler(this.tbCode_TextChanged);
         // 
-        // PythonStepEditor
+        // PythonScriptStepEditor
         // 
         this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -135,7 +135,7 @@ public partial class PythonStepEditor : UserControl, IStepEditControl
     // Contructor
     //
 
-    public PythonStepEditor(PythonScriptStep step, IVariableContainer args)
+    public PythonScriptStepEditor(PythonScriptStep step, IVariableContainer args)
     {
         InitializeComponent( );
         // Created after InitializeComponent but configured only in the Load handler, once the text

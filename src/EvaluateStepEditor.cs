@@ -5,7 +5,7 @@ using IronPython.Hosting;
 
 using BriraVik.Step;
 
-public partial class PythonExpressionEditor : UserControl, IStepEditControl
+public partial class EvaluateStepEditor : UserControl, IStepEditControl
 {
     private System.ComponentModel.IContainer components;
     private System.Windows.Forms.Label label1;
@@ -32,7 +32,7 @@ public partial class PythonExpressionEditor : UserControl, IStepEditControl
         base.Dispose(disposing);
     }
 
-    public PythonExpressionEditor(EvaluateStep step, IVariableContainer args)
+    public EvaluateStepEditor(EvaluateStep step, IVariableContainer args)
     {
         InitializeComponent( );
 

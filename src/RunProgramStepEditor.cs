@@ -6,7 +6,7 @@ using System.IO;
 using System.Windows.Forms;
 using BriraVik.Step;
 
-public partial class ProgramStepEditor : UserControl, IStepEditControl
+public partial class RunProgramStepEditor : UserControl, IStepEditControl
 {
     private System.ComponentModel.IContainer components;
     private InputTextBox tbCode;
@@ -23,7 +23,7 @@ public partial class ProgramStepEditor : UserControl, IStepEditControl
     // Contructor
     //
 
-    public ProgramStepEditor(RunProgramStep step, IVariableContainer args)
+    public RunProgramStepEditor(RunProgramStep step, IVariableContainer args)
     {
         InitializeComponent( );
         
@@ -212,7 +212,7 @@ public partial class ProgramStepEditor : UserControl, IStepEditControl
     private void InitializeComponent( )
     {
         this.components = new System.ComponentModel.Container( );
-        System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ProgramStepEditor));
+        System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RunProgramStepEditor));
         this.label1 = new System.Windows.Forms.Label( );
         this.errorProvider = new System.Windows.Forms.ErrorProvider(this.components);
         this.cbSaveResult = new System.Windows.Forms.CheckBox( );
@@ -304,7 +304,7 @@ public partial class ProgramStepEditor : UserControl, IStepEditControl
         this.tbCode.Size = new System.Drawing.Size(427, 29);
         this.tbCode.TabIndex = 1;
         // 
-        // ProgramStepEditor
+        // RunProgramStepEditor
         // 
         this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
