@@ -9,7 +9,7 @@ using BriraVik.Step;
 public partial class RunProgramStepEditor : UserControl, IStepEditControl
 {
     private System.ComponentModel.IContainer components;
-    private InputTextBox tbCode;
+    private InputTextBox tbPath;
     private System.Windows.Forms.Label label1;
     private System.Windows.Forms.ErrorProvider errorProvider;
     private System.Windows.Forms.ComboBox cbVarname;
@@ -40,7 +40,7 @@ public partial class RunProgramStepEditor : UserControl, IStepEditControl
         }
         
         // Fill available macros
-        this.tbCode.InitWithArgs(args.DefinedVariables);
+        this.tbPath.InitWithArgs(args.DefinedVariables);
     }
 
 
@@ -73,11 +73,11 @@ public partial class RunProgramStepEditor : UserControl, IStepEditControl
         errorProvider.Clear( );
 
         // check the program path
-        if (tbCode.Text.Trim( ).Length == 0)
+        if (tbPath.Text.Trim( ).Length == 0)
         {
             // Both checks run even when the first fails, so every invalid field gets its error
             // marker at once.
-            errorProvider.SetError(tbCode, StringDecoder.Decode("ᒯᓒᓕᓎᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
+            errorProvider.SetError(tbPath, StringDecoder.Decode("ᒯᓒᓕᓎᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             success = false;
         }
 
@@ -98,7 +98,7 @@ public partial class RunProgramStepEditor : UserControl, IStepEditControl
     //
     public void SaveContents(RunProgramStep step)
     {
-        step.Source = tbCode.Text;
+        step.Source = tbPath.Text;
         step.SaveResult = cbSaveResult.Checked;
         step.Varname = cbVarname.Text;
         step.AddPath = cbAddPath.Checked;
@@ -140,7 +140,7 @@ public partial class RunProgramStepEditor : UserControl, IStepEditControl
     //
     public void UpdateContents( )
     {
-        tbCode.Text = step.Source;
+        tbPath.Text = step.Source;
         cbSaveResult.Checked = step.SaveResult;
         cbVarname.Text = step.Varname;
         cbAddPath.Checked = step.AddPath;
@@ -171,7 +171,7 @@ public partial class RunProgramStepEditor : UserControl, IStepEditControl
             // executable directory instead of aborting the launch.
             try
             {
-                tmpPwd = Path.GetDirectoryName(tbCode.Text);
+                tmpPwd = Path.GetDirectoryName(tbPath.Text);
             } catch { ;}
             if (tmpPwd != null)
             {
@@ -219,7 +219,7 @@ public partial class RunProgramStepEditor : UserControl, IStepEditControl
         this.cbVarname = new System.Windows.Forms.ComboBox( );
         this.cbAddPath = new System.Windows.Forms.CheckBox( );
         this.openEditorButton = new System.Windows.Forms.Button( );
-        this.tbCode = new InputTextBox( );
+        this.tbPath = new InputTextBox( );
         this.toolTip = new System.Windows.Forms.ToolTip(this.components);
         ((System.ComponentModel.ISupportInitialize)(this.errorProvider)).BeginInit( );
         this.SuspendLayout( );
@@ -288,21 +288,21 @@ public partial class RunProgramStepEditor : UserControl, IStepEditControl
         this.openEditorButton.UseVisualStyleBackColor = true;
         this.openEditorButton.Click += new System.EventHandler(this.openEditor_Click);
         // 
-        // tbCode
+        // tbPath
         // 
-        this.tbCode.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-        this.tbCode.AutoScroll = true;
-        this.tbCode.AutoScrollMinSize = new System.Drawing.Size(0, 22);
-        this.tbCode.Mode = InputTextBoxMode.OpenFile;
-        this.tbCode.Filter = StringDecoder.Decode("ᒹᓢᓝᓑᓘᓗᒉᓏᓒᓕᓎᓜᒉᒑᒓᒗᓙᓢᒒᓥᒓᒗᓙᓢᓥᒪᓕᓕᒉᓏᓒᓕᓎᓜᒉᒑᒓᒗᒓᒒᓥᒓᒗᒓ");
-        this.tbCode.InitialDirectory = "";
-        this.tbCode.EnableVariables = true;
-        this.tbCode.Location = new System.Drawing.Point(4, 25);
-        this.tbCode.Margin = new System.Windows.Forms.Padding(2);
-        this.tbCode.MustExist = false;
-        this.tbCode.Name = StringDecoder.Decode("ᓝᓎᓡᓝᒫᓘᓡᒚ");
-        this.tbCode.Size = new System.Drawing.Size(427, 29);
-        this.tbCode.TabIndex = 1;
+        this.tbPath.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+        this.tbPath.AutoScroll = true;
+        this.tbPath.AutoScrollMinSize = new System.Drawing.Size(0, 22);
+        this.tbPath.Mode = InputTextBoxMode.OpenFile;
+        this.tbPath.Filter = StringDecoder.Decode("ᒹᓢᓝᓑᓘᓗᒉᓏᓒᓕᓎᓜᒉᒑᒓᒗᓙᓢᒒᓥᒓᒗᓙᓢᓥᒪᓕᓕᒉᓏᓒᓕᓎᓜᒉᒑᒓᒗᒓᒒᓥᒓᒗᒓ");
+        this.tbPath.InitialDirectory = "";
+        this.tbPath.EnableVariables = true;
+        this.tbPath.Location = new System.Drawing.Point(4, 25);
+        this.tbPath.Margin = new System.Windows.Forms.Padding(2);
+        this.tbPath.MustExist = false;
+        this.tbPath.Name = StringDecoder.Decode("ᓝᓎᓡᓝᒫᓘᓡᒚ");
+        this.tbPath.Size = new System.Drawing.Size(427, 29);
+        this.tbPath.TabIndex = 1;
         // 
         // RunProgramStepEditor
         // 
@@ -313,7 +313,7 @@ public partial class RunProgramStepEditor : UserControl, IStepEditControl
         this.Controls.Add(this.cbAddPath);
         this.Controls.Add(this.cbVarname);
         this.Controls.Add(this.cbSaveResult);
-        this.Controls.Add(this.tbCode);
+        this.Controls.Add(this.tbPath);
         this.Controls.Add(this.label1);
         this.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
         this.Name = StringDecoder.Decode("ᒻᓞᓗᒹᓢᓝᓑᓘᓗᒼᓌᓛᓒᓙᓝᒯᓒᓕᓎᒬᓘᓗᓝᓛᓘᓕ");

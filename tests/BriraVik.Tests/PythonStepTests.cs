@@ -99,7 +99,7 @@ public class PythonStepTests
 
     [Theory]
     [InlineData(9001, "tbCode")]
-    [InlineData(9002, "tbCode")]
+    [InlineData(9002, "tbPath")]
     [InlineData(9003, "tbExpression")]
     public void EditorInTheStepDialogRefusesAnEmptySourceAndSettingsAreKept(int id, string sourceBox)
     {
