@@ -40,7 +40,7 @@ public partial class BrowserController : IDisposable
 		{
 			int ieWindowHandle;
 
-			nint hWnd = BrowserWindowLocator.FindInternetExplorerWindow();
+			nint hWnd = BrowserWindowLocator.OpenNewInternetExplorerWindow();
 			ieWindowHandle = (int)hWnd;
 
 			if (ieWindowHandle != 0)

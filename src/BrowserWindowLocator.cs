@@ -21,7 +21,7 @@ public class BrowserWindowLocator
 	/// This method starts the Internet Explorer and returns the window handle.
 	/// </summary>
 	/// <returns>Window handle that belongs to the Internet Explorer window.</returns>
-	public static nint FindInternetExplorerWindow()
+	public static nint OpenNewInternetExplorerWindow()
 	{
 		CheckPermissions();
 		nint windowHandle = IntPtr.Zero;
