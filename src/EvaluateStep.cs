@@ -46,6 +46,6 @@ public class EvaluateStep : PythonMacroStep
     public override StepResult Execute(IExecutionContext executionContext)
     {
         return Run(executionContext, false, null, engine =>
-            Store(executionContext, Varname, engine.Evaluate(PythonSyntaxChecker.WithoutMarkers(Evaluate))));
+            Store(executionContext, Varname, engine.Evaluate(PythonVariableMarkers.WithoutMarkers(Evaluate))));
     }
 }

@@ -87,7 +87,7 @@ public partial class EvaluateStepEditor : UserControl, IStepEditControl
 
         // The expression is checked for macro variable use; that checker sets its own error
         // markers on the shared provider.
-        if (! PythonSyntaxChecker.TestMacroVariables(tbExpression, errorProvider)) {
+        if (! PythonVariableMarkers.TestMacroVariables(tbExpression, errorProvider)) {
             success = false;
         }
 

@@ -35,7 +35,7 @@ public abstract class PythonMacroStep : TextMacroStep
     /// </summary>
     protected static void Store(IExecutionContext executionContext, string varname, string value)
     {
-        string name = PythonSyntaxChecker.WithoutMarkers(varname.Trim());
+        string name = PythonVariableMarkers.WithoutMarkers(varname.Trim());
         if (!executionContext.PythonEngine.Globals.ContainsKey(name))
         {
             executionContext.AddVariable(name, value);

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 /// Checks a Python expression against the macro's variables: a variable picked in the editor
 /// stands in the expression between the list's markers, as in the variable lists.
 /// </summary>
-public static class PythonSyntaxChecker
+public static class PythonVariableMarkers
 {
     private static readonly string Marker = Regex.Escape(StringDecoder.Decode("ᒍ"));
 
