@@ -140,7 +140,7 @@ public partial class BrowserController : IDisposable
 	}
 
 	public nint HWND
-	{ get { return (nint)ieInstance.HWND; } }
+	{ get { return ieInstance.HWND; } }
 
 	public void StopNavigation()
 	{

@@ -214,7 +214,7 @@ public partial class BrowserForm : Form
     {
         // Enter (character 13) navigates to the typed address and is marked handled so the text
         // box does not process the key.
-        if (e.KeyChar == 13)
+        if (e.KeyChar == (char)Keys.Enter)
         {
             e.Handled = true;
             webBrowser.Navigate(urlTextBox.Text);

@@ -222,14 +222,12 @@ public class FileDownloader
 
 	public void DownloadFileAsync(string urlString, string destinationDirectory, bool doResume)
 	{
-		WaitCallback callBackMethod = Download;
-		System.Threading.ThreadPool.QueueUserWorkItem(callBackMethod, new object[] { urlString, destinationDirectory, doResume});
+		System.Threading.ThreadPool.QueueUserWorkItem(Download, new object[] { urlString, destinationDirectory, doResume});
 	}
 
 	public void DownloadFilesAsync(List<string> urlStrings, string destinationDirectory, bool doResume)
 	{
-		WaitCallback callBackMethod = Download;
-		System.Threading.ThreadPool.QueueUserWorkItem(callBackMethod, new object[] { urlStrings, destinationDirectory, doResume });
+		System.Threading.ThreadPool.QueueUserWorkItem(Download, new object[] { urlStrings, destinationDirectory, doResume });
 	}
 
 	private void Download(object download)
