@@ -16,7 +16,7 @@ public partial class EvaluateStepEditor : UserControl, IStepEditControl
     private System.Windows.Forms.Button button2;
 
     // reference to the macro's context
-    private readonly IVariableContainer macroDescription;
+    private readonly IVariableContainer variableContainer;
 
     private readonly EvaluateStep step;
     
@@ -39,7 +39,7 @@ public partial class EvaluateStepEditor : UserControl, IStepEditControl
         // Save stuff...
         this.step = step;
         // Kept so the variable picker can list the macro's defined variables later.
-        this.macroDescription = args;
+        this.variableContainer = args;
         // Called before the combobox is filled, so Varname text is set on an empty list and
         // remains as entered.
         this.UpdateContents( );
@@ -146,7 +146,7 @@ public partial class EvaluateStepEditor : UserControl, IStepEditControl
     {
         // The picker dialog is disposed in finally, so its handle is released even if inserting
         // the text throws.
-        VariablePickerForm variableSelectForm = new VariablePickerForm(macroDescription.DefinedVariables);
+        VariablePickerForm variableSelectForm = new VariablePickerForm(variableContainer.DefinedVariables);
         try {
             if (variableSelectForm.ShowDialog( ) == DialogResult.OK) {
                 // Replaces the current selection, or inserts at the caret when nothing is
