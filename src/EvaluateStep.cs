@@ -40,12 +40,12 @@ public class EvaluateStep : PythonMacroStep
 
     public override IStepEditControl CreateStepEditControl(IVariableContainer args)
     {
-        return new PythonExpressionEditor(this, args);
+        return new EvaluateStepEditor(this, args);
     }
 
     public override StepResult Execute(IExecutionContext executionContext)
     {
         return Run(executionContext, false, null, engine =>
-            Store(executionContext, Varname, engine.Evaluate(PythonSyntaxChecker.WithoutMarkers(Evaluate))));
+            Store(executionContext, Varname, engine.Evaluate(PythonVariableMarkers.WithoutMarkers(Evaluate))));
     }
 }

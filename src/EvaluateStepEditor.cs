@@ -5,7 +5,7 @@ using IronPython.Hosting;
 
 using BriraVik.Step;
 
-public partial class PythonExpressionEditor : UserControl, IStepEditControl
+public partial class EvaluateStepEditor : UserControl, IStepEditControl
 {
     private System.ComponentModel.IContainer components;
     private System.Windows.Forms.Label label1;
@@ -16,7 +16,7 @@ public partial class PythonExpressionEditor : UserControl, IStepEditControl
     private System.Windows.Forms.Button button2;
 
     // reference to the macro's context
-    private readonly IVariableContainer macroDescription;
+    private readonly IVariableContainer variableContainer;
 
     private readonly EvaluateStep step;
     
@@ -32,14 +32,14 @@ public partial class PythonExpressionEditor : UserControl, IStepEditControl
         base.Dispose(disposing);
     }
 
-    public PythonExpressionEditor(EvaluateStep step, IVariableContainer args)
+    public EvaluateStepEditor(EvaluateStep step, IVariableContainer args)
     {
         InitializeComponent( );
 
         // Save stuff...
         this.step = step;
         // Kept so the variable picker can list the macro's defined variables later.
-        this.macroDescription = args;
+        this.variableContainer = args;
         // Called before the combobox is filled, so Varname text is set on an empty list and
         // remains as entered.
         this.UpdateContents( );
@@ -87,7 +87,7 @@ public partial class PythonExpressionEditor : UserControl, IStepEditControl
 
         // The expression is checked for macro variable use; that checker sets its own error
         // markers on the shared provider.
-        if (! PythonSyntaxChecker.TestMacroVariables(tbExpression, errorProvider)) {
+        if (! PythonVariableMarkers.TestMacroVariables(tbExpression, errorProvider)) {
             success = false;
         }
 
@@ -146,7 +146,7 @@ public partial class PythonExpressionEditor : UserControl, IStepEditControl
     {
         // The picker dialog is disposed in finally, so its handle is released even if inserting
         // the text throws.
-        VariablePickerForm variableSelectForm = new VariablePickerForm(macroDescription.DefinedVariables);
+        VariablePickerForm variableSelectForm = new VariablePickerForm(variableContainer.DefinedVariables);
         try {
             if (variableSelectForm.ShowDialog( ) == DialogResult.OK) {
                 // Replaces the current selection, or inserts at the caret when nothing is
