@@ -21,7 +21,7 @@ public class TextStepFactory : IStepFactoryAssembly
         foreach (int id in new int[] { 10001, 10002, 10003, 10004, 10005, 10006, 10101, 10102, 10103 })
         {
             IStep step = CreateStep(id);
-            string title = id > 10100 ? ListStep.ModeNames[((ListStep)step).Mode] : step.Title;
+            string title = id > 10100 ? ChangeTextStep.ModeNames[((ChangeTextStep)step).Mode] : step.Title;
             availableSteps.AddLast(new StepListEntry(id, title, CategoryName, step.Icon));
         }
     }
@@ -39,36 +39,36 @@ public class TextStepFactory : IStepFactoryAssembly
         switch (id)
         {
             case 10005:
-                return new ConditionStep();
+                return new CheckValueStep();
             case 10006:
-                return new FileStep();
+                return new SplitTextStep();
             case 10001:
-                return new StepBase();
+                return new RegexMatchStep();
             case 10002:
-                return new ValueStep();
+                return new RegexReplaceStep();
             case 10003:
-                return new PathStep();
+                return new ReplaceTextStep();
             case 10004:
-                return new ListStep();
-            // Ids 10101 to 10103 all create a ListStep with a preset Mode: 10101 gives mode 1,
+                return new ChangeTextStep();
+            // Ids 10101 to 10103 all create a ChangeTextStep with a preset Mode: 10101 gives mode 1,
             // 10102 mode 0 and 10103 mode 2.
             case 10101:
             {
-                ListStep listStep = new ListStep();
-                listStep.Mode = 1;
-                return listStep;
+                ChangeTextStep changeTextStep = new ChangeTextStep();
+                changeTextStep.Mode = 1;
+                return changeTextStep;
             }
             case 10102:
             {
-                ListStep listStep = new ListStep();
-                listStep.Mode = 0;
-                return listStep;
+                ChangeTextStep changeTextStep = new ChangeTextStep();
+                changeTextStep.Mode = 0;
+                return changeTextStep;
             }
             case 10103:
             {
-                ListStep listStep = new ListStep();
-                listStep.Mode = 2;
-                return listStep;
+                ChangeTextStep changeTextStep = new ChangeTextStep();
+                changeTextStep.Mode = 2;
+                return changeTextStep;
             }
             default:
                 return null;

@@ -129,7 +129,7 @@ public class MacroTests
         form.CreateMacro("Spaces");
         Macro2 macro = form.SelectedMacro;
         macro.SetVariablesFrom(new Dictionary<string, string> { { "gap", " " }, { "none", "" } });
-        macro.SetStepsFrom(new List<IStep> { new FileStep { Source = "Ab12 cd345 Ab", Optional = " ", ResultVariable = "count" } });
+        macro.SetStepsFrom(new List<IStep> { new SplitTextStep { Source = "Ab12 cd345 Ab", Optional = " ", ResultVariable = "count" } });
         form.SaveSelectedMacro();
         form.Close();
 
@@ -138,7 +138,7 @@ public class MacroTests
         Assert.Equal("", loaded.Notes);
         Assert.Equal(" ", loaded.GetCloneOfVariables()["gap"]);
         Assert.Equal("", loaded.GetCloneOfVariables()["none"]);
-        FileStep step = Assert.IsType<FileStep>(Assert.Single(loaded.GetCloneOfSteps()));
+        SplitTextStep step = Assert.IsType<SplitTextStep>(Assert.Single(loaded.GetCloneOfSteps()));
         Assert.Equal(" ", step.Optional);
         Assert.Equal("", step.FirstVariable);
         again.Close();

@@ -31,7 +31,7 @@ public class TextRunTests
     [Fact]
     public void MatchStoresTheCountAMatchAndAGroupFollowingItsFlags()
     {
-        Dictionary<string, string> seen = Run(Make<StepBase>(10001, s =>
+        Dictionary<string, string> seen = Run(Make<RegexMatchStep>(10001, s =>
         {
             s.Source = "@@text@@";
             s.Expression = "([a-z])(\\d+)";
@@ -53,7 +53,7 @@ public class TextRunTests
     [Fact]
     public void RegularExpressionReplacesAtMostExtraMatches()
     {
-        Assert.Equal("a<1> B<22> c333", Run(Make<ValueStep>(10002, s =>
+        Assert.Equal("a<1> B<22> c333", Run(Make<RegexReplaceStep>(10002, s =>
         {
             s.Source = "@@text@@";
             s.Expression = "\\d+";
@@ -68,8 +68,8 @@ public class TextRunTests
     public void TextIsReplacedAsPlainTextIgnoringCaseOrAsWholeWords()
     {
         Dictionary<string, string> seen = Run(
-            Make<PathStep>(10003, s => { s.Source = "cat Cat concat $"; s.Target = "cat"; s.Optional = "$1"; s.ResultVariable = "r"; }),
-            Make<PathStep>(10003, s => { s.Source = "cat Cat concat"; s.Target = "CAT"; s.Optional = "dog"; s.ResultVariable = "f"; s.FirstFlag = true; s.SecondFlag = true; }));
+            Make<ReplaceTextStep>(10003, s => { s.Source = "cat Cat concat $"; s.Target = "cat"; s.Optional = "$1"; s.ResultVariable = "r"; }),
+            Make<ReplaceTextStep>(10003, s => { s.Source = "cat Cat concat"; s.Target = "CAT"; s.Optional = "dog"; s.ResultVariable = "f"; s.FirstFlag = true; s.SecondFlag = true; }));
         Assert.Equal("$1 Cat con$1 $", seen["r"]);
         Assert.Equal("dog dog concat", seen["f"]);
     }
@@ -80,7 +80,7 @@ public class TextRunTests
     [Fact]
     public void ListedModesChangeTheTextIntoAVariablePickedInTheEditor()
     {
-        ListStep lower = (ListStep)factory.CreateStep(10101);
+        ChangeTextStep lower = (ChangeTextStep)factory.CreateStep(10101);
         IStepEditControl editor = TextStepTests.Editor(lower);
         ComboBox resultVarBox = TextStepTests.Field<ComboBox>(editor, "resultVarBox");
         resultVarBox.Text = ((string)resultVarBox.Items[0]).Replace("total", "r");
@@ -88,8 +88,8 @@ public class TextRunTests
         Assert.True(editor.ApplyChanges());
 
         Dictionary<string, string> seen = Run(lower,
-            Make<ListStep>(10102, s => { s.Source = "@@text@@"; s.ResultVariable = "f"; }),
-            Make<ListStep>(10103, s => { s.Source = " x y "; s.ResultVariable = "s"; }));
+            Make<ChangeTextStep>(10102, s => { s.Source = "@@text@@"; s.ResultVariable = "f"; }),
+            Make<ChangeTextStep>(10103, s => { s.Source = " x y "; s.ResultVariable = "s"; }));
         Assert.Equal("a1 b22 c333", seen["r"]);
         Assert.Equal("A1 B22 C333", seen["f"]);
         Assert.Equal("x y", seen["s"]);
@@ -99,9 +99,9 @@ public class TextRunTests
     public void ValueIsReadAsItsTypeAndAValueNotOfItFailsTheStep()
     {
         Dictionary<string, string> seen = Run(
-            Make<ConditionStep>(10005, s => { s.Source = " 042 "; s.Type = 1; s.ResultVariable = "r"; s.StoreFirst = true; s.FirstValue = "42"; s.FirstVariable = "f"; }),
-            Make<ConditionStep>(10005, s => { s.Source = "true"; s.Type = 3; s.NumberFormat = "Yes;;No"; s.IsBoolString = true; s.ResultVariable = "s"; }),
-            Make<ConditionStep>(10005, s =>
+            Make<CheckValueStep>(10005, s => { s.Source = " 042 "; s.Type = 1; s.ResultVariable = "r"; s.StoreFirst = true; s.FirstValue = "42"; s.FirstVariable = "f"; }),
+            Make<CheckValueStep>(10005, s => { s.Source = "true"; s.Type = 3; s.NumberFormat = "Yes;;No"; s.IsBoolString = true; s.ResultVariable = "s"; }),
+            Make<CheckValueStep>(10005, s =>
             {
                 s.Source = "4x";
                 s.Type = 2;
@@ -120,8 +120,8 @@ public class TextRunTests
     public void SplitCountsTheItemsAndStoresOne()
     {
         Dictionary<string, string> seen = Run(
-            Make<FileStep>(10006, s => { s.Source = "a, b,,c"; s.Optional = ","; s.FirstFlag = true; s.SecondFlag = true; s.ResultVariable = "r"; s.StoreFirst = true; s.FirstValue = "2"; s.FirstVariable = "f"; }),
-            Make<FileStep>(10006, s => { s.Source = "one\r\ntwo\n"; s.ResultVariable = "s"; }));
+            Make<SplitTextStep>(10006, s => { s.Source = "a, b,,c"; s.Optional = ","; s.FirstFlag = true; s.SecondFlag = true; s.ResultVariable = "r"; s.StoreFirst = true; s.FirstValue = "2"; s.FirstVariable = "f"; }),
+            Make<SplitTextStep>(10006, s => { s.Source = "one\r\ntwo\n"; s.ResultVariable = "s"; }));
         Assert.Equal("3", seen["r"]);
         Assert.Equal("b", seen["f"]);
         Assert.Equal("3", seen["s"]);

@@ -41,8 +41,8 @@ public class TextStepTests
     {
         Assert.Equal("Text", factory.AvailableCategories().Single().Category);
         Assert.Equal(new[] { 10001, 10002, 10003, 10004, 10005, 10006, 10101, 10102, 10103 }, factory.AvailableSteps().Select(info => info.UniqueId));
-        Assert.Equal(new[] { 1, 0, 2 }, new[] { 10101, 10102, 10103 }.Select(id => ((ListStep)factory.CreateStep(id)).Mode));
-        Assert.Equal(ListStep.ModeNames[1], factory.AvailableSteps().First(info => info.UniqueId == 10101).Title);
+        Assert.Equal(new[] { 1, 0, 2 }, new[] { 10101, 10102, 10103 }.Select(id => ((ChangeTextStep)factory.CreateStep(id)).Mode));
+        Assert.Equal(ChangeTextStep.ModeNames[1], factory.AvailableSteps().First(info => info.UniqueId == 10101).Title);
         // Each listed mode keeps its own step template.
         Assert.NotEqual(factory.CreateStep(10101).TemplateId, factory.CreateStep(10103).TemplateId);
         Assert.Null(factory.CreateStep(10007));
@@ -113,29 +113,29 @@ public class TextStepTests
     [Fact]
     public void CheckBoxesAndTheNumberFormatTypeEnableAndRequireTheirInputs()
     {
-        IStepEditControl condition = Editor(new ConditionStep { Source = "1", StoreResult = false });
-        InputTextBox format = Field<InputTextBox>(condition, "formatBox");
+        IStepEditControl check = Editor(new CheckValueStep { Source = "1", StoreResult = false });
+        InputTextBox format = Field<InputTextBox>(check, "formatBox");
         Assert.False(format.Enabled);
-        Assert.True(condition.ValidateContents());
-        Field<ComboBox>(condition, "typeBox").SelectedIndex = 3;
+        Assert.True(check.ValidateContents());
+        Field<ComboBox>(check, "typeBox").SelectedIndex = 3;
         Assert.True(format.Enabled);
-        Assert.False(condition.ValidateContents());
-        Assert.NotEqual("", Field<ErrorProvider>(condition, "errorProvider").GetError(format));
+        Assert.False(check.ValidateContents());
+        Assert.NotEqual("", Field<ErrorProvider>(check, "errorProvider").GetError(format));
 
-        IStepEditControl value = Editor(new ValueStep { Source = "a", Expression = "b", ResultVariable = "total" });
-        CheckBox useExtra = Field<CheckBox>(value, "useExtraBox");
+        IStepEditControl replace = Editor(new RegexReplaceStep { Source = "a", Expression = "b", ResultVariable = "total" });
+        CheckBox useExtra = Field<CheckBox>(replace, "useExtraBox");
         useExtra.Checked = true;
-        Assert.True(Field<InputTextBox>(value, "extraBox").Enabled);
-        Field<InputTextBox>(value, "extraBox").Text = " ";
-        Assert.False(value.ValidateContents());
-        Assert.NotEqual("", Field<ErrorProvider>(value, "errorProvider").GetError(useExtra));
+        Assert.True(Field<InputTextBox>(replace, "extraBox").Enabled);
+        Field<InputTextBox>(replace, "extraBox").Text = " ";
+        Assert.False(replace.ValidateContents());
+        Assert.NotEqual("", Field<ErrorProvider>(replace, "errorProvider").GetError(useExtra));
 
-        IStepEditControl main = Editor(new StepBase { Source = "a", Expression = "b", StoreResult = false });
-        Assert.False(Field<ComboBox>(main, "resultVarBox").Enabled);
-        Field<CheckBox>(main, "storeSecondBox").Checked = true;
-        Assert.True(Field<InputTextBox>(main, "secondKeyBox").Enabled);
-        Assert.False(main.ValidateContents());
-        Assert.NotEqual("", Field<ErrorProvider>(main, "errorProvider").GetError(Field<ComboBox>(main, "secondVarBox")));
+        IStepEditControl match = Editor(new RegexMatchStep { Source = "a", Expression = "b", StoreResult = false });
+        Assert.False(Field<ComboBox>(match, "resultVarBox").Enabled);
+        Field<CheckBox>(match, "storeSecondBox").Checked = true;
+        Assert.True(Field<InputTextBox>(match, "secondKeyBox").Enabled);
+        Assert.False(match.ValidateContents());
+        Assert.NotEqual("", Field<ErrorProvider>(match, "errorProvider").GetError(Field<ComboBox>(match, "secondVarBox")));
     }
 
     [Fact]

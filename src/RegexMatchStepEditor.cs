@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-public partial class MainStepEditor : UserControl, IStepEditControl
+public partial class RegexMatchStepEditor : UserControl, IStepEditControl
 {
     private IContainer components;
     private CheckBox storeResultBox;
@@ -34,7 +34,7 @@ public partial class MainStepEditor : UserControl, IStepEditControl
     /// Loads the step into the controls before the variable lists are filled, so the saved texts
     /// are set on boxes whose drop-down items are still empty.
     /// </summary>
-    public MainStepEditor(StepBase step, IVariableContainer args)
+    public RegexMatchStepEditor(RegexMatchStep step, IVariableContainer args)
     {
         InitializeComponent();
 
@@ -75,7 +75,7 @@ public partial class MainStepEditor : UserControl, IStepEditControl
     /// </summary>
     public IStep GetStepTemplateClone()
     {
-        StepBase clone = (StepBase)this.step.Clone();
+        RegexMatchStep clone = (RegexMatchStep)this.step.Clone();
         this.SaveToStep(clone);
         return clone;
     }
@@ -150,7 +150,7 @@ public partial class MainStepEditor : UserControl, IStepEditControl
     /// Copies every control into the given step without validating; ApplyChanges is the path that
     /// validates first.
     /// </summary>
-    public void SaveToStep(StepBase step)
+    public void SaveToStep(RegexMatchStep step)
     {
         step.Source = this.sourceBox.Text;
         step.Expression = this.expressionBox.Text;

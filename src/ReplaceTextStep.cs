@@ -8,7 +8,7 @@ using BriraVik.Step.Text;
 /// evaluated and taken as plain text; FirstFlag ignores case and SecondFlag replaces only whole
 /// words.
 /// </summary>
-public class PathStep : TextMacroStep
+public class ReplaceTextStep : TextMacroStep
 {
     private static readonly Icon icon = StepIcons.SecondaryIcon;
 
@@ -48,7 +48,7 @@ public class PathStep : TextMacroStep
 
     public override IStepEditControl CreateStepEditControl(IVariableContainer args)
     {
-        return new PathStepEditor(this, args);
+        return new ReplaceTextStepEditor(this, args);
     }
 
     public override StepResult Execute(IExecutionContext executionContext)

@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 
-public partial class PathStepEditor
+public partial class ReplaceTextStepEditor
 {
     private InputTextBox sourceBox;
     private InputTextBox targetBox;

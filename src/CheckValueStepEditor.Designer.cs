@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 
-public partial class ConditionStepEditor
+public partial class CheckValueStepEditor
 {
     private InputTextBox sourceBox;
     private InputTextBox formatBox;
@@ -28,7 +28,7 @@ public partial class ConditionStepEditor
         TextSteps.Size(this, 7);
         TextSteps.Row(this, 0, label1, "Text:", sourceBox);
         TextSteps.Row(this, 1, label2, "Read as:", typeBox);
-        typeBox.Items.AddRange(ConditionStep.TypeNames);
+        typeBox.Items.AddRange(CheckValueStep.TypeNames);
         TextSteps.Row(this, 2, label4, "Number format:", formatBox);
         TextSteps.Row(this, 3, boolStyleBox, "True and False count as 1 and 0", null, 150);
         boolStyleBox.Width = 260;

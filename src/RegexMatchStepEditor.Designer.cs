@@ -1,9 +1,9 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 
-public partial class MainStepEditor
+public partial class RegexMatchStepEditor
 {
-    private readonly StepBase step;
+    private readonly RegexMatchStep step;
     private InputTextBox sourceBox;
     private InputTextBox expressionBox;
     private InputTextBox firstValueBox;

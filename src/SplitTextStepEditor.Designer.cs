@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 
-public partial class FileStepEditor
+public partial class SplitTextStepEditor
 {
     private InputTextBox sourceBox;
     private InputTextBox optionalBox;

@@ -2,9 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-public partial class ListStepEditor : UserControl, IStepEditControl
+public partial class ChangeTextStepEditor : UserControl, IStepEditControl
 {
-    private readonly ListStep step;
+    private readonly ChangeTextStep step;
     private IContainer components;
     private Label label1;
     private ComboBox resultVarBox;
@@ -13,14 +13,14 @@ public partial class ListStepEditor : UserControl, IStepEditControl
     private ComboBox modeBox;
     private ErrorProvider errorProvider;
 
-    public ListStepEditor(ListStep step, IVariableContainer args)
+    public ChangeTextStepEditor(ChangeTextStep step, IVariableContainer args)
     {
         InitializeComponent();
 
         this.step = step;
         // The mode names must be added before UpdateContents, because setting SelectedIndex
         // requires the item to exist already.
-        foreach (string modeName in ListStep.ModeNames)
+        foreach (string modeName in ChangeTextStep.ModeNames)
         {
             this.modeBox.Items.Add(modeName);
         }
@@ -47,7 +47,7 @@ public partial class ListStepEditor : UserControl, IStepEditControl
 
     public IStep GetStepTemplateClone()
     {
-        ListStep clone = (ListStep)this.step.Clone();
+        ChangeTextStep clone = (ChangeTextStep)this.step.Clone();
         this.SaveToStep(clone);
         return clone;
     }
@@ -81,10 +81,10 @@ public partial class ListStepEditor : UserControl, IStepEditControl
     }
 
     /// <summary>
-    /// Mode is stored as the selected list position, so the order of ListStep.ModeNames fixes the
+    /// Mode is stored as the selected list position, so the order of ChangeTextStep.ModeNames fixes the
     /// meaning of each number.
     /// </summary>
-    public void SaveToStep(ListStep step)
+    public void SaveToStep(ChangeTextStep step)
     {
         step.Mode = this.modeBox.SelectedIndex;
         step.Source = this.sourceBox.Text;

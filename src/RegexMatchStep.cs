@@ -11,7 +11,7 @@ using BriraVik.Step.Text;
 /// the group SecondKey (a number or a name) of match number SecondValue; a match or group that
 /// is not there gives an empty text.
 /// </summary>
-public class StepBase : TextMacroStep
+public class RegexMatchStep : TextMacroStep
 {
     private static readonly Icon icon = StepIcons.MainIcon;
 
@@ -57,7 +57,7 @@ public class StepBase : TextMacroStep
 
     public override IStepEditControl CreateStepEditControl(IVariableContainer args)
     {
-        return new MainStepEditor(this, args);
+        return new RegexMatchStepEditor(this, args);
     }
 
     public override StepResult Execute(IExecutionContext executionContext)

@@ -2,39 +2,31 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-public partial class PathStepEditor : UserControl, IStepEditControl
+public partial class RegexReplaceStepEditor : UserControl, IStepEditControl
 {
     private IContainer components;
     private Label label1;
-    private CheckBox useExtraBox;
-    private Label label2;
     private CheckBox firstFlagBox;
+    private CheckBox secondFlagBox;
+    private Label label2;
     private Label label3;
+    private ErrorProvider errorProvider;
     private Label label4;
     private ComboBox resultVarBox;
-    private ErrorProvider errorProvider;
+    private CheckBox useExtraBox;
     private Label label5;
-    private CheckBox secondFlagBox;
-    private readonly PathStep step;
 
-    protected override void Dispose(bool disposing)
-    {
-        if (disposing && components != null)
-        {
-            components.Dispose();
-        }
-        base.Dispose(disposing);
-    }
-
-    public PathStepEditor(PathStep step, IVariableContainer args)
+    public RegexReplaceStepEditor(RegexReplaceStep step, IVariableContainer args)
     {
         InitializeComponent();
 
         this.step = step;
+        // Controls are loaded before the variable lists are filled, so the saved texts are set on
+        // boxes whose drop-downs are still empty.
         UpdateContents();
 
         sourceBox.InitWithArgs(args.DefinedVariables);
-        targetBox.InitWithArgs(args.DefinedVariables);
+        expressionBox.InitWithArgs(args.DefinedVariables);
         optionalBox.InitWithArgs(args.DefinedVariables);
         extraBox.InitWithArgs(args.DefinedVariables);
         foreach (string varName in args.DefinedVariables.Keys)
@@ -55,19 +47,15 @@ public partial class PathStepEditor : UserControl, IStepEditControl
         get { return this.step; }
     }
 
-    /// <summary>
-    /// Saves the current controls into a clone so the edited step stays unchanged until
-    /// ApplyChanges succeeds.
-    /// </summary>
     public IStep GetStepTemplateClone()
     {
-        PathStep clone = (PathStep)this.step.Clone();
+        RegexReplaceStep clone = (RegexReplaceStep)this.step.Clone();
         this.SaveToStep(clone);
         return clone;
     }
 
     /// <summary>
-    /// Clears old marks and collects all failures in one pass instead of stopping at the first.
+    /// Clears earlier marks and runs all checks so every failing field is shown at once.
     /// </summary>
     public bool ValidateContents()
     {
@@ -76,17 +64,17 @@ public partial class PathStepEditor : UserControl, IStepEditControl
         /* Clear errors */
         this.errorProvider.Clear();
 
-        // Source and target only need to be non-empty; the result variable is always required, and
-        // text made only of spaces fails.
         if (this.sourceBox.Text.Length == 0)
         {
             this.errorProvider.SetError(this.sourceBox, TextLookup.GetText("ᒽᓎᓡᓝᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             valid = false;
         }
 
-        if (this.targetBox.Text.Length == 0)
+        // Source and expression must be non-empty; the result variable is always required, with
+        // text made only of spaces rejected.
+        if (this.expressionBox.Text.Length == 0)
         {
-            this.errorProvider.SetError(this.targetBox, TextLookup.GetText("ᒽᓎᓡᓝᒉᓝᓘᒉᓜᓎᓊᓛᓌᓑᒉᓏᓘᓛᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
+            this.errorProvider.SetError(this.expressionBox, TextLookup.GetText("ᒻᓎᓐᓞᓕᓊᓛᒉᓎᓡᓙᓛᓎᓜᓜᓒᓘᓗᒉᓙᓊᓝᓝᓎᓛᓗᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             valid = false;
         }
 
@@ -96,8 +84,8 @@ public partial class PathStepEditor : UserControl, IStepEditControl
             valid = false;
         }
 
-        // The extra text is required only while useExtraBox is checked, and the error is shown on
-        // the check box rather than on the text field.
+        // The extra text is needed only while useExtraBox is checked; the error is attached to the
+        // check box.
         if (this.useExtraBox.Checked && this.extraBox.Text.Trim().Length == 0)
         {
             this.errorProvider.SetError(this.useExtraBox, TextLookup.GetText("ᒶᓊᓡᓒᓖᓞᓖᒉᓌᓘᓞᓗᓝᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
@@ -107,11 +95,14 @@ public partial class PathStepEditor : UserControl, IStepEditControl
         return valid;
     }
 
-    public void SaveToStep(PathStep step)
+    /// <summary>
+    /// Copies all controls into the step unvalidated; ApplyChanges validates first.
+    /// </summary>
+    public void SaveToStep(RegexReplaceStep step)
     {
         step.Source = this.sourceBox.Text;
         step.ResultVariable = this.resultVarBox.Text;
-        step.Target = this.targetBox.Text;
+        step.Expression = this.expressionBox.Text;
         step.Optional = this.optionalBox.Text;
         step.UseExtra = this.useExtraBox.Checked;
         step.Extra = this.extraBox.Text;
@@ -119,10 +110,6 @@ public partial class PathStepEditor : UserControl, IStepEditControl
         step.SecondFlag = this.secondFlagBox.Checked;
     }
 
-    /// <summary>
-    /// Saves into the step only after validation passes; otherwise the step keeps its previous
-    /// values.
-    /// </summary>
     public bool ApplyChanges()
     {
         bool valid = this.ValidateContents();
@@ -134,14 +121,13 @@ public partial class PathStepEditor : UserControl, IStepEditControl
     }
 
     /// <summary>
-    /// Must list the same fields as SaveToStep so that every setting round-trips between the step
-    /// and the editor.
+    /// Mirrors SaveToStep field by field so that settings round-trip.
     /// </summary>
     public void UpdateContents()
     {
         this.sourceBox.Text = this.step.Source;
         this.resultVarBox.Text = this.step.ResultVariable;
-        this.targetBox.Text = this.step.Target;
+        this.expressionBox.Text = this.step.Expression;
         this.optionalBox.Text = this.step.Optional;
         this.useExtraBox.Checked = this.step.UseExtra;
         this.extraBox.Text = this.step.Extra;
@@ -152,11 +138,19 @@ public partial class PathStepEditor : UserControl, IStepEditControl
     #endregion
 
     /// <summary>
-    /// Keeps the extra field editable only while its check box is checked, matching the rule in
-    /// ValidateContents.
+    /// Extra input is editable only while its check box is checked.
     /// </summary>
     private void OnUseExtraChecked(object sender, EventArgs e)
     {
         extraBox.Enabled = useExtraBox.Checked;
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && components != null)
+        {
+            components.Dispose();
+        }
+        base.Dispose(disposing);
     }
 }

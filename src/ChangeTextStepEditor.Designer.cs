@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 
-public partial class ListStepEditor
+public partial class ChangeTextStepEditor
 {
     private InputTextBox sourceBox;
 

@@ -10,7 +10,7 @@ using BriraVik.Step.Text;
 /// leaves out the empty ones). As their boxes are ticked, ResultVariable gets the number of items
 /// and FirstVariable item number FirstValue (counted from 1; empty when there is none).
 /// </summary>
-public class FileStep : TextMacroStep
+public class SplitTextStep : TextMacroStep
 {
     private static readonly Icon icon = StepIcons.ExtraIcon;
 
@@ -51,7 +51,7 @@ public class FileStep : TextMacroStep
 
     public override IStepEditControl CreateStepEditControl(IVariableContainer args)
     {
-        return new FileStepEditor(this, args);
+        return new SplitTextStepEditor(this, args);
     }
 
     public override StepResult Execute(IExecutionContext executionContext)

@@ -2,33 +2,43 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-public partial class FileStepEditor : UserControl, IStepEditControl
+public partial class CheckValueStepEditor : UserControl, IStepEditControl
 {
-    private readonly FileStep step;
     private IContainer components;
+    private CheckBox boolStyleBox;
     private ErrorProvider errorProvider;
+    private Label label4;
     private Label label1;
+    private Label label2;
+    private ComboBox typeBox;
     private CheckBox storeResultBox;
     private ComboBox resultVarBox;
-    private Label label2;
+    private Label label3;
     private CheckBox storeFirstBox;
     private ComboBox firstVarBox;
-    private Label label3;
-    private CheckBox firstFlagBox;
-    private CheckBox secondFlagBox;
+    private readonly CheckValueStep step;
 
-    public FileStepEditor(FileStep step, IVariableContainer args)
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && components != null)
+        {
+            components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+
+    public CheckValueStepEditor(CheckValueStep step, IVariableContainer args)
     {
         InitializeComponent();
 
         this.step = step;
-        // Loads the step before filling the variable lists; the drop-downs accept typed text, so
-        // stored names show even when they are not in the list.
+        // SelectedIndex is set from step.Type here, so Type must be a valid index into typeBox or
+        // this throws.
         UpdateContents();
 
         sourceBox.InitWithArgs(args.DefinedVariables);
         firstValueBox.InitWithArgs(args.DefinedVariables);
-        optionalBox.InitWithArgs(args.DefinedVariables);
+        formatBox.InitWithArgs(args.DefinedVariables);
         foreach (string varName in args.DefinedVariables.Keys)
         {
             string markedName = TextLookup.GetText("ᒍ") + varName + TextLookup.GetText("ᒍ");
@@ -51,14 +61,13 @@ public partial class FileStepEditor : UserControl, IStepEditControl
 
     public IStep GetStepTemplateClone()
     {
-        FileStep clone = (FileStep)this.step.Clone();
+        CheckValueStep clone = (CheckValueStep)this.step.Clone();
         this.SaveToStep(clone);
         return clone;
     }
 
     /// <summary>
-    /// Clears old marks, then reports every failing field together; only the source is
-    /// unconditionally required.
+    /// Clears old marks and evaluates every rule, so several fields can be marked at once.
     /// </summary>
     public bool ValidateContents()
     {
@@ -67,11 +76,17 @@ public partial class FileStepEditor : UserControl, IStepEditControl
         /* Clear errors */
         this.errorProvider.Clear();
 
-        // The source check does not trim, so text made only of spaces passes; the conditional
-        // fields below are trimmed.
         if (this.sourceBox.Text.Length == 0)
         {
             this.errorProvider.SetError(this.sourceBox, TextLookup.GetText("ᒽᓎᓡᓝᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
+            valid = false;
+        }
+
+        // Type index 3 is the only type that needs the format field; this must match the index
+        // used in OnTypeBoxIndexChanged.
+        if (this.typeBox.SelectedIndex == 3 && this.formatBox.Text.Length == 0)
+        {
+            this.errorProvider.SetError(this.formatBox, TextLookup.GetText("ᒭᓎᓕᓒᓖᓒᓝᓎᓛᓜᒉᓊᓛᓎᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             valid = false;
         }
 
@@ -81,7 +96,6 @@ public partial class FileStepEditor : UserControl, IStepEditControl
             valid = false;
         }
 
-        // The first value and its variable are both required only while storeFirstBox is checked.
         if (this.storeFirstBox.Checked && this.firstValueBox.Text.Trim().Length == 0)
         {
             this.errorProvider.SetError(this.firstValueBox, TextLookup.GetText("ᒶᓊᓝᓌᓑᒉᒌᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
@@ -98,25 +112,24 @@ public partial class FileStepEditor : UserControl, IStepEditControl
     }
 
     /// <summary>
-    /// Writes controls into the step without checking them; callers wanting validation use
-    /// ApplyChanges.
+    /// Type is stored as the list position in typeBox, so reordering typeBox items changes what
+    /// saved steps mean.
     /// </summary>
-    public void SaveToStep(FileStep step)
+    public void SaveToStep(CheckValueStep step)
     {
         step.Source = this.sourceBox.Text;
-        step.Optional = this.optionalBox.Text;
+        step.Type = this.typeBox.SelectedIndex;
         step.StoreResult = this.storeResultBox.Checked;
         step.ResultVariable = this.resultVarBox.Text;
         step.StoreFirst = this.storeFirstBox.Checked;
         step.FirstValue = this.firstValueBox.Text;
         step.FirstVariable = this.firstVarBox.Text;
-        step.FirstFlag = this.firstFlagBox.Checked;
-        step.SecondFlag = this.secondFlagBox.Checked;
+        // Format and boolean style are saved even when the type is not 3, when their controls are
+        // disabled.
+        step.NumberFormat = this.formatBox.Text;
+        step.IsBoolString = this.boolStyleBox.Checked;
     }
 
-    /// <summary>
-    /// The step is modified only when every rule in ValidateContents holds.
-    /// </summary>
     public bool ApplyChanges()
     {
         bool valid = this.ValidateContents();
@@ -127,26 +140,44 @@ public partial class FileStepEditor : UserControl, IStepEditControl
         return valid;
     }
 
-    /// <summary>
-    /// Field list mirrors SaveToStep; keep the two in step when adding settings.
-    /// </summary>
     public void UpdateContents()
     {
         this.sourceBox.Text = this.step.Source;
-        this.optionalBox.Text = this.step.Optional;
+        this.typeBox.SelectedIndex = this.step.Type;
         this.storeResultBox.Checked = this.step.StoreResult;
         this.resultVarBox.Text = this.step.ResultVariable;
         this.storeFirstBox.Checked = this.step.StoreFirst;
         this.firstValueBox.Text = this.step.FirstValue;
         this.firstVarBox.Text = this.step.FirstVariable;
-        this.firstFlagBox.Checked = this.step.FirstFlag;
-        this.secondFlagBox.Checked = this.step.SecondFlag;
+        this.formatBox.Text = this.step.NumberFormat;
+        this.boolStyleBox.Checked = this.step.IsBoolString;
     }
 
     #endregion
 
     /// <summary>
-    /// Enables the first value and variable inputs together with their store box.
+    /// Index 3 enables the format label, the format field and the boolean style box; every other
+    /// index disables all three.
+    /// </summary>
+    private void OnTypeBoxIndexChanged(object sender, EventArgs e)
+    {
+        if (typeBox.SelectedIndex == 3)
+        {
+            label4.Enabled = true;
+            formatBox.Enabled = true;
+            boolStyleBox.Enabled = true;
+        }
+        else
+        {
+            label4.Enabled = false;
+            formatBox.Enabled = false;
+            boolStyleBox.Enabled = false;
+        }
+    }
+
+    /// <summary>
+    /// The first value and variable follow their store box, matching the conditional checks in
+    /// ValidateContents.
     /// </summary>
     private void OnStoreFirstChecked(object sender, EventArgs e)
     {
@@ -154,20 +185,8 @@ public partial class FileStepEditor : UserControl, IStepEditControl
         firstVarBox.Enabled = storeFirstBox.Checked;
     }
 
-    /// <summary>
-    /// The result variable is editable only while results are stored.
-    /// </summary>
     private void OnStoreResultChecked(object sender, EventArgs e)
     {
         resultVarBox.Enabled = storeResultBox.Checked;
-    }
-
-    protected override void Dispose(bool disposing)
-    {
-        if (disposing && components != null)
-        {
-            components.Dispose();
-        }
-        base.Dispose(disposing);
     }
 }

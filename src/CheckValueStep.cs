@@ -11,7 +11,7 @@ using BriraVik.Step.Text;
 /// ResultVariable gets the value in that kind's plain form and FirstVariable True or False, as
 /// the value equals FirstValue read the same way.
 /// </summary>
-public class ConditionStep : TextMacroStep
+public class CheckValueStep : TextMacroStep
 {
     private static readonly Icon icon = StepIcons.ExtraIcon;
 
@@ -57,7 +57,7 @@ public class ConditionStep : TextMacroStep
 
     public override IStepEditControl CreateStepEditControl(IVariableContainer args)
     {
-        return new ConditionStepEditor(this, args);
+        return new CheckValueStepEditor(this, args);
     }
 
     public override StepResult Execute(IExecutionContext executionContext)

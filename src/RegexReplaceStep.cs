@@ -8,7 +8,7 @@ using BriraVik.Step.Text;
 /// $1), at most Extra of them when UseExtra is ticked. All four are evaluated; FirstFlag ignores
 /// case and SecondFlag lets ^ and $ match at every line.
 /// </summary>
-public class ValueStep : TextMacroStep
+public class RegexReplaceStep : TextMacroStep
 {
     private static readonly Icon icon = StepIcons.SecondaryIcon;
 
@@ -48,7 +48,7 @@ public class ValueStep : TextMacroStep
 
     public override IStepEditControl CreateStepEditControl(IVariableContainer args)
     {
-        return new ValueStepEditor(this, args);
+        return new RegexReplaceStepEditor(this, args);
     }
 
     public override StepResult Execute(IExecutionContext executionContext)

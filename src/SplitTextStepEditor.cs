@@ -2,43 +2,33 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-public partial class ConditionStepEditor : UserControl, IStepEditControl
+public partial class SplitTextStepEditor : UserControl, IStepEditControl
 {
+    private readonly SplitTextStep step;
     private IContainer components;
-    private CheckBox boolStyleBox;
     private ErrorProvider errorProvider;
-    private Label label4;
     private Label label1;
-    private Label label2;
-    private ComboBox typeBox;
     private CheckBox storeResultBox;
     private ComboBox resultVarBox;
-    private Label label3;
+    private Label label2;
     private CheckBox storeFirstBox;
     private ComboBox firstVarBox;
-    private readonly ConditionStep step;
+    private Label label3;
+    private CheckBox firstFlagBox;
+    private CheckBox secondFlagBox;
 
-    protected override void Dispose(bool disposing)
-    {
-        if (disposing && components != null)
-        {
-            components.Dispose();
-        }
-        base.Dispose(disposing);
-    }
-
-    public ConditionStepEditor(ConditionStep step, IVariableContainer args)
+    public SplitTextStepEditor(SplitTextStep step, IVariableContainer args)
     {
         InitializeComponent();
 
         this.step = step;
-        // SelectedIndex is set from step.Type here, so Type must be a valid index into typeBox or
-        // this throws.
+        // Loads the step before filling the variable lists; the drop-downs accept typed text, so
+        // stored names show even when they are not in the list.
         UpdateContents();
 
         sourceBox.InitWithArgs(args.DefinedVariables);
         firstValueBox.InitWithArgs(args.DefinedVariables);
-        formatBox.InitWithArgs(args.DefinedVariables);
+        optionalBox.InitWithArgs(args.DefinedVariables);
         foreach (string varName in args.DefinedVariables.Keys)
         {
             string markedName = TextLookup.GetText("ᒍ") + varName + TextLookup.GetText("ᒍ");
@@ -61,13 +51,14 @@ public partial class ConditionStepEditor : UserControl, IStepEditControl
 
     public IStep GetStepTemplateClone()
     {
-        ConditionStep clone = (ConditionStep)this.step.Clone();
+        SplitTextStep clone = (SplitTextStep)this.step.Clone();
         this.SaveToStep(clone);
         return clone;
     }
 
     /// <summary>
-    /// Clears old marks and evaluates every rule, so several fields can be marked at once.
+    /// Clears old marks, then reports every failing field together; only the source is
+    /// unconditionally required.
     /// </summary>
     public bool ValidateContents()
     {
@@ -76,17 +67,11 @@ public partial class ConditionStepEditor : UserControl, IStepEditControl
         /* Clear errors */
         this.errorProvider.Clear();
 
+        // The source check does not trim, so text made only of spaces passes; the conditional
+        // fields below are trimmed.
         if (this.sourceBox.Text.Length == 0)
         {
             this.errorProvider.SetError(this.sourceBox, TextLookup.GetText("ᒽᓎᓡᓝᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
-            valid = false;
-        }
-
-        // Type index 3 is the only type that needs the format field; this must match the index
-        // used in OnTypeBoxIndexChanged.
-        if (this.typeBox.SelectedIndex == 3 && this.formatBox.Text.Length == 0)
-        {
-            this.errorProvider.SetError(this.formatBox, TextLookup.GetText("ᒭᓎᓕᓒᓖᓒᓝᓎᓛᓜᒉᓊᓛᓎᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
             valid = false;
         }
 
@@ -96,6 +81,7 @@ public partial class ConditionStepEditor : UserControl, IStepEditControl
             valid = false;
         }
 
+        // The first value and its variable are both required only while storeFirstBox is checked.
         if (this.storeFirstBox.Checked && this.firstValueBox.Text.Trim().Length == 0)
         {
             this.errorProvider.SetError(this.firstValueBox, TextLookup.GetText("ᒶᓊᓝᓌᓑᒉᒌᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍ"));
@@ -112,24 +98,25 @@ public partial class ConditionStepEditor : UserControl, IStepEditControl
     }
 
     /// <summary>
-    /// Type is stored as the list position in typeBox, so reordering typeBox items changes what
-    /// saved steps mean.
+    /// Writes controls into the step without checking them; callers wanting validation use
+    /// ApplyChanges.
     /// </summary>
-    public void SaveToStep(ConditionStep step)
+    public void SaveToStep(SplitTextStep step)
     {
         step.Source = this.sourceBox.Text;
-        step.Type = this.typeBox.SelectedIndex;
+        step.Optional = this.optionalBox.Text;
         step.StoreResult = this.storeResultBox.Checked;
         step.ResultVariable = this.resultVarBox.Text;
         step.StoreFirst = this.storeFirstBox.Checked;
         step.FirstValue = this.firstValueBox.Text;
         step.FirstVariable = this.firstVarBox.Text;
-        // Format and boolean style are saved even when the type is not 3, when their controls are
-        // disabled.
-        step.NumberFormat = this.formatBox.Text;
-        step.IsBoolString = this.boolStyleBox.Checked;
+        step.FirstFlag = this.firstFlagBox.Checked;
+        step.SecondFlag = this.secondFlagBox.Checked;
     }
 
+    /// <summary>
+    /// The step is modified only when every rule in ValidateContents holds.
+    /// </summary>
     public bool ApplyChanges()
     {
         bool valid = this.ValidateContents();
@@ -140,44 +127,26 @@ public partial class ConditionStepEditor : UserControl, IStepEditControl
         return valid;
     }
 
+    /// <summary>
+    /// Field list mirrors SaveToStep; keep the two in step when adding settings.
+    /// </summary>
     public void UpdateContents()
     {
         this.sourceBox.Text = this.step.Source;
-        this.typeBox.SelectedIndex = this.step.Type;
+        this.optionalBox.Text = this.step.Optional;
         this.storeResultBox.Checked = this.step.StoreResult;
         this.resultVarBox.Text = this.step.ResultVariable;
         this.storeFirstBox.Checked = this.step.StoreFirst;
         this.firstValueBox.Text = this.step.FirstValue;
         this.firstVarBox.Text = this.step.FirstVariable;
-        this.formatBox.Text = this.step.NumberFormat;
-        this.boolStyleBox.Checked = this.step.IsBoolString;
+        this.firstFlagBox.Checked = this.step.FirstFlag;
+        this.secondFlagBox.Checked = this.step.SecondFlag;
     }
 
     #endregion
 
     /// <summary>
-    /// Index 3 enables the format label, the format field and the boolean style box; every other
-    /// index disables all three.
-    /// </summary>
-    private void OnTypeBoxIndexChanged(object sender, EventArgs e)
-    {
-        if (typeBox.SelectedIndex == 3)
-        {
-            label4.Enabled = true;
-            formatBox.Enabled = true;
-            boolStyleBox.Enabled = true;
-        }
-        else
-        {
-            label4.Enabled = false;
-            formatBox.Enabled = false;
-            boolStyleBox.Enabled = false;
-        }
-    }
-
-    /// <summary>
-    /// The first value and variable follow their store box, matching the conditional checks in
-    /// ValidateContents.
+    /// Enables the first value and variable inputs together with their store box.
     /// </summary>
     private void OnStoreFirstChecked(object sender, EventArgs e)
     {
@@ -185,8 +154,20 @@ public partial class ConditionStepEditor : UserControl, IStepEditControl
         firstVarBox.Enabled = storeFirstBox.Checked;
     }
 
+    /// <summary>
+    /// The result variable is editable only while results are stored.
+    /// </summary>
     private void OnStoreResultChecked(object sender, EventArgs e)
     {
         resultVarBox.Enabled = storeResultBox.Checked;
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && components != null)
+        {
+            components.Dispose();
+        }
+        base.Dispose(disposing);
     }
 }

@@ -1,9 +1,9 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 
-public partial class ValueStepEditor
+public partial class RegexReplaceStepEditor
 {
-    private readonly ValueStep step;
+    private readonly RegexReplaceStep step;
     private InputTextBox sourceBox;
     private InputTextBox expressionBox;
     private InputTextBox optionalBox;
