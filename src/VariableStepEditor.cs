@@ -76,28 +76,28 @@ public class VariableStepEditor : UserControl, IStepEditControl
     {
         requiredBox = variableBox;
         requiredMessage = "Enter a variable name.";
-        if (step is IVariableStep variableStep)
+        if (step is IArithmeticStep arithmeticStep)
         {
             ShowRow(variableLabel, variableBox, "Variable:");
-            ShowRow(valueLabel, valueBox, variableStep.LabelText);
+            ShowRow(valueLabel, valueBox, arithmeticStep.LabelText);
             ShowRow(extraLabel, extraBox, null);
             ShowSwitches("Use floating point", null, null);
         }
-        else if (step is KeyValueStep)
+        else if (step is SetVariableStep)
         {
             ShowRow(variableLabel, variableBox, "Variable:");
             ShowRow(valueLabel, valueBox, "Value:");
             ShowRow(extraLabel, extraBox, null);
             ShowSwitches(null, null, null);
         }
-        else if (step is FlagStep)
+        else if (step is AskForValueStep)
         {
             ShowRow(variableLabel, variableBox, "Variable:");
             ShowRow(valueLabel, valueBox, "Prompt:");
             ShowRow(extraLabel, extraBox, null);
             ShowSwitches("Start with the current value", "Show the typed text", "Accept an empty answer");
         }
-        else if (step is PatternStep)
+        else if (step is AskForChoiceStep)
         {
             ShowRow(variableLabel, variableBox, "Variable:");
             ShowRow(valueLabel, valueBox, "Choices:");
@@ -106,7 +106,7 @@ public class VariableStepEditor : UserControl, IStepEditControl
         }
         else
         {
-            // TextStep and ResultStep: only the file row.
+            // SaveVariablesStep and LoadVariablesStep: only the file row.
             ShowRow(variableLabel, variableBox, null);
             ShowRow(valueLabel, valueBox, "File:");
             ShowRow(extraLabel, extraBox, null);
@@ -187,41 +187,41 @@ public class VariableStepEditor : UserControl, IStepEditControl
 
     public void UpdateContents()
     {
-        if (this.step is IVariableStep variableStep)
+        if (this.step is IArithmeticStep arithmeticStep)
         {
-            variableBox.Text = variableStep.Variable;
-            valueBox.Text = variableStep.Amount;
-            firstBox.Checked = variableStep.UseFloatingPoint;
+            variableBox.Text = arithmeticStep.Variable;
+            valueBox.Text = arithmeticStep.Amount;
+            firstBox.Checked = arithmeticStep.UseFloatingPoint;
         }
-        else if (this.step is KeyValueStep keyValue)
+        else if (this.step is SetVariableStep setVariable)
         {
-            variableBox.Text = keyValue.Key;
-            valueBox.Text = keyValue.Value;
+            variableBox.Text = setVariable.Key;
+            valueBox.Text = setVariable.Value;
         }
-        else if (this.step is FlagStep flag)
+        else if (this.step is AskForValueStep askValue)
         {
-            variableBox.Text = flag.Name;
-            valueBox.Text = flag.Description;
-            firstBox.Checked = flag.IsEnabled;
-            secondBox.Checked = flag.IsVisible;
-            thirdBox.Checked = flag.IsOptional;
+            variableBox.Text = askValue.Name;
+            valueBox.Text = askValue.Description;
+            firstBox.Checked = askValue.IsEnabled;
+            secondBox.Checked = askValue.IsVisible;
+            thirdBox.Checked = askValue.IsOptional;
         }
-        else if (this.step is PatternStep pattern)
+        else if (this.step is AskForChoiceStep askChoice)
         {
-            variableBox.Text = pattern.Pattern;
-            valueBox.Text = pattern.Source;
-            extraBox.Text = pattern.Replacement;
-            firstBox.Checked = pattern.IsCaseSensitive;
-            secondBox.Checked = pattern.IsMultiline;
-            thirdBox.Checked = pattern.IsTrimmed;
+            variableBox.Text = askChoice.Pattern;
+            valueBox.Text = askChoice.Source;
+            extraBox.Text = askChoice.Replacement;
+            firstBox.Checked = askChoice.IsCaseSensitive;
+            secondBox.Checked = askChoice.IsMultiline;
+            thirdBox.Checked = askChoice.IsTrimmed;
         }
-        else if (this.step is TextStep text)
+        else if (this.step is SaveVariablesStep saveVariables)
         {
-            valueBox.Text = text.Text;
+            valueBox.Text = saveVariables.Text;
         }
         else
         {
-            valueBox.Text = ((ResultStep)this.step).Path;
+            valueBox.Text = ((LoadVariablesStep)this.step).Path;
         }
     }
 
@@ -232,41 +232,41 @@ public class VariableStepEditor : UserControl, IStepEditControl
     /// </summary>
     private void SaveToStep(MacroStep target)
     {
-        if (target is IVariableStep variableStep)
+        if (target is IArithmeticStep arithmeticStep)
         {
-            variableStep.Variable = variableBox.Text.Trim();
-            variableStep.Amount = valueBox.Text;
-            variableStep.UseFloatingPoint = firstBox.Checked;
+            arithmeticStep.Variable = variableBox.Text.Trim();
+            arithmeticStep.Amount = valueBox.Text;
+            arithmeticStep.UseFloatingPoint = firstBox.Checked;
         }
-        else if (target is KeyValueStep keyValue)
+        else if (target is SetVariableStep setVariable)
         {
-            keyValue.Key = variableBox.Text.Trim();
-            keyValue.Value = valueBox.Text;
+            setVariable.Key = variableBox.Text.Trim();
+            setVariable.Value = valueBox.Text;
         }
-        else if (target is FlagStep flag)
+        else if (target is AskForValueStep askValue)
         {
-            flag.Name = variableBox.Text.Trim();
-            flag.Description = valueBox.Text;
-            flag.IsEnabled = firstBox.Checked;
-            flag.IsVisible = secondBox.Checked;
-            flag.IsOptional = thirdBox.Checked;
+            askValue.Name = variableBox.Text.Trim();
+            askValue.Description = valueBox.Text;
+            askValue.IsEnabled = firstBox.Checked;
+            askValue.IsVisible = secondBox.Checked;
+            askValue.IsOptional = thirdBox.Checked;
         }
-        else if (target is PatternStep pattern)
+        else if (target is AskForChoiceStep askChoice)
         {
-            pattern.Pattern = variableBox.Text.Trim();
-            pattern.Source = valueBox.Text;
-            pattern.Replacement = extraBox.Text;
-            pattern.IsCaseSensitive = firstBox.Checked;
-            pattern.IsMultiline = secondBox.Checked;
-            pattern.IsTrimmed = thirdBox.Checked;
+            askChoice.Pattern = variableBox.Text.Trim();
+            askChoice.Source = valueBox.Text;
+            askChoice.Replacement = extraBox.Text;
+            askChoice.IsCaseSensitive = firstBox.Checked;
+            askChoice.IsMultiline = secondBox.Checked;
+            askChoice.IsTrimmed = thirdBox.Checked;
         }
-        else if (target is TextStep text)
+        else if (target is SaveVariablesStep saveVariables)
         {
-            text.Text = valueBox.Text.Trim();
+            saveVariables.Text = valueBox.Text.Trim();
         }
         else
         {
-            ((ResultStep)target).Path = valueBox.Text.Trim();
+            ((LoadVariablesStep)target).Path = valueBox.Text.Trim();
         }
     }
 }

@@ -27,23 +27,23 @@ public class VariableStepFactory : IStepFactoryAssembly
         switch (id)
         {
             case 11001:
-                return new KeyValueStep();
+                return new SetVariableStep();
             case 11002:
-                return new FlagStep();
+                return new AskForValueStep();
             case 11003:
-                return new PatternStep();
+                return new AskForChoiceStep();
             case 11004:
-                return new TextStep();
+                return new SaveVariablesStep();
             case 11005:
-                return new ResultStep();
+                return new LoadVariablesStep();
             case 11006:
-                return new VariableFlagStep();
+                return new AddToVariableStep();
             case 11007:
-                return new VariableLoopStep();
+                return new SubtractFromVariableStep();
             case 11008:
-                return new VariableCounterStep();
+                return new MultiplyVariableStep();
             case 11009:
-                return new VariableValueStep();
+                return new DivideVariableStep();
             default:
                 return null;
         }

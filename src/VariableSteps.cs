@@ -5,7 +5,7 @@ using System.Xml;
 
 /// <summary>
 /// What the variable steps share: running a step body, writing their settings, saving and loading
-/// variables in a file and the arithmetic of the four IVariableStep kinds.
+/// variables in a file and the arithmetic of the four IArithmeticStep kinds.
 /// </summary>
 internal static class VariableSteps
 {
@@ -73,7 +73,7 @@ internal static class VariableSteps
     /// or as floating point numbers when the step asks for them. Numbers are read and written in
     /// the invariant culture.
     /// </summary>
-    internal static StepResult Apply(IExecutionContext executionContext, IVariableStep step,
+    internal static StepResult Apply(IExecutionContext executionContext, IArithmeticStep step,
         Func<long, long, long> wholeOperation, Func<double, double, double> floatingOperation)
     {
         return Run(delegate
@@ -87,7 +87,7 @@ internal static class VariableSteps
         });
     }
 
-    internal static void Save(XmlElement root, IVariableStep step)
+    internal static void Save(XmlElement root, IArithmeticStep step)
     {
         Write(root, "Variable", step.Variable);
         Write(root, "Amount", step.Amount);
@@ -95,9 +95,9 @@ internal static class VariableSteps
     }
 
     /// <summary>
-    /// Returns false for an element that is not one of the IVariableStep settings.
+    /// Returns false for an element that is not one of the IArithmeticStep settings.
     /// </summary>
-    internal static bool Load(XmlElement element, IVariableStep step)
+    internal static bool Load(XmlElement element, IArithmeticStep step)
     {
         switch (element.Name)
         {

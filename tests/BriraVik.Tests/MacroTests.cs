@@ -101,7 +101,7 @@ public class MacroTests
         macro.LoggingEnabled = true;
         macro.LogStepFailure = true;
         macro.SetVariablesFrom(new Dictionary<string, string> { { "count", "3" } });
-        macro.SetStepsFrom(new List<IStep> { new KeyValueStep { Key = "count", Value = "4", Indent = 1, FailureAction = FailureActionType.SetVariable, OnFailureVariableName = "count" } });
+        macro.SetStepsFrom(new List<IStep> { new SetVariableStep { Key = "count", Value = "4", Indent = 1, FailureAction = FailureActionType.SetVariable, OnFailureVariableName = "count" } });
         form.SaveSelectedMacro();
         Assert.True(File.Exists(MacroFile(form, folder, "Kept")));
         form.Close();
@@ -114,7 +114,7 @@ public class MacroTests
         Assert.True(loaded.LoggingEnabled && loaded.LogStepFailure && !loaded.LogStepStart);
         Assert.Equal("3", loaded.GetCloneOfVariables()["count"]);
         IStep step = Assert.Single(loaded.GetCloneOfSteps());
-        Assert.Equal("4", Assert.IsType<KeyValueStep>(step).Value);
+        Assert.Equal("4", Assert.IsType<SetVariableStep>(step).Value);
         Assert.Equal(1, step.Indent);
         Assert.Equal(FailureActionType.SetVariable, step.FailureAction);
         Assert.Equal("count", step.OnFailureVariableName);

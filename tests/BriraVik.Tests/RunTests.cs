@@ -167,7 +167,7 @@ public class RunTests
     {
         MainForm form = MacroTests.OpenWindow();
         Macro2 macro = NewMacro(form, new[] { "a=1", "b=" },
-            new KeyValueStep { Key = "b", Value = "@@a@@2" }, new ProbeStep { Name = "p", Text = "@@b@@/@@a@@" }, End());
+            new SetVariableStep { Key = "b", Value = "@@a@@2" }, new ProbeStep { Name = "p", Text = "@@b@@/@@a@@" }, End());
         Dictionary<string, string> seen = Run(macro).Seen;
         Assert.Equal("p12/1 ", seen["trace"]);
         Assert.Equal("1", seen["a"]);

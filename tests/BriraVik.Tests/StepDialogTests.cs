@@ -128,7 +128,7 @@ public class StepDialogTests
     public void OkIsRefusedWhileTheEditorIsInvalidAndHelpKeepsTheDialogOpen()
     {
         IStep step = new VariableStepFactory().CreateStep(11006);
-        ((IVariableStep)step).Variable = "x";
+        ((IArithmeticStep)step).Variable = "x";
         TemplateStepDialog dialog = new TemplateStepDialog(step, new Dictionary<string, string> { { "x", "1" } }, new StepTemplateCollectionImp(), new StepTemplateCollectionImp());
         int closed = 0;
         bool refused = false, keptByHelp = false;
@@ -161,7 +161,7 @@ public class StepDialogTests
         Assert.Equal(DialogResult.OK, dialog.ShowDialog());
         Assert.True(refused);
         Assert.True(keptByHelp);
-        Assert.Equal("5", ((IVariableStep)step).Amount);
+        Assert.Equal("5", ((IArithmeticStep)step).Amount);
         Assert.Equal(FailureActionType.GoToStep, step.FailureAction);
         Assert.Equal("Next", step.OnFailureGoto);
         dialog.Dispose();

@@ -69,10 +69,10 @@ public class StepListTests
         MainForm again = MacroTests.OpenWindow();
         IMacro loaded = ((IMacroEngine)again.Engine).GetMacroByPath(MacroTests.MacroFile(again, folder, "Edited"));
         List<IStep> steps = loaded.GetCloneOfSteps();
-        Assert.IsType<KeyValueStep>(steps[0]);
+        Assert.IsType<SetVariableStep>(steps[0]);
         Assert.Equal(1, steps[0].Indent);
         Assert.False(steps[0].Enabled || steps[0].Breakpoint);
-        Assert.IsType<FlagStep>(steps[1]);
+        Assert.IsType<AskForValueStep>(steps[1]);
         Assert.True(steps[1].Enabled && steps[1].Breakpoint);
         Assert.Equal(Color.Blue.ToArgb(), steps[1].TextColorInArgb);
         Assert.Equal("2", loaded.GetCloneOfVariables()["count"]);
@@ -101,7 +101,7 @@ public class StepListTests
     {
         form.AddStep(11001);
         List<IStep> steps = form.SelectedMacro.GetCloneOfSteps();
-        return ((KeyValueStep)steps[steps.Count - 1]).Key;
+        return ((SetVariableStep)steps[steps.Count - 1]).Key;
     }
 
     [Fact]
@@ -110,16 +110,16 @@ public class StepListTests
         MainForm form = MacroTests.OpenWindow();
         MacroTests.NewFolder(form);
         form.CreateMacro("Templated");
-        SaveTemplate(form, new KeyValueStep { Key = "forTheSession" }, "apply");
+        SaveTemplate(form, new SetVariableStep { Key = "forTheSession" }, "apply");
         Assert.Equal("forTheSession", NewStepKey(form));
-        SaveTemplate(form, new KeyValueStep { Key = "kept" }, "delete");
+        SaveTemplate(form, new SetVariableStep { Key = "kept" }, "delete");
         form.Close();
 
         MainForm again = MacroTests.OpenWindow();
         MacroTests.NewFolder(again);
         again.CreateMacro("Templated");
         Assert.Equal("kept", NewStepKey(again));
-        ((IStepTemplateStore)Field(again, "primaryPane")).DeleteTemplate(new KeyValueStep().TemplateId);
+        ((IStepTemplateStore)Field(again, "primaryPane")).DeleteTemplate(new SetVariableStep().TemplateId);
         Assert.Equal("", NewStepKey(again));
         again.Close();
     }

@@ -65,7 +65,7 @@ public class TriggerTests
         form.CreateMacro("Start");
         Macro2 macro = form.SelectedMacro;
         macro.SetVariablesFrom(new Dictionary<string, string> { { "x", "0" } });
-        macro.SetStepsFrom(new List<IStep> { new KeyValueStep { Key = "x", Value = "1" } });
+        macro.SetStepsFrom(new List<IStep> { new SetVariableStep { Key = "x", Value = "1" } });
         macro.LoggingEnabled = true;
         Field<CheckBox>(form, "checkBox17").Checked = true;
         Field<CheckBox>(form, "checkBox19").Checked = true;

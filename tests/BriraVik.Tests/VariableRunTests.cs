@@ -48,7 +48,7 @@ public class VariableRunTests
 
     private IStep Arithmetic(int id, string variable, string amount, bool floating = false)
     {
-        IVariableStep step = (IVariableStep)factory.CreateStep(id);
+        IArithmeticStep step = (IArithmeticStep)factory.CreateStep(id);
         step.Variable = variable;
         step.Amount = amount;
         step.UseFloatingPoint = floating;
@@ -77,21 +77,21 @@ public class VariableRunTests
         badVariable.FailureAction = FailureActionType.GoToStep;
         badVariable.OnFailureGoto = "4";
         Dictionary<string, string> seen = RunSteps(new[] { "n=7", "word=x", "amountFailed=no" },
-            badAmount, badVariable, new KeyValueStep { Key = "n", Value = "skipped" });
+            badAmount, badVariable, new SetVariableStep { Key = "n", Value = "skipped" });
         Assert.Equal("yes", seen["amountFailed"]);
         Assert.Equal("7", seen["n"]);
         Assert.Equal("x", seen["word"]);
     }
 
     [Fact]
-    public void KeyValueSavesToAndReadsFromAFile()
+    public void VariablesAreSavedToAndReadFromAFile()
     {
         string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
         Dictionary<string, string> seen = RunSteps(new[] { "a=1", "b=2" },
-            new KeyValueStep { Key = "b", Value = "@@a@@3" },
-            new TextStep { Text = path },
-            new KeyValueStep { Key = "a", Value = "changed" },
-            new ResultStep { Path = path });
+            new SetVariableStep { Key = "b", Value = "@@a@@3" },
+            new SaveVariablesStep { Text = path },
+            new SetVariableStep { Key = "a", Value = "changed" },
+            new LoadVariablesStep { Path = path });
         Assert.Contains("b=13", File.ReadAllLines(path));
         Assert.Equal("1", seen["a"]);
         Assert.Equal("13", seen["b"]);
@@ -102,9 +102,9 @@ public class VariableRunTests
     public void InputWindowsPutTheAnswerIntoTheVariable()
     {
         Answer(input => input.Text += "new");
-        Assert.Equal("oldnew", RunSteps(new[] { "name=old" }, new FlagStep { Name = "name", Description = "Name?", IsEnabled = true })["name"]);
+        Assert.Equal("oldnew", RunSteps(new[] { "name=old" }, new AskForValueStep { Name = "name", Description = "Name?", IsEnabled = true })["name"]);
 
         Answer(input => { });
-        Assert.Equal("green", RunSteps(new[] { "colour=GREEN" }, new PatternStep { Pattern = "colour", Source = "red\ngreen\nblue", Replacement = "Pick" })["colour"]);
+        Assert.Equal("green", RunSteps(new[] { "colour=GREEN" }, new AskForChoiceStep { Pattern = "colour", Source = "red\ngreen\nblue", Replacement = "Pick" })["colour"]);
     }
 }

@@ -56,32 +56,32 @@ public class VariableStepTests
     public void ArithmeticStepsKeepTheirSettings(int id)
     {
         CheckKept<IStep>(id,
-            s => { IVariableStep v = (IVariableStep)s; v.Variable = "count"; v.Amount = "2.5"; v.UseFloatingPoint = true; },
-            s => { IVariableStep v = (IVariableStep)s; Assert.Equal("count", v.Variable); Assert.Equal("2.5", v.Amount); Assert.True(v.UseFloatingPoint); });
+            s => { IArithmeticStep v = (IArithmeticStep)s; v.Variable = "count"; v.Amount = "2.5"; v.UseFloatingPoint = true; },
+            s => { IArithmeticStep v = (IArithmeticStep)s; Assert.Equal("count", v.Variable); Assert.Equal("2.5", v.Amount); Assert.True(v.UseFloatingPoint); });
     }
 
     [Fact]
-    public void KeyValueTextAndResultStepsKeepTheirSettings()
+    public void SetSaveAndLoadVariablesStepsKeepTheirSettings()
     {
-        CheckKept<KeyValueStep>(11001, s => { s.Key = "name"; s.Value = "a <b>"; },
+        CheckKept<SetVariableStep>(11001, s => { s.Key = "name"; s.Value = "a <b>"; },
             s => { Assert.Equal("name", s.Key); Assert.Equal("a <b>", s.Value); });
-        CheckKept<TextStep>(11004, s => s.Text = "saved.txt", s => Assert.Equal("saved.txt", s.Text));
-        CheckKept<ResultStep>(11005, s => s.Path = "vars.txt", s => Assert.Equal("vars.txt", s.Path));
+        CheckKept<SaveVariablesStep>(11004, s => s.Text = "saved.txt", s => Assert.Equal("saved.txt", s.Text));
+        CheckKept<LoadVariablesStep>(11005, s => s.Path = "vars.txt", s => Assert.Equal("vars.txt", s.Path));
     }
 
     [Fact]
-    public void FlagAndPatternStepsKeepTheirSettings()
+    public void AskForValueAndChoiceStepsKeepTheirSettings()
     {
-        CheckKept<FlagStep>(11002, s => { s.Name = "name"; s.Description = "Your name?"; s.IsEnabled = true; s.IsVisible = false; s.IsOptional = false; },
+        CheckKept<AskForValueStep>(11002, s => { s.Name = "name"; s.Description = "Your name?"; s.IsEnabled = true; s.IsVisible = false; s.IsOptional = false; },
             s => { Assert.Equal("name", s.Name); Assert.Equal("Your name?", s.Description); Assert.True(s.IsEnabled); Assert.False(s.IsVisible); Assert.False(s.IsOptional); });
-        CheckKept<PatternStep>(11003, s => { s.Pattern = "colour"; s.Source = "red\ngreen"; s.Replacement = "Pick one"; s.IsCaseSensitive = true; s.IsMultiline = false; s.IsTrimmed = true; },
+        CheckKept<AskForChoiceStep>(11003, s => { s.Pattern = "colour"; s.Source = "red\ngreen"; s.Replacement = "Pick one"; s.IsCaseSensitive = true; s.IsMultiline = false; s.IsTrimmed = true; },
             s => { Assert.Equal("colour", s.Pattern); Assert.Equal("red\ngreen", s.Source); Assert.Equal("Pick one", s.Replacement); Assert.True(s.IsCaseSensitive); Assert.False(s.IsMultiline); Assert.True(s.IsTrimmed); });
     }
 
     [Fact]
     public void EditorRefusesAnEmptyVariableName()
     {
-        KeyValueStep step = (KeyValueStep)factory.CreateStep(11001);
+        SetVariableStep step = (SetVariableStep)factory.CreateStep(11001);
         Variables args = new Variables { DefinedVariables = new Dictionary<string, string> { { "total", "0" } } };
         IStepEditControl editor = step.CreateStepEditControl(args);
         ComboBox variableBox = (ComboBox)typeof(VariableStepEditor).GetField("variableBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor);
@@ -94,7 +94,7 @@ public class VariableStepTests
         Assert.NotEqual("", errors.GetError(variableBox));
 
         variableBox.Text = "total";
-        Assert.Equal("total", ((KeyValueStep)editor.GetStepTemplateClone()).Key);
+        Assert.Equal("total", ((SetVariableStep)editor.GetStepTemplateClone()).Key);
         Assert.Equal("", step.Key);
         Assert.True(editor.ApplyChanges());
         Assert.Equal("", errors.GetError(variableBox));

@@ -1,7 +1,8 @@
 /// <summary>
-/// Step holding a pattern, a replacement and a source text, with id 11003.
+/// Step asking the user to choose the value of the variable Pattern from the choices in Source,
+/// with id 11003.
 /// </summary>
-public class PatternStep : MacroStep
+public class AskForChoiceStep : MacroStep
 {
     private static System.Drawing.Icon icon;
 
@@ -18,7 +19,7 @@ public class PatternStep : MacroStep
     [SaveInApply]
     private bool isTrimmed;
 
-    static PatternStep()
+    static AskForChoiceStep()
     {
         icon = BriraVik.Step.Variable.StepIcons.PatternIcon;
     }
@@ -63,7 +64,7 @@ public class PatternStep : MacroStep
     /// Strings start empty. Multiline defaults to on, while case sensitivity and trimming default
     /// to off.
     /// </summary>
-    public PatternStep() : base()
+    public AskForChoiceStep() : base()
     {
         this.pattern = "";
         this.replacement = "";

@@ -2,7 +2,7 @@
 /// Step that applies Amount to Variable. Its id, 11009, must stay distinct from the other step
 /// kinds, since UniqueId identifies the kind.
 /// </summary>
-public class VariableValueStep : MacroStep, IVariableStep
+public class DivideVariableStep : MacroStep, IArithmeticStep
 {
     /// <summary>
     /// Loaded once per type in the static constructor and shared by every instance.
@@ -16,7 +16,7 @@ public class VariableValueStep : MacroStep, IVariableStep
     [SaveInApply]
     private bool useFloatingPoint;
 
-    static VariableValueStep()
+    static DivideVariableStep()
     {
         // All four variable step kinds use ValueIcon.
         icon = BriraVik.Step.Variable.StepIcons.ValueIcon;
@@ -49,7 +49,7 @@ public class VariableValueStep : MacroStep, IVariableStep
     /// Fields start empty rather than null, so Summary formats cleanly for a new step.
     /// UseFloatingPoint defaults to false.
     /// </summary>
-    public VariableValueStep() : base()
+    public DivideVariableStep() : base()
     {
         this.variable = "";
         this.amount = "";
@@ -108,9 +108,9 @@ public class VariableValueStep : MacroStep, IVariableStep
 }
 
 /// <summary>
-/// Same settings as VariableValueStep, with its own id, 11008, and its own texts.
+/// Same settings as DivideVariableStep, with its own id, 11008, and its own texts.
 /// </summary>
-public class VariableCounterStep : MacroStep, IVariableStep
+public class MultiplyVariableStep : MacroStep, IArithmeticStep
 {
     private static System.Drawing.Icon icon;
 
@@ -121,7 +121,7 @@ public class VariableCounterStep : MacroStep, IVariableStep
     [SaveInApply]
     private bool useFloatingPoint;
 
-    static VariableCounterStep()
+    static MultiplyVariableStep()
     {
         icon = BriraVik.Step.Variable.StepIcons.ValueIcon;
     }
@@ -152,7 +152,7 @@ public class VariableCounterStep : MacroStep, IVariableStep
     /// <summary>
     /// Starts with empty strings, as in the other variable steps.
     /// </summary>
-    public VariableCounterStep() : base()
+    public MultiplyVariableStep() : base()
     {
         this.variable = "";
         this.amount = "";
@@ -210,7 +210,7 @@ public class VariableCounterStep : MacroStep, IVariableStep
 /// <summary>
 /// Variable step with id 11006. It shares ValueIcon, not FlagIcon.
 /// </summary>
-public class VariableFlagStep : MacroStep, IVariableStep
+public class AddToVariableStep : MacroStep, IArithmeticStep
 {
     private static System.Drawing.Icon icon;
 
@@ -221,7 +221,7 @@ public class VariableFlagStep : MacroStep, IVariableStep
     [SaveInApply]
     private bool useFloatingPoint;
 
-    static VariableFlagStep()
+    static AddToVariableStep()
     {
         icon = BriraVik.Step.Variable.StepIcons.ValueIcon;
     }
@@ -249,7 +249,7 @@ public class VariableFlagStep : MacroStep, IVariableStep
         get { return StringDecryptor.Decrypt("ᒲᓗᓌᓛᓎᓖᓎᓗᓝᒉᓋᓢᒣ"); }
     }
 
-    public VariableFlagStep() : base()
+    public AddToVariableStep() : base()
     {
         this.variable = "";
         this.amount = "";
@@ -308,7 +308,7 @@ public class VariableFlagStep : MacroStep, IVariableStep
 /// Variable step with id 11007. Apart from the id and texts, it is built the same as the other
 /// three.
 /// </summary>
-public class VariableLoopStep : MacroStep, IVariableStep
+public class SubtractFromVariableStep : MacroStep, IArithmeticStep
 {
     private static System.Drawing.Icon icon;
 
@@ -319,7 +319,7 @@ public class VariableLoopStep : MacroStep, IVariableStep
     [SaveInApply]
     private bool useFloatingPoint;
 
-    static VariableLoopStep()
+    static SubtractFromVariableStep()
     {
         icon = BriraVik.Step.Variable.StepIcons.ValueIcon;
     }
@@ -347,7 +347,7 @@ public class VariableLoopStep : MacroStep, IVariableStep
         get { return StringDecryptor.Decrypt("ᒭᓎᓌᓛᓎᓖᓎᓗᓝᒉᓋᓢᒣ"); }
     }
 
-    public VariableLoopStep() : base()
+    public SubtractFromVariableStep() : base()
     {
         this.variable = "";
         this.amount = "";

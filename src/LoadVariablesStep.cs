@@ -1,14 +1,14 @@
 /// <summary>
 /// Step holding a file Path, with id 11005. It uses ResultIcon.
 /// </summary>
-public class ResultStep : MacroStep
+public class LoadVariablesStep : MacroStep
 {
     private static System.Drawing.Icon icon;
 
     [SaveInApply]
     private string path;
 
-    static ResultStep()
+    static LoadVariablesStep()
     {
         icon = BriraVik.Step.Variable.StepIcons.ResultIcon;
     }
@@ -19,7 +19,7 @@ public class ResultStep : MacroStep
         set { this.path = value; }
     }
 
-    public ResultStep() : base()
+    public LoadVariablesStep() : base()
     {
         // Path starts empty; nothing here checks that it exists.
         this.path = "";

@@ -1,7 +1,7 @@
 /// <summary>
 /// Step pairing a Key with a Value, with id 11001.
 /// </summary>
-public class KeyValueStep : MacroStep
+public class SetVariableStep : MacroStep
 {
     private static System.Drawing.Icon icon;
 
@@ -14,7 +14,7 @@ public class KeyValueStep : MacroStep
     [SaveInApply]
     private string value;
 
-    static KeyValueStep()
+    static SetVariableStep()
     {
         icon = BriraVik.Step.Variable.StepIcons.KeyValueIcon;
     }
@@ -31,7 +31,7 @@ public class KeyValueStep : MacroStep
         set { this.value = value; }
     }
 
-    public KeyValueStep() : base()
+    public SetVariableStep() : base()
     {
         this.key = "";
         this.value = "";

@@ -1,7 +1,7 @@
 /// <summary>
-/// Step describing a named flag, with id 11002.
+/// Step asking the user for the value of the variable Name, with id 11002.
 /// </summary>
-public class FlagStep : MacroStep
+public class AskForValueStep : MacroStep
 {
     private static System.Drawing.Icon icon;
 
@@ -16,7 +16,7 @@ public class FlagStep : MacroStep
     [SaveInApply]
     private bool isOptional;
 
-    static FlagStep()
+    static AskForValueStep()
     {
         icon = BriraVik.Step.Variable.StepIcons.FlagIcon;
     }
@@ -52,10 +52,10 @@ public class FlagStep : MacroStep
     }
 
     /// <summary>
-    /// A new flag is visible and optional but not enabled. IsEnabled keeps the bool default of
+    /// A new step has IsVisible and IsOptional on; IsEnabled keeps the bool default of
     /// false.
     /// </summary>
-    public FlagStep() : base()
+    public AskForValueStep() : base()
     {
         this.name = "";
         this.description = "";

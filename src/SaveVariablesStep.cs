@@ -1,14 +1,14 @@
 /// <summary>
 /// Step holding a single Text value. It has id 11004 and uses TextIcon.
 /// </summary>
-public class TextStep : MacroStep
+public class SaveVariablesStep : MacroStep
 {
     private static System.Drawing.Icon icon;
 
     [SaveInApply]
     private string text;
 
-    static TextStep()
+    static SaveVariablesStep()
     {
         icon = BriraVik.Step.Variable.StepIcons.TextIcon;
     }
@@ -22,7 +22,7 @@ public class TextStep : MacroStep
     /// <summary>
     /// Text starts empty, so Summary never formats a null value unless one is set later.
     /// </summary>
-    public TextStep() : base()
+    public SaveVariablesStep() : base()
     {
         this.text = "";
     }

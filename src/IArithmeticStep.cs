@@ -1,7 +1,7 @@
 /// <summary>
 /// Shared settings of the variable steps, so one editor can handle all four step kinds.
 /// </summary>
-public interface IVariableStep
+public interface IArithmeticStep
 {
     string LabelText { get; }
     string Variable { get; set; }
