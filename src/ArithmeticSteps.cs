@@ -58,7 +58,7 @@ public class DivideVariableStep : MacroStep, IArithmeticStep
     public override int UniqueId
     {
         // Fixed per step kind. Changing it changes which kind a stored step maps to.
-        get { return  11009; }
+        get { return 11009; }
     }
 
     public override string Title
@@ -160,7 +160,7 @@ public class MultiplyVariableStep : MacroStep, IArithmeticStep
 
     public override int UniqueId
     {
-        get { return  11008; }
+        get { return 11008; }
     }
 
     public override string Title
@@ -257,7 +257,7 @@ public class AddToVariableStep : MacroStep, IArithmeticStep
 
     public override int UniqueId
     {
-        get { return  11006; }
+        get { return 11006; }
     }
 
     public override string Title
@@ -355,7 +355,7 @@ public class SubtractFromVariableStep : MacroStep, IArithmeticStep
 
     public override int UniqueId
     {
-        get { return  11007; }
+        get { return 11007; }
     }
 
     public override string Title

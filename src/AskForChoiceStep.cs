@@ -75,7 +75,7 @@ public class AskForChoiceStep : MacroStep
 
     public override int UniqueId
     {
-        get { return  11003; }
+        get { return 11003; }
     }
 
     public override string Title

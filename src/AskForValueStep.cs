@@ -66,7 +66,7 @@ public class AskForValueStep : MacroStep
 
     public override int UniqueId
     {
-        get { return  11002; }
+        get { return 11002; }
     }
 
     public override string Title

@@ -29,7 +29,7 @@ public class SaveVariablesStep : MacroStep
 
     public override int UniqueId
     {
-        get { return  11004; }
+        get { return 11004; }
     }
 
     public override string Title

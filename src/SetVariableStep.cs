@@ -39,7 +39,7 @@ public class SetVariableStep : MacroStep
 
     public override int UniqueId
     {
-        get { return  11001; }
+        get { return 11001; }
     }
 
     public override string Title
