@@ -6,7 +6,7 @@ using BriraVik.Step.Text;
 /// names (an index into ModeNames): upper case, lower case, or without the white space around it.
 /// The factory also lists it as 10101 to 10103, with Mode 1, 0 and 2 chosen.
 /// </summary>
-public class ChangeTextStep : TextMacroStep
+public class ChangeTextStep : MarkedSettingsStep
 {
     private static readonly Icon icon = StepIcons.DefaultIcon;
 

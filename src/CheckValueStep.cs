@@ -11,7 +11,7 @@ using BriraVik.Step.Text;
 /// ResultVariable gets the value in that kind's plain form and FirstVariable True or False, as
 /// the value equals FirstValue read the same way.
 /// </summary>
-public class CheckValueStep : TextMacroStep
+public class CheckValueStep : MarkedSettingsStep
 {
     private static readonly Icon icon = StepIcons.ExtraIcon;
 

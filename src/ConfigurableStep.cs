@@ -1,6 +1,6 @@
 using System;
 
-public partial class ConfigurableStep : TextMacroStep
+public partial class ConfigurableStep : MarkedSettingsStep
 {
     /// <summary>
     /// Holds the settings edited by StepEditControl2. Strings start empty and flags start false, so

@@ -9,7 +9,7 @@ using BriraVik.Step.Window;
 /// IsOptional/Group the height, IsReadOnly/Footer the left edge and IsVisible/Prefix the top edge
 /// on the screen (its right column, as the running editor labels it).
 /// </summary>
-public class DefaultStep : TextMacroStep
+public class DefaultStep : MarkedSettingsStep
 {
 	private static Icon WindowAvailableIcon = BriraVik.Step.Window.StepIcons.LoadEighthIcon();
 

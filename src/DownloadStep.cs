@@ -11,7 +11,7 @@ using BriraVik.Step.Internet;
 /// status, Variable (when given) gets the saved file's path, and a stopped run stops the download.
 /// Its settings are saved as the Text steps' are.
 /// </summary>
-public class DownloadStep : TextMacroStep
+public class DownloadStep : MarkedSettingsStep
 {
     private static readonly Icon icon = StepIcons.GetURLStepIcon();
 

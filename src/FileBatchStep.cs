@@ -5,7 +5,7 @@ using BriraVik.Step.Flow;
 /// Copies, moves, deletes or recycles the files that match its patterns, through
 /// FileBatchOperator with the step's options; the operator's error fails the step.
 /// </summary>
-public class FileBatchStep : TextMacroStep
+public class FileBatchStep : MarkedSettingsStep
 {
 	public enum Operation
 	{

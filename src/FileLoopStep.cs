@@ -7,7 +7,7 @@ using BriraVik.Exceptions.Base;
 using System.Drawing;
 using BriraVik.Step.Flow;
 
-public class FileLoopStep:TextMacroStep 
+public class FileLoopStep:MarkedSettingsStep 
 {
 	/// <summary>
 	/// Per-run loop state: the list of matched full paths, fixed when the loop starts, and the

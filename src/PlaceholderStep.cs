@@ -6,7 +6,7 @@ using BriraVik.Step.Flow;
 /// <summary>
 /// A marker step with no behaviour of its own, kept with the other flow steps.
 /// </summary>
-public class PlaceholderStep:TextMacroStep
+public class PlaceholderStep:MarkedSettingsStep
 {
 
 	static Icon icon = StepIcons.Icon06;

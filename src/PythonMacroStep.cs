@@ -8,7 +8,7 @@ using PythonEngine = IronPython.Hosting.PythonEngine;
 /// whose backing fields are marked [SaveInApply]), and their Python runs in the run's own engine,
 /// whose globals are the macro's variables.
 /// </summary>
-public abstract class PythonMacroStep : TextMacroStep
+public abstract class PythonMacroStep : MarkedSettingsStep
 {
     /// <summary>
     /// Runs the body with the engine writing into a buffer; when saveResult is set, what it

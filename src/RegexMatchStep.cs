@@ -11,7 +11,7 @@ using BriraVik.Step.Text;
 /// the group SecondKey (a number or a name) of match number SecondValue; a match or group that
 /// is not there gives an empty text.
 /// </summary>
-public class RegexMatchStep : TextMacroStep
+public class RegexMatchStep : MarkedSettingsStep
 {
     private static readonly Icon icon = StepIcons.MainIcon;
 

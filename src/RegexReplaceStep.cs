@@ -8,7 +8,7 @@ using BriraVik.Step.Text;
 /// $1), at most Extra of them when UseExtra is ticked. All four are evaluated; FirstFlag ignores
 /// case and SecondFlag lets ^ and $ match at every line.
 /// </summary>
-public class RegexReplaceStep : TextMacroStep
+public class RegexReplaceStep : MarkedSettingsStep
 {
     private static readonly Icon icon = StepIcons.SecondaryIcon;
 

@@ -8,7 +8,7 @@ using BriraVik.Step.Text;
 /// evaluated and taken as plain text; FirstFlag ignores case and SecondFlag replaces only whole
 /// words.
 /// </summary>
-public class ReplaceTextStep : TextMacroStep
+public class ReplaceTextStep : MarkedSettingsStep
 {
     private static readonly Icon icon = StepIcons.SecondaryIcon;
 

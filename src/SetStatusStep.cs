@@ -7,7 +7,7 @@ using BriraVik.Step.Flow;
 /// <summary>
 /// Despite its name, this step only returns a backward jump and sets no status.
 /// </summary>
-public class SetStatusStep:TextMacroStep
+public class SetStatusStep:MarkedSettingsStep
 {
 
 	static Icon icon = StepIcons.Icon05;

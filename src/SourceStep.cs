@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Runtime.CompilerServices;
 
-public partial class SourceStep : TextMacroStep
+public partial class SourceStep : MarkedSettingsStep
 {
   [SaveInApply]
   private string caption;

@@ -10,7 +10,7 @@ using BriraVik.Step.Text;
 /// leaves out the empty ones). As their boxes are ticked, ResultVariable gets the number of items
 /// and FirstVariable item number FirstValue (counted from 1; empty when there is none).
 /// </summary>
-public class SplitTextStep : TextMacroStep
+public class SplitTextStep : MarkedSettingsStep
 {
     private static readonly Icon icon = StepIcons.ExtraIcon;
 

@@ -4,7 +4,7 @@ using System.Drawing;
 /// The General step: a comment kept in the macro. Running it writes the comment, its variable
 /// references evaluated, to the macro's run log.
 /// </summary>
-public class StepModel : TextMacroStep
+public class StepModel : MarkedSettingsStep
 {
     private static readonly Icon icon = BriraVik.Step.General.StepIcons.LoadFirstIcon();
 

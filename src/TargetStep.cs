@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Runtime.CompilerServices;
 
-public partial class TargetStep : TextMacroStep
+public partial class TargetStep : MarkedSettingsStep
 {
   /// <summary>
   /// Fields start at their defaults: null texts, false flags and the zero value of TargetVariant.

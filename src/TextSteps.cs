@@ -8,11 +8,11 @@ using System.Windows.Forms;
 using System.Xml;
 
 /// <summary>
-/// The Text and Flow steps' common base: their settings are the fields marked [SaveInApply] (so
-/// Clone copies them), saved with the macro as one element each under the property's name (a
-/// backing field's) or the field's name.
+/// The base of the steps whose settings are the fields marked [SaveInApply] (so Clone copies
+/// them), saved with the macro as one element each under the property's name (a backing field's)
+/// or the field's name.
 /// </summary>
-public abstract class TextMacroStep : MacroStep
+public abstract class MarkedSettingsStep : MacroStep
 {
     public override void SaveFieldsWithoutSaveAttribute(XmlElement root)
     {

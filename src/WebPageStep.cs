@@ -9,7 +9,7 @@ using BriraVik.Step.Internet;
 /// SelectedOptionValue keep the element picked on the page in the editor. Its settings are saved
 /// as the Text steps' are.
 /// </summary>
-public class WebPageStep : TextMacroStep
+public class WebPageStep : MarkedSettingsStep
 {
     private static readonly Icon icon = StepIcons.GetURLStepIcon();
 

@@ -13,7 +13,7 @@ using BriraVik.Win32Api;
 /// to two values; and a variable that takes what the step reads. They are edited in
 /// WindowStepEditor.
 /// </summary>
-public abstract class WindowStep : TextMacroStep
+public abstract class WindowStep : MarkedSettingsStep
 {
     [SaveInApply] protected bool useTitle;
     [SaveInApply] protected string windowTitle = "";
