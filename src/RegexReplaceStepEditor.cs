@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-public partial class ValueStepEditor : UserControl, IStepEditControl
+public partial class RegexReplaceStepEditor : UserControl, IStepEditControl
 {
     private IContainer components;
     private Label label1;
@@ -16,7 +16,7 @@ public partial class ValueStepEditor : UserControl, IStepEditControl
     private CheckBox useExtraBox;
     private Label label5;
 
-    public ValueStepEditor(ValueStep step, IVariableContainer args)
+    public RegexReplaceStepEditor(RegexReplaceStep step, IVariableContainer args)
     {
         InitializeComponent();
 
@@ -49,7 +49,7 @@ public partial class ValueStepEditor : UserControl, IStepEditControl
 
     public IStep GetStepTemplateClone()
     {
-        ValueStep clone = (ValueStep)this.step.Clone();
+        RegexReplaceStep clone = (RegexReplaceStep)this.step.Clone();
         this.SaveToStep(clone);
         return clone;
     }
@@ -98,7 +98,7 @@ public partial class ValueStepEditor : UserControl, IStepEditControl
     /// <summary>
     /// Copies all controls into the step unvalidated; ApplyChanges validates first.
     /// </summary>
-    public void SaveToStep(ValueStep step)
+    public void SaveToStep(RegexReplaceStep step)
     {
         step.Source = this.sourceBox.Text;
         step.ResultVariable = this.resultVarBox.Text;

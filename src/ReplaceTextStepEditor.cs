@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-public partial class PathStepEditor : UserControl, IStepEditControl
+public partial class ReplaceTextStepEditor : UserControl, IStepEditControl
 {
     private IContainer components;
     private Label label1;
@@ -15,7 +15,7 @@ public partial class PathStepEditor : UserControl, IStepEditControl
     private ErrorProvider errorProvider;
     private Label label5;
     private CheckBox secondFlagBox;
-    private readonly PathStep step;
+    private readonly ReplaceTextStep step;
 
     protected override void Dispose(bool disposing)
     {
@@ -26,7 +26,7 @@ public partial class PathStepEditor : UserControl, IStepEditControl
         base.Dispose(disposing);
     }
 
-    public PathStepEditor(PathStep step, IVariableContainer args)
+    public ReplaceTextStepEditor(ReplaceTextStep step, IVariableContainer args)
     {
         InitializeComponent();
 
@@ -61,7 +61,7 @@ public partial class PathStepEditor : UserControl, IStepEditControl
     /// </summary>
     public IStep GetStepTemplateClone()
     {
-        PathStep clone = (PathStep)this.step.Clone();
+        ReplaceTextStep clone = (ReplaceTextStep)this.step.Clone();
         this.SaveToStep(clone);
         return clone;
     }
@@ -107,7 +107,7 @@ public partial class PathStepEditor : UserControl, IStepEditControl
         return valid;
     }
 
-    public void SaveToStep(PathStep step)
+    public void SaveToStep(ReplaceTextStep step)
     {
         step.Source = this.sourceBox.Text;
         step.ResultVariable = this.resultVarBox.Text;
