@@ -30,11 +30,11 @@ public class FlowStepFactory : IStepFactoryAssembly
 			case 4001:
 				return new PlaceholderStep();
 			case 4004:
-				return new SourceStep();
+				return new NumberComparisonStep();
 			case 4011:
 				return new SetStatusStep();
 			case 4013:
-				return new TargetStep();
+				return new TextComparisonStep();
 			case 4106:
 				return new FileLoopStep();
 			case 4107:

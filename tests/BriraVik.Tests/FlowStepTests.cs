@@ -118,13 +118,13 @@ public class FlowStepTests
     public void ComparisonStepsRunTheirBlockOnlyWhenTheComparisonHolds()
     {
         Dictionary<string, string> seen = VariableRunTests.RunSteps(new[] { "n=3" },
-            Make<SourceStep>(4004, s => { s.SetCaption("@@n@@"); s.SetEditorKind(SourceStep.EditorKind.Less); s.SetSubtitle("5"); }),
+            Make<NumberComparisonStep>(4004, s => { s.SetCaption("@@n@@"); s.SetEditorKind(NumberComparisonStep.Operator.Less); s.SetSubtitle("5"); }),
             RunTests.P("a", 1),
-            Make<SourceStep>(4004, s => { s.SetCaption("@@n@@"); s.SetEditorKind(SourceStep.EditorKind.Less); s.SetSubtitle("5"); s.SetIsEnabled(true); }),
+            Make<NumberComparisonStep>(4004, s => { s.SetCaption("@@n@@"); s.SetEditorKind(NumberComparisonStep.Operator.Less); s.SetSubtitle("5"); s.SetIsEnabled(true); }),
             RunTests.P("b", 1),
-            Make<TargetStep>(4013, s => { s.SetName("Abc"); s.SetVariant(TargetStep.TargetVariant.Contains); s.SetSubtitle("B"); }),
+            Make<TextComparisonStep>(4013, s => { s.SetName("Abc"); s.SetVariant(TextComparisonStep.Operator.Contains); s.SetSubtitle("B"); }),
             RunTests.P("c", 1),
-            Make<TargetStep>(4013, s => { s.SetName("Abc"); s.SetVariant(TargetStep.TargetVariant.StartsWith); s.SetSubtitle("a"); s.SetActive(true); }),
+            Make<TextComparisonStep>(4013, s => { s.SetName("Abc"); s.SetVariant(TextComparisonStep.Operator.StartsWith); s.SetSubtitle("a"); s.SetActive(true); }),
             RunTests.P("d", 1),
             flow.CreateStep(4001),
             RunTests.P("e"));

@@ -1,13 +1,13 @@
 using System.Drawing;
 using System.Runtime.CompilerServices;
 
-public partial class TargetStep : TextMacroStep
+public partial class TextComparisonStep : TextMacroStep
 {
   /// <summary>
-  /// Fields start at their defaults: null texts, false flags and the zero value of TargetVariant.
+  /// Fields start at their defaults: null texts, false flags and the zero value of Operator.
   /// </summary>
   [SaveInApply]
-  private TargetStep.TargetVariant variant;
+  private TextComparisonStep.Operator variant;
   [SaveInApply]
   private string name;
   [SaveInApply]
@@ -21,13 +21,13 @@ public partial class TargetStep : TextMacroStep
   private static Icon icon;
 
   [SpecialName]
-  public TargetStep.TargetVariant GetVariant()
+  public TextComparisonStep.Operator GetVariant()
   {
     return this.variant;
   }
 
   [SpecialName]
-  public void SetVariant(TargetStep.TargetVariant value)
+  public void SetVariant(TextComparisonStep.Operator value)
   {
     this.variant = value;
   }
@@ -93,7 +93,7 @@ public partial class TargetStep : TextMacroStep
   }
 
   /// <summary>
-  /// Fixed identifier for this step type; it differs from SourceStep's 4004.
+  /// Fixed identifier for this step type; it differs from NumberComparisonStep's 4004.
   /// </summary>
   public override int UniqueId
   {
@@ -125,8 +125,8 @@ public partial class TargetStep : TextMacroStep
   {
     get
     {
-      // Returns the shared static icon, so disposing it would affect every TargetStep.
-      return TargetStep.icon;
+      // Returns the shared static icon, so disposing it would affect every TextComparisonStep.
+      return TextComparisonStep.icon;
     }
   }
 
@@ -135,7 +135,7 @@ public partial class TargetStep : TextMacroStep
   /// </summary>
   public override IStepEditControl CreateStepEditControl(IVariableContainer args)
   {
-    return new TargetEditControl(this, args);
+    return new TextComparisonEditControl(this, args);
   }
 
   public override bool IsInMinimalLicenseSet
@@ -149,8 +149,8 @@ public partial class TargetStep : TextMacroStep
   /// <summary>
   /// Loads the icon once per type, before the Icon getter can first be read.
   /// </summary>
-  static TargetStep()
+  static TextComparisonStep()
   {
-    TargetStep.icon = BriraVik.Step.Flow.StepIcons.Icon13;
+    TextComparisonStep.icon = BriraVik.Step.Flow.StepIcons.Icon13;
   }
 }

@@ -1,11 +1,11 @@
 using System.Windows.Forms;
 
 /// <summary>
-/// The editor of the text comparison step (TargetStep): the text, how it is compared with the
+/// The editor of the text comparison step (TextComparisonStep): the text, how it is compared with the
 /// second text, matching case, whether the block runs when the comparison does not hold, and the
 /// step's description.
 /// </summary>
-public class TargetEditControl : FlowStepEditControl<TargetStep>
+public class TextComparisonEditControl : FlowStepEditControl<TextComparisonStep>
 {
 	private readonly InputTextBox textBox = new InputTextBox();
 	private readonly ComboBox variantBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
@@ -14,10 +14,10 @@ public class TargetEditControl : FlowStepEditControl<TargetStep>
 	private readonly CheckBox unlessBox = new CheckBox();
 	private readonly TextBox descriptionBox = new TextBox();
 
-	public TargetEditControl(TargetStep step, IVariableContainer args)
+	public TextComparisonEditControl(TextComparisonStep step, IVariableContainer args)
 		: base(step)
 	{
-		variantBox.Items.AddRange(TargetStep.VariantNames);
+		variantBox.Items.AddRange(TextComparisonStep.Operators);
 		TextSteps.Size(this, 6);
 		TextSteps.Row(this, 0, new Label(), "Text:", textBox);
 		TextSteps.Row(this, 1, new Label(), "Comparison:", variantBox);
@@ -42,10 +42,10 @@ public class TargetEditControl : FlowStepEditControl<TargetStep>
 		return true;
 	}
 
-	protected override void SaveToStep(TargetStep target)
+	protected override void SaveToStep(TextComparisonStep target)
 	{
 		target.SetName(textBox.Text);
-		target.SetVariant((TargetStep.TargetVariant)variantBox.SelectedIndex);
+		target.SetVariant((TextComparisonStep.Operator)variantBox.SelectedIndex);
 		target.SetSubtitle(compareBox.Text);
 		target.SetActive(matchCaseBox.Checked);
 		target.SetVisible(unlessBox.Checked);

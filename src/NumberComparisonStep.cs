@@ -1,14 +1,14 @@
 using System.Drawing;
 using System.Runtime.CompilerServices;
 
-public partial class SourceStep : TextMacroStep
+public partial class NumberComparisonStep : TextMacroStep
 {
   [SaveInApply]
   private string caption;
   [SaveInApply]
   private string subtitle;
   [SaveInApply]
-  private SourceStep.EditorKind editorKind;
+  private NumberComparisonStep.Operator editorKind;
   [SaveInApply]
   private bool isEnabled;
   private static Icon icon;
@@ -38,13 +38,13 @@ public partial class SourceStep : TextMacroStep
   }
 
   [SpecialName]
-  public SourceStep.EditorKind GetEditorKind()
+  public NumberComparisonStep.Operator GetEditorKind()
   {
     return this.editorKind;
   }
 
   [SpecialName]
-  public void SetEditorKind(SourceStep.EditorKind value)
+  public void SetEditorKind(NumberComparisonStep.Operator value)
   {
     this.editorKind = value;
   }
@@ -63,7 +63,7 @@ public partial class SourceStep : TextMacroStep
 
   /// <summary>
   /// The host receives this fixed identifier for the step type; it differs from the value
-  /// TargetStep returns.
+  /// TextComparisonStep returns.
   /// </summary>
   public override int UniqueId
   {
@@ -95,7 +95,7 @@ public partial class SourceStep : TextMacroStep
   {
     get
     {
-      return SourceStep.icon;
+      return NumberComparisonStep.icon;
     }
   }
 
@@ -105,7 +105,7 @@ public partial class SourceStep : TextMacroStep
   /// </summary>
   public override IStepEditControl CreateStepEditControl(IVariableContainer args)
   {
-    return new SourceEditControl(this, args);
+    return new NumberComparisonEditControl(this, args);
   }
 
   public override bool IsInMinimalLicenseSet
@@ -117,10 +117,10 @@ public partial class SourceStep : TextMacroStep
   }
 
   /// <summary>
-  /// Runs once per type before first use, so every SourceStep shares one Icon object.
+  /// Runs once per type before first use, so every NumberComparisonStep shares one Icon object.
   /// </summary>
-  static SourceStep()
+  static NumberComparisonStep()
   {
-    SourceStep.icon = BriraVik.Step.Flow.StepIcons.Icon11;
+    NumberComparisonStep.icon = BriraVik.Step.Flow.StepIcons.Icon11;
   }
 }

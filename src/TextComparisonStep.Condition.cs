@@ -5,12 +5,12 @@ using System;
 /// when the comparison holds (with Visible, when it does not); otherwise the run skips the block.
 /// Active matches case; Description, when given, is the step's summary.
 /// </summary>
-public partial class TargetStep
+public partial class TextComparisonStep
 {
   /// <summary>
   /// How the text is compared with the second text.
   /// </summary>
-  public enum TargetVariant
+  public enum Operator
   {
     EqualTo,
     Contains,
@@ -18,7 +18,7 @@ public partial class TargetStep
     EndsWith
   }
 
-  internal static readonly string[] VariantNames = { "is", "contains", "starts with", "ends with" };
+  internal static readonly string[] Operators = { "is", "contains", "starts with", "ends with" };
 
   public override string Summary
   {
@@ -28,7 +28,7 @@ public partial class TargetStep
       {
         return this.description;
       }
-      return "Run the step block below " + (this.visible ? "unless" : "if") + " \"" + this.name + "\" " + VariantNames[(int)this.variant] + " \"" + this.subtitle + "\".";
+      return "Run the step block below " + (this.visible ? "unless" : "if") + " \"" + this.name + "\" " + Operators[(int)this.variant] + " \"" + this.subtitle + "\".";
     }
   }
 

@@ -5,12 +5,12 @@ using System.Globalization;
 /// it when the comparison holds (with IsEnabled, when it does not); otherwise the run skips the
 /// block.
 /// </summary>
-public partial class SourceStep
+public partial class NumberComparisonStep
 {
   /// <summary>
   /// How the first number is compared with the second.
   /// </summary>
-  public enum EditorKind
+  public enum Operator
   {
     Equal,
     NotEqual,

@@ -1,20 +1,20 @@
 using System.Windows.Forms;
 
 /// <summary>
-/// The editor of the number comparison step (SourceStep): two numbers, how they are compared and
+/// The editor of the number comparison step (NumberComparisonStep): two numbers, how they are compared and
 /// whether the block runs when the comparison does not hold.
 /// </summary>
-public class SourceEditControl : FlowStepEditControl<SourceStep>
+public class NumberComparisonEditControl : FlowStepEditControl<NumberComparisonStep>
 {
 	private readonly InputTextBox firstBox = new InputTextBox();
 	private readonly ComboBox operatorBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
 	private readonly InputTextBox secondBox = new InputTextBox();
 	private readonly CheckBox unlessBox = new CheckBox();
 
-	public SourceEditControl(SourceStep step, IVariableContainer args)
+	public NumberComparisonEditControl(NumberComparisonStep step, IVariableContainer args)
 		: base(step)
 	{
-		operatorBox.Items.AddRange(SourceStep.Operators);
+		operatorBox.Items.AddRange(NumberComparisonStep.Operators);
 		TextSteps.Size(this, 4);
 		TextSteps.Row(this, 0, new Label(), "First number:", firstBox);
 		TextSteps.Row(this, 1, new Label(), "Comparison:", operatorBox);
@@ -41,10 +41,10 @@ public class SourceEditControl : FlowStepEditControl<SourceStep>
 		return valid;
 	}
 
-	protected override void SaveToStep(SourceStep target)
+	protected override void SaveToStep(NumberComparisonStep target)
 	{
 		target.SetCaption(firstBox.Text);
-		target.SetEditorKind((SourceStep.EditorKind)operatorBox.SelectedIndex);
+		target.SetEditorKind((NumberComparisonStep.Operator)operatorBox.SelectedIndex);
 		target.SetSubtitle(secondBox.Text);
 		target.SetIsEnabled(unlessBox.Checked);
 	}
