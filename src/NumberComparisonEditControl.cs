@@ -43,17 +43,17 @@ public class NumberComparisonEditControl : FlowStepEditControl<NumberComparisonS
 
 	protected override void SaveToStep(NumberComparisonStep target)
 	{
-		target.SetCaption(firstBox.Text);
-		target.SetEditorKind((NumberComparisonStep.Operator)operatorBox.SelectedIndex);
-		target.SetSubtitle(secondBox.Text);
-		target.SetIsEnabled(unlessBox.Checked);
+		target.FirstNumber = firstBox.Text;
+		target.Comparison = (NumberComparisonStep.Operator)operatorBox.SelectedIndex;
+		target.SecondNumber = secondBox.Text;
+		target.Negated = unlessBox.Checked;
 	}
 
 	public override void UpdateContents()
 	{
-		firstBox.Text = step.GetCaption();
-		operatorBox.SelectedIndex = (int)step.GetEditorKind();
-		secondBox.Text = step.GetSubtitle();
-		unlessBox.Checked = step.GetIsEnabled();
+		firstBox.Text = step.FirstNumber;
+		operatorBox.SelectedIndex = (int)step.Comparison;
+		secondBox.Text = step.SecondNumber;
+		unlessBox.Checked = step.Negated;
 	}
 }

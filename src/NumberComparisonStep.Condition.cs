@@ -2,7 +2,7 @@ using System.Globalization;
 
 /// <summary>
 /// What the step does: it compares two numbers and opens the block of more indented steps below
-/// it when the comparison holds (with IsEnabled, when it does not); otherwise the run skips the
+/// it when the comparison holds (with Negated, when it does not); otherwise the run skips the
 /// block.
 /// </summary>
 public partial class NumberComparisonStep

@@ -1,5 +1,4 @@
 using System.Drawing;
-using System.Runtime.CompilerServices;
 
 public partial class NumberComparisonStep : TextMacroStep
 {
@@ -13,52 +12,52 @@ public partial class NumberComparisonStep : TextMacroStep
   private bool isEnabled;
   private static Icon icon;
 
-  [SpecialName]
-  public string GetCaption()
+  public string FirstNumber
   {
-    return this.caption;
+    get
+    {
+      return this.caption;
+    }
+    set
+    {
+      this.caption = value;
+    }
   }
 
-  [SpecialName]
-  public void SetCaption(string value)
+  public string SecondNumber
   {
-    this.caption = value;
+    get
+    {
+      return this.subtitle;
+    }
+    set
+    {
+      this.subtitle = value;
+    }
   }
 
-  [SpecialName]
-  public string GetSubtitle()
+  public NumberComparisonStep.Operator Comparison
   {
-    return this.subtitle;
+    get
+    {
+      return this.editorKind;
+    }
+    set
+    {
+      this.editorKind = value;
+    }
   }
 
-  [SpecialName]
-  public void SetSubtitle(string value)
+  public bool Negated
   {
-    this.subtitle = value;
-  }
-
-  [SpecialName]
-  public NumberComparisonStep.Operator GetEditorKind()
-  {
-    return this.editorKind;
-  }
-
-  [SpecialName]
-  public void SetEditorKind(NumberComparisonStep.Operator value)
-  {
-    this.editorKind = value;
-  }
-
-  [SpecialName]
-  public bool GetIsEnabled()
-  {
-    return this.isEnabled;
-  }
-
-  [SpecialName]
-  public void SetIsEnabled(bool value)
-  {
-    this.isEnabled = value;
+    get
+    {
+      return this.isEnabled;
+    }
+    set
+    {
+      this.isEnabled = value;
+    }
   }
 
   /// <summary>

@@ -44,21 +44,21 @@ public class TextComparisonEditControl : FlowStepEditControl<TextComparisonStep>
 
 	protected override void SaveToStep(TextComparisonStep target)
 	{
-		target.SetName(textBox.Text);
-		target.SetVariant((TextComparisonStep.Operator)variantBox.SelectedIndex);
-		target.SetSubtitle(compareBox.Text);
-		target.SetActive(matchCaseBox.Checked);
-		target.SetVisible(unlessBox.Checked);
-		target.SetDescription(descriptionBox.Text);
+		target.Text = textBox.Text;
+		target.Comparison = (TextComparisonStep.Operator)variantBox.SelectedIndex;
+		target.CompareWith = compareBox.Text;
+		target.MatchCase = matchCaseBox.Checked;
+		target.Negated = unlessBox.Checked;
+		target.Description = descriptionBox.Text;
 	}
 
 	public override void UpdateContents()
 	{
-		textBox.Text = step.GetName();
-		variantBox.SelectedIndex = (int)step.GetVariant();
-		compareBox.Text = step.GetSubtitle();
-		matchCaseBox.Checked = step.GetActive();
-		unlessBox.Checked = step.GetVisible();
-		descriptionBox.Text = step.GetDescription();
+		textBox.Text = step.Text;
+		variantBox.SelectedIndex = (int)step.Comparison;
+		compareBox.Text = step.CompareWith;
+		matchCaseBox.Checked = step.MatchCase;
+		unlessBox.Checked = step.Negated;
+		descriptionBox.Text = step.Description;
 	}
 }

@@ -2,8 +2,8 @@ using System;
 
 /// <summary>
 /// What the step does: it compares two texts and opens the block of more indented steps below it
-/// when the comparison holds (with Visible, when it does not); otherwise the run skips the block.
-/// Active matches case; Description, when given, is the step's summary.
+/// when the comparison holds (with Negated, when it does not); otherwise the run skips the block.
+/// MatchCase matches case; Description, when given, is the step's summary.
 /// </summary>
 public partial class TextComparisonStep
 {

@@ -1,5 +1,4 @@
 using System.Drawing;
-using System.Runtime.CompilerServices;
 
 public partial class TextComparisonStep : TextMacroStep
 {
@@ -20,76 +19,76 @@ public partial class TextComparisonStep : TextMacroStep
   private string description;
   private static Icon icon;
 
-  [SpecialName]
-  public TextComparisonStep.Operator GetVariant()
+  public TextComparisonStep.Operator Comparison
   {
-    return this.variant;
+    get
+    {
+      return this.variant;
+    }
+    set
+    {
+      this.variant = value;
+    }
   }
 
-  [SpecialName]
-  public void SetVariant(TextComparisonStep.Operator value)
+  public string Text
   {
-    this.variant = value;
+    get
+    {
+      return this.name;
+    }
+    set
+    {
+      this.name = value;
+    }
   }
 
-  [SpecialName]
-  public string GetName()
+  public string CompareWith
   {
-    return this.name;
+    get
+    {
+      return this.subtitle;
+    }
+    set
+    {
+      this.subtitle = value;
+    }
   }
 
-  [SpecialName]
-  public void SetName(string value)
+  public bool MatchCase
   {
-    this.name = value;
+    get
+    {
+      return this.active;
+    }
+    set
+    {
+      this.active = value;
+    }
   }
 
-  [SpecialName]
-  public string GetSubtitle()
+  public bool Negated
   {
-    return this.subtitle;
+    get
+    {
+      return this.visible;
+    }
+    set
+    {
+      this.visible = value;
+    }
   }
 
-  [SpecialName]
-  public void SetSubtitle(string value)
+  public string Description
   {
-    this.subtitle = value;
-  }
-
-  [SpecialName]
-  public bool GetActive()
-  {
-    return this.active;
-  }
-
-  [SpecialName]
-  public void SetActive(bool value)
-  {
-    this.active = value;
-  }
-
-  [SpecialName]
-  public bool GetVisible()
-  {
-    return this.visible;
-  }
-
-  [SpecialName]
-  public void SetVisible(bool value)
-  {
-    this.visible = value;
-  }
-
-  [SpecialName]
-  public string GetDescription()
-  {
-    return this.description;
-  }
-
-  [SpecialName]
-  public void SetDescription(string value)
-  {
-    this.description = value;
+    get
+    {
+      return this.description;
+    }
+    set
+    {
+      this.description = value;
+    }
   }
 
   /// <summary>

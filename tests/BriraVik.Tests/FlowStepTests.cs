@@ -118,13 +118,13 @@ public class FlowStepTests
     public void ComparisonStepsRunTheirBlockOnlyWhenTheComparisonHolds()
     {
         Dictionary<string, string> seen = VariableRunTests.RunSteps(new[] { "n=3" },
-            Make<NumberComparisonStep>(4004, s => { s.SetCaption("@@n@@"); s.SetEditorKind(NumberComparisonStep.Operator.Less); s.SetSubtitle("5"); }),
+            Make<NumberComparisonStep>(4004, s => { s.FirstNumber = "@@n@@"; s.Comparison = NumberComparisonStep.Operator.Less; s.SecondNumber = "5"; }),
             RunTests.P("a", 1),
-            Make<NumberComparisonStep>(4004, s => { s.SetCaption("@@n@@"); s.SetEditorKind(NumberComparisonStep.Operator.Less); s.SetSubtitle("5"); s.SetIsEnabled(true); }),
+            Make<NumberComparisonStep>(4004, s => { s.FirstNumber = "@@n@@"; s.Comparison = NumberComparisonStep.Operator.Less; s.SecondNumber = "5"; s.Negated = true; }),
             RunTests.P("b", 1),
-            Make<TextComparisonStep>(4013, s => { s.SetName("Abc"); s.SetVariant(TextComparisonStep.Operator.Contains); s.SetSubtitle("B"); }),
+            Make<TextComparisonStep>(4013, s => { s.Text = "Abc"; s.Comparison = TextComparisonStep.Operator.Contains; s.CompareWith = "B"; }),
             RunTests.P("c", 1),
-            Make<TextComparisonStep>(4013, s => { s.SetName("Abc"); s.SetVariant(TextComparisonStep.Operator.StartsWith); s.SetSubtitle("a"); s.SetActive(true); }),
+            Make<TextComparisonStep>(4013, s => { s.Text = "Abc"; s.Comparison = TextComparisonStep.Operator.StartsWith; s.CompareWith = "a"; s.MatchCase = true; }),
             RunTests.P("d", 1),
             flow.CreateStep(4001),
             RunTests.P("e"));
