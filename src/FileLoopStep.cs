@@ -338,7 +338,7 @@ public class FileLoopStep:TextMacroStep
 			// step rescans the source path from scratch.
 			if (!fileFound && state.Index >= state.MatchingFileList.Count)
 			{
-				string stateHolderKey = TraceUtil.GetStepKey(executionContext.CurrentStepIndex, executionContext.ChildMacroStack);
+				string stateHolderKey = LoopStateKeys.GetStepKey(executionContext.CurrentStepIndex, executionContext.ChildMacroStack);
 				executionContext.LoopStateHolders[stateHolderKey].Dispose();
 				executionContext.LoopStateHolders.Remove(stateHolderKey);
 				// The run goes on past the step block, also when no file was found at all.
@@ -361,7 +361,7 @@ public class FileLoopStep:TextMacroStep
 			// original exception, which is still attached below.
 			try
 			{
-				string stateHolderKey = TraceUtil.GetStepKey(executionContext.CurrentStepIndex, executionContext.ChildMacroStack);
+				string stateHolderKey = LoopStateKeys.GetStepKey(executionContext.CurrentStepIndex, executionContext.ChildMacroStack);
 				// The state may be missing if the exception came from the scan in
 				// GetLoopStateHolder, before the state was added.
 				if (executionContext.LoopStateHolders.ContainsKey(stateHolderKey))
@@ -390,7 +390,7 @@ public class FileLoopStep:TextMacroStep
 	/// </summary>
 	private LoopState GetLoopStateHolder(IExecutionContext executionContext)
 	{
-		string stateHolderKey = TraceUtil.GetStepKey(executionContext.CurrentStepIndex, executionContext.ChildMacroStack);
+		string stateHolderKey = LoopStateKeys.GetStepKey(executionContext.CurrentStepIndex, executionContext.ChildMacroStack);
 		LoopState state = null;
 		if (executionContext.LoopStateHolders.ContainsKey(stateHolderKey))
 		{

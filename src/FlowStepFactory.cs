@@ -28,11 +28,11 @@ public class FlowStepFactory : IStepFactoryAssembly
 		switch (id)
 		{
 			case 4001:
-				return new PlaceholderStep();
+				return new BlockMarkerStep();
 			case 4004:
 				return new NumberComparisonStep();
 			case 4011:
-				return new SetStatusStep();
+				return new JumpBackStep();
 			case 4013:
 				return new TextComparisonStep();
 			case 4106:

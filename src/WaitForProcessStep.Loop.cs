@@ -38,7 +38,7 @@ public partial class WaitForProcessStep
 	/// </summary>
 	private ProcessIdQueue GetLoopState(IExecutionContext executionContext)
 	{
-		string stateKey = TraceUtil.GetStepKey(executionContext.CurrentStepIndex, executionContext.ChildMacroStack);
+		string stateKey = LoopStateKeys.GetStepKey(executionContext.CurrentStepIndex, executionContext.ChildMacroStack);
 		if (executionContext.LoopStateHolders.ContainsKey(stateKey))
 		{
 			return (ProcessIdQueue)executionContext.LoopStateHolders[stateKey];

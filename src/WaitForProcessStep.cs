@@ -282,7 +282,7 @@ public partial class WaitForProcessStep : TextMacroStep
 			if (!foundProcess && loopState.Position >= loopState.ProcessIds.Count)
 			{
 				//Remove the loop status from the dictionary
-				string stateKey = TraceUtil.GetStepKey(executionContext.CurrentStepIndex, executionContext.ChildMacroStack);
+				string stateKey = LoopStateKeys.GetStepKey(executionContext.CurrentStepIndex, executionContext.ChildMacroStack);
 				// The holder is disposed before removal so that a later run of this step, under
 				// the same key, starts with a fresh queue.
 				executionContext.LoopStateHolders[stateKey].Dispose();
@@ -311,7 +311,7 @@ public partial class WaitForProcessStep : TextMacroStep
 			{
 				// The key depends on the step index and the child macro stack, so the same step
 				// reached in different nested macros keeps separate loop state.
-				string stateKey = TraceUtil.GetStepKey(executionContext.CurrentStepIndex, executionContext.ChildMacroStack);
+				string stateKey = LoopStateKeys.GetStepKey(executionContext.CurrentStepIndex, executionContext.ChildMacroStack);
 
 				// The failure may come before the state was stored, so the key is checked before
 				// the holder is disposed.

@@ -6,7 +6,7 @@ using BriraVik.Step.Flow;
 /// <summary>
 /// A marker step with no behaviour of its own, kept with the other flow steps.
 /// </summary>
-public class PlaceholderStep:TextMacroStep
+public class BlockMarkerStep:TextMacroStep
 {
 
 	static Icon icon = StepIcons.Icon06;
@@ -50,7 +50,7 @@ public class PlaceholderStep:TextMacroStep
 
 	public override IStepEditControl CreateStepEditControl(IVariableContainer args)
 	{
-		return new DefaultStepEditControl(this, args);
+		return new NoSettingsEditControl(this, args);
 	}
 
 	public override bool IsInMinimalLicenseSet

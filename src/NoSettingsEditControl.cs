@@ -5,12 +5,12 @@ using System.Windows.Forms;
 /// <summary>
 /// The editor of a step that has no settings: it shows what the step does.
 /// </summary>
-public class DefaultStepEditControl : UserControl, IStepEditControl
+public class NoSettingsEditControl : UserControl, IStepEditControl
 {
 	private readonly IStep step;
 	private readonly Label summaryLabel = new Label();
 
-	public DefaultStepEditControl(IStep step, IVariableContainer args)
+	public NoSettingsEditControl(IStep step, IVariableContainer args)
 	{
 		this.step = step;
 		summaryLabel.Dock = DockStyle.Fill;

@@ -5,9 +5,9 @@ using BriraVik.Common;
 using BriraVik.Step.Flow;
 
 /// <summary>
-/// Despite its name, this step only returns a backward jump and sets no status.
+/// Ends one pass of the loop it is in: it only asks the run to jump back to the looping step.
 /// </summary>
-public class SetStatusStep:TextMacroStep
+public class JumpBackStep:TextMacroStep
 {
 
 	static Icon icon = StepIcons.Icon05;
@@ -53,7 +53,7 @@ public class SetStatusStep:TextMacroStep
 
 	public override IStepEditControl CreateStepEditControl(IVariableContainer args)
 	{
-		return new DefaultStepEditControl(this, args);
+		return new NoSettingsEditControl(this, args);
 	}
 
 	public override bool IsInMinimalLicenseSet

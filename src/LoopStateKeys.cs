@@ -3,7 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// Keys of the loop states that the loop steps keep in the run's LoopStateHolders.
 /// </summary>
-public static class TraceUtil
+public static class LoopStateKeys
 {
 	/// <summary>
 	/// The key of the step at this index inside the child macros on the stack, so the same step
