@@ -40,7 +40,7 @@ public class FlowStepFactory : IStepFactoryAssembly
 			case 4107:
 				return new FileBatchStep();
 			case 4109:
-				return new WaitForProcessStep();
+				return new ForEachProcessStep();
 			default:
 				return null;
 		}

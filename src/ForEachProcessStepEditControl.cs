@@ -1,10 +1,10 @@
 using System.Windows.Forms;
 
 /// <summary>
-/// The editor of the for-each-process step (WaitForProcessStep): which processes the loop visits,
+/// The editor of the for-each-process step (ForEachProcessStep): which processes the loop visits,
 /// whether it shows its progress, and the sixteen process values with the variables they go into.
 /// </summary>
-public class ForEachProcessStepEditControl : FlowStepEditControl<WaitForProcessStep>
+public class ForEachProcessStepEditControl : FlowStepEditControl<ForEachProcessStep>
 {
 	/// <summary>
 	/// The values: each is the step's pair of properties "Store" + name and name + "Variable".
@@ -24,7 +24,7 @@ public class ForEachProcessStepEditControl : FlowStepEditControl<WaitForProcessS
 	private readonly CheckBox[] storeBoxes = new CheckBox[Values.Length];
 	private readonly ComboBox[] variableBoxes = new ComboBox[Values.Length];
 
-	public ForEachProcessStepEditControl(WaitForProcessStep step, IVariableContainer args)
+	public ForEachProcessStepEditControl(ForEachProcessStep step, IVariableContainer args)
 		: base(step)
 	{
 		kindBox.Items.AddRange(new object[] { "All running processes", "Processes with a main window" });
@@ -77,16 +77,16 @@ public class ForEachProcessStepEditControl : FlowStepEditControl<WaitForProcessS
 		return valid;
 	}
 
-	protected override void SaveToStep(WaitForProcessStep target)
+	protected override void SaveToStep(ForEachProcessStep target)
 	{
-		target.FilterKind = (WaitForProcessStep.ProcessSelectionModes)kindBox.SelectedIndex;
+		target.FilterKind = (ForEachProcessStep.ProcessSelectionModes)kindBox.SelectedIndex;
 		target.UseFilter = useFilterBox.Checked;
 		target.ProcessFilter = filterBox.Text;
 		target.ShowProgress = showProgressBox.Checked;
 		for (int i = 0; i < Values.Length; i++)
 		{
-			typeof(WaitForProcessStep).GetProperty("Store" + Values[i]).SetValue(target, storeBoxes[i].Checked, null);
-			typeof(WaitForProcessStep).GetProperty(Values[i] + "Variable").SetValue(target, variableBoxes[i].Text, null);
+			typeof(ForEachProcessStep).GetProperty("Store" + Values[i]).SetValue(target, storeBoxes[i].Checked, null);
+			typeof(ForEachProcessStep).GetProperty(Values[i] + "Variable").SetValue(target, variableBoxes[i].Text, null);
 		}
 	}
 
@@ -99,8 +99,8 @@ public class ForEachProcessStepEditControl : FlowStepEditControl<WaitForProcessS
 		showProgressBox.Checked = step.ShowProgress;
 		for (int i = 0; i < Values.Length; i++)
 		{
-			storeBoxes[i].Checked = (bool)typeof(WaitForProcessStep).GetProperty("Store" + Values[i]).GetValue(step, null);
-			variableBoxes[i].Text = (string)typeof(WaitForProcessStep).GetProperty(Values[i] + "Variable").GetValue(step, null);
+			storeBoxes[i].Checked = (bool)typeof(ForEachProcessStep).GetProperty("Store" + Values[i]).GetValue(step, null);
+			variableBoxes[i].Text = (string)typeof(ForEachProcessStep).GetProperty(Values[i] + "Variable").GetValue(step, null);
 			variableBoxes[i].Enabled = storeBoxes[i].Checked;
 		}
 	}

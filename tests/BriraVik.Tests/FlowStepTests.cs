@@ -108,7 +108,7 @@ public class FlowStepTests
     {
         Process current = Process.GetCurrentProcess();
         Dictionary<string, string> seen = VariableRunTests.RunSteps(new[] { "pid=", "pname=" },
-            Make<WaitForProcessStep>(4109, s => { s.UseFilter = true; s.ProcessFilter = current.ProcessName; s.StoreProcessId = true; s.ProcessIdVariable = "pid"; s.StoreProcessName = true; s.ProcessNameVariable = "pname"; }),
+            Make<ForEachProcessStep>(4109, s => { s.UseFilter = true; s.ProcessFilter = current.ProcessName; s.StoreProcessId = true; s.ProcessIdVariable = "pid"; s.StoreProcessName = true; s.ProcessNameVariable = "pname"; }),
             new ProbeStep { Name = "p", Text = "@@pid@@@@pname@@", Indent = 1 });
         Assert.Contains("p" + current.Id + current.ProcessName, Sorted(seen["trace"]));
         Assert.All(Sorted(seen["trace"]), item => Assert.EndsWith(current.ProcessName, item));

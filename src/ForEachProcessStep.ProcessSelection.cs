@@ -3,7 +3,7 @@ using System.Diagnostics;
 /// <summary>
 /// The loop's process list and the step's summary.
 /// </summary>
-public partial class WaitForProcessStep
+public partial class ForEachProcessStep
 {
 	/// <summary>
 	/// Which running processes the loop visits.

@@ -12,7 +12,7 @@ using BriraVik.Exceptions;
 /// <summary>
 /// Loops through the running processes, storing details of each one in variables.
 /// </summary>
-public partial class WaitForProcessStep : TextMacroStep
+public partial class ForEachProcessStep : TextMacroStep
 {
 	#region Variables and Constructors
 
