@@ -245,7 +245,7 @@ public partial class ForEachProcessStep : TextMacroStep
 					// handled: with 3 of 4 taken, 100 * 3 / 4 gives 75. The zero check cannot
 					// trigger inside the loop because the while condition needs a non-empty list,
 					// but it keeps the division safe if the line is moved.
-					int percentComplete = loopState.ProcessIds.Count == 0 ? -1 : (int)(100 * loopState.Position / loopState.ProcessIds.Count);
+					int percentComplete = loopState.ProcessIds.Count == 0 ? -1 : 100 * loopState.Position / loopState.ProcessIds.Count;
 					executionContext.UpdateStatusOnMainWindow(statusString, percentComplete, false);
 				}
 
@@ -607,8 +607,7 @@ public partial class ForEachProcessStep : TextMacroStep
 		{
 			// An unrestricted SecurityPermission demand throws SecurityException when the caller
 			// lacks full trust; the exception is swallowed, so this check never stops the caller.
-			var processId = new SecurityPermission (PermissionState.Unrestricted);
-			processId.Demand ();
+			new SecurityPermission (PermissionState.Unrestricted).Demand ();
 		}
 		catch {}
 	}
