@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using BriraVik.Step.General;
 
 /// <summary>
-/// Factory for the General step (StepModel, id 1001), listed in the General category.
+/// Factory for the General step (CommentStep, id 1001), listed in the General category.
 /// </summary>
 public class GeneralStepFactory : IStepFactoryAssembly
 {
@@ -21,7 +21,7 @@ public class GeneralStepFactory : IStepFactoryAssembly
 
     public IStep CreateStep(int id)
     {
-        return id == 1001 ? new StepModel() : null;
+        return id == 1001 ? new CommentStep() : null;
     }
 
     public LinkedList<IStepInfo> AvailableSteps()

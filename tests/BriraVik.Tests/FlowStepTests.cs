@@ -140,7 +140,7 @@ public class FlowStepTests
         Assert.Equal(new[] { "Comment" }, categories.Cast<TreeNode>().Single(node => node.Text == "General").Tag is List<IStepInfo> listed ? listed.Select(info => info.Title) : null);
         Assert.DoesNotContain(categories.Cast<TreeNode>(), node => node.Text == "Flow");
 
-        StepModel step = (StepModel)new GeneralStepFactory().CreateStep(1001);
+        CommentStep step = (CommentStep)new GeneralStepFactory().CreateStep(1001);
         IStepEditControl editor = TextStepTests.Editor(step);
         Assert.False(editor.ApplyChanges());
         Assert.NotEqual("", TextStepTests.Field<ErrorProvider>(editor, "epValidation").GetError(TextStepTests.Field<InputTextBox>(editor, "txtComment")));

@@ -1,10 +1,10 @@
 /// <summary>
 /// The step the editor edits and its text box.
 /// </summary>
-public partial class GeneralStepEditorControl
+public partial class CommentEditControl
 {
     private InputTextBox txtComment;
-    private StepModel m_stepComment;
+    private CommentStep m_stepComment;
 
     public IStep Step
     {
@@ -16,7 +16,7 @@ public partial class GeneralStepEditorControl
     /// </summary>
     public IStep GetStepTemplateClone()
     {
-        StepModel clone = (StepModel)m_stepComment.Clone();
+        CommentStep clone = (CommentStep)m_stepComment.Clone();
         SaveToStep(clone);
         return clone;
     }

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using BriraVik.Common;
 using BriraVik.Step;
 
-public partial class GeneralStepEditorControl : UserControl, IStepEditControl
+public partial class CommentEditControl : UserControl, IStepEditControl
 {
     private System.ComponentModel.IContainer components;
     private ErrorProvider epValidation;
@@ -59,7 +59,7 @@ public partial class GeneralStepEditorControl : UserControl, IStepEditControl
         this.lblComment.TabIndex = 0;
         this.lblComment.Text = StringDecoder.Decode("ᒶᓊᓌᓛᓘᒉᓙᓊᓝᓑᒣ");
 
-        // GeneralStepEditorControl
+        // CommentEditControl
         this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         this.AutoScroll = true;
@@ -78,7 +78,7 @@ public partial class GeneralStepEditorControl : UserControl, IStepEditControl
     /// </summary>
     /// <param name="step">recorded step</param>
     /// <param name="args">parameters</param>
-    public GeneralStepEditorControl(StepModel step, IVariableContainer args) : base()
+    public CommentEditControl(CommentStep step, IVariableContainer args) : base()
     {
         // Init GUI
         InitializeComponent();
@@ -120,7 +120,7 @@ public partial class GeneralStepEditorControl : UserControl, IStepEditControl
     }
 
     // Create / modify corresponding step with changes from contents
-    public void SaveToStep(StepModel step)
+    public void SaveToStep(CommentStep step)
     {
         step.Comment = txtComment.Text;
     }

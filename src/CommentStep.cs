@@ -4,7 +4,7 @@ using System.Drawing;
 /// The General step: a comment kept in the macro. Running it writes the comment, its variable
 /// references evaluated, to the macro's run log.
 /// </summary>
-public class StepModel : TextMacroStep
+public class CommentStep : TextMacroStep
 {
     private static readonly Icon icon = BriraVik.Step.General.StepIcons.LoadFirstIcon();
 
@@ -44,7 +44,7 @@ public class StepModel : TextMacroStep
 
     public override IStepEditControl CreateStepEditControl(IVariableContainer args)
     {
-        return new GeneralStepEditorControl(this, args);
+        return new CommentEditControl(this, args);
     }
 
     public override StepResult Execute(IExecutionContext executionContext)
