@@ -495,7 +495,7 @@ public class FileLoopStep:TextMacroStep
 
 	public override IStepEditControl CreateStepEditControl(IVariableContainer args)
 	{
-		return new FilterOptionsControl(this,args);
+		return new FileLoopEditControl(this,args);
 	}
 
 	public override bool IsInMinimalLicenseSet

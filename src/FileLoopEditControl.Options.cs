@@ -4,7 +4,7 @@ using System.Windows.Forms;
 /// The editor of the for-each-file step (FileLoopStep): the path of the files and the nine
 /// variables their values go into, above, and the step's options below them.
 /// </summary>
-public partial class FilterOptionsControl
+public partial class FileLoopEditControl
 {
 	private InputTextBox m_srcControl;
 	private FileLoopStep m_editorClient;
@@ -15,7 +15,7 @@ public partial class FilterOptionsControl
 	private readonly CheckBox m_cbSkipReadOnly = new CheckBox();
 	private readonly CheckBox m_cbShowStatus = new CheckBox();
 
-	public FilterOptionsControl(FileLoopStep step, IVariableContainer args)
+	public FileLoopEditControl(FileLoopStep step, IVariableContainer args)
 	{
 		InitializeComponent();
 		m_editorClient = step;

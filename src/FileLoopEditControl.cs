@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IStepEditControl
+public partial class FileLoopEditControl : System.Windows.Forms.UserControl, IStepEditControl
 {
 
 	private System.ComponentModel.IContainer components;
@@ -596,7 +596,7 @@ public partial class FilterOptionsControl : System.Windows.Forms.UserControl, IS
 			this.m_srcControl.Size = new System.Drawing.Size(562, 29);
 			this.m_srcControl.TabIndex = 1;
 			// 
-			// FilterOptionsControl
+			// FileLoopEditControl
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
