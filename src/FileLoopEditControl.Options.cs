@@ -20,9 +20,9 @@ public partial class FileLoopEditControl
 		InitializeComponent();
 		m_editorClient = step;
 		m_srcControl.InitWithArgs(args.DefinedVariables);
-		foreach (ComboBox box in new ComboBox[] { m_cmbDestinationFolderSet1, m_cmbDestinationFolderSet2, m_cmbDestinationFolderSet3,
-			m_cmbDestinationFolderSet4, m_cmbDestinationFolderSet5, m_cmbDestinationFolderSet6, m_cmbDestinationFolderSet7,
-			m_cmbDestinationFolderSet8, m_cmbDestinationFolderSet9 })
+		foreach (ComboBox box in new ComboBox[] { m_cmbNameVariable, m_cmbExtensionVariable, m_cmbFileNameVariable,
+			m_cmbFullPathVariable, m_cmbDirectoryVariable, m_cmbSizeVariable, m_cmbCreatedVariable,
+			m_cmbAccessedVariable, m_cmbModifiedVariable })
 		{
 			foreach (string name in args.DefinedVariables.Keys)
 			{

@@ -5,30 +5,30 @@ public partial class FileLoopEditControl : System.Windows.Forms.UserControl, ISt
 {
 
 	private System.ComponentModel.IContainer components;
-	private System.Windows.Forms.CheckBox m_cbSet6;
-	private System.Windows.Forms.ComboBox m_cmbDestinationFolderSet9;
-	private System.Windows.Forms.CheckBox m_cbSet9;
-	private System.Windows.Forms.ComboBox m_cmbDestinationFolderSet8;
-	private System.Windows.Forms.ComboBox m_cmbDestinationFolderSet7;
-	private System.Windows.Forms.CheckBox m_cbSet7;
-	private System.Windows.Forms.CheckBox m_cbSet8;
+	private System.Windows.Forms.CheckBox m_cbSetSizeVariable;
+	private System.Windows.Forms.ComboBox m_cmbModifiedVariable;
+	private System.Windows.Forms.CheckBox m_cbSetModifiedVariable;
+	private System.Windows.Forms.ComboBox m_cmbAccessedVariable;
+	private System.Windows.Forms.ComboBox m_cmbCreatedVariable;
+	private System.Windows.Forms.CheckBox m_cbSetCreatedVariable;
+	private System.Windows.Forms.CheckBox m_cbSetAccessedVariable;
 	private System.Windows.Forms.ErrorProvider m_errorProvider;
 	private System.Windows.Forms.Label m_labelSrc;
 	private System.Windows.Forms.GroupBox m_groupBoxFiles;
 	private System.Windows.Forms.TableLayoutPanel m_tableLayoutPanel;
 	private System.Windows.Forms.Panel m_panelLeft;
-	private System.Windows.Forms.ComboBox m_cmbDestinationFolderSet1;
-	private System.Windows.Forms.ComboBox m_cmbDestinationFolderSet5;
-	private System.Windows.Forms.CheckBox m_cbSet5;
-	private System.Windows.Forms.ComboBox m_cmbDestinationFolderSet4;
-	private System.Windows.Forms.CheckBox m_cbSet4;
-	private System.Windows.Forms.ComboBox m_cmbDestinationFolderSet3;
-	private System.Windows.Forms.ComboBox m_cmbDestinationFolderSet2;
-	private System.Windows.Forms.CheckBox m_cbSet3;
-	private System.Windows.Forms.CheckBox m_cbSet2;
-	private System.Windows.Forms.CheckBox m_cbSet1;
+	private System.Windows.Forms.ComboBox m_cmbNameVariable;
+	private System.Windows.Forms.ComboBox m_cmbDirectoryVariable;
+	private System.Windows.Forms.CheckBox m_cbSetDirectoryVariable;
+	private System.Windows.Forms.ComboBox m_cmbFullPathVariable;
+	private System.Windows.Forms.CheckBox m_cbSetFullPathVariable;
+	private System.Windows.Forms.ComboBox m_cmbFileNameVariable;
+	private System.Windows.Forms.ComboBox m_cmbExtensionVariable;
+	private System.Windows.Forms.CheckBox m_cbSetFileNameVariable;
+	private System.Windows.Forms.CheckBox m_cbSetExtensionVariable;
+	private System.Windows.Forms.CheckBox m_cbSetNameVariable;
 	private System.Windows.Forms.Panel m_panelRight;
-	private System.Windows.Forms.ComboBox m_cmbDestinationFolderSet6;
+	private System.Windows.Forms.ComboBox m_cmbSizeVariable;
 	private System.Windows.Forms.ToolTip m_toolTip;
 
 	#region IStepEditControl Members
@@ -65,40 +65,40 @@ public partial class FileLoopEditControl : System.Windows.Forms.UserControl, ISt
 		}
 		// An unchecked criterion is never checked for a value, so its box may stay empty or hold
 		// leftover text.
-		if (m_cbSet1.Checked && m_cmbDestinationFolderSet1.Text.Trim().Length == 0){
-			m_errorProvider.SetError(m_cmbDestinationFolderSet1, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
+		if (m_cbSetNameVariable.Checked && m_cmbNameVariable.Text.Trim().Length == 0){
+			m_errorProvider.SetError(m_cmbNameVariable, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
 			retval = false;
 		}
-		if (m_cbSet2.Checked && m_cmbDestinationFolderSet2.Text.Trim().Length == 0){
-			m_errorProvider.SetError(m_cmbDestinationFolderSet2, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
+		if (m_cbSetExtensionVariable.Checked && m_cmbExtensionVariable.Text.Trim().Length == 0){
+			m_errorProvider.SetError(m_cmbExtensionVariable, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
 			retval = false;
 		}
-		if (m_cbSet3.Checked && m_cmbDestinationFolderSet3.Text.Trim().Length == 0){
-			m_errorProvider.SetError(m_cmbDestinationFolderSet3, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
+		if (m_cbSetFileNameVariable.Checked && m_cmbFileNameVariable.Text.Trim().Length == 0){
+			m_errorProvider.SetError(m_cmbFileNameVariable, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
 			retval = false;
 		}
-		if (m_cbSet4.Checked && m_cmbDestinationFolderSet4.Text.Trim().Length == 0){
-			m_errorProvider.SetError(m_cmbDestinationFolderSet4, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
+		if (m_cbSetFullPathVariable.Checked && m_cmbFullPathVariable.Text.Trim().Length == 0){
+			m_errorProvider.SetError(m_cmbFullPathVariable, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
 			retval = false;
 		}
-		if (m_cbSet5.Checked && m_cmbDestinationFolderSet5.Text.Trim().Length == 0){
-			m_errorProvider.SetError(m_cmbDestinationFolderSet5, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
+		if (m_cbSetDirectoryVariable.Checked && m_cmbDirectoryVariable.Text.Trim().Length == 0){
+			m_errorProvider.SetError(m_cmbDirectoryVariable, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
 			retval = false;
 		}
-		if (m_cbSet6.Checked && m_cmbDestinationFolderSet6.Text.Trim().Length == 0){
-			m_errorProvider.SetError(m_cmbDestinationFolderSet6, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
+		if (m_cbSetSizeVariable.Checked && m_cmbSizeVariable.Text.Trim().Length == 0){
+			m_errorProvider.SetError(m_cmbSizeVariable, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
 			retval = false;
 		}
-		if (m_cbSet7.Checked && m_cmbDestinationFolderSet7.Text.Trim().Length == 0){
-			m_errorProvider.SetError(m_cmbDestinationFolderSet7, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
+		if (m_cbSetCreatedVariable.Checked && m_cmbCreatedVariable.Text.Trim().Length == 0){
+			m_errorProvider.SetError(m_cmbCreatedVariable, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
 			retval = false;
 		}
-		if (m_cbSet8.Checked && m_cmbDestinationFolderSet8.Text.Trim().Length == 0){
-			m_errorProvider.SetError(m_cmbDestinationFolderSet8, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
+		if (m_cbSetAccessedVariable.Checked && m_cmbAccessedVariable.Text.Trim().Length == 0){
+			m_errorProvider.SetError(m_cmbAccessedVariable, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
 			retval = false;
 		}
-		if (m_cbSet9.Checked && m_cmbDestinationFolderSet9.Text.Trim().Length == 0){
-			m_errorProvider.SetError(m_cmbDestinationFolderSet9, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
+		if (m_cbSetModifiedVariable.Checked && m_cmbModifiedVariable.Text.Trim().Length == 0){
+			m_errorProvider.SetError(m_cmbModifiedVariable, StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒉᓒᓜᒉᓛᓎᓚᓞᓒᓛᓎᓍᒊ"));
 			retval = false;
 		}
 		return retval;
@@ -113,24 +113,24 @@ public partial class FileLoopEditControl : System.Windows.Forms.UserControl, ISt
 		// The source path is passed as entered, untrimmed; only the check above uses the trimmed
 		// form.
 		client.SourcePath = m_srcControl.Text;
-		client.SetNameVariable = m_cbSet1.Checked;
-		client.NameVariable = m_cmbDestinationFolderSet1.Text;
-		client.SetExtensionVariable = m_cbSet2.Checked;
-		client.ExtensionVariable = m_cmbDestinationFolderSet2.Text;
-		client.SetFileNameVariable = m_cbSet3.Checked;
-		client.FileNameVariable = m_cmbDestinationFolderSet3.Text;
-		client.SetFullPathVariable = m_cbSet4.Checked;
-		client.FullPathVariable = m_cmbDestinationFolderSet4.Text;
-		client.SetDirectoryVariable = m_cbSet5.Checked;
-		client.DirectoryVariable = m_cmbDestinationFolderSet5.Text;
-		client.SetSizeVariable = m_cbSet6.Checked;
-		client.SizeVariable = m_cmbDestinationFolderSet6.Text;
-		client.SetCreatedVariable = m_cbSet7.Checked;
-		client.CreatedVariable = m_cmbDestinationFolderSet7.Text;
-		client.SetAccessedVariable = m_cbSet8.Checked;
-		client.AccessedVariable = m_cmbDestinationFolderSet8.Text;
-		client.SetModifiedVariable = m_cbSet9.Checked;
-		client.ModifiedVariable = m_cmbDestinationFolderSet9.Text;
+		client.SetNameVariable = m_cbSetNameVariable.Checked;
+		client.NameVariable = m_cmbNameVariable.Text;
+		client.SetExtensionVariable = m_cbSetExtensionVariable.Checked;
+		client.ExtensionVariable = m_cmbExtensionVariable.Text;
+		client.SetFileNameVariable = m_cbSetFileNameVariable.Checked;
+		client.FileNameVariable = m_cmbFileNameVariable.Text;
+		client.SetFullPathVariable = m_cbSetFullPathVariable.Checked;
+		client.FullPathVariable = m_cmbFullPathVariable.Text;
+		client.SetDirectoryVariable = m_cbSetDirectoryVariable.Checked;
+		client.DirectoryVariable = m_cmbDirectoryVariable.Text;
+		client.SetSizeVariable = m_cbSetSizeVariable.Checked;
+		client.SizeVariable = m_cmbSizeVariable.Text;
+		client.SetCreatedVariable = m_cbSetCreatedVariable.Checked;
+		client.CreatedVariable = m_cmbCreatedVariable.Text;
+		client.SetAccessedVariable = m_cbSetAccessedVariable.Checked;
+		client.AccessedVariable = m_cmbAccessedVariable.Text;
+		client.SetModifiedVariable = m_cbSetModifiedVariable.Checked;
+		client.ModifiedVariable = m_cmbModifiedVariable.Text;
 		SaveOptionsTo(client);
 	}
 
@@ -156,24 +156,24 @@ public partial class FileLoopEditControl : System.Windows.Forms.UserControl, ISt
 		// If the stored check state equals the current one, CheckedChanged does not fire and the
 		// box keeps its present Enabled state.
 		m_srcControl.Text = m_editorClient.SourcePath;
-		m_cbSet1.Checked = m_editorClient.SetNameVariable;
-		m_cmbDestinationFolderSet1.Text = m_editorClient.NameVariable;
-		m_cbSet2.Checked = m_editorClient.SetExtensionVariable;
-		m_cmbDestinationFolderSet2.Text = m_editorClient.ExtensionVariable;
-		m_cbSet3.Checked = m_editorClient.SetFileNameVariable;
-		m_cmbDestinationFolderSet3.Text = m_editorClient.FileNameVariable;
-		m_cbSet4.Checked = m_editorClient.SetFullPathVariable;
-		m_cmbDestinationFolderSet4.Text = m_editorClient.FullPathVariable;
-		m_cbSet5.Checked = m_editorClient.SetDirectoryVariable;
-		m_cmbDestinationFolderSet5.Text = m_editorClient.DirectoryVariable;
-		m_cbSet6.Checked = m_editorClient.SetSizeVariable;
-		m_cmbDestinationFolderSet6.Text = m_editorClient.SizeVariable;
-		m_cbSet7.Checked = m_editorClient.SetCreatedVariable;
-		m_cmbDestinationFolderSet7.Text = m_editorClient.CreatedVariable;
-		m_cbSet8.Checked = m_editorClient.SetAccessedVariable;
-		m_cmbDestinationFolderSet8.Text = m_editorClient.AccessedVariable;
-		m_cbSet9.Checked = m_editorClient.SetModifiedVariable;
-		m_cmbDestinationFolderSet9.Text = m_editorClient.ModifiedVariable;
+		m_cbSetNameVariable.Checked = m_editorClient.SetNameVariable;
+		m_cmbNameVariable.Text = m_editorClient.NameVariable;
+		m_cbSetExtensionVariable.Checked = m_editorClient.SetExtensionVariable;
+		m_cmbExtensionVariable.Text = m_editorClient.ExtensionVariable;
+		m_cbSetFileNameVariable.Checked = m_editorClient.SetFileNameVariable;
+		m_cmbFileNameVariable.Text = m_editorClient.FileNameVariable;
+		m_cbSetFullPathVariable.Checked = m_editorClient.SetFullPathVariable;
+		m_cmbFullPathVariable.Text = m_editorClient.FullPathVariable;
+		m_cbSetDirectoryVariable.Checked = m_editorClient.SetDirectoryVariable;
+		m_cmbDirectoryVariable.Text = m_editorClient.DirectoryVariable;
+		m_cbSetSizeVariable.Checked = m_editorClient.SetSizeVariable;
+		m_cmbSizeVariable.Text = m_editorClient.SizeVariable;
+		m_cbSetCreatedVariable.Checked = m_editorClient.SetCreatedVariable;
+		m_cmbCreatedVariable.Text = m_editorClient.CreatedVariable;
+		m_cbSetAccessedVariable.Checked = m_editorClient.SetAccessedVariable;
+		m_cmbAccessedVariable.Text = m_editorClient.AccessedVariable;
+		m_cbSetModifiedVariable.Checked = m_editorClient.SetModifiedVariable;
+		m_cmbModifiedVariable.Text = m_editorClient.ModifiedVariable;
 		UpdateOptions();
 	}
 
@@ -183,45 +183,45 @@ public partial class FileLoopEditControl : System.Windows.Forms.UserControl, ISt
 	/// Each value box is usable only while its checkbox is checked; the designer starts all of them
 	/// disabled to match the unchecked default.
 	/// </summary>
-	private void OnOverrideChecked1(object sender, System.EventArgs e)
+	private void OnNameVariableChecked(object sender, System.EventArgs e)
 	{
-		m_cmbDestinationFolderSet1.Enabled = m_cbSet1.Checked;
+		m_cmbNameVariable.Enabled = m_cbSetNameVariable.Checked;
 	}
-	private void OnOverrideChecked2(object sender, System.EventArgs e)
+	private void OnExtensionVariableChecked(object sender, System.EventArgs e)
 	{
-		m_cmbDestinationFolderSet2.Enabled = m_cbSet2.Checked;
+		m_cmbExtensionVariable.Enabled = m_cbSetExtensionVariable.Checked;
 	}
-	private void OnOverrideChecked3(object sender, System.EventArgs e)
+	private void OnFileNameVariableChecked(object sender, System.EventArgs e)
 	{
-		m_cmbDestinationFolderSet3.Enabled = m_cbSet3.Checked;
+		m_cmbFileNameVariable.Enabled = m_cbSetFileNameVariable.Checked;
 	}
-	private void OnOverrideChecked4(object sender, System.EventArgs e)
+	private void OnFullPathVariableChecked(object sender, System.EventArgs e)
 	{
-		m_cmbDestinationFolderSet4.Enabled = m_cbSet4.Checked;
+		m_cmbFullPathVariable.Enabled = m_cbSetFullPathVariable.Checked;
 	}
-	private void OnOverrideChecked5(object sender, System.EventArgs e)
+	private void OnDirectoryVariableChecked(object sender, System.EventArgs e)
 	{
-		m_cmbDestinationFolderSet5.Enabled = m_cbSet5.Checked;
+		m_cmbDirectoryVariable.Enabled = m_cbSetDirectoryVariable.Checked;
 	}
 	/// <summary>
-	/// The handlers are not in numeric order; each is wired to its checkbox by name, so the order
-	/// here has no effect.
+	/// The handlers are not in the order of the rows; each is wired to its checkbox by name, so the
+	/// order here has no effect.
 	/// </summary>
-	private void OnOverrideChecked7(object sender, System.EventArgs e)
+	private void OnCreatedVariableChecked(object sender, System.EventArgs e)
 	{
-		m_cmbDestinationFolderSet7.Enabled = m_cbSet7.Checked;
+		m_cmbCreatedVariable.Enabled = m_cbSetCreatedVariable.Checked;
 	}
-	private void OnOverrideChecked8(object sender, System.EventArgs e)
+	private void OnAccessedVariableChecked(object sender, System.EventArgs e)
 	{
-		m_cmbDestinationFolderSet8.Enabled = m_cbSet8.Checked;
+		m_cmbAccessedVariable.Enabled = m_cbSetAccessedVariable.Checked;
 	}
-	private void OnOverrideChecked9(object sender, System.EventArgs e)
+	private void OnModifiedVariableChecked(object sender, System.EventArgs e)
 	{
-		m_cmbDestinationFolderSet9.Enabled = m_cbSet9.Checked;
+		m_cmbModifiedVariable.Enabled = m_cbSetModifiedVariable.Checked;
 	}
-	private void OnOverrideChecked6(object sender, System.EventArgs e)
+	private void OnSizeVariableChecked(object sender, System.EventArgs e)
 	{
-		m_cmbDestinationFolderSet6.Enabled = m_cbSet6.Checked;
+		m_cmbSizeVariable.Enabled = m_cbSetSizeVariable.Checked;
 	}
 	/// <summary>
 	/// The error provider and tooltip were created with the components container, so disposing it
@@ -243,29 +243,29 @@ public partial class FileLoopEditControl : System.Windows.Forms.UserControl, ISt
 	private void InitializeComponent()
 	{
 			this.components = new System.ComponentModel.Container();
-			this.m_cbSet6 = new System.Windows.Forms.CheckBox();
-			this.m_cmbDestinationFolderSet9 = new System.Windows.Forms.ComboBox();
-			this.m_cbSet9 = new System.Windows.Forms.CheckBox();
-			this.m_cmbDestinationFolderSet8 = new System.Windows.Forms.ComboBox();
-			this.m_cmbDestinationFolderSet7 = new System.Windows.Forms.ComboBox();
-			this.m_cbSet7 = new System.Windows.Forms.CheckBox();
-			this.m_cbSet8 = new System.Windows.Forms.CheckBox();
+			this.m_cbSetSizeVariable = new System.Windows.Forms.CheckBox();
+			this.m_cmbModifiedVariable = new System.Windows.Forms.ComboBox();
+			this.m_cbSetModifiedVariable = new System.Windows.Forms.CheckBox();
+			this.m_cmbAccessedVariable = new System.Windows.Forms.ComboBox();
+			this.m_cmbCreatedVariable = new System.Windows.Forms.ComboBox();
+			this.m_cbSetCreatedVariable = new System.Windows.Forms.CheckBox();
+			this.m_cbSetAccessedVariable = new System.Windows.Forms.CheckBox();
 			this.m_errorProvider = new System.Windows.Forms.ErrorProvider(this.components);
 			this.m_labelSrc = new System.Windows.Forms.Label();
-			this.m_cmbDestinationFolderSet5 = new System.Windows.Forms.ComboBox();
-			this.m_cbSet5 = new System.Windows.Forms.CheckBox();
-			this.m_cmbDestinationFolderSet4 = new System.Windows.Forms.ComboBox();
-			this.m_cbSet4 = new System.Windows.Forms.CheckBox();
+			this.m_cmbDirectoryVariable = new System.Windows.Forms.ComboBox();
+			this.m_cbSetDirectoryVariable = new System.Windows.Forms.CheckBox();
+			this.m_cmbFullPathVariable = new System.Windows.Forms.ComboBox();
+			this.m_cbSetFullPathVariable = new System.Windows.Forms.CheckBox();
 			this.m_tableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
 			this.m_panelLeft = new System.Windows.Forms.Panel();
-			this.m_cmbDestinationFolderSet1 = new System.Windows.Forms.ComboBox();
-			this.m_cmbDestinationFolderSet3 = new System.Windows.Forms.ComboBox();
-			this.m_cmbDestinationFolderSet2 = new System.Windows.Forms.ComboBox();
-			this.m_cbSet3 = new System.Windows.Forms.CheckBox();
-			this.m_cbSet2 = new System.Windows.Forms.CheckBox();
-			this.m_cbSet1 = new System.Windows.Forms.CheckBox();
+			this.m_cmbNameVariable = new System.Windows.Forms.ComboBox();
+			this.m_cmbFileNameVariable = new System.Windows.Forms.ComboBox();
+			this.m_cmbExtensionVariable = new System.Windows.Forms.ComboBox();
+			this.m_cbSetFileNameVariable = new System.Windows.Forms.CheckBox();
+			this.m_cbSetExtensionVariable = new System.Windows.Forms.CheckBox();
+			this.m_cbSetNameVariable = new System.Windows.Forms.CheckBox();
 			this.m_panelRight = new System.Windows.Forms.Panel();
-			this.m_cmbDestinationFolderSet6 = new System.Windows.Forms.ComboBox();
+			this.m_cmbSizeVariable = new System.Windows.Forms.ComboBox();
 			this.m_groupBoxFiles = new System.Windows.Forms.GroupBox();
 			this.m_srcControl = new InputTextBox();
 			this.m_toolTip = new System.Windows.Forms.ToolTip(this.components);
@@ -276,92 +276,92 @@ public partial class FileLoopEditControl : System.Windows.Forms.UserControl, ISt
 			this.m_groupBoxFiles.SuspendLayout();
 			this.SuspendLayout();
 			// 
-			// m_cbSet6
+			// m_cbSetSizeVariable
 			// 
-			this.m_cbSet6.AutoSize = true;
-			this.m_cbSet6.Location = new System.Drawing.Point(4, 8);
-			this.m_cbSet6.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cbSet6.Name = StringDecoder.Decode("ᓐᓎᓝᒵᓎᓗᓐᓝᓑᒬᓑᓎᓌᓔᒫᓘᓡ");
-			this.m_cbSet6.Size = new System.Drawing.Size(109, 21);
-			this.m_cbSet6.TabIndex = 0;
-			this.m_cbSet6.Text = StringDecoder.Decode("ᒼᓒᓣᓎᒉᒑᓋᓢᓝᓎᓜᒒᒣ");
-			this.m_cbSet6.UseVisualStyleBackColor = true;
-			this.m_cbSet6.CheckedChanged += new System.EventHandler(this.OnOverrideChecked6);
+			this.m_cbSetSizeVariable.AutoSize = true;
+			this.m_cbSetSizeVariable.Location = new System.Drawing.Point(4, 8);
+			this.m_cbSetSizeVariable.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
+			this.m_cbSetSizeVariable.Name = StringDecoder.Decode("ᓐᓎᓝᒵᓎᓗᓐᓝᓑᒬᓑᓎᓌᓔᒫᓘᓡ");
+			this.m_cbSetSizeVariable.Size = new System.Drawing.Size(109, 21);
+			this.m_cbSetSizeVariable.TabIndex = 0;
+			this.m_cbSetSizeVariable.Text = StringDecoder.Decode("ᒼᓒᓣᓎᒉᒑᓋᓢᓝᓎᓜᒒᒣ");
+			this.m_cbSetSizeVariable.UseVisualStyleBackColor = true;
+			this.m_cbSetSizeVariable.CheckedChanged += new System.EventHandler(this.OnSizeVariableChecked);
 			// 
-			// m_cmbDestinationFolderSet9
+			// m_cmbModifiedVariable
 			// 
-			this.m_cmbDestinationFolderSet9.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-			this.m_cmbDestinationFolderSet9.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
-			this.m_cmbDestinationFolderSet9.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
-			this.m_cmbDestinationFolderSet9.Enabled = false;
-			this.m_cmbDestinationFolderSet9.FormattingEnabled = true;
-			this.m_cmbDestinationFolderSet9.Location = new System.Drawing.Point(173, 107);
-			this.m_cmbDestinationFolderSet9.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cmbDestinationFolderSet9.Name = StringDecoder.Decode("ᓐᓎᓝᒵᓊᓜᓝᓀᓛᓒᓝᓎᒽᓒᓖᓎᒬᓘᓖᓋᓘᒫᓘᓡ");
-			this.m_cmbDestinationFolderSet9.Size = new System.Drawing.Size(102, 24);
-			this.m_cmbDestinationFolderSet9.TabIndex = 7;
+			this.m_cmbModifiedVariable.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+			this.m_cmbModifiedVariable.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
+			this.m_cmbModifiedVariable.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
+			this.m_cmbModifiedVariable.Enabled = false;
+			this.m_cmbModifiedVariable.FormattingEnabled = true;
+			this.m_cmbModifiedVariable.Location = new System.Drawing.Point(173, 107);
+			this.m_cmbModifiedVariable.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
+			this.m_cmbModifiedVariable.Name = StringDecoder.Decode("ᓐᓎᓝᒵᓊᓜᓝᓀᓛᓒᓝᓎᒽᓒᓖᓎᒬᓘᓖᓋᓘᒫᓘᓡ");
+			this.m_cmbModifiedVariable.Size = new System.Drawing.Size(102, 24);
+			this.m_cmbModifiedVariable.TabIndex = 7;
 			// 
-			// m_cbSet9
+			// m_cbSetModifiedVariable
 			// 
-			this.m_cbSet9.AutoSize = true;
-			this.m_cbSet9.Location = new System.Drawing.Point(4, 108);
-			this.m_cbSet9.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cbSet9.Name = StringDecoder.Decode("ᓐᓎᓝᒵᓊᓜᓝᓀᓛᓒᓝᓎᒽᓒᓖᓎᒬᓑᓎᓌᓔᒫᓘᓡ");
-			this.m_cbSet9.Size = new System.Drawing.Size(124, 21);
-			this.m_cbSet9.TabIndex = 6;
-			this.m_cbSet9.Text = StringDecoder.Decode("ᒵᓊᓜᓝᒉᓠᓛᓒᓝᓎᒉᓝᓒᓖᓎᒣ");
-			this.m_cbSet9.UseVisualStyleBackColor = true;
-			this.m_cbSet9.CheckedChanged += new System.EventHandler(this.OnOverrideChecked9);
+			this.m_cbSetModifiedVariable.AutoSize = true;
+			this.m_cbSetModifiedVariable.Location = new System.Drawing.Point(4, 108);
+			this.m_cbSetModifiedVariable.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
+			this.m_cbSetModifiedVariable.Name = StringDecoder.Decode("ᓐᓎᓝᒵᓊᓜᓝᓀᓛᓒᓝᓎᒽᓒᓖᓎᒬᓑᓎᓌᓔᒫᓘᓡ");
+			this.m_cbSetModifiedVariable.Size = new System.Drawing.Size(124, 21);
+			this.m_cbSetModifiedVariable.TabIndex = 6;
+			this.m_cbSetModifiedVariable.Text = StringDecoder.Decode("ᒵᓊᓜᓝᒉᓠᓛᓒᓝᓎᒉᓝᓒᓖᓎᒣ");
+			this.m_cbSetModifiedVariable.UseVisualStyleBackColor = true;
+			this.m_cbSetModifiedVariable.CheckedChanged += new System.EventHandler(this.OnModifiedVariableChecked);
 			// 
-			// m_cmbDestinationFolderSet8
+			// m_cmbAccessedVariable
 			// 
-			this.m_cmbDestinationFolderSet8.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-			this.m_cmbDestinationFolderSet8.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
-			this.m_cmbDestinationFolderSet8.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
-			this.m_cmbDestinationFolderSet8.Enabled = false;
-			this.m_cmbDestinationFolderSet8.FormattingEnabled = true;
-			this.m_cmbDestinationFolderSet8.Location = new System.Drawing.Point(173, 74);
-			this.m_cmbDestinationFolderSet8.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cmbDestinationFolderSet8.Name = StringDecoder.Decode("ᓐᓎᓝᒵᓊᓜᓝᒪᓌᓌᓎᓜᓜᒽᓒᓖᓎᒬᓘᓖᓋᓘᒫᓘᓡ");
-			this.m_cmbDestinationFolderSet8.Size = new System.Drawing.Size(102, 24);
-			this.m_cmbDestinationFolderSet8.TabIndex = 5;
+			this.m_cmbAccessedVariable.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+			this.m_cmbAccessedVariable.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
+			this.m_cmbAccessedVariable.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
+			this.m_cmbAccessedVariable.Enabled = false;
+			this.m_cmbAccessedVariable.FormattingEnabled = true;
+			this.m_cmbAccessedVariable.Location = new System.Drawing.Point(173, 74);
+			this.m_cmbAccessedVariable.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
+			this.m_cmbAccessedVariable.Name = StringDecoder.Decode("ᓐᓎᓝᒵᓊᓜᓝᒪᓌᓌᓎᓜᓜᒽᓒᓖᓎᒬᓘᓖᓋᓘᒫᓘᓡ");
+			this.m_cmbAccessedVariable.Size = new System.Drawing.Size(102, 24);
+			this.m_cmbAccessedVariable.TabIndex = 5;
 			// 
-			// m_cmbDestinationFolderSet7
+			// m_cmbCreatedVariable
 			// 
-			this.m_cmbDestinationFolderSet7.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-			this.m_cmbDestinationFolderSet7.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
-			this.m_cmbDestinationFolderSet7.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
-			this.m_cmbDestinationFolderSet7.Enabled = false;
-			this.m_cmbDestinationFolderSet7.FormattingEnabled = true;
-			this.m_cmbDestinationFolderSet7.Location = new System.Drawing.Point(173, 40);
-			this.m_cmbDestinationFolderSet7.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cmbDestinationFolderSet7.Name = StringDecoder.Decode("ᓐᓎᓝᒬᓛᓎᓊᓝᓒᓘᓗᒽᓒᓖᓎᒬᓘᓖᓋᓘᒫᓘᓡ");
-			this.m_cmbDestinationFolderSet7.Size = new System.Drawing.Size(102, 24);
-			this.m_cmbDestinationFolderSet7.TabIndex = 3;
+			this.m_cmbCreatedVariable.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+			this.m_cmbCreatedVariable.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
+			this.m_cmbCreatedVariable.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
+			this.m_cmbCreatedVariable.Enabled = false;
+			this.m_cmbCreatedVariable.FormattingEnabled = true;
+			this.m_cmbCreatedVariable.Location = new System.Drawing.Point(173, 40);
+			this.m_cmbCreatedVariable.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
+			this.m_cmbCreatedVariable.Name = StringDecoder.Decode("ᓐᓎᓝᒬᓛᓎᓊᓝᓒᓘᓗᒽᓒᓖᓎᒬᓘᓖᓋᓘᒫᓘᓡ");
+			this.m_cmbCreatedVariable.Size = new System.Drawing.Size(102, 24);
+			this.m_cmbCreatedVariable.TabIndex = 3;
 			// 
-			// m_cbSet7
+			// m_cbSetCreatedVariable
 			// 
-			this.m_cbSet7.AutoSize = true;
-			this.m_cbSet7.Location = new System.Drawing.Point(4, 42);
-			this.m_cbSet7.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cbSet7.Name = StringDecoder.Decode("ᓐᓎᓝᒬᓛᓎᓊᓝᓒᓘᓗᒽᓒᓖᓎᒬᓑᓎᓌᓔᒫᓘᓡ");
-			this.m_cbSet7.Size = new System.Drawing.Size(117, 21);
-			this.m_cbSet7.TabIndex = 2;
-			this.m_cbSet7.Text = StringDecoder.Decode("ᒬᓛᓎᓊᓝᓒᓘᓗᒉᓝᓒᓖᓎᒣ");
-			this.m_cbSet7.UseVisualStyleBackColor = true;
-			this.m_cbSet7.CheckedChanged += new System.EventHandler(this.OnOverrideChecked7);
+			this.m_cbSetCreatedVariable.AutoSize = true;
+			this.m_cbSetCreatedVariable.Location = new System.Drawing.Point(4, 42);
+			this.m_cbSetCreatedVariable.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
+			this.m_cbSetCreatedVariable.Name = StringDecoder.Decode("ᓐᓎᓝᒬᓛᓎᓊᓝᓒᓘᓗᒽᓒᓖᓎᒬᓑᓎᓌᓔᒫᓘᓡ");
+			this.m_cbSetCreatedVariable.Size = new System.Drawing.Size(117, 21);
+			this.m_cbSetCreatedVariable.TabIndex = 2;
+			this.m_cbSetCreatedVariable.Text = StringDecoder.Decode("ᒬᓛᓎᓊᓝᓒᓘᓗᒉᓝᓒᓖᓎᒣ");
+			this.m_cbSetCreatedVariable.UseVisualStyleBackColor = true;
+			this.m_cbSetCreatedVariable.CheckedChanged += new System.EventHandler(this.OnCreatedVariableChecked);
 			// 
-			// m_cbSet8
+			// m_cbSetAccessedVariable
 			// 
-			this.m_cbSet8.AutoSize = true;
-			this.m_cbSet8.Location = new System.Drawing.Point(4, 74);
-			this.m_cbSet8.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cbSet8.Name = StringDecoder.Decode("ᓐᓎᓝᒵᓊᓜᓝᒪᓌᓌᓎᓜᓜᒽᓒᓖᓎᒬᓑᓎᓌᓔᒫᓘᓡ");
-			this.m_cbSet8.Size = new System.Drawing.Size(139, 21);
-			this.m_cbSet8.TabIndex = 4;
-			this.m_cbSet8.Text = StringDecoder.Decode("ᒵᓊᓜᓝᒉᓊᓌᓌᓎᓜᓜᒉᓝᓒᓖᓎᒣ");
-			this.m_cbSet8.UseVisualStyleBackColor = true;
-			this.m_cbSet8.CheckedChanged += new System.EventHandler(this.OnOverrideChecked8);
+			this.m_cbSetAccessedVariable.AutoSize = true;
+			this.m_cbSetAccessedVariable.Location = new System.Drawing.Point(4, 74);
+			this.m_cbSetAccessedVariable.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
+			this.m_cbSetAccessedVariable.Name = StringDecoder.Decode("ᓐᓎᓝᒵᓊᓜᓝᒪᓌᓌᓎᓜᓜᒽᓒᓖᓎᒬᓑᓎᓌᓔᒫᓘᓡ");
+			this.m_cbSetAccessedVariable.Size = new System.Drawing.Size(139, 21);
+			this.m_cbSetAccessedVariable.TabIndex = 4;
+			this.m_cbSetAccessedVariable.Text = StringDecoder.Decode("ᒵᓊᓜᓝᒉᓊᓌᓌᓎᓜᓜᒉᓝᓒᓖᓎᒣ");
+			this.m_cbSetAccessedVariable.UseVisualStyleBackColor = true;
+			this.m_cbSetAccessedVariable.CheckedChanged += new System.EventHandler(this.OnAccessedVariableChecked);
 			// 
 			// m_errorProvider
 			// 
@@ -376,55 +376,55 @@ public partial class FileLoopEditControl : System.Windows.Forms.UserControl, ISt
 			this.m_labelSrc.TabIndex = 0;
 			this.m_labelSrc.Text = StringDecoder.Decode("ᒯᓒᓕᓎᒉᓙᓊᓝᓑᒣ");
 			// 
-			// m_cmbDestinationFolderSet5
+			// m_cmbDirectoryVariable
 			// 
-			this.m_cmbDestinationFolderSet5.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-			this.m_cmbDestinationFolderSet5.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
-			this.m_cmbDestinationFolderSet5.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
-			this.m_cmbDestinationFolderSet5.Enabled = false;
-			this.m_cmbDestinationFolderSet5.FormattingEnabled = true;
-			this.m_cmbDestinationFolderSet5.Location = new System.Drawing.Point(173, 74);
-			this.m_cmbDestinationFolderSet5.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cmbDestinationFolderSet5.Name = StringDecoder.Decode("ᓐᓎᓝᒯᓘᓕᓍᓎᓛᒬᓘᓖᓋᓘᒫᓘᓡ");
-			this.m_cmbDestinationFolderSet5.Size = new System.Drawing.Size(100, 24);
-			this.m_cmbDestinationFolderSet5.TabIndex = 5;
+			this.m_cmbDirectoryVariable.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+			this.m_cmbDirectoryVariable.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
+			this.m_cmbDirectoryVariable.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
+			this.m_cmbDirectoryVariable.Enabled = false;
+			this.m_cmbDirectoryVariable.FormattingEnabled = true;
+			this.m_cmbDirectoryVariable.Location = new System.Drawing.Point(173, 74);
+			this.m_cmbDirectoryVariable.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
+			this.m_cmbDirectoryVariable.Name = StringDecoder.Decode("ᓐᓎᓝᒯᓘᓕᓍᓎᓛᒬᓘᓖᓋᓘᒫᓘᓡ");
+			this.m_cmbDirectoryVariable.Size = new System.Drawing.Size(100, 24);
+			this.m_cmbDirectoryVariable.TabIndex = 5;
 			// 
-			// m_cbSet5
+			// m_cbSetDirectoryVariable
 			// 
-			this.m_cbSet5.AutoSize = true;
-			this.m_cbSet5.Location = new System.Drawing.Point(4, 74);
-			this.m_cbSet5.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cbSet5.Name = StringDecoder.Decode("ᓐᓎᓝᒯᓘᓕᓍᓎᓛᒬᓑᓎᓌᓔᒫᓘᓡ");
-			this.m_cbSet5.Size = new System.Drawing.Size(116, 21);
-			this.m_cbSet5.TabIndex = 4;
-			this.m_cbSet5.Text = StringDecoder.Decode("ᒹᓊᓛᓎᓗᓝᒉᓏᓘᓕᓍᓎᓛᒣ");
-			this.m_cbSet5.UseVisualStyleBackColor = true;
-			this.m_cbSet5.CheckedChanged += new System.EventHandler(this.OnOverrideChecked5);
+			this.m_cbSetDirectoryVariable.AutoSize = true;
+			this.m_cbSetDirectoryVariable.Location = new System.Drawing.Point(4, 74);
+			this.m_cbSetDirectoryVariable.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
+			this.m_cbSetDirectoryVariable.Name = StringDecoder.Decode("ᓐᓎᓝᒯᓘᓕᓍᓎᓛᒬᓑᓎᓌᓔᒫᓘᓡ");
+			this.m_cbSetDirectoryVariable.Size = new System.Drawing.Size(116, 21);
+			this.m_cbSetDirectoryVariable.TabIndex = 4;
+			this.m_cbSetDirectoryVariable.Text = StringDecoder.Decode("ᒹᓊᓛᓎᓗᓝᒉᓏᓘᓕᓍᓎᓛᒣ");
+			this.m_cbSetDirectoryVariable.UseVisualStyleBackColor = true;
+			this.m_cbSetDirectoryVariable.CheckedChanged += new System.EventHandler(this.OnDirectoryVariableChecked);
 			// 
-			// m_cmbDestinationFolderSet4
+			// m_cmbFullPathVariable
 			// 
-			this.m_cmbDestinationFolderSet4.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-			this.m_cmbDestinationFolderSet4.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
-			this.m_cmbDestinationFolderSet4.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
-			this.m_cmbDestinationFolderSet4.Enabled = false;
-			this.m_cmbDestinationFolderSet4.FormattingEnabled = true;
-			this.m_cmbDestinationFolderSet4.Location = new System.Drawing.Point(173, 6);
-			this.m_cmbDestinationFolderSet4.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cmbDestinationFolderSet4.Name = StringDecoder.Decode("ᓐᓎᓝᒹᓊᓝᓑᒬᓘᓖᓋᓘᒫᓘᓡ");
-			this.m_cmbDestinationFolderSet4.Size = new System.Drawing.Size(100, 24);
-			this.m_cmbDestinationFolderSet4.TabIndex = 1;
+			this.m_cmbFullPathVariable.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+			this.m_cmbFullPathVariable.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
+			this.m_cmbFullPathVariable.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
+			this.m_cmbFullPathVariable.Enabled = false;
+			this.m_cmbFullPathVariable.FormattingEnabled = true;
+			this.m_cmbFullPathVariable.Location = new System.Drawing.Point(173, 6);
+			this.m_cmbFullPathVariable.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
+			this.m_cmbFullPathVariable.Name = StringDecoder.Decode("ᓐᓎᓝᒹᓊᓝᓑᒬᓘᓖᓋᓘᒫᓘᓡ");
+			this.m_cmbFullPathVariable.Size = new System.Drawing.Size(100, 24);
+			this.m_cmbFullPathVariable.TabIndex = 1;
 			// 
-			// m_cbSet4
+			// m_cbSetFullPathVariable
 			// 
-			this.m_cbSet4.AutoSize = true;
-			this.m_cbSet4.Location = new System.Drawing.Point(4, 8);
-			this.m_cbSet4.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cbSet4.Name = StringDecoder.Decode("ᓐᓎᓝᒹᓊᓝᓑᒬᓑᓎᓌᓔᒫᓘᓡ");
-			this.m_cbSet4.Size = new System.Drawing.Size(88, 21);
-			this.m_cbSet4.TabIndex = 0;
-			this.m_cbSet4.Text = StringDecoder.Decode("ᒯᓞᓕᓕᒉᓙᓊᓝᓑᒣ");
-			this.m_cbSet4.UseVisualStyleBackColor = true;
-			this.m_cbSet4.CheckedChanged += new System.EventHandler(this.OnOverrideChecked4);
+			this.m_cbSetFullPathVariable.AutoSize = true;
+			this.m_cbSetFullPathVariable.Location = new System.Drawing.Point(4, 8);
+			this.m_cbSetFullPathVariable.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
+			this.m_cbSetFullPathVariable.Name = StringDecoder.Decode("ᓐᓎᓝᒹᓊᓝᓑᒬᓑᓎᓌᓔᒫᓘᓡ");
+			this.m_cbSetFullPathVariable.Size = new System.Drawing.Size(88, 21);
+			this.m_cbSetFullPathVariable.TabIndex = 0;
+			this.m_cbSetFullPathVariable.Text = StringDecoder.Decode("ᒯᓞᓕᓕᒉᓙᓊᓝᓑᒣ");
+			this.m_cbSetFullPathVariable.UseVisualStyleBackColor = true;
+			this.m_cbSetFullPathVariable.CheckedChanged += new System.EventHandler(this.OnFullPathVariableChecked);
 			// 
 			// m_tableLayoutPanel
 			// 
@@ -445,16 +445,16 @@ public partial class FileLoopEditControl : System.Windows.Forms.UserControl, ISt
 			// 
 			// m_panelLeft
 			// 
-			this.m_panelLeft.Controls.Add(this.m_cmbDestinationFolderSet1);
-			this.m_panelLeft.Controls.Add(this.m_cmbDestinationFolderSet5);
-			this.m_panelLeft.Controls.Add(this.m_cbSet5);
-			this.m_panelLeft.Controls.Add(this.m_cmbDestinationFolderSet4);
-			this.m_panelLeft.Controls.Add(this.m_cbSet4);
-			this.m_panelLeft.Controls.Add(this.m_cmbDestinationFolderSet3);
-			this.m_panelLeft.Controls.Add(this.m_cmbDestinationFolderSet2);
-			this.m_panelLeft.Controls.Add(this.m_cbSet3);
-			this.m_panelLeft.Controls.Add(this.m_cbSet2);
-			this.m_panelLeft.Controls.Add(this.m_cbSet1);
+			this.m_panelLeft.Controls.Add(this.m_cmbNameVariable);
+			this.m_panelLeft.Controls.Add(this.m_cmbDirectoryVariable);
+			this.m_panelLeft.Controls.Add(this.m_cbSetDirectoryVariable);
+			this.m_panelLeft.Controls.Add(this.m_cmbFullPathVariable);
+			this.m_panelLeft.Controls.Add(this.m_cbSetFullPathVariable);
+			this.m_panelLeft.Controls.Add(this.m_cmbFileNameVariable);
+			this.m_panelLeft.Controls.Add(this.m_cmbExtensionVariable);
+			this.m_panelLeft.Controls.Add(this.m_cbSetFileNameVariable);
+			this.m_panelLeft.Controls.Add(this.m_cbSetExtensionVariable);
+			this.m_panelLeft.Controls.Add(this.m_cbSetNameVariable);
 			this.m_panelLeft.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.m_panelLeft.Location = new System.Drawing.Point(0, 0);
 			this.m_panelLeft.Margin = new System.Windows.Forms.Padding(0);
@@ -462,91 +462,91 @@ public partial class FileLoopEditControl : System.Windows.Forms.UserControl, ISt
 			this.m_panelLeft.Size = new System.Drawing.Size(290, 173);
 			this.m_panelLeft.TabIndex = 0;
 			// 
-			// m_cmbDestinationFolderSet1
+			// m_cmbNameVariable
 			// 
-			this.m_cmbDestinationFolderSet1.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-			this.m_cmbDestinationFolderSet1.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
-			this.m_cmbDestinationFolderSet1.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
-			this.m_cmbDestinationFolderSet1.Enabled = false;
-			this.m_cmbDestinationFolderSet1.FormattingEnabled = true;
-			this.m_cmbDestinationFolderSet1.Location = new System.Drawing.Point(173, 107);
-			this.m_cmbDestinationFolderSet1.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cmbDestinationFolderSet1.Name = StringDecoder.Decode("ᓐᓎᓝᒷᓊᓖᓎᒬᓘᓖᓋᓘᒫᓘᓡ");
-			this.m_cmbDestinationFolderSet1.Size = new System.Drawing.Size(100, 24);
-			this.m_cmbDestinationFolderSet1.TabIndex = 7;
+			this.m_cmbNameVariable.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+			this.m_cmbNameVariable.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
+			this.m_cmbNameVariable.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
+			this.m_cmbNameVariable.Enabled = false;
+			this.m_cmbNameVariable.FormattingEnabled = true;
+			this.m_cmbNameVariable.Location = new System.Drawing.Point(173, 107);
+			this.m_cmbNameVariable.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
+			this.m_cmbNameVariable.Name = StringDecoder.Decode("ᓐᓎᓝᒷᓊᓖᓎᒬᓘᓖᓋᓘᒫᓘᓡ");
+			this.m_cmbNameVariable.Size = new System.Drawing.Size(100, 24);
+			this.m_cmbNameVariable.TabIndex = 7;
 			// 
-			// m_cmbDestinationFolderSet3
+			// m_cmbFileNameVariable
 			// 
-			this.m_cmbDestinationFolderSet3.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-			this.m_cmbDestinationFolderSet3.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
-			this.m_cmbDestinationFolderSet3.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
-			this.m_cmbDestinationFolderSet3.Enabled = false;
-			this.m_cmbDestinationFolderSet3.FormattingEnabled = true;
-			this.m_cmbDestinationFolderSet3.Location = new System.Drawing.Point(173, 40);
-			this.m_cmbDestinationFolderSet3.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cmbDestinationFolderSet3.Name = StringDecoder.Decode("ᓐᓎᓝᒷᓊᓖᓎᒪᓗᓍᒮᓡᓝᒬᓘᓖᓋᓘᒫᓘᓡ");
-			this.m_cmbDestinationFolderSet3.Size = new System.Drawing.Size(100, 24);
-			this.m_cmbDestinationFolderSet3.TabIndex = 3;
+			this.m_cmbFileNameVariable.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+			this.m_cmbFileNameVariable.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
+			this.m_cmbFileNameVariable.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
+			this.m_cmbFileNameVariable.Enabled = false;
+			this.m_cmbFileNameVariable.FormattingEnabled = true;
+			this.m_cmbFileNameVariable.Location = new System.Drawing.Point(173, 40);
+			this.m_cmbFileNameVariable.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
+			this.m_cmbFileNameVariable.Name = StringDecoder.Decode("ᓐᓎᓝᒷᓊᓖᓎᒪᓗᓍᒮᓡᓝᒬᓘᓖᓋᓘᒫᓘᓡ");
+			this.m_cmbFileNameVariable.Size = new System.Drawing.Size(100, 24);
+			this.m_cmbFileNameVariable.TabIndex = 3;
 			// 
-			// m_cmbDestinationFolderSet2
+			// m_cmbExtensionVariable
 			// 
-			this.m_cmbDestinationFolderSet2.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-			this.m_cmbDestinationFolderSet2.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
-			this.m_cmbDestinationFolderSet2.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
-			this.m_cmbDestinationFolderSet2.Enabled = false;
-			this.m_cmbDestinationFolderSet2.FormattingEnabled = true;
-			this.m_cmbDestinationFolderSet2.Location = new System.Drawing.Point(173, 141);
-			this.m_cmbDestinationFolderSet2.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cmbDestinationFolderSet2.Name = StringDecoder.Decode("ᓐᓎᓝᒮᓡᓝᒬᓘᓖᓋᓘᒫᓘᓡ");
-			this.m_cmbDestinationFolderSet2.Size = new System.Drawing.Size(100, 24);
-			this.m_cmbDestinationFolderSet2.TabIndex = 9;
+			this.m_cmbExtensionVariable.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+			this.m_cmbExtensionVariable.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
+			this.m_cmbExtensionVariable.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
+			this.m_cmbExtensionVariable.Enabled = false;
+			this.m_cmbExtensionVariable.FormattingEnabled = true;
+			this.m_cmbExtensionVariable.Location = new System.Drawing.Point(173, 141);
+			this.m_cmbExtensionVariable.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
+			this.m_cmbExtensionVariable.Name = StringDecoder.Decode("ᓐᓎᓝᒮᓡᓝᒬᓘᓖᓋᓘᒫᓘᓡ");
+			this.m_cmbExtensionVariable.Size = new System.Drawing.Size(100, 24);
+			this.m_cmbExtensionVariable.TabIndex = 9;
 			// 
-			// m_cbSet3
+			// m_cbSetFileNameVariable
 			// 
-			this.m_cbSet3.AutoSize = true;
-			this.m_cbSet3.Location = new System.Drawing.Point(4, 42);
-			this.m_cbSet3.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cbSet3.Name = StringDecoder.Decode("ᓐᓎᓝᒷᓊᓖᓎᒪᓗᓍᒮᓡᓝᒬᓑᓎᓌᓔᒫᓘᓡ");
-			this.m_cbSet3.Size = new System.Drawing.Size(140, 21);
-			this.m_cbSet3.TabIndex = 2;
-			this.m_cbSet3.Text = StringDecoder.Decode("ᒷᓊᓖᓎᒏᒏᓎᓡᓝᓎᓗᓜᓒᓘᓗᒣ");
-			this.m_cbSet3.UseVisualStyleBackColor = true;
-			this.m_cbSet3.CheckedChanged += new System.EventHandler(this.OnOverrideChecked3);
+			this.m_cbSetFileNameVariable.AutoSize = true;
+			this.m_cbSetFileNameVariable.Location = new System.Drawing.Point(4, 42);
+			this.m_cbSetFileNameVariable.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
+			this.m_cbSetFileNameVariable.Name = StringDecoder.Decode("ᓐᓎᓝᒷᓊᓖᓎᒪᓗᓍᒮᓡᓝᒬᓑᓎᓌᓔᒫᓘᓡ");
+			this.m_cbSetFileNameVariable.Size = new System.Drawing.Size(140, 21);
+			this.m_cbSetFileNameVariable.TabIndex = 2;
+			this.m_cbSetFileNameVariable.Text = StringDecoder.Decode("ᒷᓊᓖᓎᒏᒏᓎᓡᓝᓎᓗᓜᓒᓘᓗᒣ");
+			this.m_cbSetFileNameVariable.UseVisualStyleBackColor = true;
+			this.m_cbSetFileNameVariable.CheckedChanged += new System.EventHandler(this.OnFileNameVariableChecked);
 			// 
-			// m_cbSet2
+			// m_cbSetExtensionVariable
 			// 
-			this.m_cbSet2.AutoSize = true;
-			this.m_cbSet2.Location = new System.Drawing.Point(4, 142);
-			this.m_cbSet2.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cbSet2.Name = StringDecoder.Decode("ᓐᓎᓝᒮᓡᓝᒬᓑᓎᓌᓔᒫᓘᓡ");
-			this.m_cbSet2.Size = new System.Drawing.Size(95, 21);
-			this.m_cbSet2.TabIndex = 8;
-			this.m_cbSet2.Text = StringDecoder.Decode("ᒮᓡᓝᓎᓗᓜᓒᓘᓗᒣ");
-			this.m_cbSet2.UseVisualStyleBackColor = true;
-			this.m_cbSet2.CheckedChanged += new System.EventHandler(this.OnOverrideChecked2);
+			this.m_cbSetExtensionVariable.AutoSize = true;
+			this.m_cbSetExtensionVariable.Location = new System.Drawing.Point(4, 142);
+			this.m_cbSetExtensionVariable.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
+			this.m_cbSetExtensionVariable.Name = StringDecoder.Decode("ᓐᓎᓝᒮᓡᓝᒬᓑᓎᓌᓔᒫᓘᓡ");
+			this.m_cbSetExtensionVariable.Size = new System.Drawing.Size(95, 21);
+			this.m_cbSetExtensionVariable.TabIndex = 8;
+			this.m_cbSetExtensionVariable.Text = StringDecoder.Decode("ᒮᓡᓝᓎᓗᓜᓒᓘᓗᒣ");
+			this.m_cbSetExtensionVariable.UseVisualStyleBackColor = true;
+			this.m_cbSetExtensionVariable.CheckedChanged += new System.EventHandler(this.OnExtensionVariableChecked);
 			// 
-			// m_cbSet1
+			// m_cbSetNameVariable
 			// 
-			this.m_cbSet1.AutoSize = true;
-			this.m_cbSet1.Location = new System.Drawing.Point(4, 108);
-			this.m_cbSet1.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cbSet1.Name = StringDecoder.Decode("ᓐᓎᓝᒷᓊᓖᓎᒬᓑᓎᓌᓔᒫᓘᓡ");
-			this.m_cbSet1.Size = new System.Drawing.Size(71, 21);
-			this.m_cbSet1.TabIndex = 6;
-			this.m_cbSet1.Text = StringDecoder.Decode("ᒷᓊᓖᓎᒣ");
-			this.m_cbSet1.UseVisualStyleBackColor = true;
-			this.m_cbSet1.CheckedChanged += new System.EventHandler(this.OnOverrideChecked1);
+			this.m_cbSetNameVariable.AutoSize = true;
+			this.m_cbSetNameVariable.Location = new System.Drawing.Point(4, 108);
+			this.m_cbSetNameVariable.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
+			this.m_cbSetNameVariable.Name = StringDecoder.Decode("ᓐᓎᓝᒷᓊᓖᓎᒬᓑᓎᓌᓔᒫᓘᓡ");
+			this.m_cbSetNameVariable.Size = new System.Drawing.Size(71, 21);
+			this.m_cbSetNameVariable.TabIndex = 6;
+			this.m_cbSetNameVariable.Text = StringDecoder.Decode("ᒷᓊᓖᓎᒣ");
+			this.m_cbSetNameVariable.UseVisualStyleBackColor = true;
+			this.m_cbSetNameVariable.CheckedChanged += new System.EventHandler(this.OnNameVariableChecked);
 			// 
 			// m_panelRight
 			// 
-			this.m_panelRight.Controls.Add(this.m_cmbDestinationFolderSet6);
-			this.m_panelRight.Controls.Add(this.m_cbSet6);
-			this.m_panelRight.Controls.Add(this.m_cmbDestinationFolderSet9);
-			this.m_panelRight.Controls.Add(this.m_cbSet9);
-			this.m_panelRight.Controls.Add(this.m_cmbDestinationFolderSet8);
-			this.m_panelRight.Controls.Add(this.m_cmbDestinationFolderSet7);
-			this.m_panelRight.Controls.Add(this.m_cbSet7);
-			this.m_panelRight.Controls.Add(this.m_cbSet8);
+			this.m_panelRight.Controls.Add(this.m_cmbSizeVariable);
+			this.m_panelRight.Controls.Add(this.m_cbSetSizeVariable);
+			this.m_panelRight.Controls.Add(this.m_cmbModifiedVariable);
+			this.m_panelRight.Controls.Add(this.m_cbSetModifiedVariable);
+			this.m_panelRight.Controls.Add(this.m_cmbAccessedVariable);
+			this.m_panelRight.Controls.Add(this.m_cmbCreatedVariable);
+			this.m_panelRight.Controls.Add(this.m_cbSetCreatedVariable);
+			this.m_panelRight.Controls.Add(this.m_cbSetAccessedVariable);
 			this.m_panelRight.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.m_panelRight.Location = new System.Drawing.Point(290, 0);
 			this.m_panelRight.Margin = new System.Windows.Forms.Padding(0);
@@ -554,18 +554,18 @@ public partial class FileLoopEditControl : System.Windows.Forms.UserControl, ISt
 			this.m_panelRight.Size = new System.Drawing.Size(291, 173);
 			this.m_panelRight.TabIndex = 1;
 			// 
-			// m_cmbDestinationFolderSet6
+			// m_cmbSizeVariable
 			// 
-			this.m_cmbDestinationFolderSet6.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-			this.m_cmbDestinationFolderSet6.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
-			this.m_cmbDestinationFolderSet6.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
-			this.m_cmbDestinationFolderSet6.Enabled = false;
-			this.m_cmbDestinationFolderSet6.FormattingEnabled = true;
-			this.m_cmbDestinationFolderSet6.Location = new System.Drawing.Point(173, 6);
-			this.m_cmbDestinationFolderSet6.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-			this.m_cmbDestinationFolderSet6.Name = StringDecoder.Decode("ᓐᓎᓝᒵᓎᓗᓐᓝᓑᒬᓘᓖᓋᓘᒫᓘᓡ");
-			this.m_cmbDestinationFolderSet6.Size = new System.Drawing.Size(102, 24);
-			this.m_cmbDestinationFolderSet6.TabIndex = 1;
+			this.m_cmbSizeVariable.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+			this.m_cmbSizeVariable.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
+			this.m_cmbSizeVariable.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
+			this.m_cmbSizeVariable.Enabled = false;
+			this.m_cmbSizeVariable.FormattingEnabled = true;
+			this.m_cmbSizeVariable.Location = new System.Drawing.Point(173, 6);
+			this.m_cmbSizeVariable.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
+			this.m_cmbSizeVariable.Name = StringDecoder.Decode("ᓐᓎᓝᒵᓎᓗᓐᓝᓑᒬᓘᓖᓋᓘᒫᓘᓡ");
+			this.m_cmbSizeVariable.Size = new System.Drawing.Size(102, 24);
+			this.m_cmbSizeVariable.TabIndex = 1;
 			// 
 			// m_groupBoxFiles
 			// 
