@@ -6,7 +6,7 @@ public partial class FileBatchOperator
 	#region Fields
 
 	// Option values.
-	private readonly char[] cReplaceEOLsOpts = {'\r', '\n', ';'};
+	private readonly char[] cPatternSeparators = {'\r', '\n', ';'};
 	private string pathString = string.Empty;
 	private bool noPathDerivCopyMatches = true;
 	private readonly System.Collections.Generic.LinkedList<string> cPathDerivCopy = new System.Collections.Generic.LinkedList<string>();
@@ -28,7 +28,7 @@ public partial class FileBatchOperator
 
 	public FileBatchOperator()
 	{
-		jm = OperationMode.DestinationAsFolder;
+		operationMode = OperationMode.DestinationAsFolder;
 	}
 
 	#endregion
@@ -37,7 +37,7 @@ public partial class FileBatchOperator
 
 	public OperationMode Mode
 	{
-		get { return jm; }
+		get { return operationMode; }
 	}
 
 	#endregion
@@ -70,10 +70,10 @@ public partial class FileBatchOperator
 			cPathDerivCopy.Clear();
 			// Patterns may be separated by CR, LF or ';', and empty pieces are dropped: "a;;b\r\n"
 			// caches two entries.
-			string[] asErrors = pathDerivCopy.Split(cReplaceEOLsOpts, StringSplitOptions.RemoveEmptyEntries);
-			foreach (string sError in asErrors)
+			string[] asPatterns = pathDerivCopy.Split(cPatternSeparators, StringSplitOptions.RemoveEmptyEntries);
+			foreach (string sPattern in asPatterns)
 			{
-				cPathDerivCopy.AddLast(sError);
+				cPathDerivCopy.AddLast(sPattern);
 			}
 		}
 	}
@@ -210,16 +210,16 @@ public partial class FileBatchOperator
 	/// Exception logging.
 	/// </summary>
 	/// <param name="exception">The <see cref="System.Exception"/>.</param>
-	/// <param name="stringary">The fully qualified path.</param>
-	private void ExceptionLog(System.Exception exception, string stringary)
+	/// <param name="itemPath">The fully qualified path.</param>
+	private void ExceptionLog(System.Exception exception, string itemPath)
 	{
 		if (DisplayErrorMessageOption)
 		{
-			LogLines(stringary + ResourceStrings.a("ᒣᒉ") + exception.Message);
+			LogLines(itemPath + ResourceStrings.a("ᒣᒉ") + exception.Message);
 			return;
 		}
 
-		throw BriraVik.Exceptions.Base.ExceptionFactory.CreateMMDBaseException(stringary + ResourceStrings.a("ᒣᒉ") + exception.Message, exception);
+		throw BriraVik.Exceptions.Base.ExceptionFactory.CreateMMDBaseException(itemPath + ResourceStrings.a("ᒣᒉ") + exception.Message, exception);
 	}
 
 	#endregion
@@ -236,13 +236,13 @@ public partial class FileBatchOperator
 		ValidateArgs();
 		ResetLog();
 
-		string[] asPaths = pathString.Split(cReplaceEOLsOpts, StringSplitOptions.RemoveEmptyEntries);
+		string[] asPaths = pathString.Split(cPatternSeparators, StringSplitOptions.RemoveEmptyEntries);
 		foreach (string sPath in asPaths)
 		{
 			if (context.IsStopExecutionPending)
 				return;
 
-			a(context, sPath, string.Empty, files, folders);
+			ExpandPattern(context, sPath, string.Empty, files, folders);
 		}
 
 		// Items that were gathered before the throw stay in the lists, so callers can still
@@ -671,7 +671,7 @@ public partial class FileBatchOperator
 		string[] paths = new string[1];
 		paths[0] = path;
 		// Operation 3 is the shell's delete operation.
-		FileOperation operationInfo = a(3, flags, paths, null);
+		FileOperation operationInfo = ShellOperation(3, flags, paths, null);
 
 		int result;
 		// The unmanaged-code assert covers only the native call and is always reverted in the
@@ -692,7 +692,7 @@ public partial class FileBatchOperator
 			ThrowWin32Error(result);
 	}
 
-	private static string toarray(string[] paths)
+	private static string NullTerminatedList(string[] paths)
 	{
 		System.Text.StringBuilder sb = new System.Text.StringBuilder();
 		foreach (string path in paths)

@@ -16,7 +16,7 @@ public partial class FileBatchOperator
 		DestinationAsFolder
 	}
 
-	private OperationMode jm;
+	private OperationMode operationMode;
 
 	private static readonly char[] wildcards = { '*', '?' };
 
@@ -30,7 +30,7 @@ public partial class FileBatchOperator
 	/// paths begin with its name and it is gathered too. Files and folders whose names match one
 	/// of the PathDerivCopy patterns are left out, a folder with all it holds.
 	/// </summary>
-	private void a(IExecutionContext context, string path, string relPath, LinkedList<FileEntry> files, LinkedList<FileEntry> folders)
+	private void ExpandPattern(IExecutionContext context, string path, string relPath, LinkedList<FileEntry> files, LinkedList<FileEntry> folders)
 	{
 		string folder = PathHelper.TrimTrailingSeparators(path.Trim());
 		string pattern = "*";
@@ -82,7 +82,7 @@ public partial class FileBatchOperator
 				continue;
 
 			int before = files.Count;
-			a(context, Path.Combine(subfolder, pattern), Path.Combine(relPath, Path.GetFileName(subfolder)), files, folders);
+			ExpandPattern(context, Path.Combine(subfolder, pattern), Path.Combine(relPath, Path.GetFileName(subfolder)), files, folders);
 			if (files.Count > before && !FlattenStructureOption)
 				folders.AddLast(new FileEntry { SourceFullPath = subfolder, RelativePath = relPath });
 		}
@@ -94,14 +94,14 @@ public partial class FileBatchOperator
 	/// The shell's description of an operation on the paths; each path ends with a null character
 	/// and the marshalled string adds the second one that ends the list.
 	/// </summary>
-	private static FileOperation a(int func, short flags, string[] from, string[] to)
+	private static FileOperation ShellOperation(int func, short flags, string[] from, string[] to)
 	{
 		FileOperation operation = new FileOperation();
 		operation.Function = func;
 		operation.Flags = flags;
-		operation.From = toarray(from);
+		operation.From = NullTerminatedList(from);
 		if (to != null)
-			operation.To = toarray(to);
+			operation.To = NullTerminatedList(to);
 		return operation;
 	}
 }
