@@ -159,7 +159,6 @@ public partial class FileBatchOperator
 	{
 		// A new builder is created so each run starts with an empty log and the size notice can be
 		// issued again.
-		sLog = null;
 		sLog = new System.Text.StringBuilder();
 		fLogSizeMsgIssued = false;
 	}
@@ -706,9 +705,9 @@ public partial class FileBatchOperator
 	{
 		// A trailing separator is added so that the demand names the path as a directory rather
 		// than a file.
-		if (dir.EndsWith(Microsoft.VisualBasic.CompilerServices.Conversions.ToString(System.IO.Path.DirectorySeparatorChar), System.StringComparison.Ordinal) == false & dir.EndsWith(Microsoft.VisualBasic.CompilerServices.Conversions.ToString(System.IO.Path.AltDirectorySeparatorChar), System.StringComparison.Ordinal) == false)
+		if (dir.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString(), System.StringComparison.Ordinal) == false & dir.EndsWith(System.IO.Path.AltDirectorySeparatorChar.ToString(), System.StringComparison.Ordinal) == false)
 		{
-			dir += Microsoft.VisualBasic.CompilerServices.Conversions.ToString(System.IO.Path.DirectorySeparatorChar);
+			dir += System.IO.Path.DirectorySeparatorChar.ToString();
 		}
 		new System.Security.Permissions.FileIOPermission(access, dir).Demand();
 	}
@@ -741,7 +740,7 @@ public partial class FileBatchOperator
 			throw new System.ArgumentNullException(ResourceStrings.a("ᓙᓊᓝᓑ"));
 
 		// A file path ending in a separator is rejected, since it could only name a directory.
-		if (path.EndsWith(Microsoft.VisualBasic.CompilerServices.Conversions.ToString(System.IO.Path.DirectorySeparatorChar), System.StringComparison.Ordinal) || path.EndsWith(Microsoft.VisualBasic.CompilerServices.Conversions.ToString(System.IO.Path.AltDirectorySeparatorChar), System.StringComparison.Ordinal))
+		if (path.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString(), System.StringComparison.Ordinal) || path.EndsWith(System.IO.Path.AltDirectorySeparatorChar.ToString(), System.StringComparison.Ordinal))
 			throw new System.ArgumentException(ResourceStrings.a("ᒲᓗᓟᓊᓕᓒᓍᒉᓏᓒᓕᓎᒉᓙᓊᓝᓑᒉᒋ") + path + ResourceStrings.a("ᒋ"));
 	}
 
