@@ -144,10 +144,10 @@ public class FileBatchEditControl : FlowStepEditControl<FileBatchStep>
 	{
 		using (InputDialog dialog = new InputDialog())
 		{
-			dialog.cacheDirectoryPath = SourceFolder();
+			dialog.FolderPath = SourceFolder();
 			if (dialog.ShowDialog(this) == DialogResult.OK)
 			{
-				SetSourceFolder(dialog.cacheDirectoryPath);
+				SetSourceFolder(dialog.FolderPath);
 			}
 		}
 	}

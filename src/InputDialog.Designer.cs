@@ -34,7 +34,7 @@ public partial class InputDialog : Form
         DirectoryTextBox.AutoScroll = true;
         DirectoryTextBox.AutoScrollMinSize = new System.Drawing.Size(0, 22);
         DirectoryTextBox.Mode = InputTextBoxMode.Folder;
-        DirectoryTextBox.ButtonToolTip = ResourceStrings.CacheDirectoryChooserTooltip;
+        DirectoryTextBox.ButtonToolTip = ResourceStrings.BrowseFolderTooltip;
         DirectoryTextBox.Filter = "";
         DirectoryTextBox.ButtonVisible = true;
         DirectoryTextBox.Location = new System.Drawing.Point(18, 36);
@@ -51,7 +51,7 @@ public partial class InputDialog : Form
         DirectoryLabel.Name = "DirectoryLabel";
         DirectoryLabel.Size = new System.Drawing.Size(52, 17);
         DirectoryLabel.TabIndex = 0;
-        DirectoryLabel.Text = ResourceStrings.CacheDirectoryLabel;
+        DirectoryLabel.Text = ResourceStrings.FolderLabel;
         //
         //FormErrorProvider
         //
@@ -96,7 +96,7 @@ public partial class InputDialog : Form
         Margin = new Padding(3, 2, 3, 2);
         Name = "FileCacheDirectoryChooserForm";
         StartPosition = FormStartPosition.CenterScreen;
-        Text = ResourceStrings.FileCacheDirectoryChooserFormCaption;
+        Text = ResourceStrings.FolderDialogCaption;
         ((ISupportInitialize)FormErrorProvider).EndInit();
         ResumeLayout(false);
         PerformLayout();

@@ -8,7 +8,7 @@ public partial class InputDialog
 		InitializeComponent();
 	}
 
-	public string cacheDirectoryPath
+	public string FolderPath
 	{
 		get { return DirectoryTextBox.Text; }
 		set { DirectoryTextBox.Text = value; }
@@ -22,7 +22,7 @@ public partial class InputDialog
 		// Whitespace-only input counts as blank; the returned path itself is not trimmed.
 		if (DirectoryTextBox.Text.Trim().Length == 0)
 		{
-			FormErrorProvider.SetError(DirectoryTextBox, ResourceStrings.CacheDirectoryPathMissing);
+			FormErrorProvider.SetError(DirectoryTextBox, ResourceStrings.FolderMissing);
 			IsValid = false;
 		}
 		if (IsValid)

@@ -3,17 +3,17 @@
 /// </summary>
 internal static partial class ResourceStrings
 {
-    internal static string CacheDirectoryPathMissing
+    internal static string FolderMissing
     {
         get { return "Choose a folder."; }
     }
 
-    internal static string CacheDirectoryChooserTooltip
+    internal static string BrowseFolderTooltip
     {
         get { return "Browse for the folder"; }
     }
 
-    internal static string CacheDirectoryLabel
+    internal static string FolderLabel
     {
         get { return "Folder:"; }
     }
@@ -28,7 +28,7 @@ internal static partial class ResourceStrings
         get { return "Cancel"; }
     }
 
-    internal static string FileCacheDirectoryChooserFormCaption
+    internal static string FolderDialogCaption
     {
         get { return "Choose a folder"; }
     }
