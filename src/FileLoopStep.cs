@@ -263,10 +263,9 @@ public class FileLoopStep:TextMacroStep
 	{
 		get
 		{
-			string summary = 
+			return
 				StringDecoder.Decode("ᒻᓎᓙᓎᓊᓝᒉᓝᓑᓎᒉᓜᓝᓎᓙᒉᓋᓕᓘᓌᓔᒉᓋᓎᓕᓘᓠᒉᓏᓘᓛᒉᓎᓊᓌᓑᒉᓏᓒᓕᓎᒉᓝᓑᓊᓝᒉᓖᓊᓝᓌᓑᓎᓜᒉᒋ") + this.SourcePath +
 				StringDecoder.Decode("ᒋᒗ");
-			return summary;
 
 		}
 	}
