@@ -6,7 +6,7 @@ public partial class FileBatchOperator
 	#region Fields
 
 	// Option values.
-	private readonly char[] cReplaceEOLsOpts = {'\r', '\n', ';'};
+	private readonly char[] cPatternSeparators = {'\r', '\n', ';'};
 	private string pathString = string.Empty;
 	private bool noPathDerivCopyMatches = true;
 	private readonly System.Collections.Generic.LinkedList<string> cPathDerivCopy = new System.Collections.Generic.LinkedList<string>();
@@ -28,7 +28,7 @@ public partial class FileBatchOperator
 
 	public FileBatchOperator()
 	{
-		jm = OperationMode.DestinationAsFolder;
+		operationMode = OperationMode.DestinationAsFolder;
 	}
 
 	#endregion
@@ -37,7 +37,7 @@ public partial class FileBatchOperator
 
 	public OperationMode Mode
 	{
-		get { return jm; }
+		get { return operationMode; }
 	}
 
 	#endregion
@@ -70,10 +70,10 @@ public partial class FileBatchOperator
 			cPathDerivCopy.Clear();
 			// Patterns may be separated by CR, LF or ';', and empty pieces are dropped: "a;;b\r\n"
 			// caches two entries.
-			string[] asErrors = pathDerivCopy.Split(cReplaceEOLsOpts, StringSplitOptions.RemoveEmptyEntries);
-			foreach (string sError in asErrors)
+			string[] asPatterns = pathDerivCopy.Split(cPatternSeparators, StringSplitOptions.RemoveEmptyEntries);
+			foreach (string sPattern in asPatterns)
 			{
-				cPathDerivCopy.AddLast(sError);
+				cPathDerivCopy.AddLast(sPattern);
 			}
 		}
 	}
@@ -159,7 +159,6 @@ public partial class FileBatchOperator
 	{
 		// A new builder is created so each run starts with an empty log and the size notice can be
 		// issued again.
-		sLog = null;
 		sLog = new System.Text.StringBuilder();
 		fLogSizeMsgIssued = false;
 	}
@@ -210,16 +209,16 @@ public partial class FileBatchOperator
 	/// Exception logging.
 	/// </summary>
 	/// <param name="exception">The <see cref="System.Exception"/>.</param>
-	/// <param name="stringary">The fully qualified path.</param>
-	private void ExceptionLog(System.Exception exception, string stringary)
+	/// <param name="itemPath">The fully qualified path.</param>
+	private void ExceptionLog(System.Exception exception, string itemPath)
 	{
 		if (DisplayErrorMessageOption)
 		{
-			LogLines(stringary + StringDecoder.Decode("ᒣᒉ") + exception.Message);
+			LogLines(itemPath + StringDecoder.Decode("ᒣᒉ") + exception.Message);
 			return;
 		}
 
-		throw BriraVik.Exceptions.Base.ExceptionFactory.CreateMMDBaseException(stringary + StringDecoder.Decode("ᒣᒉ") + exception.Message, exception);
+		throw BriraVik.Exceptions.Base.ExceptionFactory.CreateMMDBaseException(itemPath + StringDecoder.Decode("ᒣᒉ") + exception.Message, exception);
 	}
 
 	#endregion
@@ -236,13 +235,13 @@ public partial class FileBatchOperator
 		ValidateArgs();
 		ResetLog();
 
-		string[] asPaths = pathString.Split(cReplaceEOLsOpts, StringSplitOptions.RemoveEmptyEntries);
+		string[] asPaths = pathString.Split(cPatternSeparators, StringSplitOptions.RemoveEmptyEntries);
 		foreach (string sPath in asPaths)
 		{
 			if (context.IsStopExecutionPending)
 				return;
 
-			a(context, sPath, string.Empty, files, folders);
+			ExpandPattern(context, sPath, string.Empty, files, folders);
 		}
 
 		// Items that were gathered before the throw stay in the lists, so callers can still
@@ -671,7 +670,7 @@ public partial class FileBatchOperator
 		string[] paths = new string[1];
 		paths[0] = path;
 		// Operation 3 is the shell's delete operation.
-		FileOperation operationInfo = a(3, flags, paths, null);
+		FileOperation operationInfo = ShellOperation(3, flags, paths, null);
 
 		int result;
 		// The unmanaged-code assert covers only the native call and is always reverted in the
@@ -692,7 +691,7 @@ public partial class FileBatchOperator
 			ThrowWin32Error(result);
 	}
 
-	private static string toarray(string[] paths)
+	private static string NullTerminatedList(string[] paths)
 	{
 		System.Text.StringBuilder sb = new System.Text.StringBuilder();
 		foreach (string path in paths)
@@ -706,9 +705,9 @@ public partial class FileBatchOperator
 	{
 		// A trailing separator is added so that the demand names the path as a directory rather
 		// than a file.
-		if (dir.EndsWith(Microsoft.VisualBasic.CompilerServices.Conversions.ToString(System.IO.Path.DirectorySeparatorChar), System.StringComparison.Ordinal) == false & dir.EndsWith(Microsoft.VisualBasic.CompilerServices.Conversions.ToString(System.IO.Path.AltDirectorySeparatorChar), System.StringComparison.Ordinal) == false)
+		if (dir.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString(), System.StringComparison.Ordinal) == false & dir.EndsWith(System.IO.Path.AltDirectorySeparatorChar.ToString(), System.StringComparison.Ordinal) == false)
 		{
-			dir += Microsoft.VisualBasic.CompilerServices.Conversions.ToString(System.IO.Path.DirectorySeparatorChar);
+			dir += System.IO.Path.DirectorySeparatorChar.ToString();
 		}
 		new System.Security.Permissions.FileIOPermission(access, dir).Demand();
 	}
@@ -741,7 +740,7 @@ public partial class FileBatchOperator
 			throw new System.ArgumentNullException(StringDecoder.Decode("ᓙᓊᓝᓑ"));
 
 		// A file path ending in a separator is rejected, since it could only name a directory.
-		if (path.EndsWith(Microsoft.VisualBasic.CompilerServices.Conversions.ToString(System.IO.Path.DirectorySeparatorChar), System.StringComparison.Ordinal) || path.EndsWith(Microsoft.VisualBasic.CompilerServices.Conversions.ToString(System.IO.Path.AltDirectorySeparatorChar), System.StringComparison.Ordinal))
+		if (path.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString(), System.StringComparison.Ordinal) || path.EndsWith(System.IO.Path.AltDirectorySeparatorChar.ToString(), System.StringComparison.Ordinal))
 			throw new System.ArgumentException(StringDecoder.Decode("ᒲᓗᓟᓊᓕᓒᓍᒉᓏᓒᓕᓎᒉᓙᓊᓝᓑᒉᒋ") + path + StringDecoder.Decode("ᒋ"));
 	}
 

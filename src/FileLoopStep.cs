@@ -263,10 +263,9 @@ public class FileLoopStep:MarkedSettingsStep
 	{
 		get
 		{
-			string summary = 
+			return
 				StringDecoder.Decode("ᒻᓎᓙᓎᓊᓝᒉᓝᓑᓎᒉᓜᓝᓎᓙᒉᓋᓕᓘᓌᓔᒉᓋᓎᓕᓘᓠᒉᓏᓘᓛᒉᓎᓊᓌᓑᒉᓏᓒᓕᓎᒉᓝᓑᓊᓝᒉᓖᓊᓝᓌᓑᓎᓜᒉᒋ") + this.SourcePath +
 				StringDecoder.Decode("ᒋᒗ");
-			return summary;
 
 		}
 	}
@@ -338,7 +337,7 @@ public class FileLoopStep:MarkedSettingsStep
 			// step rescans the source path from scratch.
 			if (!fileFound && state.Index >= state.MatchingFileList.Count)
 			{
-				string stateHolderKey = TraceUtil.GetStepKey(executionContext.CurrentStepIndex, executionContext.ChildMacroStack);
+				string stateHolderKey = LoopStateKeys.GetStepKey(executionContext.CurrentStepIndex, executionContext.ChildMacroStack);
 				executionContext.LoopStateHolders[stateHolderKey].Dispose();
 				executionContext.LoopStateHolders.Remove(stateHolderKey);
 				// The run goes on past the step block, also when no file was found at all.
@@ -361,7 +360,7 @@ public class FileLoopStep:MarkedSettingsStep
 			// original exception, which is still attached below.
 			try
 			{
-				string stateHolderKey = TraceUtil.GetStepKey(executionContext.CurrentStepIndex, executionContext.ChildMacroStack);
+				string stateHolderKey = LoopStateKeys.GetStepKey(executionContext.CurrentStepIndex, executionContext.ChildMacroStack);
 				// The state may be missing if the exception came from the scan in
 				// GetLoopStateHolder, before the state was added.
 				if (executionContext.LoopStateHolders.ContainsKey(stateHolderKey))
@@ -390,7 +389,7 @@ public class FileLoopStep:MarkedSettingsStep
 	/// </summary>
 	private LoopState GetLoopStateHolder(IExecutionContext executionContext)
 	{
-		string stateHolderKey = TraceUtil.GetStepKey(executionContext.CurrentStepIndex, executionContext.ChildMacroStack);
+		string stateHolderKey = LoopStateKeys.GetStepKey(executionContext.CurrentStepIndex, executionContext.ChildMacroStack);
 		LoopState state = null;
 		if (executionContext.LoopStateHolders.ContainsKey(stateHolderKey))
 		{
@@ -495,7 +494,7 @@ public class FileLoopStep:MarkedSettingsStep
 
 	public override IStepEditControl CreateStepEditControl(IVariableContainer args)
 	{
-		return new FilterOptionsControl(this,args);
+		return new FileLoopEditControl(this,args);
 	}
 
 	public override bool IsInMinimalLicenseSet

@@ -28,19 +28,19 @@ public class FlowStepFactory : IStepFactoryAssembly
 		switch (id)
 		{
 			case 4001:
-				return new PlaceholderStep();
+				return new BlockMarkerStep();
 			case 4004:
-				return new SourceStep();
+				return new NumberComparisonStep();
 			case 4011:
-				return new SetStatusStep();
+				return new JumpBackStep();
 			case 4013:
-				return new TargetStep();
+				return new TextComparisonStep();
 			case 4106:
 				return new FileLoopStep();
 			case 4107:
 				return new FileBatchStep();
 			case 4109:
-				return new WaitForProcessStep();
+				return new ForEachProcessStep();
 			default:
 				return null;
 		}

@@ -108,7 +108,7 @@ public class FlowStepTests
     {
         Process current = Process.GetCurrentProcess();
         Dictionary<string, string> seen = VariableRunTests.RunSteps(new[] { "pid=", "pname=" },
-            Make<WaitForProcessStep>(4109, s => { s.UseFilter = true; s.ProcessFilter = current.ProcessName; s.StoreProcessId = true; s.ProcessIdVariable = "pid"; s.StoreProcessName = true; s.ProcessNameVariable = "pname"; }),
+            Make<ForEachProcessStep>(4109, s => { s.UseFilter = true; s.ProcessFilter = current.ProcessName; s.StoreProcessId = true; s.ProcessIdVariable = "pid"; s.StoreProcessName = true; s.ProcessNameVariable = "pname"; }),
             new ProbeStep { Name = "p", Text = "@@pid@@@@pname@@", Indent = 1 });
         Assert.Contains("p" + current.Id + current.ProcessName, Sorted(seen["trace"]));
         Assert.All(Sorted(seen["trace"]), item => Assert.EndsWith(current.ProcessName, item));
@@ -118,13 +118,13 @@ public class FlowStepTests
     public void ComparisonStepsRunTheirBlockOnlyWhenTheComparisonHolds()
     {
         Dictionary<string, string> seen = VariableRunTests.RunSteps(new[] { "n=3" },
-            Make<SourceStep>(4004, s => { s.SetCaption("@@n@@"); s.SetEditorKind(SourceStep.EditorKind.Less); s.SetSubtitle("5"); }),
+            Make<NumberComparisonStep>(4004, s => { s.FirstNumber = "@@n@@"; s.Comparison = NumberComparisonStep.Operator.Less; s.SecondNumber = "5"; }),
             RunTests.P("a", 1),
-            Make<SourceStep>(4004, s => { s.SetCaption("@@n@@"); s.SetEditorKind(SourceStep.EditorKind.Less); s.SetSubtitle("5"); s.SetIsEnabled(true); }),
+            Make<NumberComparisonStep>(4004, s => { s.FirstNumber = "@@n@@"; s.Comparison = NumberComparisonStep.Operator.Less; s.SecondNumber = "5"; s.Negated = true; }),
             RunTests.P("b", 1),
-            Make<TargetStep>(4013, s => { s.SetName("Abc"); s.SetVariant(TargetStep.TargetVariant.Contains); s.SetSubtitle("B"); }),
+            Make<TextComparisonStep>(4013, s => { s.Text = "Abc"; s.Comparison = TextComparisonStep.Operator.Contains; s.CompareWith = "B"; }),
             RunTests.P("c", 1),
-            Make<TargetStep>(4013, s => { s.SetName("Abc"); s.SetVariant(TargetStep.TargetVariant.StartsWith); s.SetSubtitle("a"); s.SetActive(true); }),
+            Make<TextComparisonStep>(4013, s => { s.Text = "Abc"; s.Comparison = TextComparisonStep.Operator.StartsWith; s.CompareWith = "a"; s.MatchCase = true; }),
             RunTests.P("d", 1),
             flow.CreateStep(4001),
             RunTests.P("e"));
@@ -140,7 +140,7 @@ public class FlowStepTests
         Assert.Equal(new[] { "Comment" }, categories.Cast<TreeNode>().Single(node => node.Text == "General").Tag is List<IStepInfo> listed ? listed.Select(info => info.Title) : null);
         Assert.DoesNotContain(categories.Cast<TreeNode>(), node => node.Text == "Flow");
 
-        StepModel step = (StepModel)new GeneralStepFactory().CreateStep(1001);
+        CommentStep step = (CommentStep)new GeneralStepFactory().CreateStep(1001);
         IStepEditControl editor = TextStepTests.Editor(step);
         Assert.False(editor.ApplyChanges());
         Assert.NotEqual("", TextStepTests.Field<ErrorProvider>(editor, "epValidation").GetError(TextStepTests.Field<InputTextBox>(editor, "txtComment")));

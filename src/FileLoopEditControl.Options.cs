@@ -4,7 +4,7 @@ using System.Windows.Forms;
 /// The editor of the for-each-file step (FileLoopStep): the path of the files and the nine
 /// variables their values go into, above, and the step's options below them.
 /// </summary>
-public partial class FilterOptionsControl
+public partial class FileLoopEditControl
 {
 	private InputTextBox m_srcControl;
 	private FileLoopStep m_editorClient;
@@ -15,14 +15,14 @@ public partial class FilterOptionsControl
 	private readonly CheckBox m_cbSkipReadOnly = new CheckBox();
 	private readonly CheckBox m_cbShowStatus = new CheckBox();
 
-	public FilterOptionsControl(FileLoopStep step, IVariableContainer args)
+	public FileLoopEditControl(FileLoopStep step, IVariableContainer args)
 	{
 		InitializeComponent();
 		m_editorClient = step;
 		m_srcControl.InitWithArgs(args.DefinedVariables);
-		foreach (ComboBox box in new ComboBox[] { m_cmbDestinationFolderSet1, m_cmbDestinationFolderSet2, m_cmbDestinationFolderSet3,
-			m_cmbDestinationFolderSet4, m_cmbDestinationFolderSet5, m_cmbDestinationFolderSet6, m_cmbDestinationFolderSet7,
-			m_cmbDestinationFolderSet8, m_cmbDestinationFolderSet9 })
+		foreach (ComboBox box in new ComboBox[] { m_cmbNameVariable, m_cmbExtensionVariable, m_cmbFileNameVariable,
+			m_cmbFullPathVariable, m_cmbDirectoryVariable, m_cmbSizeVariable, m_cmbCreatedVariable,
+			m_cmbAccessedVariable, m_cmbModifiedVariable })
 		{
 			foreach (string name in args.DefinedVariables.Keys)
 			{

@@ -3,7 +3,7 @@ using System.Diagnostics;
 /// <summary>
 /// The loop's process list and the step's summary.
 /// </summary>
-public partial class WaitForProcessStep
+public partial class ForEachProcessStep
 {
 	/// <summary>
 	/// Which running processes the loop visits.
@@ -38,7 +38,7 @@ public partial class WaitForProcessStep
 	/// </summary>
 	private ProcessIdQueue GetLoopState(IExecutionContext executionContext)
 	{
-		string stateKey = TraceUtil.GetStepKey(executionContext.CurrentStepIndex, executionContext.ChildMacroStack);
+		string stateKey = LoopStateKeys.GetStepKey(executionContext.CurrentStepIndex, executionContext.ChildMacroStack);
 		if (executionContext.LoopStateHolders.ContainsKey(stateKey))
 		{
 			return (ProcessIdQueue)executionContext.LoopStateHolders[stateKey];

@@ -12,7 +12,7 @@ using BriraVik.Exceptions;
 /// <summary>
 /// Loops through the running processes, storing details of each one in variables.
 /// </summary>
-public partial class WaitForProcessStep : MarkedSettingsStep
+public partial class ForEachProcessStep : MarkedSettingsStep
 {
 	#region Variables and Constructors
 
@@ -245,7 +245,7 @@ public partial class WaitForProcessStep : MarkedSettingsStep
 					// handled: with 3 of 4 taken, 100 * 3 / 4 gives 75. The zero check cannot
 					// trigger inside the loop because the while condition needs a non-empty list,
 					// but it keeps the division safe if the line is moved.
-					int percentComplete = loopState.ProcessIds.Count == 0 ? -1 : (int)(100 * loopState.Position / loopState.ProcessIds.Count);
+					int percentComplete = loopState.ProcessIds.Count == 0 ? -1 : 100 * loopState.Position / loopState.ProcessIds.Count;
 					executionContext.UpdateStatusOnMainWindow(statusString, percentComplete, false);
 				}
 
@@ -282,7 +282,7 @@ public partial class WaitForProcessStep : MarkedSettingsStep
 			if (!foundProcess && loopState.Position >= loopState.ProcessIds.Count)
 			{
 				//Remove the loop status from the dictionary
-				string stateKey = TraceUtil.GetStepKey(executionContext.CurrentStepIndex, executionContext.ChildMacroStack);
+				string stateKey = LoopStateKeys.GetStepKey(executionContext.CurrentStepIndex, executionContext.ChildMacroStack);
 				// The holder is disposed before removal so that a later run of this step, under
 				// the same key, starts with a fresh queue.
 				executionContext.LoopStateHolders[stateKey].Dispose();
@@ -311,7 +311,7 @@ public partial class WaitForProcessStep : MarkedSettingsStep
 			{
 				// The key depends on the step index and the child macro stack, so the same step
 				// reached in different nested macros keeps separate loop state.
-				string stateKey = TraceUtil.GetStepKey(executionContext.CurrentStepIndex, executionContext.ChildMacroStack);
+				string stateKey = LoopStateKeys.GetStepKey(executionContext.CurrentStepIndex, executionContext.ChildMacroStack);
 
 				// The failure may come before the state was stored, so the key is checked before
 				// the holder is disposed.
@@ -607,8 +607,7 @@ public partial class WaitForProcessStep : MarkedSettingsStep
 		{
 			// An unrestricted SecurityPermission demand throws SecurityException when the caller
 			// lacks full trust; the exception is swallowed, so this check never stops the caller.
-			var processId = new SecurityPermission (PermissionState.Unrestricted);
-			processId.Demand ();
+			new SecurityPermission (PermissionState.Unrestricted).Demand ();
 		}
 		catch {}
 	}

@@ -1,69 +1,68 @@
 using System.Drawing;
-using System.Runtime.CompilerServices;
 
-public partial class SourceStep : MarkedSettingsStep
+public partial class NumberComparisonStep : MarkedSettingsStep
 {
   [SaveInApply]
   private string caption;
   [SaveInApply]
   private string subtitle;
   [SaveInApply]
-  private SourceStep.EditorKind editorKind;
+  private NumberComparisonStep.Operator editorKind;
   [SaveInApply]
   private bool isEnabled;
   private static Icon icon;
 
-  [SpecialName]
-  public string GetCaption()
+  public string FirstNumber
   {
-    return this.caption;
+    get
+    {
+      return this.caption;
+    }
+    set
+    {
+      this.caption = value;
+    }
   }
 
-  [SpecialName]
-  public void SetCaption(string value)
+  public string SecondNumber
   {
-    this.caption = value;
+    get
+    {
+      return this.subtitle;
+    }
+    set
+    {
+      this.subtitle = value;
+    }
   }
 
-  [SpecialName]
-  public string GetSubtitle()
+  public NumberComparisonStep.Operator Comparison
   {
-    return this.subtitle;
+    get
+    {
+      return this.editorKind;
+    }
+    set
+    {
+      this.editorKind = value;
+    }
   }
 
-  [SpecialName]
-  public void SetSubtitle(string value)
+  public bool Negated
   {
-    this.subtitle = value;
-  }
-
-  [SpecialName]
-  public SourceStep.EditorKind GetEditorKind()
-  {
-    return this.editorKind;
-  }
-
-  [SpecialName]
-  public void SetEditorKind(SourceStep.EditorKind value)
-  {
-    this.editorKind = value;
-  }
-
-  [SpecialName]
-  public bool GetIsEnabled()
-  {
-    return this.isEnabled;
-  }
-
-  [SpecialName]
-  public void SetIsEnabled(bool value)
-  {
-    this.isEnabled = value;
+    get
+    {
+      return this.isEnabled;
+    }
+    set
+    {
+      this.isEnabled = value;
+    }
   }
 
   /// <summary>
   /// The host receives this fixed identifier for the step type; it differs from the value
-  /// TargetStep returns.
+  /// TextComparisonStep returns.
   /// </summary>
   public override int UniqueId
   {
@@ -95,7 +94,7 @@ public partial class SourceStep : MarkedSettingsStep
   {
     get
     {
-      return SourceStep.icon;
+      return NumberComparisonStep.icon;
     }
   }
 
@@ -105,7 +104,7 @@ public partial class SourceStep : MarkedSettingsStep
   /// </summary>
   public override IStepEditControl CreateStepEditControl(IVariableContainer args)
   {
-    return new SourceEditControl(this, args);
+    return new NumberComparisonEditControl(this, args);
   }
 
   public override bool IsInMinimalLicenseSet
@@ -117,10 +116,10 @@ public partial class SourceStep : MarkedSettingsStep
   }
 
   /// <summary>
-  /// Runs once per type before first use, so every SourceStep shares one Icon object.
+  /// Runs once per type before first use, so every NumberComparisonStep shares one Icon object.
   /// </summary>
-  static SourceStep()
+  static NumberComparisonStep()
   {
-    SourceStep.icon = BriraVik.Step.Flow.StepIcons.Icon11;
+    NumberComparisonStep.icon = BriraVik.Step.Flow.StepIcons.Icon11;
   }
 }

@@ -2,15 +2,15 @@ using System.Globalization;
 
 /// <summary>
 /// What the step does: it compares two numbers and opens the block of more indented steps below
-/// it when the comparison holds (with IsEnabled, when it does not); otherwise the run skips the
+/// it when the comparison holds (with Negated, when it does not); otherwise the run skips the
 /// block.
 /// </summary>
-public partial class SourceStep
+public partial class NumberComparisonStep
 {
   /// <summary>
   /// How the first number is compared with the second.
   /// </summary>
-  public enum EditorKind
+  public enum Operator
   {
     Equal,
     NotEqual,
