@@ -71,13 +71,13 @@ public class FlagStep : MacroStep
 
     public override string Title
     {
-        get { return StringDecryptor.Decrypt("ᒰᓎᓝᒉᒾᓜᓎᓛᒉᒲᓗᓙᓞᓝ"); }
+        get { return StringDecoder.Decode("ᒰᓎᓝᒉᒾᓜᓎᓛᒉᒲᓗᓙᓞᓝ"); }
     }
 
     public override string Summary 
     {
         // Only Name appears in the summary; Description and the three switches are not shown.
-        get { return string.Format(StringDecryptor.Decrypt("ᒰᓎᓝᒉᓒᓗᓙᓞᓝᒉᓏᓛᓘᓖᒉᓝᓑᓎᒉᓞᓜᓎᓛᒉᓊᓗᓍᒉᓙᓞᓝᒉᓒᓝᒉᓒᓗᓝᓘᒉᓟᓊᓛᓒᓊᓋᓕᓎᒉᒋᓤᒙᓦᒋᒗ"), this.Name); }
+        get { return string.Format(StringDecoder.Decode("ᒰᓎᓝᒉᓒᓗᓙᓞᓝᒉᓏᓛᓘᓖᒉᓝᓑᓎᒉᓞᓜᓎᓛᒉᓊᓗᓍᒉᓙᓞᓝᒉᓒᓝᒉᓒᓗᓝᓘᒉᓟᓊᓛᓒᓊᓋᓕᓎᒉᒋᓤᒙᓦᒋᒗ"), this.Name); }
     }
 
     public override System.Drawing.Icon Icon

@@ -44,13 +44,13 @@ public class KeyValueStep : MacroStep
 
     public override string Title
     {
-        get { return StringDecryptor.Decrypt("ᒼᓎᓝᒉᒿᓊᓛᓒᓊᓋᓕᓎ"); }
+        get { return StringDecoder.Decode("ᒼᓎᓝᒉᒿᓊᓛᓒᓊᓋᓕᓎ"); }
     }
 
     public override string Summary
     {
         // Key and Value are formatted in that order, as arguments 0 and 1.
-        get { return string.Format(StringDecryptor.Decrypt("ᒼᓎᓝᒉᓟᓊᓛᓒᓊᓋᓕᓎᒉᒋᓤᒙᓦᒋᒉᓝᓘᒉᒋᓤᒚᓦᒋᒗ"), this.Key, this.Value); }
+        get { return string.Format(StringDecoder.Decode("ᒼᓎᓝᒉᓟᓊᓛᓒᓊᓋᓕᓎᒉᒋᓤᒙᓦᒋᒉᓝᓘᒉᒋᓤᒚᓦᒋᒗ"), this.Key, this.Value); }
     }
 
     public override System.Drawing.Icon Icon

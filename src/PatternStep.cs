@@ -79,14 +79,14 @@ public class PatternStep : MacroStep
 
     public override string Title
     {
-        get { return StringDecryptor.Decrypt("ᒶᓞᓕᓝᓒᓙᓕᓎᒉᒬᓑᓘᓒᓌᓎᒉᓀᓒᓗᓍᓘᓠ"); }
+        get { return StringDecoder.Decode("ᒶᓞᓕᓝᓒᓙᓕᓎᒉᒬᓑᓘᓒᓌᓎᒉᓀᓒᓗᓍᓘᓠ"); }
     }
 
     public override string Summary 
     {
         // Only Pattern is formatted into the summary; Replacement, Source and the switches are
         // left out.
-        get { return string.Format(StringDecryptor.Decrypt("ᒰᓎᓝᒉᓒᓗᓙᓞᓝᒉᓏᓛᓘᓖᒉᓝᓑᓎᒉᓞᓜᓎᓛᒉᓞᓜᓒᓗᓐᒉᓊᒉᓌᓘᓖᓋᓘᒉᓋᓘᓡᒉᓌᓘᓗᓝᓛᓘᓕᒉᓊᓗᓍᒉᓙᓞᓝᒉᓒᓝᒉᓒᓗᓝᓘᒉᓟᓊᓛᓒᓊᓋᓕᓎᒉᒋᓤᒙᓦᒋᒗ"), this.Pattern); }
+        get { return string.Format(StringDecoder.Decode("ᒰᓎᓝᒉᓒᓗᓙᓞᓝᒉᓏᓛᓘᓖᒉᓝᓑᓎᒉᓞᓜᓎᓛᒉᓞᓜᓒᓗᓐᒉᓊᒉᓌᓘᓖᓋᓘᒉᓋᓘᓡᒉᓌᓘᓗᓝᓛᓘᓕᒉᓊᓗᓍᒉᓙᓞᓝᒉᓒᓝᒉᓒᓗᓝᓘᒉᓟᓊᓛᓒᓊᓋᓕᓎᒉᒋᓤᒙᓦᒋᒗ"), this.Pattern); }
     }
 
     public override System.Drawing.Icon Icon

@@ -83,10 +83,10 @@ static partial class Program
             // The startup failure message is joined to the exception text, followed by a blank
             // line and a second message.
             MessageBox.Show(
-                StringDecryptor.Decrypt("ᒽᓑᓎᒉᓏᓘᓕᓕᓘᓠᓒᓗᓐᒉᓎᓛᓛᓘᓛᒉᓘᓌᓌᓞᓛᓛᓎᓍᒉᓠᓑᓒᓕᓎᒉᓕᓘᓊᓍᓒᓗᓐᒉᓝᓑᓎᒉᓙᓛᓘᓐᓛᓊᓖᒉᓕᓒᓌᓎᓗᓜᓎᒣᒉ") +
+                StringDecoder.Decode("ᒽᓑᓎᒉᓏᓘᓕᓕᓘᓠᓒᓗᓐᒉᓎᓛᓛᓘᓛᒉᓘᓌᓌᓞᓛᓛᓎᓍᒉᓠᓑᓒᓕᓎᒉᓕᓘᓊᓍᓒᓗᓐᒉᓝᓑᓎᒉᓙᓛᓘᓐᓛᓊᓖᒉᓕᓒᓌᓎᓗᓜᓎᒣᒉ") +
                 smdex.Message + Environment.NewLine + Environment.NewLine +
-                StringDecryptor.Decrypt("ᒹᓕᓎᓊᓜᓎᒉᓌᓘᓗᓝᓊᓌᓝᒉᓝᓘᒉᓜᓞᓙᓙᓘᓛᓝᒩᓖᓊᓌᓛᓘᓖᓍᒗᓌᓘᓖᒉᓏᓘᓛᒉᓖᓘᓛᓎᒉᓒᓗᓏᓘᓛᓖᓊᓝᓒᓘᓗᒗ"),
-                StringDecryptor.Decrypt("ᒮᓛᓛᓘᓛ"), MessageBoxButtons.OK, MessageBoxIcon.Error
+                StringDecoder.Decode("ᒹᓕᓎᓊᓜᓎᒉᓌᓘᓗᓝᓊᓌᓝᒉᓝᓘᒉᓜᓞᓙᓙᓘᓛᓝᒩᓖᓊᓌᓛᓘᓖᓍᒗᓌᓘᓖᒉᓏᓘᓛᒉᓖᓘᓛᓎᒉᓒᓗᓏᓘᓛᓖᓊᓝᓒᓘᓗᒗ"),
+                StringDecoder.Decode("ᒮᓛᓛᓘᓛ"), MessageBoxButtons.OK, MessageBoxIcon.Error
             );
         }
         catch (ErrorReportException)
@@ -138,8 +138,8 @@ static partial class Program
         {
             //Notify the user of the error
             MessageBox.Show(
-                StringDecryptor.Decrypt("ᒮᓛᓛᓘᓛᒉᓙᓛᓘᓌᓎᓜᓜᓒᓗᓐᒉᓝᓑᓎᒉᓌᓘᓖᓖᓊᓗᓍᒉᓕᓒᓗᓎᒉᓊᓛᓐᓞᓖᓎᓗᓝᓜᒣᒉ") + ex.Message,
-                StringDecryptor.Decrypt("ᒶᓊᓌᓛᓘᒉᒶᒭ"), MessageBoxButtons.OK, MessageBoxIcon.Error
+                StringDecoder.Decode("ᒮᓛᓛᓘᓛᒉᓙᓛᓘᓌᓎᓜᓜᓒᓗᓐᒉᓝᓑᓎᒉᓌᓘᓖᓖᓊᓗᓍᒉᓕᓒᓗᓎᒉᓊᓛᓐᓞᓖᓎᓗᓝᓜᒣᒉ") + ex.Message,
+                StringDecoder.Decode("ᒶᓊᓌᓛᓘᒉᒶᒭ"), MessageBoxButtons.OK, MessageBoxIcon.Error
                 );
         }
     }

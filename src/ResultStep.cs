@@ -32,13 +32,13 @@ public class ResultStep : MacroStep
 
     public override string Title
     {
-        get { return StringDecryptor.Decrypt("ᒵᓘᓊᓍᒉᒿᓊᓛᓒᓊᓋᓕᓎᓜᒉᓏᓛᓘᓖᒉᓊᒉᒯᓒᓕᓎ"); }
+        get { return StringDecoder.Decode("ᒵᓘᓊᓍᒉᒿᓊᓛᓒᓊᓋᓕᓎᓜᒉᓏᓛᓘᓖᒉᓊᒉᒯᓒᓕᓎ"); }
     }
 
     public override string Summary
     {
         // Path is the only format argument.
-        get { return string.Format(StringDecryptor.Decrypt("ᒻᓎᓊᓍᒉᓝᓑᓎᒉᓟᓊᓕᓞᓎᓜᒉᓘᓏᒉᓟᓊᓛᓒᓊᓋᓕᓎᓜᒉᓍᓎᓏᓒᓗᓎᓍᒉᓖᓊᓌᓛᓘᒉᓟᓊᓛᓒᓊᓋᓕᓎᓜᒉᓏᓛᓘᓖᒉᒋᓤᒙᓦᒋᒗ"), this.Path); }
+        get { return string.Format(StringDecoder.Decode("ᒻᓎᓊᓍᒉᓝᓑᓎᒉᓟᓊᓕᓞᓎᓜᒉᓘᓏᒉᓟᓊᓛᓒᓊᓋᓕᓎᓜᒉᓍᓎᓏᓒᓗᓎᓍᒉᓖᓊᓌᓛᓘᒉᓟᓊᓛᓒᓊᓋᓕᓎᓜᒉᓏᓛᓘᓖᒉᒋᓤᒙᓦᒋᒗ"), this.Path); }
     }
 
     public override System.Drawing.Icon Icon

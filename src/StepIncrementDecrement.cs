@@ -42,7 +42,7 @@ public class VariableValueStep : MacroStep, IVariableStep
 
     public string LabelText
     {
-        get { return StringDecryptor.Decrypt("ᒭᓒᓟᓒᓍᓎᒉᓋᓢᒣ"); }
+        get { return StringDecoder.Decode("ᒭᓒᓟᓒᓍᓎᒉᓋᓢᒣ"); }
     }
 
     /// <summary>
@@ -63,14 +63,14 @@ public class VariableValueStep : MacroStep, IVariableStep
 
     public override string Title
     {
-        get { return StringDecryptor.Decrypt("ᒭᓒᓟᓒᓍᓎᒉᒿᓊᓛᓒᓊᓋᓕᓎ"); }
+        get { return StringDecoder.Decode("ᒭᓒᓟᓒᓍᓎᒉᒿᓊᓛᓒᓊᓋᓕᓎ"); }
     }
 
     public override string Summary
     {
         // Variable and Amount are passed as format arguments. If either was set to null, it
         // formats as empty text.
-        get { return string.Format(StringDecryptor.Decrypt("ᒭᓒᓟᓒᓍᓎᒉᓟᓊᓛᓒᓊᓋᓕᓎᒉᒋᓤᒙᓦᒋᒉᓋᓢᒉᒋᓤᒚᓦᒋᒗ"), this.Variable, this.Amount); }
+        get { return string.Format(StringDecoder.Decode("ᒭᓒᓟᓒᓍᓎᒉᓟᓊᓛᓒᓊᓋᓕᓎᒉᒋᓤᒙᓦᒋᒉᓋᓢᒉᒋᓤᒚᓦᒋᒗ"), this.Variable, this.Amount); }
     }
 
     public override System.Drawing.Icon Icon
@@ -146,7 +146,7 @@ public class VariableCounterStep : MacroStep, IVariableStep
 
     public string LabelText
     {
-        get { return StringDecryptor.Decrypt("ᒶᓞᓕᓝᓒᓙᓕᓢᒉᓠᓒᓝᓑᒣ"); }
+        get { return StringDecoder.Decode("ᒶᓞᓕᓝᓒᓙᓕᓢᒉᓠᓒᓝᓑᒣ"); }
     }
 
     /// <summary>
@@ -165,12 +165,12 @@ public class VariableCounterStep : MacroStep, IVariableStep
 
     public override string Title
     {
-        get { return StringDecryptor.Decrypt("ᒶᓞᓕᓝᓒᓙᓕᓢᒉᒿᓊᓛᓒᓊᓋᓕᓎ"); }
+        get { return StringDecoder.Decode("ᒶᓞᓕᓝᓒᓙᓕᓢᒉᒿᓊᓛᓒᓊᓋᓕᓎ"); }
     }
 
     public override string Summary
     {
-        get { return string.Format(StringDecryptor.Decrypt("ᒶᓞᓕᓝᓒᓙᓕᓢᒉᓟᓊᓛᓒᓊᓋᓕᓎᒉᒋᓤᒙᓦᒋᒉᓠᓒᓝᓑᒉᒋᓤᒚᓦᒋᒗ"), this.Variable, this.Amount); }
+        get { return string.Format(StringDecoder.Decode("ᒶᓞᓕᓝᓒᓙᓕᓢᒉᓟᓊᓛᓒᓊᓋᓕᓎᒉᒋᓤᒙᓦᒋᒉᓠᓒᓝᓑᒉᒋᓤᒚᓦᒋᒗ"), this.Variable, this.Amount); }
     }
 
     public override System.Drawing.Icon Icon
@@ -246,7 +246,7 @@ public class VariableFlagStep : MacroStep, IVariableStep
 
     public string LabelText
     {
-        get { return StringDecryptor.Decrypt("ᒲᓗᓌᓛᓎᓖᓎᓗᓝᒉᓋᓢᒣ"); }
+        get { return StringDecoder.Decode("ᒲᓗᓌᓛᓎᓖᓎᓗᓝᒉᓋᓢᒣ"); }
     }
 
     public VariableFlagStep() : base()
@@ -262,12 +262,12 @@ public class VariableFlagStep : MacroStep, IVariableStep
 
     public override string Title
     {
-        get { return StringDecryptor.Decrypt("ᒲᓗᓌᓛᓎᓖᓎᓗᓝᒉᒿᓊᓛᓒᓊᓋᓕᓎ"); }
+        get { return StringDecoder.Decode("ᒲᓗᓌᓛᓎᓖᓎᓗᓝᒉᒿᓊᓛᓒᓊᓋᓕᓎ"); }
     }
 
     public override string Summary
     {
-        get { return string.Format(StringDecryptor.Decrypt("ᒲᓗᓌᓛᓎᓖᓎᓗᓝᒉᓟᓊᓛᓒᓊᓋᓕᓎᒉᒋᓤᒙᓦᒋᒉᓋᓢᒉᒋᓤᒚᓦᒋᒗ"), this.Variable, this.Amount); }
+        get { return string.Format(StringDecoder.Decode("ᒲᓗᓌᓛᓎᓖᓎᓗᓝᒉᓟᓊᓛᓒᓊᓋᓕᓎᒉᒋᓤᒙᓦᒋᒉᓋᓢᒉᒋᓤᒚᓦᒋᒗ"), this.Variable, this.Amount); }
     }
 
     public override System.Drawing.Icon Icon
@@ -344,7 +344,7 @@ public class VariableLoopStep : MacroStep, IVariableStep
 
     public string LabelText
     {
-        get { return StringDecryptor.Decrypt("ᒭᓎᓌᓛᓎᓖᓎᓗᓝᒉᓋᓢᒣ"); }
+        get { return StringDecoder.Decode("ᒭᓎᓌᓛᓎᓖᓎᓗᓝᒉᓋᓢᒣ"); }
     }
 
     public VariableLoopStep() : base()
@@ -360,12 +360,12 @@ public class VariableLoopStep : MacroStep, IVariableStep
 
     public override string Title
     {
-        get { return StringDecryptor.Decrypt("ᒭᓎᓌᓛᓎᓖᓎᓗᓝᒉᒿᓊᓛᓒᓊᓋᓕᓎ"); }
+        get { return StringDecoder.Decode("ᒭᓎᓌᓛᓎᓖᓎᓗᓝᒉᒿᓊᓛᓒᓊᓋᓕᓎ"); }
     }
 
     public override string Summary
     {
-        get { return string.Format(StringDecryptor.Decrypt("ᒭᓎᓌᓛᓎᓖᓎᓗᓝᒉᓟᓊᓛᓒᓊᓋᓕᓎᒉᒋᓤᒙᓦᒋᒉᓋᓢᒉᒋᓤᒚᓦᒋᒗ"), this.Variable, this.Amount); }
+        get { return string.Format(StringDecoder.Decode("ᒭᓎᓌᓛᓎᓖᓎᓗᓝᒉᓟᓊᓛᓒᓊᓋᓕᓎᒉᒋᓤᒙᓦᒋᒉᓋᓢᒉᒋᓤᒚᓦᒋᒗ"), this.Variable, this.Amount); }
     }
 
     public override System.Drawing.Icon Icon

@@ -34,13 +34,13 @@ public class TextStep : MacroStep
 
     public override string Title
     {
-        get { return StringDecryptor.Decrypt("ᒼᓊᓟᓎᒉᒿᓊᓛᓒᓊᓋᓕᓎᓜᒉᓝᓘᒉᓊᒉᒯᓒᓕᓎ"); }
+        get { return StringDecoder.Decode("ᒼᓊᓟᓎᒉᒿᓊᓛᓒᓊᓋᓕᓎᓜᒉᓝᓘᒉᓊᒉᒯᓒᓕᓎ"); }
     }
 
     public override string Summary 
     {
         // Text is the only format argument.
-        get { return string.Format(StringDecryptor.Decrypt("ᒼᓊᓟᓎᒉᓌᓞᓛᓛᓎᓗᓝᒉᓟᓊᓕᓞᓎᓜᒉᓘᓏᒉᓟᓊᓛᓒᓊᓋᓕᓎᓜᒉᓝᓘᒉᒋᓤᒙᓦᒋᒗ"), this.Text); }
+        get { return string.Format(StringDecoder.Decode("ᒼᓊᓟᓎᒉᓌᓞᓛᓛᓎᓗᓝᒉᓟᓊᓕᓞᓎᓜᒉᓘᓏᒉᓟᓊᓛᓒᓊᓋᓕᓎᓜᒉᓝᓘᒉᒋᓤᒙᓦᒋᒗ"), this.Text); }
     }
 
     public override System.Drawing.Icon Icon

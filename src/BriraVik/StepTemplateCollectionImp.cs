@@ -57,7 +57,7 @@ namespace BriraVik
                 foreach (XmlElement element in root.SelectNodes("*"))
                 {
                     // Elements missing either required attribute are skipped without any message.
-                    if (element.Name.Equals(StringDecryptor.Decrypt("ᒼᓝᓎᓙ")) && element.HasAttribute(StringDecryptor.Decrypt("ᒲᒭ")) && element.HasAttribute(StringDecryptor.Decrypt("ᒽᓎᓖᓙᓕᓊᓝᓎᒲᒭ")))
+                    if (element.Name.Equals(StringDecoder.Decode("ᒼᓝᓎᓙ")) && element.HasAttribute(StringDecoder.Decode("ᒲᒭ")) && element.HasAttribute(StringDecoder.Decode("ᒽᓎᓖᓙᓕᓊᓝᓎᒲᒭ")))
                     {
                         // Each element is isolated so a bad ID, an unknown step or a failing Load
                         // drops only that template.
@@ -65,14 +65,14 @@ namespace BriraVik
                         {
                             // int.Parse throws on non-numeric text; the inner catch turns that
                             // into a skip.
-                            step = macroEngine.StepFactory.CreateStep(int.Parse(element.GetAttribute(StringDecryptor.Decrypt("ᒲᒭ"))));
+                            step = macroEngine.StepFactory.CreateStep(int.Parse(element.GetAttribute(StringDecoder.Decode("ᒲᒭ"))));
                             if (step != null)
                             {
                                 //Load the stuff
                                 step.Load(element);
 
                                 //Call the SetAs template function to save it
-                                this.SetStepAsTemplate(element.GetAttribute(StringDecryptor.Decrypt("ᒽᓎᓖᓙᓕᓊᓝᓎᒲᒭ")), step);
+                                this.SetStepAsTemplate(element.GetAttribute(StringDecoder.Decode("ᒽᓎᓖᓙᓕᓊᓝᓎᒲᒭ")), step);
                             }
                         }
                         catch
@@ -108,7 +108,7 @@ namespace BriraVik
             XmlDocument document = new XmlDocument();
             // The root element is created first; every template is appended under it as one
             // element per step.
-            XmlElement root = document.CreateElement(StringDecryptor.Decrypt("ᒼᓝᓎᓙᒽᓎᓖᓙᓕᓊᓝᓎᓜ"));
+            XmlElement root = document.CreateElement(StringDecoder.Decode("ᒼᓝᓎᓙᒽᓎᓖᓙᓕᓊᓝᓎᓜ"));
             document.AppendChild(root);
 
             //Now proceed saving every step
@@ -116,10 +116,10 @@ namespace BriraVik
             {
                 // Title is written but never read back by LoadFromFile; only the two ID attributes
                 // are required on reload.
-                XmlElement element = document.CreateElement(StringDecryptor.Decrypt("ᒼᓝᓎᓙ"));
-                element.SetAttribute(StringDecryptor.Decrypt("ᒽᓒᓝᓕᓎ"), step.Title);
-                element.SetAttribute(StringDecryptor.Decrypt("ᒲᒭ"), step.UniqueId.ToString());
-                element.SetAttribute(StringDecryptor.Decrypt("ᒽᓎᓖᓙᓕᓊᓝᓎᒲᒭ"), step.TemplateId);
+                XmlElement element = document.CreateElement(StringDecoder.Decode("ᒼᓝᓎᓙ"));
+                element.SetAttribute(StringDecoder.Decode("ᒽᓒᓝᓕᓎ"), step.Title);
+                element.SetAttribute(StringDecoder.Decode("ᒲᒭ"), step.UniqueId.ToString());
+                element.SetAttribute(StringDecoder.Decode("ᒽᓎᓖᓙᓕᓊᓝᓎᒲᒭ"), step.TemplateId);
                 // Step.Save runs after the fixed attributes, so it can add to or overwrite them on
                 // the same element.
                 step.Save(element);

@@ -24,7 +24,7 @@ namespace BriraVik.Step.Variable {
                 if (object.ReferenceEquals(resourceMan, null)) {
                     // The base name is decoded at run time. It must match the embedded resource
                     // name exactly, or every icon lookup below fails.
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager(StringDecryptor.Decrypt("ᒶᓊᓌᓛᓘᒶᒭᒗᒼᓝᓎᓙᒗᒿᓊᓛᓒᓊᓋᓕᓎᒗᒼᓝᓎᓙᒲᓌᓘᓗᓜ"), typeof(StepIcons).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager(StringDecoder.Decode("ᒶᓊᓌᓛᓘᒶᒭᒗᒼᓝᓎᓙᒗᒿᓊᓛᓒᓊᓋᓕᓎᒗᒼᓝᓎᓙᒲᓌᓘᓗᓜ"), typeof(StepIcons).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
@@ -50,49 +50,49 @@ namespace BriraVik.Step.Variable {
         /// </summary>
         internal static global::System.Drawing.Icon MainIcon {
             get {
-                object obj = ResourceManager.GetObject(StringDecryptor.Decrypt("ᒮᓡᓙᓛᓎᓜᓜᓒᓘᓗ"), resourceCulture);
+                object obj = ResourceManager.GetObject(StringDecoder.Decode("ᒮᓡᓙᓛᓎᓜᓜᓒᓘᓗ"), resourceCulture);
                 return ((global::System.Drawing.Icon)(obj));
             }
         }
 
         internal static global::System.Drawing.Icon ResultIcon {
             get {
-                object obj = ResourceManager.GetObject(StringDecryptor.Decrypt("ᒵᓘᓊᓍ"), resourceCulture);
+                object obj = ResourceManager.GetObject(StringDecoder.Decode("ᒵᓘᓊᓍ"), resourceCulture);
                 return ((global::System.Drawing.Icon)(obj));
             }
         }
 
         internal static global::System.Drawing.Icon PatternIcon {
             get {
-                object obj = ResourceManager.GetObject(StringDecryptor.Decrypt("ᒶᓞᓕᓝᓒᒬᓑᓘᓒᓌᓎᒭᓕᓐ"), resourceCulture);
+                object obj = ResourceManager.GetObject(StringDecoder.Decode("ᒶᓞᓕᓝᓒᒬᓑᓘᓒᓌᓎᒭᓕᓐ"), resourceCulture);
                 return ((global::System.Drawing.Icon)(obj));
             }
         }
 
         internal static global::System.Drawing.Icon ValueIcon {
             get {
-                object obj = ResourceManager.GetObject(StringDecryptor.Decrypt("ᒷᓞᓖᓋᓎᓛ"), resourceCulture);
+                object obj = ResourceManager.GetObject(StringDecoder.Decode("ᒷᓞᓖᓋᓎᓛ"), resourceCulture);
                 return ((global::System.Drawing.Icon)(obj));
             }
         }
 
         internal static global::System.Drawing.Icon TextIcon {
             get {
-                object obj = ResourceManager.GetObject(StringDecryptor.Decrypt("ᒼᓊᓟᓎ"), resourceCulture);
+                object obj = ResourceManager.GetObject(StringDecoder.Decode("ᒼᓊᓟᓎ"), resourceCulture);
                 return ((global::System.Drawing.Icon)(obj));
             }
         }
 
         internal static global::System.Drawing.Icon FlagIcon {
             get {
-                object obj = ResourceManager.GetObject(StringDecryptor.Decrypt("ᒾᓜᓎᓛᒲᓗᓙᓞᓝ"), resourceCulture);
+                object obj = ResourceManager.GetObject(StringDecoder.Decode("ᒾᓜᓎᓛᒲᓗᓙᓞᓝ"), resourceCulture);
                 return ((global::System.Drawing.Icon)(obj));
             }
         }
 
         internal static global::System.Drawing.Icon KeyValueIcon {
             get {
-                object obj = ResourceManager.GetObject(StringDecryptor.Decrypt("ᒿᓊᓛᓒᓊᓋᓕᓎ"), resourceCulture);
+                object obj = ResourceManager.GetObject(StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎ"), resourceCulture);
                 return ((global::System.Drawing.Icon)(obj));
             }
         }
