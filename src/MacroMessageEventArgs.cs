@@ -14,12 +14,12 @@ public partial class MacroMessageEventArgs : EventArgs
   /// Text fields start from an interned value, so events built without these values share one
   /// string instance.
   /// </summary>
-  private string macroFolder = TextUtilities.InternShiftedText("");
-  private string macroName = TextUtilities.InternShiftedText("");
-  private string statusText = TextUtilities.InternShiftedText("");
-  private string detailText = TextUtilities.InternShiftedText("");
-  private string errorText = TextUtilities.InternShiftedText("");
-  private string outputText = TextUtilities.InternShiftedText("");
+  private string macroFolder = StringDecoder.Decode("");
+  private string macroName = StringDecoder.Decode("");
+  private string statusText = StringDecoder.Decode("");
+  private string detailText = StringDecoder.Decode("");
+  private string errorText = StringDecoder.Decode("");
+  private string outputText = StringDecoder.Decode("");
   private int level;
   #endregion // Fields
   

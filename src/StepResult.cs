@@ -12,7 +12,7 @@ public partial class StepResult
   /// A start of -1 lets readers tell a result whose exit code was never set.
   /// </summary>
   private int exitCode = -1;
-  private string message = TextUtilities.InternShiftedText("");
+  private string message = StringDecoder.Decode("");
   #endregion // Fields
 
   #region Constructors
