@@ -22,7 +22,7 @@ public class AppDataPaths
         // Four placeholders: base folder, company name, product name and channel, joined by the
         // same separators.
         string folder = string.Format(CultureInfo.CurrentCulture,
-            TextTransform.ShiftChars("ᓤᒙᓦᓅᓤᒚᓦᓅᓤᒛᓦᓅᓤᒜᓦ"), 
+            StringDecoder.Decode("ᓤᒙᓦᓅᓤᒚᓦᓅᓤᒛᓦᓅᓤᒜᓦ"), 
             baseFolder, 
             Application.CompanyName, 
             Application.ProductName, 

@@ -5,6 +5,6 @@ public class AppIdentity
     /// </summary>
     public static string Channel
     {
-        get { return TextTransform.ShiftChars("ᒚᒗᒛ"); }
+        get { return StringDecoder.Decode("ᒚᒗᒛ"); }
     }
 }

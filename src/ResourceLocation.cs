@@ -56,9 +56,9 @@ public class ResourceLocation : IMacroUri
     {
         // The root URL is always followed by one separator; the folder and a second separator are
         // added only when the folder is non-empty.
-        string url = Repository.RootUrl + TextTransform.ShiftChars("ᓅ");
+        string url = Repository.RootUrl + StringDecoder.Decode("ᓅ");
         if (Folder.Length > 0)
-            url = url + Folder + TextTransform.ShiftChars("ᓅ") + Name;
+            url = url + Folder + StringDecoder.Decode("ᓅ") + Name;
         else
             url += Name;
         return url;

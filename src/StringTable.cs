@@ -4,5 +4,5 @@ public class StringTable
     /// Two lookup names, each decoded once at type initialisation.
     /// </summary>
     public static readonly string[] LookupNames =
-        {TextTransform.ShiftChars("ᓥ"), TextTransform.ShiftChars("ᒣ")};
+        {StringDecoder.Decode("ᓥ"), StringDecoder.Decode("ᒣ")};
 }
