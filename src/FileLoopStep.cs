@@ -278,7 +278,7 @@ public class FileLoopStep:TextMacroStep
 	public override StepResult Execute(IExecutionContext executionContext)
 	{
 		StepResult result = new StepResult();
-		result.Action = StepResult.OutcomeStatus.Proceed;
+		result.ResultCode = StepResult.OutcomeStatus.Proceed;
 		try
 		{
 			LoopState state = GetLoopStateHolder(executionContext);
@@ -342,7 +342,7 @@ public class FileLoopStep:TextMacroStep
 				executionContext.LoopStateHolders[stateHolderKey].Dispose();
 				executionContext.LoopStateHolders.Remove(stateHolderKey);
 				// The run goes on past the step block, also when no file was found at all.
-				result.Action = StepResult.OutcomeStatus.JumpIfTrue;
+				result.ResultCode = StepResult.OutcomeStatus.JumpIfTrue;
 				if (ShowStatus) 
 				{
 					executionContext.UpdateStatusOnMainWindow("", -1, true); 
@@ -352,7 +352,7 @@ public class FileLoopStep:TextMacroStep
 			{
 				// Redo is also returned when a file was found but it was the last one in the list.
 				// The next run then finds the list used up and ends the loop.
-				result.Action = StepResult.OutcomeStatus.Redo;
+				result.ResultCode = StepResult.OutcomeStatus.Redo;
 			}
 		}
 		catch (Exception ex) 
@@ -375,8 +375,8 @@ public class FileLoopStep:TextMacroStep
 				}
 			}
 			catch { } 
-			result.Action = StepResult.OutcomeStatus.JumpIfTrue;
-			result.SetException(ex); 
+			result.ResultCode = StepResult.OutcomeStatus.JumpIfTrue;
+			result.Error = ex; 
 		}
 		return result;
 

@@ -47,7 +47,7 @@ public class SetStatusStep:TextMacroStep
 	public override StepResult Execute(IExecutionContext executionContext)
 	{
 		StepResult result = new StepResult();
-		result.Action = StepResult.OutcomeStatus.JumpToBackward;
+		result.ResultCode = StepResult.OutcomeStatus.JumpToBackward;
 		return result;
 	}
 

@@ -41,7 +41,7 @@ public partial class SourceStep
     int order = first.CompareTo(second);
     bool[] holds = { order == 0, order != 0, order < 0, order <= 0, order > 0, order >= 0 };
     StepResult result = new StepResult();
-    result.Action = holds[(int)this.editorKind] != this.isEnabled ? StepResult.OutcomeStatus.Proceed : StepResult.OutcomeStatus.JumpIfTrue;
+    result.ResultCode = holds[(int)this.editorKind] != this.isEnabled ? StepResult.OutcomeStatus.Proceed : StepResult.OutcomeStatus.JumpIfTrue;
     return result;
   }
 }

@@ -49,25 +49,4 @@ public partial class StepResult
     set{ error = value; }
   }
   #endregion // Properties
-
-  #region Methods
-  /// <summary>
-  /// The flow steps' names for ResultCode and Error.
-  /// </summary>
-  public OutcomeStatus Action
-  {
-    get{ return resultCode; }
-    set{ resultCode = value; }
-  }
-
-  public void SetJumpCommand( OutcomeStatus status)
-  {
-    resultCode = status;
-  }
-
-  public void SetException( System.Exception exception)
-  {
-    error = exception;
-  }
-  #endregion // Methods
 }

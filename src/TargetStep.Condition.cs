@@ -39,7 +39,7 @@ public partial class TargetStep
     StringComparison comparison = this.active ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
     bool[] holds = { string.Equals(text, part, comparison), text.IndexOf(part, comparison) >= 0, text.StartsWith(part, comparison), text.EndsWith(part, comparison) };
     StepResult result = new StepResult();
-    result.Action = holds[(int)this.variant] != this.visible ? StepResult.OutcomeStatus.Proceed : StepResult.OutcomeStatus.JumpIfTrue;
+    result.ResultCode = holds[(int)this.variant] != this.visible ? StepResult.OutcomeStatus.Proceed : StepResult.OutcomeStatus.JumpIfTrue;
     return result;
   }
 }

@@ -222,7 +222,7 @@ public partial class WaitForProcessStep : TextMacroStep
 		StepResult returnInfo = new StepResult();
 		// Default outcome is to jump, which ends the loop; only the branch that found a process
 		// switches to DoNotJump.
-		returnInfo.SetJumpCommand (StepResult.OutcomeStatus.JumpIfTrue);
+		returnInfo.ResultCode = StepResult.OutcomeStatus.JumpIfTrue;
 		
 		try
 		{
@@ -288,7 +288,7 @@ public partial class WaitForProcessStep : TextMacroStep
 				executionContext.LoopStateHolders[stateKey].Dispose();
 				executionContext.LoopStateHolders.Remove(stateKey);
 			
-				returnInfo.SetJumpCommand (StepResult.OutcomeStatus.JumpIfTrue);
+				returnInfo.ResultCode = StepResult.OutcomeStatus.JumpIfTrue;
 
 				//Set the status back to normal on the main window, if we need to.
 				if (ShowProgress)
@@ -301,7 +301,7 @@ public partial class WaitForProcessStep : TextMacroStep
 			else
 			{
 				//Loop again
-				returnInfo.SetJumpCommand (StepResult.OutcomeStatus.DoNotJump);
+				returnInfo.ResultCode = StepResult.OutcomeStatus.DoNotJump;
 			}
 		}
 		catch (Exception exceptionInstance)
@@ -332,8 +332,8 @@ public partial class WaitForProcessStep : TextMacroStep
 
 			// Any exception ends the loop and reports the error through the outcome instead of
 			// throwing to the caller.
-			returnInfo.SetJumpCommand (StepResult.OutcomeStatus.JumpIfTrue);
-			returnInfo.SetException (exceptionInstance);
+			returnInfo.ResultCode = StepResult.OutcomeStatus.JumpIfTrue;
+			returnInfo.Error = exceptionInstance;
 		}
 		
 		return returnInfo;
