@@ -13,7 +13,7 @@ static partial class Program
     /// <summary>
     /// The main window, which also takes the command lines of later starts.
     /// </summary>
-    static BriraVik.MacroBuilder.MainForm mo;
+    static BriraVik.MacroBuilder.MainForm mainForm;
 
     /// <summary>
     /// Declared without SetLastError, so a failure is seen only through the ignored return value;
@@ -66,25 +66,25 @@ static partial class Program
         //Create the Single Instance wrapper class and attach the event handles we need
         SingleInstanceApplication sia = new SingleInstanceApplication();
         // Later launches raise this event in the first instance instead of opening a second
-        // window; mo must already be assigned by the time it fires.
+        // window; mainForm must already be assigned by the time it fires.
         sia.StartupNextInstance += new Microsoft.VisualBasic.ApplicationServices.StartupNextInstanceEventHandler(sia_StartupNextInstance);
 
         //Start the Main Form
         try
         {
             //Create the Main Form
-            mo = new BriraVik.MacroBuilder.MainForm();
+            mainForm = new BriraVik.MacroBuilder.MainForm();
         }
-        catch (StartupFailureException smdex)
+        catch (StartupFailureException startupFailure)
         {
             // A null form skips sia.Run below, so the process exits after the message.
-            mo = null;
+            mainForm = null;
 
             // The startup failure message is joined to the exception text, followed by a blank
             // line and a second message.
             MessageBox.Show(
                 StringDecoder.Decode("ᒽᓑᓎᒉᓏᓘᓕᓕᓘᓠᓒᓗᓐᒉᓎᓛᓛᓘᓛᒉᓘᓌᓌᓞᓛᓛᓎᓍᒉᓠᓑᓒᓕᓎᒉᓕᓘᓊᓍᓒᓗᓐᒉᓝᓑᓎᒉᓙᓛᓘᓐᓛᓊᓖᒉᓕᓒᓌᓎᓗᓜᓎᒣᒉ") +
-                smdex.Message + Environment.NewLine + Environment.NewLine +
+                startupFailure.Message + Environment.NewLine + Environment.NewLine +
                 StringDecoder.Decode("ᒹᓕᓎᓊᓜᓎᒉᓌᓘᓗᓝᓊᓌᓝᒉᓝᓘᒉᓜᓞᓙᓙᓘᓛᓝᒩᓖᓊᓌᓛᓘᓖᓍᒗᓌᓘᓖᒉᓏᓘᓛᒉᓖᓘᓛᓎᒉᓒᓗᓏᓘᓛᓖᓊᓝᓒᓘᓗᒗ"),
                 StringDecoder.Decode("ᒮᓛᓛᓘᓛ"), MessageBoxButtons.OK, MessageBoxIcon.Error
             );
@@ -93,11 +93,11 @@ static partial class Program
         {
             // This exception type is assumed to have been reported already, so the program just
             // ends without any further dialog.
-            mo = null;
+            mainForm = null;
         }
         catch (Exception ex)
         {
-            // If the report form itself fails, startup ends quietly. mo keeps whatever value it
+            // If the report form itself fails, startup ends quietly. mainForm keeps whatever value it
             // held, normally null.
             try
             {
@@ -110,10 +110,10 @@ static partial class Program
 
         //Were we able to create the Main Form? 
         //This program is halted otherwise
-        if (mo != null)
+        if (mainForm != null)
         {
             //Scan the parameters and start things accordingly
-            sia.Run(mo);
+            sia.Run(mainForm);
         }
     }
 
@@ -132,7 +132,7 @@ static partial class Program
         // instance.
         try
         {
-            mo.ProcessCommandLineParameters(cmdParamArray);
+            mainForm.ProcessCommandLineParameters(cmdParamArray);
         }
         catch (Exception ex)
         {

@@ -25,7 +25,7 @@ public class StartTests
     public void ProgramMainOpensTheMainWindow()
     {
         Type program = typeof(MainForm).Assembly.GetType("Program");
-        FieldInfo mainForm = program.GetField("mo", BindingFlags.NonPublic | BindingFlags.Static);
+        FieldInfo mainForm = program.GetField("mainForm", BindingFlags.NonPublic | BindingFlags.Static);
         Thread thread = new Thread(() => program.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
         thread.SetApartmentState(ApartmentState.STA);
         // A program thread that outlives the test must not keep the test run alive.
