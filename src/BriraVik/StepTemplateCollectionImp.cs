@@ -44,7 +44,7 @@ namespace BriraVik
                 document.Load(stream);
 
                 //Let's start!
-                XmlElement root = (XmlElement)document.DocumentElement;
+                XmlElement root = document.DocumentElement;
 
                 //Clear the existing templates
                 this.templates.Clear();
