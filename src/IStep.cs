@@ -56,10 +56,10 @@ public interface IStep
     get;
   }
   
+  FailureActionType FailureAction{ get; set; }
   /// <summary>
   /// Names where to jump if the step fails.
   /// </summary>
-  FailureActionType FailureAction{ get; set; }
   string OnFailureGoto{ get; set; }
   /// <summary>
   /// The variable named here is set to the value below on failure.
