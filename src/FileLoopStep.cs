@@ -277,7 +277,7 @@ public class FileLoopStep:MarkedSettingsStep
 	public override StepResult Execute(IExecutionContext executionContext)
 	{
 		StepResult result = new StepResult();
-		result.Action = StepResult.OutcomeStatus.Proceed;
+		result.ResultCode = StepResult.OutcomeStatus.Proceed;
 		try
 		{
 			LoopState state = GetLoopStateHolder(executionContext);
@@ -341,7 +341,7 @@ public class FileLoopStep:MarkedSettingsStep
 				executionContext.LoopStateHolders[stateHolderKey].Dispose();
 				executionContext.LoopStateHolders.Remove(stateHolderKey);
 				// The run goes on past the step block, also when no file was found at all.
-				result.Action = StepResult.OutcomeStatus.JumpIfTrue;
+				result.ResultCode = StepResult.OutcomeStatus.JumpIfTrue;
 				if (ShowStatus) 
 				{
 					executionContext.UpdateStatusOnMainWindow("", -1, true); 
@@ -351,7 +351,7 @@ public class FileLoopStep:MarkedSettingsStep
 			{
 				// Redo is also returned when a file was found but it was the last one in the list.
 				// The next run then finds the list used up and ends the loop.
-				result.Action = StepResult.OutcomeStatus.Redo;
+				result.ResultCode = StepResult.OutcomeStatus.Redo;
 			}
 		}
 		catch (Exception ex) 
@@ -374,8 +374,8 @@ public class FileLoopStep:MarkedSettingsStep
 				}
 			}
 			catch { } 
-			result.Action = StepResult.OutcomeStatus.JumpIfTrue;
-			result.SetException(ex); 
+			result.ResultCode = StepResult.OutcomeStatus.JumpIfTrue;
+			result.Error = ex; 
 		}
 		return result;
 

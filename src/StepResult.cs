@@ -12,7 +12,7 @@ public partial class StepResult
   /// A start of -1 lets readers tell a result whose exit code was never set.
   /// </summary>
   private int exitCode = -1;
-  private string message = TextUtilities.InternShiftedText("");
+  private string message = StringDecoder.Decode("");
   #endregion // Fields
 
   #region Constructors
@@ -49,25 +49,4 @@ public partial class StepResult
     set{ error = value; }
   }
   #endregion // Properties
-
-  #region Methods
-  /// <summary>
-  /// The flow steps' names for ResultCode and Error.
-  /// </summary>
-  public OutcomeStatus Action
-  {
-    get{ return resultCode; }
-    set{ resultCode = value; }
-  }
-
-  public void SetJumpCommand( OutcomeStatus status)
-  {
-    resultCode = status;
-  }
-
-  public void SetException( System.Exception exception)
-  {
-    error = exception;
-  }
-  #endregion // Methods
 }
