@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 /// <summary>
-/// The two pages of StepEditControl2 that say which window and which control ConfigurableStep
+/// The two pages of ControlPropertiesEditor that say which window and which control ControlPropertiesStep
 /// reads. On its own it picks a window: by title and class (patterns with * and ?) and handle,
 /// with the options to take only visible windows and to activate the window first. Once
 /// SetWindowControl links it to a window part it picks a control of that window instead: by text,

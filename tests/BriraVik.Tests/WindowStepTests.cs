@@ -9,7 +9,7 @@ using BriraVik.MacroBuilder;
 using Xunit;
 
 /// <summary>
-/// The window and control steps (019), run in macros against a window of the test's own. They
+/// The window and control steps, run in macros against a window of the test's own. They
 /// run alone: the foreground window is the topmost one the program has open.
 /// </summary>
 [CollectionDefinition("Windows", DisableParallelization = true)]
@@ -21,7 +21,7 @@ public class WindowStepTests
         AppDomain.CurrentDomain.ResourceResolve += MissingResources.Resolve;
     }
 
-    private readonly StepCatalog catalog = new StepCatalog();
+    private readonly WindowStepFactory catalog = new WindowStepFactory();
 
     private readonly string title = "Target " + Guid.NewGuid().ToString("N");
 
@@ -85,7 +85,7 @@ public class WindowStepTests
         Assert.Equal(2, catalog.AvailableCategories().Count);
         Assert.Equal(29, catalog.AvailableSteps().Count);
         Assert.All(catalog.AvailableSteps(), info => Assert.NotNull(catalog.CreateStep(info.UniqueId)));
-        Assert.Equal(Enumerable.Range(0, 8), Enumerable.Range(12101, 8).Select(id => ((FirstStepDefinition)catalog.CreateStep(id)).Operation));
+        Assert.Equal(Enumerable.Range(0, 8), Enumerable.Range(12101, 8).Select(id => ((WindowActionStep)catalog.CreateStep(id)).Operation));
         Assert.Equal(Enumerable.Range(0, 11).Concat(Enumerable.Range(16, 9)).Concat(Enumerable.Range(11, 5)),
             Enumerable.Range(12201, 25).Select(id => ((WindowControlStep)catalog.CreateStep(id)).Operation));
         Assert.Equal(new[] { 12001, 12002, 12003, 12004, 12005, 12007 }, new[] { 12001, 12002, 12003, 12004, 12005, 12007 }.Select(id => catalog.CreateStep(id).UniqueId));
@@ -107,7 +107,7 @@ public class WindowStepTests
     [Fact]
     public void WindowActionsResizeMoveHideShowAndCloseTheWindowFoundByTitle()
     {
-        Func<int, string, string, IStep> action = (id, value, secondValue) => Make<FirstStepDefinition>(id, s => { s.UseTitle = true; s.WindowTitle = "Target *" + title.Substring(10); s.Value = value; s.SecondValue = secondValue; });
+        Func<int, string, string, IStep> action = (id, value, secondValue) => Make<WindowActionStep>(id, s => { s.UseTitle = true; s.WindowTitle = "Target *" + title.Substring(10); s.Value = value; s.SecondValue = secondValue; });
         Run(true, new string[0], action(12108, "320", "240"), action(12107, "30", "40"), action(12105, "", ""));
         Assert.Equal(new Rectangle(30, 40, 320, 240), target.Bounds);
         Assert.False(target.Visible);
@@ -124,8 +124,8 @@ public class WindowStepTests
         later.Tick += delegate { later.Stop(); target = Target(); };
         later.Start();
         Dictionary<string, string> seen = Run(false, new[] { "found=", "failed=" },
-            Make<SecondStepDefinition>(12002, s => { s.UseTitle = true; s.WindowTitle = title; s.Value = "5"; s.UseVariable = true; s.Variable = "found"; }),
-            Failing(Make<SecondStepDefinition>(12002, s => { s.UseClass = true; s.WindowClass = "NoSuchClass"; s.Value = "0"; })));
+            Make<WaitForWindowStep>(12002, s => { s.UseTitle = true; s.WindowTitle = title; s.Value = "5"; s.UseVariable = true; s.Variable = "found"; }),
+            Failing(Make<WaitForWindowStep>(12002, s => { s.UseClass = true; s.WindowClass = "NoSuchClass"; s.Value = "0"; })));
         Assert.Equal(title, seen["found"]);
         Assert.Equal("yes", seen["failed"]);
         target.Close();
@@ -135,8 +135,8 @@ public class WindowStepTests
     public void IsAWindowOpenStoresTrueOrFalse()
     {
         Dictionary<string, string> seen = Run(true, new[] { "open=", "missing=" },
-            Make<ThirdStepDefinition>(12007, s => { s.UseTitle = true; s.WindowTitle = title; s.UseClass = true; s.WindowClass = "Form"; s.Variable = "open"; }),
-            Make<ThirdStepDefinition>(12007, s => { s.UseTitle = true; s.WindowTitle = title; s.UseClass = true; s.WindowClass = "MainForm"; s.Variable = "missing"; }));
+            Make<IsWindowOpenStep>(12007, s => { s.UseTitle = true; s.WindowTitle = title; s.UseClass = true; s.WindowClass = "Form"; s.Variable = "open"; }),
+            Make<IsWindowOpenStep>(12007, s => { s.UseTitle = true; s.WindowTitle = title; s.UseClass = true; s.WindowClass = "MainForm"; s.Variable = "missing"; }));
         Assert.Equal("True", seen["open"]);
         Assert.Equal("False", seen["missing"]);
         target.Close();
@@ -146,7 +146,7 @@ public class WindowStepTests
     public void ForegroundWindowPropertiesGoToTheTickedVariables()
     {
         Dictionary<string, string> seen = Run(true, new[] { "t=", "c=", "w=", "h=", "x=", "y=", "pid=" },
-            Make<DefaultStep>(12005, s =>
+            Make<ForegroundWindowPropertiesStep>(12005, s =>
             {
                 s.IsEnabled = true; s.Description = "t"; s.OptionBEnabled = true; s.OptionBText = "c"; s.IsDirty = true; s.Caption = "pid";
                 s.IsRequired = true; s.Hint = "w"; s.IsOptional = true; s.Group = "h"; s.IsReadOnly = true; s.Footer = "x"; s.IsVisible = true; s.Prefix = "y";
@@ -178,10 +178,10 @@ public class WindowStepTests
     }
 
     [Fact]
-    public void ConfigurableStepReadsTheControlAndItsWindowIntoTheTickedVariables()
+    public void ControlPropertiesStepReadsTheControlAndItsWindowIntoTheTickedVariables()
     {
         Dictionary<string, string> seen = Run(true, new[] { "left=", "top=", "width=", "ww=", "text=", "centre=" },
-            Make<ConfigurableStep>(12003, s =>
+            Make<ControlPropertiesStep>(12003, s =>
             {
                 s.Option2Flag = true; s.Option2Text = title; s.IsOptional = true; s.Caption = "CheckBox";
                 s.IsPinned = true; s.FirstValue = "left"; s.IsSealed = true; s.SecondValue = "top"; s.ThirdValueEnabled = true; s.ThirdValue = "width";
@@ -196,14 +196,14 @@ public class WindowStepTests
     [Fact]
     public void ControlStepSummaryPutsOneSeparatorBeforeEachCriterionThatIsSet()
     {
-        Func<ConfigurableStep, string, string, string> gap = (step, from, to) =>
+        Func<ControlPropertiesStep, string, string, string> gap = (step, from, to) =>
         {
             string summary = step.Summary;
             int start = summary.IndexOf(from) + from.Length;
             return summary.Substring(start, summary.IndexOf(to) - start);
         };
-        ConfigurableStep all = new ConfigurableStep { IsVisible = true, Group = "#1#", IsOptional = true, Caption = "#2#", IsReadOnly = true, Hint = "#3#", IsExpanded = true, Footer = "#4#", IsCollapsible = true, Prefix = "#5#" };
-        ConfigurableStep some = new ConfigurableStep { IsVisible = true, Group = "#1#", IsReadOnly = true, Hint = "#3#", IsCollapsible = true, Prefix = "#5#" };
+        ControlPropertiesStep all = new ControlPropertiesStep { IsVisible = true, Group = "#1#", IsOptional = true, Caption = "#2#", IsReadOnly = true, Hint = "#3#", IsExpanded = true, Footer = "#4#", IsCollapsible = true, Prefix = "#5#" };
+        ControlPropertiesStep some = new ControlPropertiesStep { IsVisible = true, Group = "#1#", IsReadOnly = true, Hint = "#3#", IsCollapsible = true, Prefix = "#5#" };
         Assert.Equal(gap(all, "#2#", "#3#"), gap(some, "#1#", "#3#"));
         Assert.Equal(gap(all, "#4#", "#5#"), gap(some, "#3#", "#5#"));
     }
@@ -242,13 +242,13 @@ public class WindowStepTests
     [Fact]
     public void EditorsRefuseATickedEmptyBoxAndShowWhereItIs()
     {
-        IStepEditControl editor = TextStepTests.Editor(new DefaultStep { IsLocked = true, Version = "v" });
+        IStepEditControl editor = TextStepTests.Editor(new ForegroundWindowPropertiesStep { IsLocked = true, Version = "v" });
         Assert.Equal("v", TextStepTests.Field<ComboBox>(editor, "messageTxt").Text);
         TextStepTests.Field<CheckBox>(editor, "toCheckBox").Checked = true;
         Assert.False(editor.ApplyChanges());
         Assert.NotEqual("", TextStepTests.Field<ErrorProvider>(editor, "errorProvider").GetError(TextStepTests.Field<ComboBox>(editor, "toTxt")));
 
-        ConfigurableStep configurable = new ConfigurableStep { IsExpanded = true };
+        ControlPropertiesStep configurable = new ControlPropertiesStep { IsExpanded = true };
         IStepEditControl pages = TextStepTests.Editor(configurable);
         TabControl tabs = TextStepTests.Field<TabControl>(pages, "tabControl1");
         Assert.False(pages.ApplyChanges());

@@ -27,7 +27,7 @@ public partial class MainForm
         ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new PythonStepFactory());
         ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new FlowStepFactory());
         ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new GeneralStepFactory());
-        ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new StepCatalog());
+        ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new WindowStepFactory());
         engine.AddMacroAdded(new MacroEventHandler(OnMacroListChanged));
         engine.AddMacroDeleted(new MacroEventHandler(OnMacroListChanged));
         engine.AddMacroRenamed(new MacroEventHandler(OnMacroListChanged));

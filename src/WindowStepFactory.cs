@@ -6,7 +6,7 @@ using BriraVik.Step.Window;
 /// <summary>
 /// Provides the window steps and their categories.
 /// </summary>
-public class StepCatalog : IStepFactoryAssembly
+public class WindowStepFactory : IStepFactoryAssembly
 {
 	#region Fields
 
@@ -28,7 +28,7 @@ public class StepCatalog : IStepFactoryAssembly
 
 	#region Constructors
 
-	public StepCatalog ()
+	public WindowStepFactory ()
 	{
 		AvailableStepTheme = new LinkedList<IStepInfo> ();
 		AvailableCategoryTheme = new LinkedList<IStepCategory> ();
@@ -42,7 +42,7 @@ public class StepCatalog : IStepFactoryAssembly
 		AvailableCategoryTheme.AddLast(new StepCategory(windowCategory, IconWindowCategory));
 		AvailableCategoryTheme.AddLast(new StepCategory(controlCategory, IconControlCategory));
 
-		FirstStepDefinition windowStep = new FirstStepDefinition();
+		WindowActionStep windowStep = new WindowActionStep();
 		// The plain window step is listed only when its functionality is supported.
 		if (windowStep.FunctionalitySupported)
 		{
@@ -60,7 +60,7 @@ public class StepCatalog : IStepFactoryAssembly
 				new StepListEntry(12107, StringDecoder.Decode("ᒶᓘᓟᓎᒉᓊᒉᓀᓒᓗᓍᓘᓠ"), windowCategory, IconSeventhAction),
 				new StepListEntry(12108, StringDecoder.Decode("ᒻᓎᓜᓒᓣᓎᒉᓊᒉᓀᓒᓗᓍᓘᓠ"), windowCategory, IconEighthAction),
 			};
-			// Window actions share that same check. They are all dropped when FirstStepDefinition
+			// Window actions share that same check. They are all dropped when WindowActionStep
 			// is unsupported, because CreateStep builds them on it.
 			foreach (StepListEntry action in windowActions) {
 				if (windowStep.FunctionalitySupported) {
@@ -73,9 +73,9 @@ public class StepCatalog : IStepFactoryAssembly
 			// Each of these steps is checked on its own. Unsupported ones are left out, and the
 			// rest are filed under the window category.
 			IStep[] steps = new IStep[] {
-				new SecondStepDefinition(),
-				new DefaultStep(),
-				new ThirdStepDefinition()
+				new WaitForWindowStep(),
+				new ForegroundWindowPropertiesStep(),
+				new IsWindowOpenStep()
 			};
 			foreach (IStep step in steps) {
 				if (step.FunctionalitySupported) {
@@ -88,7 +88,7 @@ public class StepCatalog : IStepFactoryAssembly
 			// These steps appear under the control category, not the window one.
 			IStep[] controlSteps = new IStep[] {
 				new WindowControlStep(),
-				new ConfigurableStep()
+				new ControlPropertiesStep()
 			};
 			foreach (IStep step in controlSteps) {
 				if (step.FunctionalitySupported) {
@@ -144,26 +144,26 @@ public class StepCatalog : IStepFactoryAssembly
 		switch (id)
 		{
 		// These ids must match each step's UniqueId, so that a listed entry recreates the same
-		// step type. For example, DefaultStep reports 12005.
+		// step type. For example, ForegroundWindowPropertiesStep reports 12005.
 		case 12001:
-			return new FirstStepDefinition();
+			return new WindowActionStep();
 		case 12002:
-			return new SecondStepDefinition();
+			return new WaitForWindowStep();
 		case 12003:
-			return new ConfigurableStep();
+			return new ControlPropertiesStep();
 		case 12004:
 			return new WindowControlStep();
 		case 12005:
-			return new DefaultStep();
+			return new ForegroundWindowPropertiesStep();
 		case 12007:
-			return new ThirdStepDefinition();
+			return new IsWindowOpenStep();
 		}
 
 		// Each window action id is stored as an Operation offset from 12101. For example, 12101
 		// gives 0 and 12108 gives 7.
 		if (id >= 12101 && id <= 12108)
 		{
-			FirstStepDefinition windowStep = new FirstStepDefinition();
+			WindowActionStep windowStep = new WindowActionStep();
 			windowStep.Operation = id - 12101;
 			return windowStep;
 		}

@@ -4,7 +4,7 @@ using System.Linq;
 using BriraVik.Win32Api;
 
 /// <summary>
-/// Running ConfigurableStep (12003): it finds the window that its To part picks (title, class and
+/// Running ControlPropertiesStep (12003): it finds the window that its To part picks (title, class and
 /// handle; the foreground window when none is ticked) and the control of that window that its From
 /// part picks (handle, as the running summary names the first criterion, class, text, number and
 /// rectangle; the window itself when none is ticked), and stores what it reads in the ticked
@@ -14,7 +14,7 @@ using BriraVik.Win32Api;
 /// condition, timeout, minimum and position the control's text, class, handle and centre on the
 /// screen ("x,y").
 /// </summary>
-public partial class ConfigurableStep
+public partial class ControlPropertiesStep
 {
     public override StepResult Execute(IExecutionContext executionContext)
     {

@@ -2,11 +2,11 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-public class StepEditorControl : UserControl, IStepEditControl
+public class ForegroundWindowPropertiesEditor : UserControl, IStepEditControl
 {
-  private DefaultStep step = null;
+  private ForegroundWindowPropertiesStep step = null;
 
-  public StepEditorControl( DefaultStep step, IVariableContainer args )
+  public ForegroundWindowPropertiesEditor( ForegroundWindowPropertiesStep step, IVariableContainer args )
   {
     InitializeComponent();
     this.step = step;
@@ -52,9 +52,9 @@ public class StepEditorControl : UserControl, IStepEditControl
 
   public IStep GetStepTemplateClone()
   {
-    // The step is cloned through MacroStep and the result is cast back to DefaultStep. Either cast
+    // The step is cloned through MacroStep and the result is cast back to ForegroundWindowPropertiesStep. Either cast
     // throws InvalidCastException if the runtime types differ.
-    DefaultStep clone = ( DefaultStep ) ( ( MacroStep ) this.step ).Clone();
+    ForegroundWindowPropertiesStep clone = ( ForegroundWindowPropertiesStep ) ( ( MacroStep ) this.step ).Clone();
     // The clone receives the current entries without any validation, and the edited step itself is
     // left unchanged.
     CopyToTemplate( clone );
@@ -151,7 +151,7 @@ public class StepEditorControl : UserControl, IStepEditControl
   /// Both the flag and the text are written for every pair, including unticked ones. The text of a
   /// disabled field is therefore kept on the step.
   /// </summary>
-  public void CopyToTemplate( DefaultStep theStep )
+  public void CopyToTemplate( ForegroundWindowPropertiesStep theStep )
   {
     theStep.IsEnabled = this.widthCheckBox.Checked;
     theStep.Description = this.widthTxt.Text;
@@ -633,7 +633,7 @@ public class StepEditorControl : UserControl, IStepEditControl
     // 
     this.errorProvider.ContainerControl = this;
     // 
-    // StepEditorControl
+    // ForegroundWindowPropertiesEditor
     // 
     this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
     this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;

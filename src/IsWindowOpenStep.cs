@@ -5,7 +5,7 @@ using System.Linq;
 /// The window step 12007: stores in its variable whether a window with the title and class
 /// patterns is open ("True" or "False"). Its title is hidden; this is a reading of it.
 /// </summary>
-public class ThirdStepDefinition : WindowStep
+public class IsWindowOpenStep : WindowStep
 {
     private static readonly Icon icon = BriraVik.Step.Window.StepIcons.LoadSecondIcon();
 

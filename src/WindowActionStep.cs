@@ -9,7 +9,7 @@ using System.Drawing;
 /// 3 minimizes it, 4 hides it, 5 restores it, 6 moves it to the left and top values, 7 resizes it
 /// to the width and height values.
 /// </summary>
-public class FirstStepDefinition : WindowStep
+public class WindowActionStep : WindowStep
 {
     private static readonly Icon icon = BriraVik.Step.Window.StepIcons.LoadSixthIcon();
 

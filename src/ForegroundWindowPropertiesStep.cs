@@ -9,7 +9,7 @@ using BriraVik.Step.Window;
 /// IsOptional/Group the height, IsReadOnly/Footer the left edge and IsVisible/Prefix the top edge
 /// on the screen (its right column, as the running editor labels it).
 /// </summary>
-public class DefaultStep : TextMacroStep
+public class ForegroundWindowPropertiesStep : TextMacroStep
 {
 	private static Icon WindowAvailableIcon = BriraVik.Step.Window.StepIcons.LoadEighthIcon();
 
@@ -93,7 +93,7 @@ public class DefaultStep : TextMacroStep
 	/// </summary>
 	public override IStepEditControl CreateStepEditControl(IVariableContainer args)
 	{
-		return new StepEditorControl(this, args);
+		return new ForegroundWindowPropertiesEditor(this, args);
 	}
 
 	public override StepResult Execute(IExecutionContext executionContext)

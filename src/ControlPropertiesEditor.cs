@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-public partial class StepEditControl2 : UserControl, IStepEditControl
+public partial class ControlPropertiesEditor : UserControl, IStepEditControl
 {
 	#region Constructor
 	/// <summary>
@@ -10,7 +10,7 @@ public partial class StepEditControl2 : UserControl, IStepEditControl
 	/// variable pickers are filled afterwards, so a saved name typed into a combo box stays as its
 	/// Text even when it is no longer among the defined variables.
 	/// </summary>
-	public StepEditControl2(ConfigurableStep step, IVariableContainer args)
+	public ControlPropertiesEditor(ControlPropertiesStep step, IVariableContainer args)
 	{
 		InitializeComponent();
 		InitializeSize();
@@ -94,7 +94,7 @@ public partial class StepEditControl2 : UserControl, IStepEditControl
 
 	#region Implementation of IStepEditControl
 	/// <summary>
-	/// Returns the StepEditControl2 as the UserControl object
+	/// Returns the ControlPropertiesEditor as the UserControl object
 	/// </summary>
 	public UserControl UserControl
 	{
@@ -118,7 +118,7 @@ public partial class StepEditControl2 : UserControl, IStepEditControl
 	{
 		// SaveToStep writes the editor values into the clone, so the step being edited is not
 		// changed. No validation runs here.
-		ConfigurableStep step = (ConfigurableStep)this.step.Clone();
+		ControlPropertiesStep step = (ControlPropertiesStep)this.step.Clone();
 		SaveToStep(step);
 		return step;
 	}
@@ -244,7 +244,7 @@ public partial class StepEditControl2 : UserControl, IStepEditControl
 	/// Saves the contents in the editor window to the step
 	/// </summary>
 	/// <param name="step">Step whode contents will be replaced</param>
-	public void SaveToStep(ConfigurableStep step)
+	public void SaveToStep(ControlPropertiesStep step)
 	{
 		// Every assignment here must mirror one in UpdateContents, or a value would survive a load
 		// but be lost on save, or the reverse. The To control owns these eight properties.

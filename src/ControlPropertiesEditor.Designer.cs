@@ -1,12 +1,12 @@
 using System.Windows.Forms;
 
 /// <summary>
-/// The designer half of StepEditControl2: four pages, the control part (From), the window part
+/// The designer half of ControlPropertiesEditor: four pages, the control part (From), the window part
 /// (To) and two pages of variable pickers, each a box that enables the variable list beside it.
 /// </summary>
-public partial class StepEditControl2
+public partial class ControlPropertiesEditor
 {
-	private ConfigurableStep step;
+	private ControlPropertiesStep step;
 
 	private System.ComponentModel.IContainer components;
 	private TabControl tabControl1;

@@ -4,16 +4,15 @@ using System.Threading;
 using BriraVik.Exceptions.Base;
 
 /// <summary>
-/// The step the catalogue makes for 12002 (named there as its abstract base, MacroStep): waits
-/// until a window with the title and class patterns is open, at most the given number of seconds,
-/// and can store the window's title in a variable. Its title is hidden; this is a reading of it.
-/// The step fails when the time runs out.
+/// The window step 12002: waits until a window with the title and class patterns is open, at
+/// most the given number of seconds, and can store the window's title in a variable. Its title is
+/// hidden; this is a reading of it. The step fails when the time runs out.
 /// </summary>
-public class SecondStepDefinition : WindowStep
+public class WaitForWindowStep : WindowStep
 {
     private static readonly Icon icon = BriraVik.Step.Window.StepIcons.LoadFirstIcon();
 
-    public SecondStepDefinition()
+    public WaitForWindowStep()
     {
         value = "10";
     }

@@ -1,12 +1,12 @@
 using System;
 
-public partial class ConfigurableStep : TextMacroStep
+public partial class ControlPropertiesStep : TextMacroStep
 {
     /// <summary>
-    /// Holds the settings edited by StepEditControl2. Strings start empty and flags start false, so
+    /// Holds the settings edited by ControlPropertiesEditor. Strings start empty and flags start false, so
     /// a new step opens with blank pickers and every box unchecked.
     /// </summary>
-    public ConfigurableStep()
+    public ControlPropertiesStep()
     {
     }
 
@@ -393,7 +393,7 @@ public partial class ConfigurableStep : TextMacroStep
     /// <summary>
     /// Runs once per type, so every instance shares one icon object.
     /// </summary>
-    static ConfigurableStep()
+    static ControlPropertiesStep()
     {
         icon = BriraVik.Step.Window.StepIcons.LoadSeventhIcon();
     }
@@ -407,7 +407,7 @@ public partial class ConfigurableStep : TextMacroStep
     {
         // The editor gets this instance itself. ApplyChanges writes into it directly, while
         // GetStepTemplateClone works on a copy.
-        return new StepEditControl2(this, args);
+        return new ControlPropertiesEditor(this, args);
     }
     #endregion
 
