@@ -21,8 +21,8 @@ public class WindowStepFactory : IStepFactoryAssembly
 	private static Icon IconEighthAction = BriraVik.Step.Window.StepIcons.LoadTenthIcon();
 	private static Icon IconSixthAction = BriraVik.Step.Window.StepIcons.LoadSixthIcon();
 
-	private LinkedList<IStepInfo> AvailableStepTheme;
-	private LinkedList<IStepCategory> AvailableCategoryTheme;
+	private LinkedList<IStepInfo> AvailableStepList;
+	private LinkedList<IStepCategory> AvailableCategoryList;
 
 	#endregion
 
@@ -30,8 +30,8 @@ public class WindowStepFactory : IStepFactoryAssembly
 
 	public WindowStepFactory ()
 	{
-		AvailableStepTheme = new LinkedList<IStepInfo> ();
-		AvailableCategoryTheme = new LinkedList<IStepCategory> ();
+		AvailableStepList = new LinkedList<IStepInfo> ();
+		AvailableCategoryList = new LinkedList<IStepCategory> ();
 
 		// Each category name is decoded once and reused in every entry. Entries are tied to their
 		// category by this string.
@@ -39,14 +39,14 @@ public class WindowStepFactory : IStepFactoryAssembly
 		string controlCategory = StringDecoder.Decode("ᓀᓒᓗᓍᓘᓠᒉᒬᓘᓗᓝᓛᓘᓕᓜ");
 
 		// Category order here is the order AvailableCategories returns.
-		AvailableCategoryTheme.AddLast(new StepCategory(windowCategory, IconWindowCategory));
-		AvailableCategoryTheme.AddLast(new StepCategory(controlCategory, IconControlCategory));
+		AvailableCategoryList.AddLast(new StepCategory(windowCategory, IconWindowCategory));
+		AvailableCategoryList.AddLast(new StepCategory(controlCategory, IconControlCategory));
 
 		WindowActionStep windowStep = new WindowActionStep();
 		// The plain window step is listed only when its functionality is supported.
 		if (windowStep.FunctionalitySupported)
 		{
-			AvailableStepTheme.AddLast(new StepListEntry(windowStep.UniqueId, windowStep.Title, windowCategory, windowStep.Icon));
+			AvailableStepList.AddLast(new StepListEntry(windowStep.UniqueId, windowStep.Title, windowCategory, windowStep.Icon));
 		}
 
 		{
@@ -64,7 +64,7 @@ public class WindowStepFactory : IStepFactoryAssembly
 			// is unsupported, because CreateStep builds them on it.
 			foreach (StepListEntry action in windowActions) {
 				if (windowStep.FunctionalitySupported) {
-					AvailableStepTheme.AddLast (action);
+					AvailableStepList.AddLast (action);
 				}
 			}
 		}
@@ -79,7 +79,7 @@ public class WindowStepFactory : IStepFactoryAssembly
 			};
 			foreach (IStep step in steps) {
 				if (step.FunctionalitySupported) {
-					AvailableStepTheme.AddLast (new StepListEntry (step.UniqueId, step.Title, windowCategory, step.Icon));
+					AvailableStepList.AddLast (new StepListEntry (step.UniqueId, step.Title, windowCategory, step.Icon));
 				}
 			}
 		}
@@ -92,7 +92,7 @@ public class WindowStepFactory : IStepFactoryAssembly
 			};
 			foreach (IStep step in controlSteps) {
 				if (step.FunctionalitySupported) {
-					AvailableStepTheme.AddLast (new StepListEntry (step.UniqueId, step.Title, controlCategory, step.Icon));
+					AvailableStepList.AddLast (new StepListEntry (step.UniqueId, step.Title, controlCategory, step.Icon));
 				}
 			}
 		}
@@ -122,7 +122,7 @@ public class WindowStepFactory : IStepFactoryAssembly
 			// CreateStep builds them on it.
 			foreach (StepListEntry action in controlActions) {
 				if (controlStep.FunctionalitySupported) {
-					AvailableStepTheme.AddLast (action);
+					AvailableStepList.AddLast (action);
 				}
 			}
 		}
@@ -194,7 +194,7 @@ public class WindowStepFactory : IStepFactoryAssembly
 	/// </summary>
 	public LinkedList<IStepInfo> AvailableSteps ()
 	{
-		return AvailableStepTheme;
+		return AvailableStepList;
 	}
 
 	/// <summary>
@@ -202,7 +202,7 @@ public class WindowStepFactory : IStepFactoryAssembly
 	/// </summary>
 	public LinkedList<IStepCategory> AvailableCategories ()
 	{
-		return AvailableCategoryTheme;
+		return AvailableCategoryList;
 	}
 	#endregion
 }
