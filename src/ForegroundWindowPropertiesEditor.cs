@@ -52,9 +52,9 @@ public class ForegroundWindowPropertiesEditor : UserControl, IStepEditControl
 
   public IStep GetStepTemplateClone()
   {
-    // The step is cloned through MacroStep and the result is cast back to ForegroundWindowPropertiesStep. Either cast
-    // throws InvalidCastException if the runtime types differ.
-    ForegroundWindowPropertiesStep clone = ( ForegroundWindowPropertiesStep ) ( ( MacroStep ) this.step ).Clone();
+    // The clone is cast back to ForegroundWindowPropertiesStep. The cast throws
+    // InvalidCastException if the runtime types differ.
+    ForegroundWindowPropertiesStep clone = ( ForegroundWindowPropertiesStep ) this.step.Clone();
     // The clone receives the current entries without any validation, and the edited step itself is
     // left unchanged.
     CopyToTemplate( clone );
