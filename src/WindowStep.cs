@@ -189,7 +189,7 @@ internal static class WindowSteps
     /// </summary>
     internal static Rectangle Bounds(IntPtr window)
     {
-        ListNode rect;
+        Rect rect;
         User32.GetWindowRect(window, out rect);
         return Rectangle.FromLTRB(rect.Left, rect.Top, rect.Right, rect.Bottom);
     }

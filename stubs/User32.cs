@@ -352,10 +352,10 @@ public static class User32
     /// <summary>
     /// The window's place on the screen.
     /// </summary>
-    public static bool GetWindowRect(IntPtr window, out ListNode rect)
+    public static bool GetWindowRect(IntPtr window, out Rect rect)
     {
         Rectangle bounds = On(window, control => control.Parent == null ? control.Bounds : control.Parent.RectangleToScreen(control.Bounds));
-        rect = new ListNode { Left = bounds.Left, Top = bounds.Top, Right = bounds.Right, Bottom = bounds.Bottom };
+        rect = new Rect { Left = bounds.Left, Top = bounds.Top, Right = bounds.Right, Bottom = bounds.Bottom };
         return Control.FromHandle(window) != null;
     }
 

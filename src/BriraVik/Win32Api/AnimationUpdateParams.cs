@@ -15,6 +15,6 @@ public struct AnimationUpdateParams
 {
     // Fields
     public int Callback;
-    public ListNode Rectangle;
+    public Rect Rectangle;
     public IntPtr DeviceContext;
 }

@@ -8,7 +8,7 @@ namespace BriraVik.Win32Api;
 #endregion
 
 /// <summary>
-/// Rectangle is an embedded ListNode that follows Edge.
+/// Rectangle is an embedded Rect that follows Edge.
 /// </summary>
 [StructLayout(LayoutKind.Sequential)]
 public struct AppBarData
@@ -18,6 +18,6 @@ public struct AppBarData
     public IntPtr Window;
     public int CallbackMessage;
     public int Edge;
-    public ListNode Rectangle;
+    public Rect Rectangle;
     public int Param;
 }

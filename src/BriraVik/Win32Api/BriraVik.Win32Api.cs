@@ -711,7 +711,7 @@ public struct ContextRecord
 {
     public IntPtr Handle;
     public int Size;
-    public ListNode Context;
+    public Rect Context;
     public int Flags;
     public int Count;
     [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.ByValArray, SizeConst = 32)]
@@ -744,7 +744,7 @@ public struct SessionRecord
     public int Flags;
     public ControlBlock Primary;
     public ControlBlock Secondary;
-    public ListNode Context;
+    public Rect Context;
 }
 public struct SixCountRecord
 {
@@ -764,7 +764,7 @@ public struct SessionState
     public int Order;
     public IntPtr Primary;
     public IntPtr Secondary;
-    public ListNode Context;
+    public Rect Context;
     public int Mode;
 }
 public struct HandledRecord

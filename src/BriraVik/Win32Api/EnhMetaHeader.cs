@@ -16,8 +16,8 @@ public struct EnhMetaHeader
     // Fields
     public int Type;
     public int RecordSize;
-    public ListNode Bounds;
-    public ListNode Frame;
+    public Rect Bounds;
+    public Rect Frame;
     public int Signature;
     public int Version;
     public int Bytes;

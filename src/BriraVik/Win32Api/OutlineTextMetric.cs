@@ -35,7 +35,7 @@ public struct OutlineTextMetric
     public int LineGap;
     public int CapEmHeight;
     public int XHeight;
-    public ListNode FontBox;
+    public Rect FontBox;
     public int MacAscent;
     public int MacDescent;
     public int MacLineGap;

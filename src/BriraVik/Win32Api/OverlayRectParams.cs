@@ -14,5 +14,5 @@ public struct OverlayRectParams
 {
     // Fields
     public int Callback;
-    public ListNode Rectangle;
+    public Rect Rectangle;
 }

@@ -15,5 +15,5 @@ public struct OverlaySaveParams
     // Fields
     public int Callback;
     public string FileName;
-    public ListNode Rectangle;
+    public Rect Rectangle;
 }

@@ -18,6 +18,6 @@ public struct PolyTextRecord
     public int Length;
     public string Text;
     public int Options;
-    public ListNode Rectangle;
+    public Rect Rectangle;
     public int Widths;
 }

@@ -8,7 +8,7 @@ namespace BriraVik.Win32Api;
 #endregion
 
 /// <summary>
-/// Bounds is an embedded ListNode following four ints.
+/// Bounds is an embedded Rect following four ints.
 /// </summary>
 [StructLayout(LayoutKind.Sequential)]
 public struct RegionDataHeader
@@ -18,5 +18,5 @@ public struct RegionDataHeader
     public int Type;
     public int Count;
     public int RegionSize;
-    public ListNode Bounds;
+    public Rect Bounds;
 }

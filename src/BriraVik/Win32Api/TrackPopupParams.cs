@@ -7,12 +7,12 @@ namespace BriraVik.Win32Api;
 #endregion
 
 /// <summary>
-/// Exclude is an embedded ListNode that follows Size.
+/// Exclude is an embedded Rect that follows Size.
 /// </summary>
 [StructLayout(LayoutKind.Sequential)]
 public struct TrackPopupParams
 {
     // Fields
     public int Size;
-    public ListNode Exclude;
+    public Rect Exclude;
 }

@@ -10,7 +10,7 @@ namespace BriraVik.Win32Api;
 /// A rectangle in left, top, right, bottom order, used by many structs here.
 /// </summary>
 [StructLayout(LayoutKind.Sequential)]
-public struct ListNode
+public struct Rect
 {
     // Fields
     public int Left;
