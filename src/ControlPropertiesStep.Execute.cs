@@ -84,7 +84,7 @@ public partial class ControlPropertiesStep
     private static Rectangle ClientBounds(IntPtr window, IntPtr control)
     {
         Rectangle bounds = WindowSteps.Bounds(control);
-        ControlBlock corner = new ControlBlock { X = bounds.Left, Y = bounds.Top };
+        IntPoint corner = new IntPoint { X = bounds.Left, Y = bounds.Top };
         User32.ScreenToClient(window, ref corner);
         return new Rectangle(corner.X, corner.Y, bounds.Width, bounds.Height);
     }

@@ -203,7 +203,7 @@ internal static class WindowSteps
         IntPtr parent = User32.GetParent(window);
         if (parent != IntPtr.Zero)
         {
-            ControlBlock corner = new ControlBlock { X = bounds.Left, Y = bounds.Top };
+            IntPoint corner = new IntPoint { X = bounds.Left, Y = bounds.Top };
             User32.ScreenToClient(parent, ref corner);
             bounds.Location = new Point(corner.X, corner.Y);
         }

@@ -364,7 +364,7 @@ public static class User32
         return On(window, control => control.Parent == null ? IntPtr.Zero : control.Parent.Handle);
     }
 
-    public static bool ScreenToClient(IntPtr window, ref ControlBlock point)
+    public static bool ScreenToClient(IntPtr window, ref IntPoint point)
     {
         Point screen = new Point(point.X, point.Y);
         Point client = On(window, control => control.PointToClient(screen));

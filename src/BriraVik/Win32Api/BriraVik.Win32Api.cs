@@ -511,11 +511,6 @@ public struct LabelRecord
     public string Name;
     public int Count;
 }
-public struct IntPoint
-{
-    public int X;
-    public int Y;
-}
 public struct WindowRecord
 {
     /// <summary>
@@ -672,18 +667,18 @@ public struct ReferenceRecord
 }
 public struct LinkRecord
 {
-    public ControlBlock Link;
+    public IntPoint Link;
     public IntPtr Handle;
     public int Size;
     public int Count;
 }
 public struct BlockChain
 {
-    public ControlBlock Head;
-    public ControlBlock Tail;
-    public ControlBlock Next;
-    public ControlBlock Previous;
-    public ControlBlock Current;
+    public IntPoint Head;
+    public IntPoint Tail;
+    public IntPoint Next;
+    public IntPoint Previous;
+    public IntPoint Current;
 }
 public struct TripleRecord
 {
@@ -742,8 +737,8 @@ public struct SessionRecord
     public int Id;
     public int Kind;
     public int Flags;
-    public ControlBlock Primary;
-    public ControlBlock Secondary;
+    public IntPoint Primary;
+    public IntPoint Secondary;
     public Rect Context;
 }
 public struct SixCountRecord
@@ -792,7 +787,7 @@ public struct TaggedHandle
     public int Kind;
     public int Flags;
     public int Level;
-    public ControlBlock Link;
+    public IntPoint Link;
 }
 public struct ModuleRecord
 {

@@ -14,7 +14,7 @@ public struct DragInfo
 {
     // Fields
     public int Size;
-    public ControlBlock Point;
+    public IntPoint Point;
     public int NonClient;
     public string FileList;
     public int KeyState;

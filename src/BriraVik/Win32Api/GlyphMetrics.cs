@@ -15,7 +15,7 @@ public struct GlyphMetrics
     // Fields
     public int BlackBoxX;
     public int BlackBoxY;
-    public ControlBlock GlyphOrigin;
+    public IntPoint GlyphOrigin;
     public short CellIncrementX;
     public short CellIncrementY;
 }

@@ -7,13 +7,13 @@ namespace BriraVik.Win32Api;
 #endregion
 
 /// <summary>
-/// Width is an embedded ControlBlock of two ints, so Color sits at offset 12.
+/// Width is an embedded IntPoint of two ints, so Color sits at offset 12.
 /// </summary>
 [StructLayout(LayoutKind.Sequential)]
 public struct LogPen
 {
     // Fields
     public int Style;
-    public ControlBlock Width;
+    public IntPoint Width;
     public int Color;
 }

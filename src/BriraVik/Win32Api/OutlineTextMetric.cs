@@ -41,12 +41,12 @@ public struct OutlineTextMetric
     public int MacLineGap;
     public int MinimumPpem;
     /// <summary>
-    /// Each ControlBlock holds two ints, so these four fields take 32 bytes.
+    /// Each IntPoint holds two ints, so these four fields take 32 bytes.
     /// </summary>
-    public ControlBlock SubscriptSize;
-    public ControlBlock SubscriptOffset;
-    public ControlBlock SuperscriptSize;
-    public ControlBlock SuperscriptOffset;
+    public IntPoint SubscriptSize;
+    public IntPoint SubscriptOffset;
+    public IntPoint SuperscriptSize;
+    public IntPoint SuperscriptOffset;
     public int StrikeoutSize;
     public int StrikeoutPosition;
     public int UnderscoreSize;

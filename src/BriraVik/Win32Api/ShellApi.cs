@@ -22,7 +22,7 @@ public abstract class ShellApi
     [DllImport("shell32", EntryPoint = "DragQueryFile")]
     public static extern int DragQueryFile(IntPtr hDrop, int fileIndex, StringBuilder fileName, int size);
     [DllImport("shell32", EntryPoint = "DragQueryPoint")]
-    public static extern int DragQueryPoint(IntPtr hDrop, ref ControlBlock point);
+    public static extern int DragQueryPoint(IntPtr hDrop, ref IntPoint point);
     [DllImport("shell32", EntryPoint = "DuplicateIcon")]
     public static extern int DuplicateIcon(IntPtr hInstance, IntPtr hIcon);
     [DllImport("shell32", EntryPoint = "ExtractAssociatedIcon")]

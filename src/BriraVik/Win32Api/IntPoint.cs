@@ -10,7 +10,7 @@ namespace BriraVik.Win32Api;
 /// A pair of ints, X then Y, embedded in several structs here.
 /// </summary>
 [StructLayout(LayoutKind.Sequential)]
-public struct ControlBlock
+public struct IntPoint
 {
     // Fields
     public int X;
