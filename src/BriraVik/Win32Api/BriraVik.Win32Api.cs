@@ -598,16 +598,16 @@ public struct ByteHeader
     public int Width;
     public int Height;
 }
-public struct QuadStringRecord
+public struct NetResource
 {
-    public int Left;
-    public int Top;
-    public int Right;
-    public int Bottom;
-    public string Title;
-    public string Author;
-    public string Description;
-    public string Path;
+    public int Scope;
+    public int Type;
+    public int DisplayType;
+    public int Usage;
+    public string LocalName;
+    public string RemoteName;
+    public string Comment;
+    public string Provider;
 }
 public struct QuadIntRecord
 {

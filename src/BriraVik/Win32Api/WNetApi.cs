@@ -27,7 +27,7 @@ public abstract class WNetApi
     /// copy in place.
     /// </summary>
     [DllImport("mpr", EntryPoint="WNetAddConnection2", CallingConvention=CallingConvention.Winapi)]
-    public static extern int AddConnection2(ref QuadStringRecord netResource, string password, string userName, int flags);
+    public static extern int AddConnection2(ref NetResource netResource, string password, string userName, int flags);
     [DllImport("mpr", EntryPoint="WNetCancelConnection", CallingConvention=CallingConvention.Winapi)]
     public static extern int CancelConnection(string name, int force);
     [DllImport("mpr", EntryPoint="WNetCancelConnection2", CallingConvention=CallingConvention.Winapi)]
@@ -43,7 +43,7 @@ public abstract class WNetApi
     /// values the native side writes.
     /// </summary>
     [DllImport("mpr", EntryPoint="WNetEnumResource", CallingConvention=CallingConvention.Winapi)]
-    public static extern int EnumResource(IntPtr enumHandle, ref int count, ref QuadStringRecord buffer, ref int bufferSize);
+    public static extern int EnumResource(IntPtr enumHandle, ref int count, ref NetResource buffer, ref int bufferSize);
     [DllImport("mpr", EntryPoint="WNetGetConnection", CallingConvention=CallingConvention.Winapi)]
     public static extern int GetConnection(string localName, StringBuilder remoteName, ref int length);
     /// <summary>
@@ -62,5 +62,5 @@ public abstract class WNetApi
     /// CloseEnum.
     /// </summary>
     [DllImport("mpr", EntryPoint="WNetOpenEnum", CallingConvention=CallingConvention.Winapi)]
-    public static extern int OpenEnum(int scope, int type, int usage, ref QuadStringRecord netResource, ref IntPtr enumHandle);
+    public static extern int OpenEnum(int scope, int type, int usage, ref NetResource netResource, ref IntPtr enumHandle);
 }
