@@ -402,15 +402,15 @@ public struct PairRecord
     public int Start;
     public int End;
 }
-public struct WideBuffer
+public struct OpenFileInfo
 {
-    public byte Red;
-    public byte Green;
-    public short Width;
-    public short Height;
-    public short Depth;
+    public byte Size;
+    public byte FixedDisk;
+    public short ErrorCode;
+    public short Reserved1;
+    public short Reserved2;
     [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.ByValArray, SizeConst = 128)]
-    public byte[] Data;
+    public byte[] PathName;
 }
 public struct SixIntBlock
 {

@@ -33,7 +33,7 @@ public abstract class LzApi
     /// The open buffer is filled by the call, so pass an initialized instance.
     /// </summary>
     [DllImport("lz32", EntryPoint = "LZOpenFile")]
-    public static extern int LZOpenFile(string lpszFile, ref WideBuffer openBuffer, int style);
+    public static extern int LZOpenFile(string lpszFile, ref OpenFileInfo openBuffer, int style);
     [DllImport("lz32", EntryPoint = "LZRead")]
     public static extern int LZRead(IntPtr hFile, [Out] byte[] buffer, int count);
     [DllImport("lz32", EntryPoint = "LZSeek")]
