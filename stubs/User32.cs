@@ -352,10 +352,10 @@ public static class User32
     /// <summary>
     /// The window's place on the screen.
     /// </summary>
-    public static bool GetWindowRect(IntPtr window, out ListNode rect)
+    public static bool GetWindowRect(IntPtr window, out Rect rect)
     {
         Rectangle bounds = On(window, control => control.Parent == null ? control.Bounds : control.Parent.RectangleToScreen(control.Bounds));
-        rect = new ListNode { Left = bounds.Left, Top = bounds.Top, Right = bounds.Right, Bottom = bounds.Bottom };
+        rect = new Rect { Left = bounds.Left, Top = bounds.Top, Right = bounds.Right, Bottom = bounds.Bottom };
         return Control.FromHandle(window) != null;
     }
 
@@ -364,7 +364,7 @@ public static class User32
         return On(window, control => control.Parent == null ? IntPtr.Zero : control.Parent.Handle);
     }
 
-    public static bool ScreenToClient(IntPtr window, ref ControlBlock point)
+    public static bool ScreenToClient(IntPtr window, ref IntPoint point)
     {
         Point screen = new Point(point.X, point.Y);
         Point client = On(window, control => control.PointToClient(screen));

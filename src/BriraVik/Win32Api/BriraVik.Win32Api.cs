@@ -402,15 +402,15 @@ public struct PairRecord
     public int Start;
     public int End;
 }
-public struct WideBuffer
+public struct OpenFileInfo
 {
-    public byte Red;
-    public byte Green;
-    public short Width;
-    public short Height;
-    public short Depth;
+    public byte Size;
+    public byte FixedDisk;
+    public short ErrorCode;
+    public short Reserved1;
+    public short Reserved2;
     [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.ByValArray, SizeConst = 128)]
-    public byte[] Data;
+    public byte[] PathName;
 }
 public struct SixIntBlock
 {
@@ -511,11 +511,6 @@ public struct LabelRecord
     public string Name;
     public int Count;
 }
-public struct IntPoint
-{
-    public int X;
-    public int Y;
-}
 public struct WindowRecord
 {
     /// <summary>
@@ -603,16 +598,16 @@ public struct ByteHeader
     public int Width;
     public int Height;
 }
-public struct QuadStringRecord
+public struct NetResource
 {
-    public int Left;
-    public int Top;
-    public int Right;
-    public int Bottom;
-    public string Title;
-    public string Author;
-    public string Description;
-    public string Path;
+    public int Scope;
+    public int Type;
+    public int DisplayType;
+    public int Usage;
+    public string LocalName;
+    public string RemoteName;
+    public string Comment;
+    public string Provider;
 }
 public struct QuadIntRecord
 {
@@ -672,18 +667,18 @@ public struct ReferenceRecord
 }
 public struct LinkRecord
 {
-    public ControlBlock Link;
+    public IntPoint Link;
     public IntPtr Handle;
     public int Size;
     public int Count;
 }
 public struct BlockChain
 {
-    public ControlBlock Head;
-    public ControlBlock Tail;
-    public ControlBlock Next;
-    public ControlBlock Previous;
-    public ControlBlock Current;
+    public IntPoint Head;
+    public IntPoint Tail;
+    public IntPoint Next;
+    public IntPoint Previous;
+    public IntPoint Current;
 }
 public struct TripleRecord
 {
@@ -711,7 +706,7 @@ public struct ContextRecord
 {
     public IntPtr Handle;
     public int Size;
-    public ListNode Context;
+    public Rect Context;
     public int Flags;
     public int Count;
     [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.ByValArray, SizeConst = 32)]
@@ -742,9 +737,9 @@ public struct SessionRecord
     public int Id;
     public int Kind;
     public int Flags;
-    public ControlBlock Primary;
-    public ControlBlock Secondary;
-    public ListNode Context;
+    public IntPoint Primary;
+    public IntPoint Secondary;
+    public Rect Context;
 }
 public struct SixCountRecord
 {
@@ -764,7 +759,7 @@ public struct SessionState
     public int Order;
     public IntPtr Primary;
     public IntPtr Secondary;
-    public ListNode Context;
+    public Rect Context;
     public int Mode;
 }
 public struct HandledRecord
@@ -792,7 +787,7 @@ public struct TaggedHandle
     public int Kind;
     public int Flags;
     public int Level;
-    public ControlBlock Link;
+    public IntPoint Link;
 }
 public struct ModuleRecord
 {
