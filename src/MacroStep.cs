@@ -42,7 +42,7 @@ public abstract class MacroStep : IStep
 
         // Shared settings are copied through the properties first, and then the fields are copied
         // by value.
-        CopyStepSettings((IStep)this, (IStep)obj);
+        CopyStepSettings(this, (IStep)obj);
         FieldCopier.CopyMarkedFields(this, obj);
 
         return (IStep)obj;
@@ -93,9 +93,8 @@ public abstract class MacroStep : IStep
             root.AppendChild(elmIndent);
         }
 
-        // Comparing the two strings gives the same result as comparing the ints. Black is the
-        // default set in m_textColorInArgb.
-        if (!TextColorInArgb.ToString().Equals(Color.Black.ToArgb().ToString()))
+        // Black is the default set in m_textColorInArgb.
+        if (TextColorInArgb != Color.Black.ToArgb())
         {
             XmlElement elmColor = doc.CreateElement(StringDecoder.Decode("ᒽᓎᓡᓝᒬᓘᓕᓘᓛᒲᓗᒪᓛᓐᓋ"));
             elmColor.InnerText = TextColorInArgb.ToString();
@@ -147,9 +146,9 @@ public abstract class MacroStep : IStep
     {
         // Child elements may come in any order. Names that match none of the branches are handed to
         // LoadFieldWithoutSaveAttr, which subclasses override for their own elements.
-        foreach (XmlElement elementChilled in element.ChildNodes)
+        foreach (XmlElement childElement in element.ChildNodes)
         {
-            string name = elementChilled.Name;
+            string name = childElement.Name;
             if (name == null)
             {
                 continue;
@@ -161,50 +160,50 @@ public abstract class MacroStep : IStep
                 {
                     // bool.Parse accepts the "True" and "False" text that bool.ToString writes, in
                     // any letter case.
-                    this.Enabled = bool.Parse(elementChilled.InnerText);
+                    this.Enabled = bool.Parse(childElement.InnerText);
                 }
                 catch
                 {
                     // Any parse failure is rethrown as the project's own exception, so callers see
                     // one exception type for bad values.
                     throw ExceptionFactory.CreateMMDBaseException(StringDecoder.Decode("ᒲᓗᓟᓊᓕᓒᓍᒉᓟᓊᓕᓞᓎᒉᒑ")
-                        + elementChilled.InnerText + StringDecoder.Decode("ᒒᒉᓏᓘᓛᒉᓝᓑᓎᒉᒋᒮᓗᓊᓋᓕᓎᓍᒋᒉᓙᓊᓛᓊᓖᓎᓝᓎᓛᒗ"));
+                        + childElement.InnerText + StringDecoder.Decode("ᒒᒉᓏᓘᓛᒉᓝᓑᓎᒉᒋᒮᓗᓊᓋᓕᓎᓍᒋᒉᓙᓊᓛᓊᓖᓎᓝᓎᓛᒗ"));
                 }
             }
             else if (name == StringDecoder.Decode("ᒫᓛᓎᓊᓔᓙᓘᓒᓗᓝ"))
             {
                 try
                 {
-                    this.Breakpoint = bool.Parse(elementChilled.InnerText);
+                    this.Breakpoint = bool.Parse(childElement.InnerText);
                 }
                 catch
                 {
                     throw ExceptionFactory.CreateMMDBaseException(StringDecoder.Decode("ᒲᓗᓟᓊᓕᓒᓍᒉᓟᓊᓕᓞᓎᒉᒑ")
-                        + elementChilled.InnerText + StringDecoder.Decode("ᒒᒉᓏᓘᓛᒉᓝᓑᓎᒉᒋᒫᓛᓎᓊᓔᓙᓘᓒᓗᓝᒋᒉᓙᓊᓛᓊᓖᓎᓝᓎᓛᒗ"));
+                        + childElement.InnerText + StringDecoder.Decode("ᒒᒉᓏᓘᓛᒉᓝᓑᓎᒉᒋᒫᓛᓎᓊᓔᓙᓘᓒᓗᓝᒋᒉᓙᓊᓛᓊᓖᓎᓝᓎᓛᒗ"));
                 }
             }
             else if (name == StringDecoder.Decode("ᒲᓗᓍᓎᓗᓝ"))
             {
                 try
                 {
-                    this.Indent = int.Parse(elementChilled.InnerText);
+                    this.Indent = int.Parse(childElement.InnerText);
                 }
                 catch
                 {
                     throw ExceptionFactory.CreateMMDBaseException(StringDecoder.Decode("ᒲᓗᓟᓊᓕᓒᓍᒉᓟᓊᓕᓞᓎᒉᒑ")
-                        + elementChilled.InnerText + StringDecoder.Decode("ᒒᒉᓏᓘᓛᒉᓝᓑᓎᒉᒋᒲᓗᓍᓎᓗᓝᒋᒉᓙᓊᓛᓊᓖᓎᓝᓎᓛᒗ"));
+                        + childElement.InnerText + StringDecoder.Decode("ᒒᒉᓏᓘᓛᒉᓝᓑᓎᒉᒋᒲᓗᓍᓎᓗᓝᒋᒉᓙᓊᓛᓊᓖᓎᓝᓎᓛᒗ"));
                 }
             }
             else if (name == StringDecoder.Decode("ᒽᓎᓡᓝᒬᓘᓕᓘᓛᒲᓗᒪᓛᓐᓋ"))
             {
                 try
                 {
-                    this.TextColorInArgb = int.Parse(elementChilled.InnerText);
+                    this.TextColorInArgb = int.Parse(childElement.InnerText);
                 }
                 catch
                 {
                     throw ExceptionFactory.CreateMMDBaseException(StringDecoder.Decode("ᒲᓗᓟᓊᓕᓒᓍᒉᓟᓊᓕᓞᓎᒉᒑ")
-                            + elementChilled.InnerText + StringDecoder.Decode("ᒒᒉᓏᓘᓛᒉᓝᓑᓎᒉᒋᒽᓎᓡᓝᒬᓘᓕᓘᓛᒋᒉᓙᓊᓛᓊᓖᓎᓝᓎᓛᒗ"));
+                            + childElement.InnerText + StringDecoder.Decode("ᒒᒉᓏᓘᓛᒉᓝᓑᓎᒉᒋᒽᓎᓡᓝᒬᓘᓕᓘᓛᒋᒉᓙᓊᓛᓊᓖᓎᓝᓎᓛᒗ"));
                 }
             }
             else if (name == StringDecoder.Decode("ᒯᓊᓒᓕᓞᓛᓎᒪᓌᓝᓒᓘᓗ"))
@@ -213,30 +212,30 @@ public abstract class MacroStep : IStep
                 {
                     // The parsed integer is cast to the enum directly. Only a FormatException is
                     // caught and rewrapped here.
-                    this.FailureAction = (FailureActionType)int.Parse(elementChilled.InnerText);
+                    this.FailureAction = (FailureActionType)int.Parse(childElement.InnerText);
                 }
                 catch (FormatException)
                 {
                     throw new FormatException(StringDecoder.Decode("ᒲᓗᓟᓊᓕᓒᓍᒉᓟᓊᓕᓞᓎᒉᒑ")
-                        + elementChilled.InnerText + StringDecoder.Decode("ᒒᒉᓙᓛᓘᓟᓒᓍᓎᓍᒉᓏᓘᓛᒉᓝᓑᓎᒉᒋ") + elementChilled.Name
+                        + childElement.InnerText + StringDecoder.Decode("ᒒᒉᓙᓛᓘᓟᓒᓍᓎᓍᒉᓏᓘᓛᒉᓝᓑᓎᒉᒋ") + childElement.Name
                         + StringDecoder.Decode("ᒋᒉᓙᓊᓛᓊᓖᓎᓝᓎᓛᒉᓒᓗᒉᓝᓑᓎᒉᓁᒶᒵᒉᓍᓘᓌᓞᓖᓎᓗᓝᒗ"));
                 }
             }
             else if (name == StringDecoder.Decode("ᒸᓗᒯᓊᓒᓕᓞᓛᓎᒰᓘᓝᓘ"))
             {
-                this.OnFailureGoto = elementChilled.InnerText;
+                this.OnFailureGoto = childElement.InnerText;
             }
             else if (name == StringDecoder.Decode("ᒸᓗᒯᓊᓒᓕᓞᓛᓎᒿᓊᓛᓒᓊᓋᓕᓎᒷᓊᓖᓎ"))
             {
-                this.OnFailureVariableName = elementChilled.InnerText;
+                this.OnFailureVariableName = childElement.InnerText;
             }
             else if (name == StringDecoder.Decode("ᒸᓗᒯᓊᓒᓕᓞᓛᓎᒿᓊᓛᓒᓊᓋᓕᓎᒿᓊᓕᓞᓎ"))
             {
-                this.OnFailureVariableValue = elementChilled.InnerText;
+                this.OnFailureVariableValue = childElement.InnerText;
             }
             else
             {
-                LoadFieldWithoutSaveAttr(elementChilled);
+                LoadFieldWithoutSaveAttr(childElement);
             }
         }
     }
