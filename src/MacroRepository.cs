@@ -225,7 +225,7 @@ public class MacroRepository : AbstractRepository
         // when selected.
         TreeNode rootNode = new TreeNode(Name, 2, 2);
         // An empty relative path in the tag identifies the root node.
-        rootNode.Tag = new TreeNodeTag(this, "");
+        rootNode.Tag = new RepositoryFolder(this, "");
         treeView.Nodes.Add(rootNode);
         GenerateTreeViewFoldersHelper(rootNode, "");
         // Expanded only after all subfolder nodes have been added, so the first level is visible
@@ -263,7 +263,7 @@ public class MacroRepository : AbstractRepository
             // Each node carries its relative path in the tag, so callers can map a selection back
             // to a folder without walking the tree.
             TreeNode newNode = new TreeNode(cDir.Name, 0, 1);
-            newNode.Tag = new TreeNodeTag(this, path);
+            newNode.Tag = new RepositoryFolder(this, path);
             node.Nodes.Add(newNode);
 
             GenerateTreeViewFoldersHelper(newNode, path);

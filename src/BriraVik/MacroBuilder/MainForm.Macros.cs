@@ -65,9 +65,9 @@ public partial class MainForm
         }
     }
 
-    private TreeNodeTag SelectedFolder
+    private RepositoryFolder SelectedFolder
     {
-        get { return treeView1.SelectedNode == null ? null : (TreeNodeTag)treeView1.SelectedNode.Tag; }
+        get { return treeView1.SelectedNode == null ? null : (RepositoryFolder)treeView1.SelectedNode.Tag; }
     }
 
     /// <summary>
@@ -75,7 +75,7 @@ public partial class MainForm
     /// </summary>
     internal void CreateFolder(string name)
     {
-        TreeNodeTag parent = SelectedFolder;
+        RepositoryFolder parent = SelectedFolder;
         string folder = parent.Folder.Length > 0 ? parent.Folder + "\\" + name : name;
         parent.Repository.CreateFolder(folder);
         FillFolderTree();
@@ -87,7 +87,7 @@ public partial class MainForm
     /// </summary>
     internal void DeleteSelectedFolder()
     {
-        TreeNodeTag folder = SelectedFolder;
+        RepositoryFolder folder = SelectedFolder;
         if (folder.Folder.Length == 0)
         {
             throw ExceptionFactory.CreateRepositoryException("The repository's root folder cannot be deleted.");
@@ -107,7 +107,7 @@ public partial class MainForm
     {
         foreach (TreeNode node in AllNodes(treeView1.Nodes))
         {
-            TreeNodeTag tag = (TreeNodeTag)node.Tag;
+            RepositoryFolder tag = (RepositoryFolder)node.Tag;
             if (tag.Repository == repository && tag.Folder.Equals(folder, StringComparison.CurrentCultureIgnoreCase))
             {
                 treeView1.SelectedNode = node;
@@ -143,7 +143,7 @@ public partial class MainForm
         Macro2 selected = SelectedMacro;
         listView1.BeginUpdate();
         listView1.Items.Clear();
-        TreeNodeTag folder = SelectedFolder;
+        RepositoryFolder folder = SelectedFolder;
         if (folder != null)
         {
             foreach (Macro2 macro in engine.GetAllMacros())
@@ -190,7 +190,7 @@ public partial class MainForm
     /// </summary>
     internal void CreateMacro(string name)
     {
-        TreeNodeTag folder = SelectedFolder;
+        RepositoryFolder folder = SelectedFolder;
         engine.SetCurrentRepository(folder.Repository);
         engine.CreateMacro(folder.Folder, name);
         SelectMacro(name);

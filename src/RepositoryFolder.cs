@@ -2,12 +2,12 @@
 /// What a folder node of the repository tree stands for: the repository and the folder's path
 /// relative to its root ("" for the root).
 /// </summary>
-public class TreeNodeTag
+public class RepositoryFolder
 {
     private readonly MacroRepository repository;
     private readonly string folder;
 
-    public TreeNodeTag(MacroRepository repository, string folder)
+    public RepositoryFolder(MacroRepository repository, string folder)
     {
         this.repository = repository;
         this.folder = folder;
