@@ -21,13 +21,13 @@ public partial class MainForm
     private void CreateEngine()
     {
         engine = new MacroEngine2(this);
-        ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new VariableStepFactory());
-        ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new TextStepFactory());
-        ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new InternetSteps());
-        ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new PythonStepFactory());
-        ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new FlowStepFactory());
-        ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new GeneralStepFactory());
-        ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new StepCatalog());
+        engine.StepFactory.AssemblyStepFactories.Add(new VariableStepFactory());
+        engine.StepFactory.AssemblyStepFactories.Add(new TextStepFactory());
+        engine.StepFactory.AssemblyStepFactories.Add(new InternetSteps());
+        engine.StepFactory.AssemblyStepFactories.Add(new PythonStepFactory());
+        engine.StepFactory.AssemblyStepFactories.Add(new FlowStepFactory());
+        engine.StepFactory.AssemblyStepFactories.Add(new GeneralStepFactory());
+        engine.StepFactory.AssemblyStepFactories.Add(new StepCatalog());
         engine.AddMacroAdded(new MacroEventHandler(OnMacroListChanged));
         engine.AddMacroDeleted(new MacroEventHandler(OnMacroListChanged));
         engine.AddMacroRenamed(new MacroEventHandler(OnMacroListChanged));

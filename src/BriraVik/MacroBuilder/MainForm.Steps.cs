@@ -255,7 +255,7 @@ public partial class MainForm
         treeView2.BeginUpdate();
         treeView2.Nodes.Clear();
         imageList3.Images.Clear();
-        foreach (IStepFactoryAssembly factory in ((IMacroEngine)engine).StepFactory.AssemblyStepFactories)
+        foreach (IStepFactoryAssembly factory in engine.StepFactory.AssemblyStepFactories)
         {
             foreach (IStepCategory category in factory.AvailableCategories())
             {
@@ -407,7 +407,7 @@ public partial class MainForm
     /// </summary>
     private IStep NewStep(int id)
     {
-        IStep step = ((IMacroEngine)engine).StepFactory.CreateStep(id);
+        IStep step = engine.StepFactory.CreateStep(id);
         foreach (IStepTemplateStore templates in new IStepTemplateStore[] { primaryPane, secondaryPane })
         {
             if (templates.ContainsTemplate(step.TemplateId))
