@@ -7,8 +7,8 @@ using BriraVik.MacroBuilder;
 
 public partial class TemplateStepDialog : Form
 {
-    private IStepTemplateStore programTree;
-    private IStepTemplateStore subProgramTree;
+    private IStepTemplateStore localTemplates;
+    private IStepTemplateStore globalTemplates;
     private IContainer components;
     private Button okButton;
     private Button cancelButton;
@@ -18,24 +18,24 @@ public partial class TemplateStepDialog : Form
     private ToolTip HPHelpToolTip;
     private StepEditorPanel theStepPropertiesEditor;
     private Button templatesButton;
-    private Button applys;
+    private Button helpButton;
     private ContextMenuStrip menuTemplates;
-    private ToolStripMenuItem delete;
-    private ToolStripMenuItem apply;
+    private ToolStripMenuItem applyForLocal;
+    private ToolStripMenuItem applyForGlobal;
     private ToolStripSeparator toolStripMenuItem1;
-    private ToolStripMenuItem delAllLocalTempl;
-    private ToolStripMenuItem delAllGlobalTempl;
+    private ToolStripMenuItem deleteTemplate;
+    private ToolStripMenuItem deleteAllTemplates;
     private IStepEditControl currentStep;
 
     /// <summary>
     /// Edits the step in its own editor, which is offered the macro's variables; the template menu
-    /// saves into programTree (local) and subProgramTree (global). The caller positions the dialog.
+    /// saves into localTemplates or globalTemplates. The caller positions the dialog.
     /// </summary>
-    public TemplateStepDialog(IStep step, Dictionary<string, string> variables, IStepTemplateStore programTree, IStepTemplateStore subProgramTree)
+    public TemplateStepDialog(IStep step, Dictionary<string, string> variables, IStepTemplateStore localTemplates, IStepTemplateStore globalTemplates)
     {
         this.InitializeComponent();
-        this.programTree = programTree;
-        this.subProgramTree = subProgramTree;
+        this.localTemplates = localTemplates;
+        this.globalTemplates = globalTemplates;
         this.currentStep = this.theStepPropertiesEditor.ShowStep(step, variables);
         Size editorSize = this.theStepPropertiesEditor.EditorSize;
         this.ClientSize = new Size(Math.Max(this.ClientSize.Width, editorSize.Width), editorSize.Height + this.toolbarPanel.Height);
@@ -102,7 +102,7 @@ public partial class TemplateStepDialog : Form
         catch { }
     }
 
-    private void delete_Click(object sender, EventArgs e)
+    private void templatesButton_Click(object sender, EventArgs e)
     {
         // Opens the templates menu just under the templates button. The y offset equals the button
         // height, so the menu's top meets the button's bottom edge.
@@ -113,9 +113,9 @@ public partial class TemplateStepDialog : Form
     {
         try
         {
-            // Stores the step's current settings under its TemplateId in programTree. Any failure
+            // Stores the step's current settings under its TemplateId in localTemplates. Any failure
             // is silently ignored.
-            this.programTree.SetStepAsTemplate(this.currentStep.Step.TemplateId, this.currentStep.GetStepTemplateClone());
+            this.localTemplates.SetStepAsTemplate(this.currentStep.Step.TemplateId, this.currentStep.GetStepTemplateClone());
         }
         catch { }
     }
@@ -124,8 +124,8 @@ public partial class TemplateStepDialog : Form
     {
         try
         {
-            // Same as above, but stores into subProgramTree.
-            this.subProgramTree.SetStepAsTemplate(this.currentStep.Step.TemplateId, this.currentStep.GetStepTemplateClone());
+            // Same as above, but stores into globalTemplates.
+            this.globalTemplates.SetStepAsTemplate(this.currentStep.Step.TemplateId, this.currentStep.GetStepTemplateClone());
         }
         catch { }
     }
@@ -134,10 +134,10 @@ public partial class TemplateStepDialog : Form
     {
         try
         {
-            // Removes the step's template from both trees. If the first call throws, the second
+            // Removes the step's template from both stores. If the first call throws, the second
             // never runs.
-            this.programTree.DeleteTemplate(this.currentStep.Step.TemplateId);
-            this.subProgramTree.DeleteTemplate(this.currentStep.Step.TemplateId);
+            this.localTemplates.DeleteTemplate(this.currentStep.Step.TemplateId);
+            this.globalTemplates.DeleteTemplate(this.currentStep.Step.TemplateId);
         }
         catch { }
     }
@@ -151,8 +151,8 @@ public partial class TemplateStepDialog : Form
         if (result != DialogResult.Yes) return;
         try
         {
-            this.programTree.DeleteAllTemplates();
-            this.subProgramTree.DeleteAllTemplates();
+            this.localTemplates.DeleteAllTemplates();
+            this.globalTemplates.DeleteAllTemplates();
         }
         catch { }
     }
@@ -176,14 +176,14 @@ public partial class TemplateStepDialog : Form
         this.theStepPropertiesEditor = new StepEditorPanel();
         this.toolbarPanel = new Panel();
         this.templatesButton = new Button();
-        this.applys = new Button();
+        this.helpButton = new Button();
         this.HPHelpToolTip = new ToolTip(this.components);
         this.menuTemplates = new ContextMenuStrip(this.components);
-        this.apply = new ToolStripMenuItem();
-        this.delete = new ToolStripMenuItem();
+        this.applyForGlobal = new ToolStripMenuItem();
+        this.applyForLocal = new ToolStripMenuItem();
         this.toolStripMenuItem1 = new ToolStripSeparator();
-        this.delAllLocalTempl = new ToolStripMenuItem();
-        this.delAllGlobalTempl = new ToolStripMenuItem();
+        this.deleteTemplate = new ToolStripMenuItem();
+        this.deleteAllTemplates = new ToolStripMenuItem();
         this.stepContainerPanel.SuspendLayout();
         this.stepParameterContainer.SuspendLayout();
         this.toolbarPanel.SuspendLayout();
@@ -251,7 +251,7 @@ public partial class TemplateStepDialog : Form
         // toolbarPanel
         // 
         this.toolbarPanel.Controls.Add(this.templatesButton);
-        this.toolbarPanel.Controls.Add(this.applys);
+        this.toolbarPanel.Controls.Add(this.helpButton);
         this.toolbarPanel.Controls.Add(this.okButton);
         this.toolbarPanel.Controls.Add(this.cancelButton);
         this.toolbarPanel.Dock = DockStyle.Bottom;
@@ -272,63 +272,63 @@ public partial class TemplateStepDialog : Form
         this.templatesButton.TabIndex = 3;
         this.HPHelpToolTip.SetToolTip(this.templatesButton, StringDecoder.Decode("ᒼᓝᓎᓙᒉᒽᓎᓖᓙᓕᓊᓝᓎᓜ"));
         this.templatesButton.UseVisualStyleBackColor = true;
-        this.templatesButton.Click += new EventHandler(this.delete_Click);
+        this.templatesButton.Click += new EventHandler(this.templatesButton_Click);
         // 
-        // applys
+        // helpButton
         // 
-        this.applys.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-        this.applys.Location = new Point(294, 7);
-        this.applys.Margin = new Padding(3, 4, 3, 4);
-        this.applys.Name = StringDecoder.Decode("ᓑᓎᓕᓙᒫᓞᓝᓝᓘᓗ");
-        this.applys.Size = new Size(90, 30);
-        this.applys.TabIndex = 2;
-        this.applys.Text = StringDecoder.Decode("ᒏᒱᓎᓕᓙ");
-        this.applys.UseVisualStyleBackColor = true;
-        this.applys.Click += new EventHandler(this.HelpButtonClicked);
+        this.helpButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+        this.helpButton.Location = new Point(294, 7);
+        this.helpButton.Margin = new Padding(3, 4, 3, 4);
+        this.helpButton.Name = StringDecoder.Decode("ᓑᓎᓕᓙᒫᓞᓝᓝᓘᓗ");
+        this.helpButton.Size = new Size(90, 30);
+        this.helpButton.TabIndex = 2;
+        this.helpButton.Text = StringDecoder.Decode("ᒏᒱᓎᓕᓙ");
+        this.helpButton.UseVisualStyleBackColor = true;
+        this.helpButton.Click += new EventHandler(this.HelpButtonClicked);
         // 
         // menuTemplates
         // 
         this.menuTemplates.Items.AddRange(new ToolStripItem[] {
-            this.apply,
-            this.delete,
+            this.applyForGlobal,
+            this.applyForLocal,
             this.toolStripMenuItem1,
-            this.delAllLocalTempl,
-            this.delAllGlobalTempl});
+            this.deleteTemplate,
+            this.deleteAllTemplates});
         this.menuTemplates.Name = StringDecoder.Decode("ᓌᓘᓗᓝᓎᓡᓝᒶᓎᓗᓞᒼᓝᓛᓒᓙᒚ");
         this.menuTemplates.Size = new Size(433, 106);
         // 
-        // apply
+        // applyForGlobal
         // 
-        this.apply.Name = StringDecoder.Decode("ᓜᓊᓟᓎᒪᓜᒽᓑᓎᒭᓎᓏᓊᓞᓕᓝᒼᓝᓎᓙᒽᓎᓖᓙᓕᓊᓝᓎᒯᓘᓛᒽᓑᓒᓜᒼᓎᓜᓜᓒᓘᓗᒸᓗᓕᓢᒽᓘᓘᓕᒼᓝᓛᓒᓙᒶᓎᓗᓞᒲᓝᓎᓖ");
-        this.apply.Size = new Size(432, 24);
-        this.apply.Text = StringDecoder.Decode("ᒼᓊᓟᓎᒉᓊᓜᒉᓝᓑᓎᒉᓍᓎᓏᓊᓞᓕᓝᒉᓜᓝᓎᓙᒉᓝᓎᓖᓙᓕᓊᓝᓎᒉᓏᓘᓛᒉᓝᓑᓒᓜᒉᓜᓎᓜᓜᓒᓘᓗᒉᓘᓗᓕᓢ");
-        this.apply.Click += new EventHandler(this.applyForGlobal_Click);
+        this.applyForGlobal.Name = StringDecoder.Decode("ᓜᓊᓟᓎᒪᓜᒽᓑᓎᒭᓎᓏᓊᓞᓕᓝᒼᓝᓎᓙᒽᓎᓖᓙᓕᓊᓝᓎᒯᓘᓛᒽᓑᓒᓜᒼᓎᓜᓜᓒᓘᓗᒸᓗᓕᓢᒽᓘᓘᓕᒼᓝᓛᓒᓙᒶᓎᓗᓞᒲᓝᓎᓖ");
+        this.applyForGlobal.Size = new Size(432, 24);
+        this.applyForGlobal.Text = StringDecoder.Decode("ᒼᓊᓟᓎᒉᓊᓜᒉᓝᓑᓎᒉᓍᓎᓏᓊᓞᓕᓝᒉᓜᓝᓎᓙᒉᓝᓎᓖᓙᓕᓊᓝᓎᒉᓏᓘᓛᒉᓝᓑᓒᓜᒉᓜᓎᓜᓜᓒᓘᓗᒉᓘᓗᓕᓢ");
+        this.applyForGlobal.Click += new EventHandler(this.applyForGlobal_Click);
         // 
-        // delete
+        // applyForLocal
         // 
-        this.delete.Name = StringDecoder.Decode("ᓜᓊᓟᓎᒪᓜᒽᓑᓎᒭᓎᓏᓊᓞᓕᓝᒼᓝᓎᓙᒽᓎᓖᓙᓕᓊᓝᓎᒽᓘᓘᓕᒼᓝᓛᓒᓙᒶᓎᓗᓞᒲᓝᓎᓖ");
-        this.delete.Size = new Size(432, 24);
-        this.delete.Text = StringDecoder.Decode("ᒼᓊᓟᓎᒉᓊᓜᒉᓝᓑᓎᒉᓍᓎᓏᓊᓞᓕᓝᒉᓜᓝᓎᓙᒉᓝᓎᓖᓙᓕᓊᓝᓎᒉᓙᓎᓛᓖᓊᓗᓎᓗᓝᓕᓢ");
-        this.delete.Click += new EventHandler(this.applyForLocal_Click);
+        this.applyForLocal.Name = StringDecoder.Decode("ᓜᓊᓟᓎᒪᓜᒽᓑᓎᒭᓎᓏᓊᓞᓕᓝᒼᓝᓎᓙᒽᓎᓖᓙᓕᓊᓝᓎᒽᓘᓘᓕᒼᓝᓛᓒᓙᒶᓎᓗᓞᒲᓝᓎᓖ");
+        this.applyForLocal.Size = new Size(432, 24);
+        this.applyForLocal.Text = StringDecoder.Decode("ᒼᓊᓟᓎᒉᓊᓜᒉᓝᓑᓎᒉᓍᓎᓏᓊᓞᓕᓝᒉᓜᓝᓎᓙᒉᓝᓎᓖᓙᓕᓊᓝᓎᒉᓙᓎᓛᓖᓊᓗᓎᓗᓝᓕᓢ");
+        this.applyForLocal.Click += new EventHandler(this.applyForLocal_Click);
         // 
         // toolStripMenuItem1
         // 
         this.toolStripMenuItem1.Name = StringDecoder.Decode("ᓝᓘᓘᓕᒼᓝᓛᓒᓙᒼᓎᓙᓊᓛᓊᓝᓘᓛᒚ");
         this.toolStripMenuItem1.Size = new Size(439, 6);
         // 
-        // delAllLocalTempl
+        // deleteTemplate
         // 
-        this.delAllLocalTempl.Name = StringDecoder.Decode("ᓛᓎᓜᓎᓝᒽᓑᓎᒭᓎᓏᓊᓞᓕᓝᒼᓝᓎᓙᒽᓎᓖᓙᓕᓊᓝᓎᒽᓘᓘᓕᒼᓝᓛᓒᓙᒶᓎᓗᓞᒲᓝᓎᓖ");
-        this.delAllLocalTempl.Size = new Size(442, 24);
-        this.delAllLocalTempl.Text = StringDecoder.Decode("ᒻᓎᓜᓎᓝᒉᓝᓑᓎᒉᓍᓎᓏᓊᓞᓕᓝᒉᓜᓝᓎᓙᒉᓝᓎᓖᓙᓕᓊᓝᓎᒉᓏᓘᓛᒉᓝᓑᓒᓜᒉᓜᓝᓎᓙ");
-        this.delAllLocalTempl.Click += new EventHandler(this.deleteTemplate_Click);
+        this.deleteTemplate.Name = StringDecoder.Decode("ᓛᓎᓜᓎᓝᒽᓑᓎᒭᓎᓏᓊᓞᓕᓝᒼᓝᓎᓙᒽᓎᓖᓙᓕᓊᓝᓎᒽᓘᓘᓕᒼᓝᓛᓒᓙᒶᓎᓗᓞᒲᓝᓎᓖ");
+        this.deleteTemplate.Size = new Size(442, 24);
+        this.deleteTemplate.Text = StringDecoder.Decode("ᒻᓎᓜᓎᓝᒉᓝᓑᓎᒉᓍᓎᓏᓊᓞᓕᓝᒉᓜᓝᓎᓙᒉᓝᓎᓖᓙᓕᓊᓝᓎᒉᓏᓘᓛᒉᓝᓑᓒᓜᒉᓜᓝᓎᓙ");
+        this.deleteTemplate.Click += new EventHandler(this.deleteTemplate_Click);
         // 
-        // delAllGlobalTempl
+        // deleteAllTemplates
         // 
-        this.delAllGlobalTempl.Name = StringDecoder.Decode("ᓛᓎᓜᓎᓝᒪᓕᓕᒼᓊᓟᓎᓍᒼᓝᓎᓙᒽᓎᓖᓙᓕᓊᓝᓎᓜᒽᓘᓘᓕᒼᓝᓛᓒᓙᒶᓎᓗᓞᒲᓝᓎᓖ");
-        this.delAllGlobalTempl.Size = new Size(442, 24);
-        this.delAllGlobalTempl.Text = StringDecoder.Decode("ᒻᓎᓜᓎᓝᒉᓊᓕᓕᒉᓜᓊᓟᓎᓍᒉᓜᓝᓎᓙᒉᓝᓎᓖᓙᓕᓊᓝᓎᓜ");
-        this.delAllGlobalTempl.Click += new EventHandler(this.deleteAllTemplates_Click);
+        this.deleteAllTemplates.Name = StringDecoder.Decode("ᓛᓎᓜᓎᓝᒪᓕᓕᒼᓊᓟᓎᓍᒼᓝᓎᓙᒽᓎᓖᓙᓕᓊᓝᓎᓜᒽᓘᓘᓕᒼᓝᓛᓒᓙᒶᓎᓗᓞᒲᓝᓎᓖ");
+        this.deleteAllTemplates.Size = new Size(442, 24);
+        this.deleteAllTemplates.Text = StringDecoder.Decode("ᒻᓎᓜᓎᓝᒉᓊᓕᓕᒉᓜᓊᓟᓎᓍᒉᓜᓝᓎᓙᒉᓝᓎᓖᓙᓕᓊᓝᓎᓜ");
+        this.deleteAllTemplates.Click += new EventHandler(this.deleteAllTemplates_Click);
         // 
         // TemplateStepDialog
         // 

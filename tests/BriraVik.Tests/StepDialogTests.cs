@@ -153,7 +153,7 @@ public class StepDialogTests
                 if (help == null) dialog.BeginInvoke(closeHelp); else help.Close();
             };
             dialog.BeginInvoke(closeHelp);
-            Field<Button>(dialog, "applys").PerformClick();
+            Field<Button>(dialog, "helpButton").PerformClick();
             keptByHelp = closed == 0;
             ok.PerformClick();
         };

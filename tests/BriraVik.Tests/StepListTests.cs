@@ -80,13 +80,13 @@ public class StepListTests
     }
 
     /// <summary>
-    /// Saves the step as a template through the step dialog's menu item (apply: for the session,
-    /// delete: permanent), with the window's two template stores.
+    /// Saves the step as a template through the step dialog's menu item (applyForGlobal: for the session,
+    /// applyForLocal: permanent), with the window's two template stores.
     /// </summary>
     static void SaveTemplate(MainForm form, IStep step, string menuItem)
     {
-        object[] panes = { Field(form, "primaryPane"), Field(form, "secondaryPane") };
-        using (TemplateStepDialog dialog = new TemplateStepDialog(step, new Dictionary<string, string>(), (IStepTemplateStore)panes[0], (IStepTemplateStore)panes[1]))
+        object[] stores = { Field(form, "localTemplates"), Field(form, "globalTemplates") };
+        using (TemplateStepDialog dialog = new TemplateStepDialog(step, new Dictionary<string, string>(), (IStepTemplateStore)stores[0], (IStepTemplateStore)stores[1]))
         {
             ((System.Windows.Forms.ToolStripItem)Field(dialog, menuItem)).PerformClick();
         }
@@ -110,16 +110,16 @@ public class StepListTests
         MainForm form = MacroTests.OpenWindow();
         MacroTests.NewFolder(form);
         form.CreateMacro("Templated");
-        SaveTemplate(form, new KeyValueStep { Key = "forTheSession" }, "apply");
+        SaveTemplate(form, new KeyValueStep { Key = "forTheSession" }, "applyForGlobal");
         Assert.Equal("forTheSession", NewStepKey(form));
-        SaveTemplate(form, new KeyValueStep { Key = "kept" }, "delete");
+        SaveTemplate(form, new KeyValueStep { Key = "kept" }, "applyForLocal");
         form.Close();
 
         MainForm again = MacroTests.OpenWindow();
         MacroTests.NewFolder(again);
         again.CreateMacro("Templated");
         Assert.Equal("kept", NewStepKey(again));
-        ((IStepTemplateStore)Field(again, "primaryPane")).DeleteTemplate(new KeyValueStep().TemplateId);
+        ((IStepTemplateStore)Field(again, "localTemplates")).DeleteTemplate(new KeyValueStep().TemplateId);
         Assert.Equal("", NewStepKey(again));
         again.Close();
     }

@@ -408,7 +408,7 @@ public partial class MainForm
     private IStep NewStep(int id)
     {
         IStep step = engine.StepFactory.CreateStep(id);
-        foreach (IStepTemplateStore templates in new IStepTemplateStore[] { primaryPane, secondaryPane })
+        foreach (IStepTemplateStore templates in new IStepTemplateStore[] { localTemplates, globalTemplates })
         {
             if (templates.ContainsTemplate(step.TemplateId))
             {
@@ -506,7 +506,7 @@ public partial class MainForm
         Macro2 macro = SelectedMacro;
         int index = SelectedStepIndex;
         List<IStep> steps = macro.GetCloneOfSteps();
-        using (TemplateStepDialog dialog = new TemplateStepDialog(steps[index], macro.GetCloneOfVariables(), primaryPane, secondaryPane))
+        using (TemplateStepDialog dialog = new TemplateStepDialog(steps[index], macro.GetCloneOfVariables(), localTemplates, globalTemplates))
         {
             dialog.Location = new Point(Left + Math.Max(0, (Width - dialog.Width) / 2), Top + Math.Max(0, (Height - dialog.Height) / 2));
             if (dialog.ShowDialog(this) == DialogResult.OK)
@@ -610,13 +610,13 @@ public partial class MainForm
     {
         StepTemplateCollectionImp local = new StepTemplateCollectionImp();
         local.LoadFromFile(LocalTemplateFile, engine);
-        primaryPane = local;
-        secondaryPane = new StepTemplateCollectionImp();
+        localTemplates = local;
+        globalTemplates = new StepTemplateCollectionImp();
     }
 
     private void SaveTemplates()
     {
-        ((StepTemplateCollectionImp)primaryPane).SaveToFile(LocalTemplateFile);
+        ((StepTemplateCollectionImp)localTemplates).SaveToFile(LocalTemplateFile);
     }
     #endregion Templates
 

@@ -738,16 +738,14 @@ public partial class MainForm : Form, IMainThread
     private readonly LinkedList<ChangeRecord> appliedChanges;
 
     /// <summary>
-    /// State of the first of the two switchable work panes. Switching panes changes which of these
-    /// two states is active, not the objects themselves.
+    /// The local step templates, the permanent ones kept in the app data folder.
     /// </summary>
-    private IStepTemplateStore primaryPane;
+    private IStepTemplateStore localTemplates;
 
     /// <summary>
-    /// State of the second work pane. It is kept alongside primaryPane so each pane's state
-    /// survives while the other one is showing.
+    /// The global step templates, saved for this session only and kept in memory.
     /// </summary>
-    private IStepTemplateStore secondaryPane;
+    private IStepTemplateStore globalTemplates;
 
     /// <summary>
     /// Releases the form's resources. Windows Forms calls this with disposing true from Dispose()
