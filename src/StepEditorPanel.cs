@@ -7,7 +7,7 @@ using System.Windows.Forms;
 /// </summary>
 public class StepEditorPanel : Panel
 {
-    private IStepEditControl rootQuickStep;
+    private IStepEditControl editControl;
     private FailureActionEditor failureActionEditor;
 
     public StepEditorPanel()
@@ -20,19 +20,19 @@ public class StepEditorPanel : Panel
     /// <summary>
     /// The hosted editor; the failure action shown is that of its step
     /// </summary>
-    public IStepEditControl RootQuickStep
+    public IStepEditControl EditControl
     {
         get
         {
-            return this.rootQuickStep;
+            return this.editControl;
         }
         set
         {
-            if (this.rootQuickStep != null)
+            if (this.editControl != null)
             {
-                this.Controls.Remove(this.rootQuickStep.UserControl);
+                this.Controls.Remove(this.editControl.UserControl);
             }
-            this.rootQuickStep = value;
+            this.editControl = value;
             this.failureActionEditor.Settings = value == null ? null : value.Step;
             if (value != null)
             {
@@ -57,13 +57,13 @@ public class StepEditorPanel : Panel
     public IStepEditControl ShowStep(IStep step, Dictionary<string, string> variables)
     {
         this.failureActionEditor.LoadVariables(variables);
-        this.RootQuickStep = step.CreateStepEditControl(new VariableStore(variables));
-        return this.RootQuickStep;
+        this.EditControl = step.CreateStepEditControl(new VariableStore(variables));
+        return this.EditControl;
     }
 
     public bool IsValid()
     {
-        return this.rootQuickStep.ValidateContents();
+        return this.editControl.ValidateContents();
     }
 
     /// <summary>
@@ -72,7 +72,7 @@ public class StepEditorPanel : Panel
     /// </summary>
     public bool ApplyChanges()
     {
-        if (!this.rootQuickStep.ApplyChanges())
+        if (!this.editControl.ApplyChanges())
         {
             return false;
         }

@@ -56,7 +56,7 @@ public partial class TemplateStepDialog : Form
     /// and the close box skip the check; an accepted closing writes the editor's changes and the
     /// failure action into the step.
     /// </summary>
-    private void QuickStepEditor_FormClosing(object sender, EventArgs e)
+    private void TemplateStepDialog_FormClosing(object sender, EventArgs e)
     {
         if (this.DialogResult != DialogResult.OK)
         {
@@ -77,14 +77,14 @@ public partial class TemplateStepDialog : Form
     {
     }
 
-    private void QuickStepEditor_Load(object sender, EventArgs e)
+    private void TemplateStepDialog_Load(object sender, EventArgs e)
     {
     }
 
     /// <summary>
     /// Pressing F1 shows the same help page as the help button.
     /// </summary>
-    private void QuickStepEditor_HelpRequested(object sender, HelpEventArgs hlp)
+    private void TemplateStepDialog_HelpRequested(object sender, HelpEventArgs hlp)
     {
         this.HelpButtonClicked(null, null);
     }
@@ -214,7 +214,7 @@ public partial class TemplateStepDialog : Form
         this.okButton.TabIndex = 0;
         this.okButton.Text = StringDecoder.Decode("ᒏᒸᒴ");
         this.okButton.UseVisualStyleBackColor = true;
-        this.okButton.Click += new EventHandler(this.QuickStepEditor_FormClosing);
+        this.okButton.Click += new EventHandler(this.TemplateStepDialog_FormClosing);
         // 
         // stepContainerPanel
         // 
@@ -244,7 +244,7 @@ public partial class TemplateStepDialog : Form
         this.theStepPropertiesEditor.Margin = new Padding(2);
         this.theStepPropertiesEditor.Name = StringDecoder.Decode("ᓜᓝᓎᓙᒮᓍᓒᓝᓘᓛᒹᓊᓗᓎᓕ");
         this.theStepPropertiesEditor.Size = new Size(392, 171);
-        this.theStepPropertiesEditor.RootQuickStep = null;
+        this.theStepPropertiesEditor.EditControl = null;
         this.theStepPropertiesEditor.EditorSize = new Size(0, 0);
         this.theStepPropertiesEditor.TabIndex = 0;
         // 
@@ -346,9 +346,9 @@ public partial class TemplateStepDialog : Form
         this.ShowInTaskbar = false;
         this.StartPosition = FormStartPosition.Manual;
         this.Text = StringDecoder.Decode("ᒼᓝᓎᓙᒉᒮᓍᓒᓝᓘᓛ");
-        this.Load += new EventHandler(this.QuickStepEditor_Load);
-        this.FormClosing += new FormClosingEventHandler(this.QuickStepEditor_FormClosing);
-        this.HelpRequested += new HelpEventHandler(this.QuickStepEditor_HelpRequested);
+        this.Load += new EventHandler(this.TemplateStepDialog_Load);
+        this.FormClosing += new FormClosingEventHandler(this.TemplateStepDialog_FormClosing);
+        this.HelpRequested += new HelpEventHandler(this.TemplateStepDialog_HelpRequested);
         this.stepContainerPanel.ResumeLayout(false);
         this.stepParameterContainer.ResumeLayout(false);
         this.toolbarPanel.ResumeLayout(false);
