@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 /// <summary>
 /// The schedule that ScheduleDialog edits: its controls show the schedule's settings, and OK
-/// writes them back once ValidateOnce accepts them.
+/// writes them back once ValidateSettings accepts them.
 /// </summary>
 public partial class ScheduleDialog
 {
@@ -20,7 +20,7 @@ public partial class ScheduleDialog
         comboTimeUnit.Enabled = false;
 
         radOnce.Checked = schedule.Kind == ScheduleSettings.ScheduleKind.Once;
-        radAfterSteps.Checked = schedule.Kind == ScheduleSettings.ScheduleKind.Hourly;
+        radHourly.Checked = schedule.Kind == ScheduleSettings.ScheduleKind.Hourly;
         radOnceDay.Checked = schedule.Kind == ScheduleSettings.ScheduleKind.Daily;
         radOnceWeek.Checked = schedule.Kind == ScheduleSettings.ScheduleKind.Weekly;
         radOnceMonth.Checked = schedule.Kind == ScheduleSettings.ScheduleKind.Monthly;
@@ -35,14 +35,14 @@ public partial class ScheduleDialog
             weekdays[i].Checked = schedule.WeeklySelectedDays[i];
         }
         SetChecked(checkedListMonths, schedule.MonthlySelectedMonths);
-        rationSchEndOn.Checked = schedule.SelectedMonthlyType == ScheduleSettings.MonthlyType.DayNumber;
-        radionSchEndAfter.Checked = schedule.SelectedMonthlyType == ScheduleSettings.MonthlyType.DayOrder;
+        radDayNumber.Checked = schedule.SelectedMonthlyType == ScheduleSettings.MonthlyType.DayNumber;
+        radDayOrder.Checked = schedule.SelectedMonthlyType == ScheduleSettings.MonthlyType.DayOrder;
         textBoxDays.Text = schedule.MonthlyDayNumbers;
         SetChecked(checkedListWeeks, schedule.MonthlyDayOrders);
         SetChecked(checkedListDays, schedule.MonthlyDayOrdersSelectedDays);
         // The start-on box may already be forced on by the hourly mode.
-        checkEnd.Checked = checkEnd.Checked || schedule.StartDateEnabled;
-        dtEnd.Value = schedule.StartDate.Date;
+        checkStart.Checked = checkStart.Checked || schedule.StartDateEnabled;
+        dtStart.Value = schedule.StartDate.Date;
         checkSchEnd.Checked = schedule.EndDateEnabled;
         dtSchEnd.Value = schedule.EndDate.Date;
         UpdateUI();
@@ -76,7 +76,7 @@ public partial class ScheduleDialog
     /// either day numbers from 1 to 31 or a week and a weekday, and the end date cannot come
     /// before the start date.
     /// </summary>
-    private bool ValidateOnce()
+    private bool ValidateSettings()
     {
         bool valid = true;
         foreach (Control control in new Control[] { textBoxIn, textBoxEvery, textBoxEvery1, checkSu, checkedListMonths, textBoxDays, checkedListDays, dtSchEnd })
@@ -84,7 +84,7 @@ public partial class ScheduleDialog
             ep.SetError(control, "");
         }
 
-        if (radAfterSteps.Checked)
+        if (radHourly.Checked)
         {
             valid &= CheckInterval(textBoxIn);
         }
@@ -108,19 +108,19 @@ public partial class ScheduleDialog
                 ep.SetError(checkedListMonths, "Choose at least one month.");
                 valid = false;
             }
-            if (rationSchEndOn.Checked && !CheckDayNumbers(textBoxDays.Text))
+            if (radDayNumber.Checked && !CheckDayNumbers(textBoxDays.Text))
             {
                 ep.SetError(textBoxDays, "Give day numbers from 1 to 31, for example 1, 15.");
                 valid = false;
             }
-            if (radionSchEndAfter.Checked && (checkedListWeeks.CheckedItems.Count == 0 || checkedListDays.CheckedItems.Count == 0))
+            if (radDayOrder.Checked && (checkedListWeeks.CheckedItems.Count == 0 || checkedListDays.CheckedItems.Count == 0))
             {
                 ep.SetError(checkedListDays, "Choose at least one week and one weekday.");
                 valid = false;
             }
         }
 
-        if (!radOnce.Checked && checkEnd.Checked && checkSchEnd.Checked && dtSchEnd.Value.Date < dtEnd.Value.Date)
+        if (!radOnce.Checked && checkStart.Checked && checkSchEnd.Checked && dtSchEnd.Value.Date < dtStart.Value.Date)
         {
             ep.SetError(dtSchEnd, "The end date cannot come before the start date.");
             valid = false;
@@ -160,7 +160,7 @@ public partial class ScheduleDialog
 
     private void SaveSettings()
     {
-        if (radAfterSteps.Checked)
+        if (radHourly.Checked)
         {
             schedule.Kind = ScheduleSettings.ScheduleKind.Hourly;
             schedule.HourlyInterval = int.Parse(textBoxIn.Text.Trim());
@@ -183,7 +183,7 @@ public partial class ScheduleDialog
         else if (radOnceMonth.Checked)
         {
             schedule.Kind = ScheduleSettings.ScheduleKind.Monthly;
-            schedule.SelectedMonthlyType = rationSchEndOn.Checked ? ScheduleSettings.MonthlyType.DayNumber : ScheduleSettings.MonthlyType.DayOrder;
+            schedule.SelectedMonthlyType = radDayNumber.Checked ? ScheduleSettings.MonthlyType.DayNumber : ScheduleSettings.MonthlyType.DayOrder;
             GetChecked(checkedListMonths, schedule.MonthlySelectedMonths);
             schedule.MonthlyDayNumbers = textBoxDays.Text.Trim();
             GetChecked(checkedListWeeks, schedule.MonthlyDayOrders);
@@ -195,8 +195,8 @@ public partial class ScheduleDialog
             schedule.RunOnceDate = dtSchBegin.Value.Date;
         }
         schedule.StartTime = dtBegin.Value;
-        schedule.StartDateEnabled = checkEnd.Checked;
-        schedule.StartDate = dtEnd.Value.Date;
+        schedule.StartDateEnabled = checkStart.Checked;
+        schedule.StartDate = dtStart.Value.Date;
         schedule.EndDateEnabled = checkSchEnd.Checked;
         schedule.EndDate = dtSchEnd.Value.Date;
     }

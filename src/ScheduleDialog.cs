@@ -5,7 +5,7 @@ using System.Drawing;
 public partial class ScheduleDialog : System.Windows.Forms.Form
 {
 	private System.ComponentModel.IContainer components;
-	private System.Windows.Forms.DateTimePicker dtEnd;
+	private System.Windows.Forms.DateTimePicker dtStart;
 	private System.Windows.Forms.Label lblBegin;
 	private System.Windows.Forms.RadioButton radOnce;
 	private System.Windows.Forms.RadioButton radOnceDay;
@@ -38,11 +38,11 @@ public partial class ScheduleDialog : System.Windows.Forms.Form
 	private System.Windows.Forms.GroupBox groupBoxSchEnd;
 	private System.Windows.Forms.DateTimePicker dtSchEnd;
 	private System.Windows.Forms.CheckBox checkSchEnd;
-	private System.Windows.Forms.RadioButton radionSchEndAfter;
-	private System.Windows.Forms.RadioButton rationSchEndOn;
-	private System.Windows.Forms.CheckBox checkEnd;
-	private System.Windows.Forms.RadioButton radAfterSteps;
-	private System.Windows.Forms.Panel panelBegin;
+	private System.Windows.Forms.RadioButton radDayOrder;
+	private System.Windows.Forms.RadioButton radDayNumber;
+	private System.Windows.Forms.CheckBox checkStart;
+	private System.Windows.Forms.RadioButton radHourly;
+	private System.Windows.Forms.Panel panelHourly;
 	private System.Windows.Forms.ComboBox comboTimeUnit;
 	private System.Windows.Forms.Label lblAfter;
 	private System.Windows.Forms.TextBox textBoxIn;
@@ -76,10 +76,10 @@ public partial class ScheduleDialog : System.Windows.Forms.Form
 	{
 		this.UpdateUI();
 	}
-    private void radAfterSteps_CheckedChanged(object sender, System.EventArgs e)
+    private void radHourly_CheckedChanged(object sender, System.EventArgs e)
     {
         this.UpdateUI();
-        ep.SetError(checkEnd, StringDecoder.Decode(""));
+        ep.SetError(checkStart, StringDecoder.Decode(""));
     }
 
 	private void UpdateUI()
@@ -90,18 +90,18 @@ public partial class ScheduleDialog : System.Windows.Forms.Form
 		panelDaily.Visible = radOnceDay.Checked;
 		panelWeekly.Visible = radOnceWeek.Checked;
 		panelMonthly.Visible = radOnceMonth.Checked;
-        panelBegin.Visible = radAfterSteps.Checked;
+        panelHourly.Visible = radHourly.Checked;
 
-        // Forcing checkEnd on must come before dtEnd.Enabled is computed below, so the picker is
+        // Forcing checkStart on must come before dtStart.Enabled is computed below, so the picker is
         // enabled in the same pass.
-        if(radAfterSteps.Checked) 
+        if(radHourly.Checked) 
         {
-            checkEnd.Checked = true;
+            checkStart.Checked = true;
         }
 		
 		// In one-time mode both end checkboxes are disabled, and their pickers follow.
-		checkEnd.Enabled = !radOnce.Checked;
-		dtEnd.Enabled = checkEnd.Enabled && checkEnd.Checked;
+		checkStart.Enabled = !radOnce.Checked;
+		dtStart.Enabled = checkStart.Enabled && checkStart.Checked;
 		
 		checkSchEnd.Enabled = !radOnce.Checked;
 		dtSchEnd.Enabled = checkSchEnd.Enabled && checkSchEnd.Checked;
@@ -111,18 +111,18 @@ public partial class ScheduleDialog : System.Windows.Forms.Form
 	/// The two monthly radios share identical logic: the day-number box goes with one, the week and
 	/// weekday lists with the other.
 	/// </summary>
-	private void rationSchEndOn_CheckedChanged(object sender, System.EventArgs e)
+	private void radDayNumber_CheckedChanged(object sender, System.EventArgs e)
 	{
-		this.textBoxDays.Enabled = this.rationSchEndOn.Checked;
-		this.checkedListWeeks.Enabled = radionSchEndAfter.Checked;
-		this.checkedListDays.Enabled = radionSchEndAfter.Checked;
+		this.textBoxDays.Enabled = this.radDayNumber.Checked;
+		this.checkedListWeeks.Enabled = radDayOrder.Checked;
+		this.checkedListDays.Enabled = radDayOrder.Checked;
 	}
 
-	private void radionSchEndAfter_CheckedChanged(object sender, System.EventArgs e)
+	private void radDayOrder_CheckedChanged(object sender, System.EventArgs e)
 	{
-		this.textBoxDays.Enabled = this.rationSchEndOn.Checked;
-		this.checkedListWeeks.Enabled = radionSchEndAfter.Checked;
-		this.checkedListDays.Enabled = radionSchEndAfter.Checked;
+		this.textBoxDays.Enabled = this.radDayNumber.Checked;
+		this.checkedListWeeks.Enabled = radDayOrder.Checked;
+		this.checkedListDays.Enabled = radDayOrder.Checked;
 	}
 
 
@@ -135,24 +135,24 @@ public partial class ScheduleDialog : System.Windows.Forms.Form
 		this.dtSchEnd.Enabled = checkSchEnd.Checked;
 	}
 
-	private void checkEnd_CheckedChanged(object sender, System.EventArgs e)
+	private void checkStart_CheckedChanged(object sender, System.EventArgs e)
 	{
-        // While radAfterSteps is checked, the start-on box cannot be cleared. Re-checking it
+        // While radHourly is checked, the start-on box cannot be cleared. Re-checking it
         // raises this handler again with Checked true, so the branch is skipped and the picker is
         // enabled.
-        if (radAfterSteps.Checked && !checkEnd.Checked)
+        if (radHourly.Checked && !checkStart.Checked)
         {
-            ep.SetError(checkEnd, StringDecoder.Decode("ᒼᓝᓊᓛᓝᒉᓍᓊᓝᓎᒉᓒᓜᒉᓖᓊᓗᓍᓊᓝᓘᓛᓢᒉᓏᓘᓛᒉᒱᓘᓞᓛᓕᓢᒉᓜᓌᓑᓎᓍᓞᓕᓎ"));
-            checkEnd.Checked = true;
+            ep.SetError(checkStart, StringDecoder.Decode("ᒼᓝᓊᓛᓝᒉᓍᓊᓝᓎᒉᓒᓜᒉᓖᓊᓗᓍᓊᓝᓘᓛᓢᒉᓏᓘᓛᒉᒱᓘᓞᓛᓕᓢᒉᓜᓌᓑᓎᓍᓞᓕᓎ"));
+            checkStart.Checked = true;
         }
-		dtEnd.Enabled = checkEnd.Checked;
+		dtStart.Enabled = checkStart.Checked;
 	}
 
 	private void button2_Click(object sender, System.EventArgs e)
 	{
 		// button2 has no DialogResult of its own. Setting None keeps the dialog open after a
 		// failed check.
-		if(ValidateOnce() == false)
+		if(ValidateSettings() == false)
 		{
 			this.DialogResult = DialogResult.None;
 			return;
@@ -174,19 +174,19 @@ public partial class ScheduleDialog : System.Windows.Forms.Form
 	{
 		this.components = new System.ComponentModel.Container();
 		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ScheduleDialog));
-		this.dtEnd = new System.Windows.Forms.DateTimePicker();
+		this.dtStart = new System.Windows.Forms.DateTimePicker();
 		this.lblBegin = new System.Windows.Forms.Label();
 		this.radOnce = new System.Windows.Forms.RadioButton();
 		this.radOnceDay = new System.Windows.Forms.RadioButton();
 		this.radOnceWeek = new System.Windows.Forms.RadioButton();
 		this.radOnceMonth = new System.Windows.Forms.RadioButton();
 		this.groupBoxRunOnce = new System.Windows.Forms.GroupBox();
-		this.radAfterSteps = new System.Windows.Forms.RadioButton();
+		this.radHourly = new System.Windows.Forms.RadioButton();
 		this.groupBoxConditions = new System.Windows.Forms.GroupBox();
 		this.dtBegin = new System.Windows.Forms.DateTimePicker();
 		this.panelMonthly = new System.Windows.Forms.Panel();
-		this.radionSchEndAfter = new System.Windows.Forms.RadioButton();
-		this.rationSchEndOn = new System.Windows.Forms.RadioButton();
+		this.radDayOrder = new System.Windows.Forms.RadioButton();
+		this.radDayNumber = new System.Windows.Forms.RadioButton();
 		this.checkedListDays = new System.Windows.Forms.CheckedListBox();
 		this.checkedListWeeks = new System.Windows.Forms.CheckedListBox();
 		this.textBoxDays = new System.Windows.Forms.TextBox();
@@ -203,7 +203,7 @@ public partial class ScheduleDialog : System.Windows.Forms.Form
 		this.lblWeekdays = new System.Windows.Forms.Label();
 		this.lblEvery1 = new System.Windows.Forms.Label();
 		this.textBoxEvery1 = new System.Windows.Forms.TextBox();
-		this.panelBegin = new System.Windows.Forms.Panel();
+		this.panelHourly = new System.Windows.Forms.Panel();
 		this.comboTimeUnit = new System.Windows.Forms.ComboBox();
 		this.lblAfter = new System.Windows.Forms.Label();
 		this.textBoxIn = new System.Windows.Forms.TextBox();
@@ -215,7 +215,7 @@ public partial class ScheduleDialog : System.Windows.Forms.Form
 		this.lblSchBegin = new System.Windows.Forms.Label();
 		this.dtSchBegin = new System.Windows.Forms.DateTimePicker();
 		this.groupBoxSchEnd = new System.Windows.Forms.GroupBox();
-		this.checkEnd = new System.Windows.Forms.CheckBox();
+		this.checkStart = new System.Windows.Forms.CheckBox();
 		this.dtSchEnd = new System.Windows.Forms.DateTimePicker();
 		this.checkSchEnd = new System.Windows.Forms.CheckBox();
 		this.button1 = new System.Windows.Forms.Button();
@@ -225,24 +225,24 @@ public partial class ScheduleDialog : System.Windows.Forms.Form
 		this.groupBoxConditions.SuspendLayout();
 		this.panelMonthly.SuspendLayout();
 		this.panelWeekly.SuspendLayout();
-		this.panelBegin.SuspendLayout();
+		this.panelHourly.SuspendLayout();
 		this.panelDaily.SuspendLayout();
 		this.panelOnce.SuspendLayout();
 		this.groupBoxSchEnd.SuspendLayout();
 		((System.ComponentModel.ISupportInitialize)(this.ep)).BeginInit();
 		this.SuspendLayout();
 		// 
-		// dtEnd
+		// dtStart
 		// 
-		this.dtEnd.CustomFormat = StringDecoder.Decode("ᓍᓍᓍᓍᒕᒉᒶᒶᒶᒶᒉᓍᓍᒕᒉᓢᓢᓢᓢᒉᓑᒣᓖᓖᒉᓝᓝ");
-		this.dtEnd.Enabled = false;
-		this.dtEnd.Location = new System.Drawing.Point(153, 26);
-		this.dtEnd.MaxDate = new System.DateTime(2099, 12, 31, 0, 0, 0, 0);
-		this.dtEnd.MinDate = new System.DateTime(2000, 1, 1, 0, 0, 0, 0);
-		this.dtEnd.Name = StringDecoder.Decode("ᓜᓝᓊᓛᓝᒭᓊᓝᓎᒭᓊᓝᓎᒽᓒᓖᓎᒹᓒᓌᓔᓎᓛ");
-		this.dtEnd.Size = new System.Drawing.Size(317, 22);
-		this.dtEnd.TabIndex = 1;
-		this.dtEnd.Value = new System.DateTime(2011, 1, 1, 0, 0, 0, 0);
+		this.dtStart.CustomFormat = StringDecoder.Decode("ᓍᓍᓍᓍᒕᒉᒶᒶᒶᒶᒉᓍᓍᒕᒉᓢᓢᓢᓢᒉᓑᒣᓖᓖᒉᓝᓝ");
+		this.dtStart.Enabled = false;
+		this.dtStart.Location = new System.Drawing.Point(153, 26);
+		this.dtStart.MaxDate = new System.DateTime(2099, 12, 31, 0, 0, 0, 0);
+		this.dtStart.MinDate = new System.DateTime(2000, 1, 1, 0, 0, 0, 0);
+		this.dtStart.Name = StringDecoder.Decode("ᓜᓝᓊᓛᓝᒭᓊᓝᓎᒭᓊᓝᓎᒽᓒᓖᓎᒹᓒᓌᓔᓎᓛ");
+		this.dtStart.Size = new System.Drawing.Size(317, 22);
+		this.dtStart.TabIndex = 1;
+		this.dtStart.Value = new System.DateTime(2011, 1, 1, 0, 0, 0, 0);
 		// 
 		// lblBegin
 		// 
@@ -303,7 +303,7 @@ public partial class ScheduleDialog : System.Windows.Forms.Form
 		// 
 		// groupBoxRunOnce
 		// 
-		this.groupBoxRunOnce.Controls.Add(this.radAfterSteps);
+		this.groupBoxRunOnce.Controls.Add(this.radHourly);
 		this.groupBoxRunOnce.Controls.Add(this.radOnceDay);
 		this.groupBoxRunOnce.Controls.Add(this.radOnceMonth);
 		this.groupBoxRunOnce.Controls.Add(this.radOnce);
@@ -315,17 +315,17 @@ public partial class ScheduleDialog : System.Windows.Forms.Form
 		this.groupBoxRunOnce.TabStop = false;
 		this.groupBoxRunOnce.Text = StringDecoder.Decode("ᒼᓌᓑᓎᓍᓞᓕᓎ");
         //
-        // radAfterSteps
+        // radHourly
         //
-        this.radAfterSteps.AutoSize = true;
-        this.radAfterSteps.Location = new System.Drawing.Point(16, 71);
-        this.radAfterSteps.Name = StringDecoder.Decode("ᓑᓘᓞᓛᓕᓢᒻᓊᓍᓒᓘᒫᓞᓝᓝᓘᓗ");
-        this.radAfterSteps.Size = new System.Drawing.Size(70, 21);
-        this.radAfterSteps.TabIndex = 1;
-        this.radAfterSteps.TabStop = true;
-        this.radAfterSteps.Text = StringDecoder.Decode("ᒱᓘᓞᓛᓕᓢ");
-        this.radAfterSteps.UseVisualStyleBackColor = true;
-        this.radAfterSteps.CheckedChanged += new System.EventHandler(this.radAfterSteps_CheckedChanged);
+        this.radHourly.AutoSize = true;
+        this.radHourly.Location = new System.Drawing.Point(16, 71);
+        this.radHourly.Name = StringDecoder.Decode("ᓑᓘᓞᓛᓕᓢᒻᓊᓍᓒᓘᒫᓞᓝᓝᓘᓗ");
+        this.radHourly.Size = new System.Drawing.Size(70, 21);
+        this.radHourly.TabIndex = 1;
+        this.radHourly.TabStop = true;
+        this.radHourly.Text = StringDecoder.Decode("ᒱᓘᓞᓛᓕᓢ");
+        this.radHourly.UseVisualStyleBackColor = true;
+        this.radHourly.CheckedChanged += new System.EventHandler(this.radHourly_CheckedChanged);
 		// 
 		// groupBoxConditions
 		// 
@@ -334,7 +334,7 @@ public partial class ScheduleDialog : System.Windows.Forms.Form
 		this.groupBoxConditions.Controls.Add(this.lblBegin);
 		this.groupBoxConditions.Controls.Add(this.panelMonthly);
 		this.groupBoxConditions.Controls.Add(this.panelWeekly);
-		this.groupBoxConditions.Controls.Add(this.panelBegin);
+		this.groupBoxConditions.Controls.Add(this.panelHourly);
 		this.groupBoxConditions.Controls.Add(this.panelDaily);
 		this.groupBoxConditions.Controls.Add(this.panelOnce);
 		this.groupBoxConditions.Location = new System.Drawing.Point(147, 12);
@@ -362,8 +362,8 @@ public partial class ScheduleDialog : System.Windows.Forms.Form
 		this.panelMonthly.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
 				| System.Windows.Forms.AnchorStyles.Left) 
 				| System.Windows.Forms.AnchorStyles.Right)));
-		this.panelMonthly.Controls.Add(this.radionSchEndAfter);
-		this.panelMonthly.Controls.Add(this.rationSchEndOn);
+		this.panelMonthly.Controls.Add(this.radDayOrder);
+		this.panelMonthly.Controls.Add(this.radDayNumber);
 		this.panelMonthly.Controls.Add(this.checkedListDays);
 		this.panelMonthly.Controls.Add(this.checkedListWeeks);
 		this.panelMonthly.Controls.Add(this.textBoxDays);
@@ -375,29 +375,29 @@ public partial class ScheduleDialog : System.Windows.Forms.Form
 		this.panelMonthly.TabIndex = 2;
 		this.panelMonthly.Visible = false;
 		// 
-		// radionSchEndAfter
+		// radDayOrder
 		// 
-		this.radionSchEndAfter.AutoSize = true;
-		this.radionSchEndAfter.Location = new System.Drawing.Point(173, 95);
-		this.radionSchEndAfter.Name = StringDecoder.Decode("ᓖᓘᓗᓝᓑᓕᓢᒻᓞᓗᒸᓗᒭᓊᓢᒸᓛᓍᓎᓛᓜ");
-		this.radionSchEndAfter.Size = new System.Drawing.Size(103, 21);
-		this.radionSchEndAfter.TabIndex = 3;
-		this.radionSchEndAfter.TabStop = true;
-		this.radionSchEndAfter.Text = StringDecoder.Decode("ᒻᓞᓗᒉᓘᓗᒉᓝᓑᓎᒣ");
-		this.radionSchEndAfter.UseVisualStyleBackColor = true;
-		this.radionSchEndAfter.CheckedChanged += new System.EventHandler(this.radionSchEndAfter_CheckedChanged);
+		this.radDayOrder.AutoSize = true;
+		this.radDayOrder.Location = new System.Drawing.Point(173, 95);
+		this.radDayOrder.Name = StringDecoder.Decode("ᓖᓘᓗᓝᓑᓕᓢᒻᓞᓗᒸᓗᒭᓊᓢᒸᓛᓍᓎᓛᓜ");
+		this.radDayOrder.Size = new System.Drawing.Size(103, 21);
+		this.radDayOrder.TabIndex = 3;
+		this.radDayOrder.TabStop = true;
+		this.radDayOrder.Text = StringDecoder.Decode("ᒻᓞᓗᒉᓘᓗᒉᓝᓑᓎᒣ");
+		this.radDayOrder.UseVisualStyleBackColor = true;
+		this.radDayOrder.CheckedChanged += new System.EventHandler(this.radDayOrder_CheckedChanged);
 		// 
-		// rationSchEndOn
+		// radDayNumber
 		// 
-		this.rationSchEndOn.AutoSize = true;
-		this.rationSchEndOn.Location = new System.Drawing.Point(173, 36);
-		this.rationSchEndOn.Name = StringDecoder.Decode("ᓖᓘᓗᓝᓑᓕᓢᒻᓞᓗᒸᓗᒭᓊᓢᒷᓞᓖᓋᓎᓛᓜ");
-		this.rationSchEndOn.Size = new System.Drawing.Size(278, 21);
-		this.rationSchEndOn.TabIndex = 1;
-		this.rationSchEndOn.TabStop = true;
-		this.rationSchEndOn.Text = StringDecoder.Decode("ᒻᓞᓗᒉᓘᓗᒉᓝᓑᓎᒉᓏᓘᓕᓕᓘᓠᓒᓗᓐᒉᓍᓊᓢᓜᒉᓘᓏᒉᓝᓑᓎᒉᓖᓘᓗᓝᓑᒣ");
-		this.rationSchEndOn.UseVisualStyleBackColor = true;
-		this.rationSchEndOn.CheckedChanged += new System.EventHandler(this.rationSchEndOn_CheckedChanged);
+		this.radDayNumber.AutoSize = true;
+		this.radDayNumber.Location = new System.Drawing.Point(173, 36);
+		this.radDayNumber.Name = StringDecoder.Decode("ᓖᓘᓗᓝᓑᓕᓢᒻᓞᓗᒸᓗᒭᓊᓢᒷᓞᓖᓋᓎᓛᓜ");
+		this.radDayNumber.Size = new System.Drawing.Size(278, 21);
+		this.radDayNumber.TabIndex = 1;
+		this.radDayNumber.TabStop = true;
+		this.radDayNumber.Text = StringDecoder.Decode("ᒻᓞᓗᒉᓘᓗᒉᓝᓑᓎᒉᓏᓘᓕᓕᓘᓠᓒᓗᓐᒉᓍᓊᓢᓜᒉᓘᓏᒉᓝᓑᓎᒉᓖᓘᓗᓝᓑᒣ");
+		this.radDayNumber.UseVisualStyleBackColor = true;
+		this.radDayNumber.CheckedChanged += new System.EventHandler(this.radDayNumber_CheckedChanged);
 		// 
 		// checkedListDays
 		// 
@@ -593,19 +593,19 @@ public partial class ScheduleDialog : System.Windows.Forms.Form
 		this.textBoxEvery1.TabIndex = 1;
 		this.textBoxEvery1.Text = StringDecoder.Decode("ᒚ");
         // 
-        // panelBegin
+        // panelHourly
         // 
-        this.panelBegin.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+        this.panelHourly.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
 					| System.Windows.Forms.AnchorStyles.Left)
 					| System.Windows.Forms.AnchorStyles.Right)));
-        this.panelBegin.Controls.Add(this.comboTimeUnit);
-        this.panelBegin.Controls.Add(this.lblAfter);
-        this.panelBegin.Controls.Add(this.textBoxIn);
-        this.panelBegin.Location = new System.Drawing.Point(10, 68);
-        this.panelBegin.Name = StringDecoder.Decode("ᓑᓘᓞᓛᓕᓢᒹᓊᓗᓎᓕ");
-        this.panelBegin.Size = new System.Drawing.Size(487, 216);
-        this.panelBegin.TabIndex = 6;
-        this.panelBegin.Visible = false;
+        this.panelHourly.Controls.Add(this.comboTimeUnit);
+        this.panelHourly.Controls.Add(this.lblAfter);
+        this.panelHourly.Controls.Add(this.textBoxIn);
+        this.panelHourly.Location = new System.Drawing.Point(10, 68);
+        this.panelHourly.Name = StringDecoder.Decode("ᓑᓘᓞᓛᓕᓢᒹᓊᓗᓎᓕ");
+        this.panelHourly.Size = new System.Drawing.Size(487, 216);
+        this.panelHourly.TabIndex = 6;
+        this.panelHourly.Visible = false;
 		// 
 		// comboTimeUnit
 		// 
@@ -712,10 +712,10 @@ public partial class ScheduleDialog : System.Windows.Forms.Form
 		// 
 		this.groupBoxSchEnd.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
 					| System.Windows.Forms.AnchorStyles.Right)));
-		this.groupBoxSchEnd.Controls.Add(this.checkEnd);
+		this.groupBoxSchEnd.Controls.Add(this.checkStart);
 		this.groupBoxSchEnd.Controls.Add(this.dtSchEnd);
 		this.groupBoxSchEnd.Controls.Add(this.checkSchEnd);
-		this.groupBoxSchEnd.Controls.Add(this.dtEnd);
+		this.groupBoxSchEnd.Controls.Add(this.dtStart);
 		this.groupBoxSchEnd.Location = new System.Drawing.Point(12, 310);
 		this.groupBoxSchEnd.Name = StringDecoder.Decode("ᓊᓍᓟᓊᓗᓌᓎᓍᒰᓛᓘᓞᓙᒫᓘᓡ");
 		this.groupBoxSchEnd.Size = new System.Drawing.Size(638, 90);
@@ -723,16 +723,16 @@ public partial class ScheduleDialog : System.Windows.Forms.Form
 		this.groupBoxSchEnd.TabStop = false;
 		this.groupBoxSchEnd.Text = StringDecoder.Decode("ᒪᓍᓟᓊᓗᓌᓎᓍᒉᓜᓎᓝᓝᓒᓗᓐᓜ");
 		// 
-		// checkEnd
+		// checkStart
 		// 
-		this.checkEnd.AutoSize = true;
-		this.checkEnd.Location = new System.Drawing.Point(14, 26);
-		this.checkEnd.Name = StringDecoder.Decode("ᓜᓝᓊᓛᓝᒸᓗᒬᓑᓎᓌᓔᒫᓘᓡ");
-		this.checkEnd.Size = new System.Drawing.Size(84, 21);
-		this.checkEnd.TabIndex = 0;
-		this.checkEnd.Text = StringDecoder.Decode("ᒼᓝᓊᓛᓝᒉᓘᓗᒣ");
-		this.checkEnd.UseVisualStyleBackColor = true;
-		this.checkEnd.CheckedChanged += new System.EventHandler(this.checkEnd_CheckedChanged);
+		this.checkStart.AutoSize = true;
+		this.checkStart.Location = new System.Drawing.Point(14, 26);
+		this.checkStart.Name = StringDecoder.Decode("ᓜᓝᓊᓛᓝᒸᓗᒬᓑᓎᓌᓔᒫᓘᓡ");
+		this.checkStart.Size = new System.Drawing.Size(84, 21);
+		this.checkStart.TabIndex = 0;
+		this.checkStart.Text = StringDecoder.Decode("ᒼᓝᓊᓛᓝᒉᓘᓗᒣ");
+		this.checkStart.UseVisualStyleBackColor = true;
+		this.checkStart.CheckedChanged += new System.EventHandler(this.checkStart_CheckedChanged);
 		// 
 		// dtSchEnd
 		// 
@@ -810,8 +810,8 @@ public partial class ScheduleDialog : System.Windows.Forms.Form
 		this.panelMonthly.PerformLayout();
 		this.panelWeekly.ResumeLayout(false);
 		this.panelWeekly.PerformLayout();
-        this.panelBegin.ResumeLayout(false);
-        this.panelBegin.PerformLayout();
+        this.panelHourly.ResumeLayout(false);
+        this.panelHourly.PerformLayout();
 		this.panelDaily.ResumeLayout(false);
 		this.panelDaily.PerformLayout();
 		this.panelOnce.ResumeLayout(false);

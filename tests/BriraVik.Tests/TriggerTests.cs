@@ -228,8 +228,8 @@ public class TriggerTests
             ok.PerformClick();
             refusals.Add(dialog.DialogResult + " " + errors.GetError(Field<CheckBox>(dialog, "checkSu")));
             Field<CheckBox>(dialog, "checkFr").Checked = true;
-            Field<CheckBox>(dialog, "checkEnd").Checked = true;
-            Field<DateTimePicker>(dialog, "dtEnd").Value = start;
+            Field<CheckBox>(dialog, "checkStart").Checked = true;
+            Field<DateTimePicker>(dialog, "dtStart").Value = start;
             Field<CheckBox>(dialog, "checkSchEnd").Checked = true;
             Field<DateTimePicker>(dialog, "dtSchEnd").Value = start.AddDays(-1);
             ok.PerformClick();
