@@ -13,7 +13,7 @@ partial class FailureActionEditor
     private System.Windows.Forms.Panel _pnlVarName;
     private System.Windows.Forms.ComboBox _ddlVarName;
     private System.Windows.Forms.Panel _pnlVarValue;
-    private VariableComboBox _txtOnSuccessValue;
+    private VariableComboBox _txtOnFailureValue;
     private VariableComboBox _ctlGoStepName;
 
     /// <summary>
@@ -45,7 +45,7 @@ partial class FailureActionEditor
         this._pnlVarName = new System.Windows.Forms.Panel();
         this._ddlVarName = new System.Windows.Forms.ComboBox();
         this._pnlVarValue = new System.Windows.Forms.Panel();
-        this._txtOnSuccessValue = new VariableComboBox();
+        this._txtOnFailureValue = new VariableComboBox();
         this._ddlFailureAction = new System.Windows.Forms.ComboBox();
         this._grpFailureAction.SuspendLayout();
         this._pnlPlaceholder.SuspendLayout();
@@ -117,17 +117,17 @@ partial class FailureActionEditor
         // 
         // _pnlVarValue
         // 
-        this._pnlVarValue.Controls.Add(this._txtOnSuccessValue);
+        this._pnlVarValue.Controls.Add(this._txtOnFailureValue);
         this._pnlVarValue.Dock = System.Windows.Forms.DockStyle.Fill;
         this._pnlVarValue.Margin = new System.Windows.Forms.Padding(3, 0, 0, 0);
         this._pnlVarValue.Name = "_pnlVarValue";
         this._pnlVarValue.TabIndex = 1;
         // 
-        // _txtOnSuccessValue
+        // _txtOnFailureValue
         // 
-        this._txtOnSuccessValue.Dock = System.Windows.Forms.DockStyle.Top;
-        this._txtOnSuccessValue.Name = "_txtOnSuccessValue";
-        this._txtOnSuccessValue.TabIndex = 0;
+        this._txtOnFailureValue.Dock = System.Windows.Forms.DockStyle.Top;
+        this._txtOnFailureValue.Name = "_txtOnSuccessValue";
+        this._txtOnFailureValue.TabIndex = 0;
         // 
         // _ddlFailureAction
         // 

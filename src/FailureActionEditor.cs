@@ -19,7 +19,7 @@ public partial class FailureActionEditor : UserControl
         _ddlFailureAction.SelectedIndex = 0;
         _pnlGotoStep.Visible = false;
         _ddlVarName.MouseDown += OnVariableBoxMouseDown;
-        _txtOnSuccessValue.MouseDown += OnVariableBoxMouseDown;
+        _txtOnFailureValue.MouseDown += OnVariableBoxMouseDown;
     }
     #endregion
 
@@ -36,7 +36,7 @@ public partial class FailureActionEditor : UserControl
         _ddlVarName.Items.Clear();
         foreach (string key in values.Keys)
             _ddlVarName.Items.Add(StringDecoder.Decode("ᒍ") + key + StringDecoder.Decode("ᒍ"));
-        _txtOnSuccessValue.SetValues(values);
+        _txtOnFailureValue.SetValues(values);
         _ctlGoStepName.SetValues(values);
     }
 
@@ -89,23 +89,23 @@ public partial class FailureActionEditor : UserControl
     }
     #endregion
     #region Properties
-    private IStep _failureAction;
+    private IStep _step;
 
     /// <summary>
-    /// Failure settings
+    /// The step whose failure action is edited
     /// </summary>
-    public IStep Settings
+    public IStep Step
     {
         get
         {
-            return _failureAction;
+            return _step;
         }
         set
         {
-            _failureAction = value;
+            _step = value;
             // A null value resets the form to the first action and shows the placeholder instead
             // of clearing the fields.
-            if (_failureAction == null)
+            if (_step == null)
             {
                 _ddlFailureAction.SelectedIndex = 0;
                 _pnlGotoStep.Visible = false;
@@ -126,14 +126,14 @@ public partial class FailureActionEditor : UserControl
     public void RefreshControls()
     {
         // Nothing to show until settings are assigned.
-        if (_failureAction == null)
+        if (_step == null)
             return;
         // The enum value is used directly as the combo index, which also fires the selection
         // handler and updates panel visibility.
-        _ddlFailureAction.SelectedIndex = (int)_failureAction.FailureAction;
-        _ctlGoStepName.Text = _failureAction.OnFailureGoto;
-        _ddlVarName.Text = _failureAction.OnFailureVariableName;
-        _txtOnSuccessValue.Text = _failureAction.OnFailureVariableValue;
+        _ddlFailureAction.SelectedIndex = (int)_step.FailureAction;
+        _ctlGoStepName.Text = _step.OnFailureGoto;
+        _ddlVarName.Text = _step.OnFailureVariableName;
+        _txtOnFailureValue.Text = _step.OnFailureVariableValue;
     }
 
     /// <summary>
@@ -141,12 +141,12 @@ public partial class FailureActionEditor : UserControl
     /// </summary>
     public void SaveSettings()
     {
-        if (_failureAction == null)
+        if (_step == null)
             return;
-        _failureAction.FailureAction = (FailureActionType)_ddlFailureAction.SelectedIndex;
-        _failureAction.OnFailureGoto = _ctlGoStepName.Text;
-        _failureAction.OnFailureVariableName = _ddlVarName.Text;
-        _failureAction.OnFailureVariableValue = _txtOnSuccessValue.Text;
+        _step.FailureAction = (FailureActionType)_ddlFailureAction.SelectedIndex;
+        _step.OnFailureGoto = _ctlGoStepName.Text;
+        _step.OnFailureVariableName = _ddlVarName.Text;
+        _step.OnFailureVariableValue = _txtOnFailureValue.Text;
     }
     #endregion
 

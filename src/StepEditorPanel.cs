@@ -33,7 +33,7 @@ public class StepEditorPanel : Panel
                 this.Controls.Remove(this.editControl.UserControl);
             }
             this.editControl = value;
-            this.failureActionEditor.Settings = value == null ? null : value.Step;
+            this.failureActionEditor.Step = value == null ? null : value.Step;
             if (value != null)
             {
                 UserControl editor = value.UserControl;
