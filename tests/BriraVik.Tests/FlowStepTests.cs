@@ -136,7 +136,7 @@ public class FlowStepTests
     {
         MainForm form = MacroTests.OpenWindow();
         form.FillStepCatalogue();
-        TreeNodeCollection categories = ((TreeView)typeof(MainForm).GetField("treeView2", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Nodes;
+        TreeNodeCollection categories = ((TreeView)typeof(MainForm).GetField("stepCategoryTree", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Nodes;
         Assert.Equal(new[] { "Comment" }, categories.Cast<TreeNode>().Single(node => node.Text == "General").Tag is List<IStepInfo> listed ? listed.Select(info => info.Title) : null);
         Assert.DoesNotContain(categories.Cast<TreeNode>(), node => node.Text == "Flow");
 

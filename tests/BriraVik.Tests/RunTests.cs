@@ -124,7 +124,7 @@ public class RunTests
 
     internal static string StatusText(MainForm form)
     {
-        return ((ToolStripItem)typeof(MainForm).GetField("toolStripLabel1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text;
+        return ((ToolStripItem)typeof(MainForm).GetField("statusLabel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text;
     }
 
     internal static ProbeStep P(string name, int indent = 0)
@@ -310,7 +310,7 @@ public class RunTests
         macro.LogStepStart = true;
         form.SelectMacro(macro.Name);
         form.SelectStep(2);
-        ((ListView)typeof(MainForm).GetField("listView2", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Items[0].Selected = true;
+        ((ListView)typeof(MainForm).GetField("macroStepList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Items[0].Selected = true;
         ((ToolStripItem)typeof(MainForm).GetField("toolStripMenuItem11", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
         string log = Path.Combine(Path.Combine(Path.Combine(AppDataPaths.AppDataFolder, "Logs"), macro.Folder), "Run.log");
         WaitFor(() => File.Exists(log) && macro.ExecutingThreadCount == 0);

@@ -34,7 +34,7 @@ public class StepListTests
         form.FillStepCatalogue();
         // The catalogue's category tree, each node holding its listed steps.
         Dictionary<string, List<string>> catalogue = new Dictionary<string, List<string>>();
-        foreach (System.Windows.Forms.TreeNode node in ((System.Windows.Forms.TreeView)typeof(MainForm).GetField("treeView2", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Nodes)
+        foreach (System.Windows.Forms.TreeNode node in ((System.Windows.Forms.TreeView)typeof(MainForm).GetField("stepCategoryTree", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Nodes)
         {
             catalogue[node.Text] = ((List<IStepInfo>)node.Tag).ConvertAll(info => info.Title);
         }

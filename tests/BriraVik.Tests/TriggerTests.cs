@@ -67,13 +67,13 @@ public class TriggerTests
         macro.SetVariablesFrom(new Dictionary<string, string> { { "x", "0" } });
         macro.SetStepsFrom(new List<IStep> { new KeyValueStep { Key = "x", Value = "1" } });
         macro.LoggingEnabled = true;
-        Field<CheckBox>(form, "checkBox17").Checked = true;
-        Field<CheckBox>(form, "checkBox19").Checked = true;
-        Field<ComboBox>(form, "comboBox1").SelectedItem = Keys.F9;
-        Field<TextBox>(form, "textBox2").Text = "zzq";
-        Field<CheckBox>(form, "checkBox16").Checked = true;
-        Field<TextBox>(form, "textBox7").Text = "Report*";
-        Field<ComboBox>(form, "comboBox3").SelectedIndex = 1;
+        Field<CheckBox>(form, "runOnStartupCheckBox").Checked = true;
+        Field<CheckBox>(form, "hotkeyCtrlCheckBox").Checked = true;
+        Field<ComboBox>(form, "hotkeyComboBox").SelectedItem = Keys.F9;
+        Field<TextBox>(form, "magicKeysTextBox").Text = "zzq";
+        Field<CheckBox>(form, "disappearClassCheckBox").Checked = true;
+        Field<TextBox>(form, "disappearClassTextBox").Text = "Report*";
+        Field<ComboBox>(form, "disappearOnlyOnceComboBox").SelectedIndex = 1;
         form.AddSchedule(new ScheduleSettings { Kind = Kind.Daily, DailyInterval = 3 });
         form.SaveSelectedMacro();
         form.Close();
@@ -116,13 +116,13 @@ public class TriggerTests
         MacroTests.NewFolder(form);
         Macro2 hotkey = TriggeredMacro(form, "Hotkey", () =>
         {
-            Field<CheckBox>(form, "checkBox18").Checked = true;
-            Field<ComboBox>(form, "comboBox1").SelectedItem = Keys.F9;
+            Field<CheckBox>(form, "runOnHotkeyCheckBox").Checked = true;
+            Field<ComboBox>(form, "hotkeyComboBox").SelectedItem = Keys.F9;
         });
         Macro2 magic = TriggeredMacro(form, "Magic", () =>
         {
-            Field<CheckBox>(form, "checkBox23").Checked = true;
-            Field<TextBox>(form, "textBox2").Text = "qqx";
+            Field<CheckBox>(form, "runOnMagicKeyCheckBox").Checked = true;
+            Field<TextBox>(form, "magicKeysTextBox").Text = "qqx";
         });
         WaitingStep.Release.Reset();
         Type(form, Keys.Q, Keys.Q, Keys.Y, Keys.F9);
@@ -140,15 +140,15 @@ public class TriggerTests
         MacroTests.NewFolder(form);
         Macro2 appears = TriggeredMacro(form, "Appears", () =>
         {
-            Field<CheckBox>(form, "checkBox11").Checked = true;
-            Field<CheckBox>(form, "checkBox12").Checked = true;
-            Field<TextBox>(form, "textBox4").Text = "Report ?";
+            Field<CheckBox>(form, "runOnWindowAppearsCheckBox").Checked = true;
+            Field<CheckBox>(form, "appearTitleCheckBox").Checked = true;
+            Field<TextBox>(form, "appearTitleTextBox").Text = "Report ?";
         });
         Macro2 disappears = TriggeredMacro(form, "Disappears", () =>
         {
-            Field<CheckBox>(form, "checkBox14").Checked = true;
-            Field<CheckBox>(form, "checkBox16").Checked = true;
-            Field<TextBox>(form, "textBox7").Text = "form";
+            Field<CheckBox>(form, "runOnWindowDisappearsCheckBox").Checked = true;
+            Field<CheckBox>(form, "disappearClassCheckBox").Checked = true;
+            Field<TextBox>(form, "disappearClassTextBox").Text = "form";
         });
         WaitingStep.Release.Reset();
         using (Form report = new Form { Text = "Report 1" })
@@ -172,9 +172,9 @@ public class TriggerTests
         MacroTests.NewFolder(form);
         Macro2 appears = TriggeredMacro(form, "Retitled", () =>
         {
-            Field<CheckBox>(form, "checkBox11").Checked = true;
-            Field<CheckBox>(form, "checkBox12").Checked = true;
-            Field<TextBox>(form, "textBox4").Text = "Report ?";
+            Field<CheckBox>(form, "runOnWindowAppearsCheckBox").Checked = true;
+            Field<CheckBox>(form, "appearTitleCheckBox").Checked = true;
+            Field<TextBox>(form, "appearTitleTextBox").Text = "Report ?";
         });
         WaitingStep.Release.Reset();
         using (Form report = new Form { Text = "Old Report 1" })

@@ -95,7 +95,7 @@ public class WindowStepTests
 
         MainForm form = MacroTests.OpenWindow();
         form.FillStepCatalogue();
-        TreeNodeCollection categories = ((TreeView)typeof(MainForm).GetField("treeView2", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Nodes;
+        TreeNodeCollection categories = ((TreeView)typeof(MainForm).GetField("stepCategoryTree", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Nodes;
         foreach (IStepCategory category in catalog.AvailableCategories())
         {
             Assert.Equal(catalog.AvailableSteps().Count(info => info.Category == category.Category),

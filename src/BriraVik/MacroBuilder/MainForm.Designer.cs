@@ -25,31 +25,31 @@ public partial class MainForm
         this.toolStripMenuItem8 = new ToolStripMenuItem();
         this.toolStripMenuItem9 = new ToolStripMenuItem();
         this.toolStripMenuItem10 = new ToolStripMenuItem();
-        this.textBox1 = new TextBox();
+        this.notesTextBox = new TextBox();
         this.label1 = new Label();
-        this.checkBox1 = new CheckBox();
-        this.checkBox2 = new CheckBox();
-        this.checkBox3 = new CheckBox();
-        this.checkBox4 = new CheckBox();
-        this.checkBox5 = new CheckBox();
-        this.checkBox6 = new CheckBox();
-        this.checkBox7 = new CheckBox();
-        this.checkBox8 = new CheckBox();
+        this.enabledCheckBox = new CheckBox();
+        this.multipleInstancesCheckBox = new CheckBox();
+        this.showStatusCheckBox = new CheckBox();
+        this.loggingCheckBox = new CheckBox();
+        this.logStepStartCheckBox = new CheckBox();
+        this.logStepSuccessCheckBox = new CheckBox();
+        this.logStepFailureCheckBox = new CheckBox();
+        this.logDetailedInfoCheckBox = new CheckBox();
         this.toolStrip1 = new ToolStrip();
-        this.toolStripLabel1 = new ToolStripLabel();
+        this.statusLabel = new ToolStripLabel();
         this.splitContainer1 = new SplitContainer();
         this.tabControl1 = new TabControl();
         this.tabPage1 = new TabPage();
         this.splitContainer2 = new SplitContainer();
-        this.treeView1 = new TreeView();
-        this.listView1 = new ListView();
+        this.folderTree = new TreeView();
+        this.macroList = new ListView();
         this.columnHeader1 = new ColumnHeader();
         this.columnHeader2 = new ColumnHeader();
-        this.tabControl2 = new TabControl();
-        this.tabPage3 = new TabPage();
-        this.tabPage4 = new TabPage();
-        this.tabPage5 = new TabPage();
-        this.tabPage6 = new TabPage();
+        this.macroTabs = new TabControl();
+        this.stepsPage = new TabPage();
+        this.triggersPage = new TabPage();
+        this.variablesPage = new TabPage();
+        this.notesPage = new TabPage();
         this.errorProvider1 = new ErrorProvider(this.components);
         this.toolTip1 = new ToolTip(this.components);
         this.menuStrip.SuspendLayout();
@@ -62,7 +62,7 @@ public partial class MainForm
         this.splitContainer2.Panel1.SuspendLayout();
         this.splitContainer2.Panel2.SuspendLayout();
         this.splitContainer2.SuspendLayout();
-        this.tabControl2.SuspendLayout();
+        this.macroTabs.SuspendLayout();
         this.SuspendLayout();
         //
         // menuStrip
@@ -105,10 +105,10 @@ public partial class MainForm
         //
         // toolStrip1
         //
-        this.toolStrip1.Items.AddRange(new ToolStripItem[] { this.toolStripLabel1 });
+        this.toolStrip1.Items.AddRange(new ToolStripItem[] { this.statusLabel });
         this.toolStrip1.Name = "toolStrip1";
-        this.toolStripLabel1.Name = "toolStripLabel1";
-        this.toolStripLabel1.Text = "Ready";
+        this.statusLabel.Name = "toolStripLabel1";
+        this.statusLabel.Text = "Ready";
         //
         // splitContainer1: macros on the left, the selected macro on the right
         //
@@ -117,7 +117,7 @@ public partial class MainForm
         this.splitContainer1.Size = new Size(900, 550);
         this.splitContainer1.SplitterDistance = 300;
         this.splitContainer1.Panel1.Controls.Add(this.tabControl1);
-        this.splitContainer1.Panel2.Controls.Add(this.tabControl2);
+        this.splitContainer1.Panel2.Controls.Add(this.macroTabs);
         //
         // tabControl1
         //
@@ -133,70 +133,70 @@ public partial class MainForm
         this.splitContainer2.Dock = DockStyle.Fill;
         this.splitContainer2.Name = "splitContainer2";
         this.splitContainer2.Orientation = Orientation.Horizontal;
-        this.splitContainer2.Panel1.Controls.Add(this.treeView1);
-        this.splitContainer2.Panel2.Controls.Add(this.listView1);
+        this.splitContainer2.Panel1.Controls.Add(this.folderTree);
+        this.splitContainer2.Panel2.Controls.Add(this.macroList);
         //
-        // treeView1: the repository's folders
+        // folderTree: the repository's folders
         //
-        this.treeView1.Dock = DockStyle.Fill;
-        this.treeView1.HideSelection = false;
-        this.treeView1.Name = "treeView1";
-        this.treeView1.AfterSelect += new TreeViewEventHandler(this.OnFolderSelected);
+        this.folderTree.Dock = DockStyle.Fill;
+        this.folderTree.HideSelection = false;
+        this.folderTree.Name = "treeView1";
+        this.folderTree.AfterSelect += new TreeViewEventHandler(this.OnFolderSelected);
         //
-        // listView1: the macros of the selected folder
+        // macroList: the macros of the selected folder
         //
-        this.listView1.Columns.AddRange(new ColumnHeader[] { this.columnHeader1, this.columnHeader2 });
-        this.listView1.Dock = DockStyle.Fill;
-        this.listView1.FullRowSelect = true;
-        this.listView1.HideSelection = false;
-        this.listView1.MultiSelect = false;
-        this.listView1.Name = "listView1";
-        this.listView1.View = View.Details;
-        this.listView1.SelectedIndexChanged += new System.EventHandler(this.OnMacroSelected);
+        this.macroList.Columns.AddRange(new ColumnHeader[] { this.columnHeader1, this.columnHeader2 });
+        this.macroList.Dock = DockStyle.Fill;
+        this.macroList.FullRowSelect = true;
+        this.macroList.HideSelection = false;
+        this.macroList.MultiSelect = false;
+        this.macroList.Name = "listView1";
+        this.macroList.View = View.Details;
+        this.macroList.SelectedIndexChanged += new System.EventHandler(this.OnMacroSelected);
         this.columnHeader1.Text = "Macro";
         this.columnHeader1.Width = 150;
         this.columnHeader2.Text = "Folder";
         this.columnHeader2.Width = 90;
         //
-        // tabControl2: the selected macro
+        // macroTabs: the selected macro
         //
-        this.tabControl2.Controls.Add(this.tabPage3);
-        this.tabControl2.Controls.Add(this.tabPage4);
-        this.tabControl2.Controls.Add(this.tabPage5);
-        this.tabControl2.Controls.Add(this.tabPage6);
-        this.tabControl2.Dock = DockStyle.Fill;
-        this.tabControl2.Name = "tabControl2";
-        this.tabPage3.Name = "tabPage3";
-        this.tabPage3.Text = "Steps";
-        this.tabPage4.Name = "tabPage4";
-        this.tabPage4.Text = "Triggers";
-        this.tabPage5.Name = "tabPage5";
-        this.tabPage5.Text = "Variables";
-        this.tabPage6.Name = "tabPage6";
-        this.tabPage6.Text = "Notes";
-        this.tabPage6.Controls.Add(this.textBox1);
-        this.tabPage6.Controls.Add(this.label1);
-        this.tabPage6.Controls.Add(this.checkBox1);
-        this.tabPage6.Controls.Add(this.checkBox2);
-        this.tabPage6.Controls.Add(this.checkBox3);
-        this.tabPage6.Controls.Add(this.checkBox4);
-        this.tabPage6.Controls.Add(this.checkBox5);
-        this.tabPage6.Controls.Add(this.checkBox6);
-        this.tabPage6.Controls.Add(this.checkBox7);
-        this.tabPage6.Controls.Add(this.checkBox8);
+        this.macroTabs.Controls.Add(this.stepsPage);
+        this.macroTabs.Controls.Add(this.triggersPage);
+        this.macroTabs.Controls.Add(this.variablesPage);
+        this.macroTabs.Controls.Add(this.notesPage);
+        this.macroTabs.Dock = DockStyle.Fill;
+        this.macroTabs.Name = "tabControl2";
+        this.stepsPage.Name = "tabPage3";
+        this.stepsPage.Text = "Steps";
+        this.triggersPage.Name = "tabPage4";
+        this.triggersPage.Text = "Triggers";
+        this.variablesPage.Name = "tabPage5";
+        this.variablesPage.Text = "Variables";
+        this.notesPage.Name = "tabPage6";
+        this.notesPage.Text = "Notes";
+        this.notesPage.Controls.Add(this.notesTextBox);
+        this.notesPage.Controls.Add(this.label1);
+        this.notesPage.Controls.Add(this.enabledCheckBox);
+        this.notesPage.Controls.Add(this.multipleInstancesCheckBox);
+        this.notesPage.Controls.Add(this.showStatusCheckBox);
+        this.notesPage.Controls.Add(this.loggingCheckBox);
+        this.notesPage.Controls.Add(this.logStepStartCheckBox);
+        this.notesPage.Controls.Add(this.logStepSuccessCheckBox);
+        this.notesPage.Controls.Add(this.logStepFailureCheckBox);
+        this.notesPage.Controls.Add(this.logDetailedInfoCheckBox);
         //
-        // textBox1: the macro's notes; checkBox1-8: its flags and logging switches
+        // notesTextBox: the macro's notes; the check boxes: its flags and logging switches
         //
         this.label1.Location = new Point(8, 8);
         this.label1.Size = new Size(200, 18);
         this.label1.Text = "Notes:";
-        this.textBox1.Location = new Point(8, 28);
-        this.textBox1.Size = new Size(520, 140);
-        this.textBox1.Multiline = true;
-        this.textBox1.ScrollBars = ScrollBars.Vertical;
-        this.textBox1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-        this.textBox1.TextChanged += new System.EventHandler(this.OnMacroSettingChanged);
-        CheckBox[] flags = { this.checkBox1, this.checkBox2, this.checkBox3, this.checkBox4, this.checkBox5, this.checkBox6, this.checkBox7, this.checkBox8 };
+        this.notesTextBox.Location = new Point(8, 28);
+        this.notesTextBox.Size = new Size(520, 140);
+        this.notesTextBox.Multiline = true;
+        this.notesTextBox.ScrollBars = ScrollBars.Vertical;
+        this.notesTextBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+        this.notesTextBox.TextChanged += new System.EventHandler(this.OnMacroSettingChanged);
+        CheckBox[] flags = { this.enabledCheckBox, this.multipleInstancesCheckBox, this.showStatusCheckBox, this.loggingCheckBox, this.logStepStartCheckBox, this.logStepSuccessCheckBox, this.logStepFailureCheckBox, this.logDetailedInfoCheckBox };
         string[] flagTexts = { "Enabled", "Allow multiple instances", "Show status in the main window", "Write a log file",
             "Log step start", "Log step success", "Log step failure", "Log detailed information" };
         for (int i = 0; i < flags.Length; i++)
@@ -229,7 +229,7 @@ public partial class MainForm
         this.splitContainer2.Panel1.ResumeLayout(false);
         this.splitContainer2.Panel2.ResumeLayout(false);
         this.splitContainer2.ResumeLayout(false);
-        this.tabControl2.ResumeLayout(false);
+        this.macroTabs.ResumeLayout(false);
         this.ResumeLayout(false);
         this.PerformLayout();
     }

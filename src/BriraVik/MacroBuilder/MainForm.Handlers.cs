@@ -65,7 +65,7 @@ public partial class MainForm
         if (message.Code == MacroMessageEventArgs.MessageType.UPDATE_MACRO_EXECUTION_STATUS)
         {
             // A level below 0 means no progress to show.
-            toolStripLabel1.Text = message.Level < 0 ? message.StatusText : message.StatusText + " (" + message.Level + "%)";
+            statusLabel.Text = message.Level < 0 ? message.StatusText : message.StatusText + " (" + message.Level + "%)";
         }
     }
 

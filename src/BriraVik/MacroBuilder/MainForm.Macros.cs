@@ -52,22 +52,22 @@ public partial class MainForm
     #region Folders
     private void FillFolderTree()
     {
-        treeView1.BeginUpdate();
-        treeView1.Nodes.Clear();
+        folderTree.BeginUpdate();
+        folderTree.Nodes.Clear();
         foreach (MacroRepository repository in engine.GetAllConnectedRepositories())
         {
-            repository.GenerateTreeViewFolders(treeView1);
+            repository.GenerateTreeViewFolders(folderTree);
         }
-        treeView1.EndUpdate();
-        if (treeView1.SelectedNode == null && treeView1.Nodes.Count > 0)
+        folderTree.EndUpdate();
+        if (folderTree.SelectedNode == null && folderTree.Nodes.Count > 0)
         {
-            treeView1.SelectedNode = treeView1.Nodes[0];
+            folderTree.SelectedNode = folderTree.Nodes[0];
         }
     }
 
     private RepositoryFolder SelectedFolder
     {
-        get { return treeView1.SelectedNode == null ? null : (RepositoryFolder)treeView1.SelectedNode.Tag; }
+        get { return folderTree.SelectedNode == null ? null : (RepositoryFolder)folderTree.SelectedNode.Tag; }
     }
 
     /// <summary>
@@ -105,12 +105,12 @@ public partial class MainForm
 
     private void SelectFolder(MacroRepository repository, string folder)
     {
-        foreach (TreeNode node in AllNodes(treeView1.Nodes))
+        foreach (TreeNode node in AllNodes(folderTree.Nodes))
         {
             RepositoryFolder tag = (RepositoryFolder)node.Tag;
             if (tag.Repository == repository && tag.Folder.Equals(folder, StringComparison.CurrentCultureIgnoreCase))
             {
-                treeView1.SelectedNode = node;
+                folderTree.SelectedNode = node;
                 return;
             }
         }
@@ -141,8 +141,8 @@ public partial class MainForm
     private void FillMacroList()
     {
         Macro2 selected = SelectedMacro;
-        listView1.BeginUpdate();
-        listView1.Items.Clear();
+        macroList.BeginUpdate();
+        macroList.Items.Clear();
         RepositoryFolder folder = SelectedFolder;
         if (folder != null)
         {
@@ -152,23 +152,23 @@ public partial class MainForm
                 {
                     ListViewItem item = new ListViewItem(new string[] { macro.Name, macro.Folder });
                     item.Tag = macro;
-                    listView1.Items.Add(item);
+                    macroList.Items.Add(item);
                     item.Selected = macro == selected;
                 }
             }
         }
-        listView1.EndUpdate();
+        macroList.EndUpdate();
         ShowSelectedMacro();
     }
 
     internal Macro2 SelectedMacro
     {
-        get { return listView1.SelectedItems.Count == 0 ? null : (Macro2)listView1.SelectedItems[0].Tag; }
+        get { return macroList.SelectedItems.Count == 0 ? null : (Macro2)macroList.SelectedItems[0].Tag; }
     }
 
     internal void SelectMacro(string name)
     {
-        foreach (ListViewItem item in listView1.Items)
+        foreach (ListViewItem item in macroList.Items)
         {
             item.Selected = ((Macro2)item.Tag).Name.Equals(name, StringComparison.CurrentCultureIgnoreCase);
         }
@@ -248,16 +248,16 @@ public partial class MainForm
     {
         Macro2 macro = SelectedMacro;
         showingMacro = true;
-        tabControl2.Enabled = macro != null;
-        textBox1.Text = macro == null ? "" : macro.Notes;
-        checkBox1.Checked = macro != null && macro.Enabled;
-        checkBox2.Checked = macro != null && macro.AllowMultipleInstances;
-        checkBox3.Checked = macro != null && macro.ShowStatusOnMainWindow;
-        checkBox4.Checked = macro != null && macro.LoggingEnabled;
-        checkBox5.Checked = macro != null && macro.LogStepStart;
-        checkBox6.Checked = macro != null && macro.LogStepSuccess;
-        checkBox7.Checked = macro != null && macro.LogStepFailure;
-        checkBox8.Checked = macro != null && macro.LogDetailedInfo;
+        macroTabs.Enabled = macro != null;
+        notesTextBox.Text = macro == null ? "" : macro.Notes;
+        enabledCheckBox.Checked = macro != null && macro.Enabled;
+        multipleInstancesCheckBox.Checked = macro != null && macro.AllowMultipleInstances;
+        showStatusCheckBox.Checked = macro != null && macro.ShowStatusOnMainWindow;
+        loggingCheckBox.Checked = macro != null && macro.LoggingEnabled;
+        logStepStartCheckBox.Checked = macro != null && macro.LogStepStart;
+        logStepSuccessCheckBox.Checked = macro != null && macro.LogStepSuccess;
+        logStepFailureCheckBox.Checked = macro != null && macro.LogStepFailure;
+        logDetailedInfoCheckBox.Checked = macro != null && macro.LogDetailedInfo;
         ShowSelectedMacroSteps();
         ShowSelectedMacroTriggers();
         showingMacro = false;
@@ -273,15 +273,15 @@ public partial class MainForm
         {
             return;
         }
-        macro.Notes = textBox1.Text;
-        macro.Enabled = checkBox1.Checked;
-        macro.AllowMultipleInstances = checkBox2.Checked;
-        macro.ShowStatusOnMainWindow = checkBox3.Checked;
-        macro.LoggingEnabled = checkBox4.Checked;
-        macro.LogStepStart = checkBox5.Checked;
-        macro.LogStepSuccess = checkBox6.Checked;
-        macro.LogStepFailure = checkBox7.Checked;
-        macro.LogDetailedInfo = checkBox8.Checked;
+        macro.Notes = notesTextBox.Text;
+        macro.Enabled = enabledCheckBox.Checked;
+        macro.AllowMultipleInstances = multipleInstancesCheckBox.Checked;
+        macro.ShowStatusOnMainWindow = showStatusCheckBox.Checked;
+        macro.LoggingEnabled = loggingCheckBox.Checked;
+        macro.LogStepStart = logStepStartCheckBox.Checked;
+        macro.LogStepSuccess = logStepSuccessCheckBox.Checked;
+        macro.LogStepFailure = logStepFailureCheckBox.Checked;
+        macro.LogDetailedInfo = logDetailedInfoCheckBox.Checked;
     }
     #endregion Selected macro
 

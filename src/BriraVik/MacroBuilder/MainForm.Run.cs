@@ -29,17 +29,17 @@ public partial class MainForm : IMacroDebugger
         this.toolStripMenuItem18 = new ToolStripMenuItem();
         this.toolStripMenuItem19 = new ToolStripMenuItem();
         this.toolStripMenuItem20 = new ToolStripMenuItem();
-        this.tabPage7 = new TabPage();
+        this.debugPage = new TabPage();
         this.toolStrip3 = new ToolStrip();
         this.toolStripButton32 = new ToolStripButton();
         this.toolStripButton33 = new ToolStripButton();
-        this.listView4 = new ListView();
+        this.debugVariableList = new ListView();
         this.columnHeader6 = new ColumnHeader();
         this.columnHeader5 = new ColumnHeader();
         this.panel11 = new Panel();
         this.label13 = new Label();
-        this.textBox8 = new TextBox();
-        this.checkBox24 = new CheckBox();
+        this.debugValueTextBox = new TextBox();
+        this.stopAtEveryStepCheckBox = new CheckBox();
         //
         // Macro menu: the run commands
         //
@@ -70,44 +70,44 @@ public partial class MainForm : IMacroDebugger
         this.toolStripMenuItem20.Text = "Abort all";
         this.toolStripMenuItem20.Click += (sender, e) => engine.AbortAllRunningMacros();
         //
-        // tabPage7: the debugger
+        // debugPage: the debugger
         //
-        this.tabPage7.Text = "Debug";
-        this.tabPage7.Controls.Add(this.listView4);
-        this.tabPage7.Controls.Add(this.panel11);
-        this.tabPage7.Controls.Add(this.toolStrip3);
+        this.debugPage.Text = "Debug";
+        this.debugPage.Controls.Add(this.debugVariableList);
+        this.debugPage.Controls.Add(this.panel11);
+        this.debugPage.Controls.Add(this.toolStrip3);
         this.toolStrip3.Items.AddRange(new ToolStripItem[] { this.toolStripButton32, this.toolStripButton33 });
         this.toolStripButton32.Text = "Continue";
         this.toolStripButton32.Click += new EventHandler(this.OnContinueClick);
         this.toolStripButton33.Text = "Next step";
         this.toolStripButton33.Click += new EventHandler(this.OnNextStepClick);
-        this.listView4.Columns.AddRange(new ColumnHeader[] { this.columnHeader5, this.columnHeader6 });
+        this.debugVariableList.Columns.AddRange(new ColumnHeader[] { this.columnHeader5, this.columnHeader6 });
         this.columnHeader5.Text = "Variable";
         this.columnHeader5.Width = 150;
         this.columnHeader6.Text = "Value";
         this.columnHeader6.Width = 250;
-        this.listView4.Dock = DockStyle.Fill;
-        this.listView4.View = View.Details;
-        this.listView4.FullRowSelect = true;
-        this.listView4.MultiSelect = false;
-        this.listView4.HideSelection = false;
-        this.listView4.SelectedIndexChanged += new EventHandler(this.OnDebugVariableSelected);
+        this.debugVariableList.Dock = DockStyle.Fill;
+        this.debugVariableList.View = View.Details;
+        this.debugVariableList.FullRowSelect = true;
+        this.debugVariableList.MultiSelect = false;
+        this.debugVariableList.HideSelection = false;
+        this.debugVariableList.SelectedIndexChanged += new EventHandler(this.OnDebugVariableSelected);
         this.panel11.Dock = DockStyle.Bottom;
         this.panel11.Height = 60;
         this.panel11.Controls.Add(this.label13);
-        this.panel11.Controls.Add(this.textBox8);
-        this.panel11.Controls.Add(this.checkBox24);
+        this.panel11.Controls.Add(this.debugValueTextBox);
+        this.panel11.Controls.Add(this.stopAtEveryStepCheckBox);
         this.label13.Location = new Point(8, 8);
         this.label13.Size = new Size(60, 20);
         this.label13.Text = "Value:";
-        this.textBox8.Location = new Point(70, 6);
-        this.textBox8.Size = new Size(300, 20);
-        this.textBox8.KeyDown += new KeyEventHandler(this.OnDebugValueKeyDown);
-        this.checkBox24.Location = new Point(8, 32);
-        this.checkBox24.Size = new Size(300, 22);
-        this.checkBox24.Text = "Stop at every step";
-        this.checkBox24.CheckedChanged += (sender, e) => debugStepByStep = checkBox24.Checked;
-        this.tabControl2.Controls.Add(this.tabPage7);
+        this.debugValueTextBox.Location = new Point(70, 6);
+        this.debugValueTextBox.Size = new Size(300, 20);
+        this.debugValueTextBox.KeyDown += new KeyEventHandler(this.OnDebugValueKeyDown);
+        this.stopAtEveryStepCheckBox.Location = new Point(8, 32);
+        this.stopAtEveryStepCheckBox.Size = new Size(300, 22);
+        this.stopAtEveryStepCheckBox.Text = "Stop at every step";
+        this.stopAtEveryStepCheckBox.CheckedChanged += (sender, e) => debugStepByStep = stopAtEveryStepCheckBox.Checked;
+        this.macroTabs.Controls.Add(this.debugPage);
     }
 
     private void RunOnSelectedMacro(Action<Macro2> command)
@@ -134,16 +134,16 @@ public partial class MainForm : IMacroDebugger
     internal IMacroThread DebugSelectedMacro()
     {
         debugThread = SelectedMacro.Execute(this);
-        tabControl2.SelectedTab = tabPage7;
+        macroTabs.SelectedTab = debugPage;
         return debugThread;
     }
 
     private void OnRunSelectedStepsClick(object sender, EventArgs e)
     {
-        if (SelectedMacro != null && listView2 != null)
+        if (SelectedMacro != null && macroStepList != null)
         {
             List<int> indices = new List<int>();
-            foreach (int index in listView2.SelectedIndices)
+            foreach (int index in macroStepList.SelectedIndices)
             {
                 indices.Add(index);
             }
@@ -177,22 +177,22 @@ public partial class MainForm : IMacroDebugger
         }
         if (args.Code == DebugEventArgs.DebugEventType.BreakpointReached)
         {
-            toolStripLabel1.Text = "Paused before step " + (args.NextStepIndex + 1);
+            statusLabel.Text = "Paused before step " + (args.NextStepIndex + 1);
             ShowDebugVariables(args.MacroThread);
         }
         else if (args.Code == DebugEventArgs.DebugEventType.ExecutionThreadEnded)
         {
-            toolStripLabel1.Text = "Debug run ended";
+            statusLabel.Text = "Debug run ended";
             debugThread = null;
         }
     }
 
     private void ShowDebugVariables(IMacroThread thread)
     {
-        listView4.Items.Clear();
+        debugVariableList.Items.Clear();
         foreach (KeyValuePair<string, string> variable in thread.CurrentVariableCopies)
         {
-            listView4.Items.Add(new ListViewItem(new string[] { variable.Key, variable.Value }));
+            debugVariableList.Items.Add(new ListViewItem(new string[] { variable.Key, variable.Value }));
         }
     }
 
@@ -207,7 +207,7 @@ public partial class MainForm : IMacroDebugger
 
     internal void ContinueDebugRun(bool stopAtNextStep)
     {
-        debugStepByStep = stopAtNextStep || checkBox24.Checked;
+        debugStepByStep = stopAtNextStep || stopAtEveryStepCheckBox.Checked;
         debugThread.ResumeMacroExecution();
     }
 
@@ -229,15 +229,15 @@ public partial class MainForm : IMacroDebugger
 
     private void OnDebugVariableSelected(object sender, EventArgs e)
     {
-        textBox8.Text = listView4.SelectedItems.Count == 0 ? "" : listView4.SelectedItems[0].SubItems[1].Text;
+        debugValueTextBox.Text = debugVariableList.SelectedItems.Count == 0 ? "" : debugVariableList.SelectedItems[0].SubItems[1].Text;
     }
 
     private void OnDebugValueKeyDown(object sender, KeyEventArgs e)
     {
-        if (e.KeyCode == Keys.Enter && debugThread != null && listView4.SelectedItems.Count > 0)
+        if (e.KeyCode == Keys.Enter && debugThread != null && debugVariableList.SelectedItems.Count > 0)
         {
-            string name = listView4.SelectedItems[0].Text;
-            RunCommand(() => SetDebugVariable(name, textBox8.Text));
+            string name = debugVariableList.SelectedItems[0].Text;
+            RunCommand(() => SetDebugVariable(name, debugValueTextBox.Text));
         }
     }
 }

@@ -21,10 +21,10 @@ public partial class MainForm
     {
         this.tabPage2 = new TabPage();
         this.splitContainer3 = new SplitContainer();
-        this.treeView2 = new TreeView();
-        this.listView3 = new ListView();
+        this.stepCategoryTree = new TreeView();
+        this.categoryStepList = new ListView();
         this.columnHeader5 = new ColumnHeader();
-        this.imageList3 = new ImageList(this.components);
+        this.stepCatalogueImages = new ImageList(this.components);
         this.toolStrip2 = new ToolStrip();
         this.toolStripButton18 = new ToolStripButton();
         this.toolStripSeparator28 = new ToolStripSeparator();
@@ -40,10 +40,10 @@ public partial class MainForm
         this.toolStripSeparator32 = new ToolStripSeparator();
         this.toolStripButton25 = new ToolStripButton();
         this.toolStripButton26 = new ToolStripButton();
-        this.listView2 = new ListView();
+        this.macroStepList = new ListView();
         this.columnHeader3 = new ColumnHeader();
         this.columnHeader4 = new ColumnHeader();
-        this.imageList2 = new ImageList(this.components);
+        this.macroStepImages = new ImageList(this.components);
         this.contextMenuStrip2 = new ContextMenuStrip(this.components);
         this.toolStripMenuItem64 = new ToolStripMenuItem();
         this.toolStripMenuItem65 = new ToolStripMenuItem();
@@ -58,7 +58,7 @@ public partial class MainForm
         this.toolStripMenuItem71 = new ToolStripMenuItem();
         this.toolStripSeparator39 = new ToolStripSeparator();
         this.toolStripMenuItem72 = new ToolStripMenuItem();
-        this.listView5 = new ListView();
+        this.variableList = new ListView();
         this.columnHeader7 = new ColumnHeader();
         this.panel12 = new Panel();
         this.button8 = new Button();
@@ -69,10 +69,10 @@ public partial class MainForm
         this.splitContainer3.Panel1.SuspendLayout();
         this.splitContainer3.Panel2.SuspendLayout();
         this.splitContainer3.SuspendLayout();
-        this.tabPage3.SuspendLayout();
+        this.stepsPage.SuspendLayout();
         this.toolStrip2.SuspendLayout();
         this.contextMenuStrip2.SuspendLayout();
-        this.tabPage5.SuspendLayout();
+        this.variablesPage.SuspendLayout();
         this.panel12.SuspendLayout();
         this.SuspendLayout();
         //
@@ -85,30 +85,30 @@ public partial class MainForm
         this.splitContainer3.Dock = DockStyle.Fill;
         this.splitContainer3.Name = "splitContainer3";
         this.splitContainer3.Orientation = Orientation.Horizontal;
-        this.splitContainer3.Panel1.Controls.Add(this.treeView2);
-        this.splitContainer3.Panel2.Controls.Add(this.listView3);
-        this.imageList3.ColorDepth = ColorDepth.Depth32Bit;
-        this.imageList3.ImageSize = new Size(16, 16);
+        this.splitContainer3.Panel1.Controls.Add(this.stepCategoryTree);
+        this.splitContainer3.Panel2.Controls.Add(this.categoryStepList);
+        this.stepCatalogueImages.ColorDepth = ColorDepth.Depth32Bit;
+        this.stepCatalogueImages.ImageSize = new Size(16, 16);
         //
-        // treeView2: the step categories of every step factory
+        // stepCategoryTree: the step categories of every step factory
         //
-        this.treeView2.Dock = DockStyle.Fill;
-        this.treeView2.HideSelection = false;
-        this.treeView2.ImageList = this.imageList3;
-        this.treeView2.Name = "treeView2";
-        this.treeView2.AfterSelect += new TreeViewEventHandler(this.OnStepCategorySelected);
+        this.stepCategoryTree.Dock = DockStyle.Fill;
+        this.stepCategoryTree.HideSelection = false;
+        this.stepCategoryTree.ImageList = this.stepCatalogueImages;
+        this.stepCategoryTree.Name = "treeView2";
+        this.stepCategoryTree.AfterSelect += new TreeViewEventHandler(this.OnStepCategorySelected);
         //
-        // listView3: the steps of the selected category; a double-click adds one to the macro
+        // categoryStepList: the steps of the selected category; a double-click adds one to the macro
         //
-        this.listView3.Columns.AddRange(new ColumnHeader[] { this.columnHeader5 });
-        this.listView3.Dock = DockStyle.Fill;
-        this.listView3.FullRowSelect = true;
-        this.listView3.HideSelection = false;
-        this.listView3.MultiSelect = false;
-        this.listView3.Name = "listView3";
-        this.listView3.SmallImageList = this.imageList3;
-        this.listView3.View = View.Details;
-        this.listView3.DoubleClick += new EventHandler(this.OnAddStepClick);
+        this.categoryStepList.Columns.AddRange(new ColumnHeader[] { this.columnHeader5 });
+        this.categoryStepList.Dock = DockStyle.Fill;
+        this.categoryStepList.FullRowSelect = true;
+        this.categoryStepList.HideSelection = false;
+        this.categoryStepList.MultiSelect = false;
+        this.categoryStepList.Name = "listView3";
+        this.categoryStepList.SmallImageList = this.stepCatalogueImages;
+        this.categoryStepList.View = View.Details;
+        this.categoryStepList.DoubleClick += new EventHandler(this.OnAddStepClick);
         this.columnHeader5.Text = "Step";
         this.columnHeader5.Width = 240;
         //
@@ -136,24 +136,24 @@ public partial class MainForm
             buttons[i].Click += buttonHandlers[i];
         }
         //
-        // listView2: the selected macro's steps; a double-click edits one
+        // macroStepList: the selected macro's steps; a double-click edits one
         //
-        this.listView2.Columns.AddRange(new ColumnHeader[] { this.columnHeader3, this.columnHeader4 });
-        this.listView2.ContextMenuStrip = this.contextMenuStrip2;
-        this.listView2.Dock = DockStyle.Fill;
-        this.listView2.FullRowSelect = true;
-        this.listView2.HideSelection = false;
-        this.listView2.MultiSelect = true;
-        this.listView2.Name = "listView2";
-        this.listView2.SmallImageList = this.imageList2;
-        this.listView2.View = View.Details;
-        this.listView2.DoubleClick += new EventHandler(this.OnEditStepClick);
+        this.macroStepList.Columns.AddRange(new ColumnHeader[] { this.columnHeader3, this.columnHeader4 });
+        this.macroStepList.ContextMenuStrip = this.contextMenuStrip2;
+        this.macroStepList.Dock = DockStyle.Fill;
+        this.macroStepList.FullRowSelect = true;
+        this.macroStepList.HideSelection = false;
+        this.macroStepList.MultiSelect = true;
+        this.macroStepList.Name = "listView2";
+        this.macroStepList.SmallImageList = this.macroStepImages;
+        this.macroStepList.View = View.Details;
+        this.macroStepList.DoubleClick += new EventHandler(this.OnEditStepClick);
         this.columnHeader3.Text = "Step";
         this.columnHeader3.Width = 220;
         this.columnHeader4.Text = "Summary";
         this.columnHeader4.Width = 340;
-        this.imageList2.ColorDepth = ColorDepth.Depth32Bit;
-        this.imageList2.ImageSize = new Size(16, 16);
+        this.macroStepImages.ColorDepth = ColorDepth.Depth32Bit;
+        this.macroStepImages.ImageSize = new Size(16, 16);
         //
         // contextMenuStrip2: the step list's menu, with the text colour
         //
@@ -175,20 +175,20 @@ public partial class MainForm
             menuItems[i].Text = menuTexts[i];
             menuItems[i].Click += menuHandlers[i];
         }
-        this.tabPage3.Controls.Add(this.listView2);
-        this.tabPage3.Controls.Add(this.toolStrip2);
+        this.stepsPage.Controls.Add(this.macroStepList);
+        this.stepsPage.Controls.Add(this.toolStrip2);
         //
-        // listView5: the macro's initial variables; panel12: add, change and remove
+        // variableList: the macro's initial variables; panel12: add, change and remove
         //
-        this.listView5.Columns.AddRange(new ColumnHeader[] { this.columnHeader7 });
-        this.listView5.Columns.Add("Initial value", 300);
-        this.listView5.Dock = DockStyle.Fill;
-        this.listView5.FullRowSelect = true;
-        this.listView5.HideSelection = false;
-        this.listView5.MultiSelect = false;
-        this.listView5.Name = "listView5";
-        this.listView5.View = View.Details;
-        this.listView5.DoubleClick += new EventHandler(this.OnChangeVariableClick);
+        this.variableList.Columns.AddRange(new ColumnHeader[] { this.columnHeader7 });
+        this.variableList.Columns.Add("Initial value", 300);
+        this.variableList.Dock = DockStyle.Fill;
+        this.variableList.FullRowSelect = true;
+        this.variableList.HideSelection = false;
+        this.variableList.MultiSelect = false;
+        this.variableList.Name = "listView5";
+        this.variableList.View = View.Details;
+        this.variableList.DoubleClick += new EventHandler(this.OnChangeVariableClick);
         this.columnHeader7.Text = "Variable";
         this.columnHeader7.Width = 160;
         this.panel12.Controls.Add(this.button8);
@@ -207,8 +207,8 @@ public partial class MainForm
             variableButtons[i].Text = variableTexts[i];
             variableButtons[i].Click += variableHandlers[i];
         }
-        this.tabPage5.Controls.Add(this.listView5);
-        this.tabPage5.Controls.Add(this.panel12);
+        this.variablesPage.Controls.Add(this.variableList);
+        this.variablesPage.Controls.Add(this.panel12);
         this.Load += new EventHandler(this.OnStepControlsLoad);
         this.tabControl1.ResumeLayout(false);
         this.tabPage2.ResumeLayout(false);
@@ -217,11 +217,11 @@ public partial class MainForm
         this.splitContainer3.ResumeLayout(false);
         this.toolStrip2.ResumeLayout(false);
         this.toolStrip2.PerformLayout();
-        this.tabPage3.ResumeLayout(false);
-        this.tabPage3.PerformLayout();
+        this.stepsPage.ResumeLayout(false);
+        this.stepsPage.PerformLayout();
         this.contextMenuStrip2.ResumeLayout(false);
         this.panel12.ResumeLayout(false);
-        this.tabPage5.ResumeLayout(false);
+        this.variablesPage.ResumeLayout(false);
         this.ResumeLayout(false);
         this.PerformLayout();
     }
@@ -252,14 +252,14 @@ public partial class MainForm
     internal void FillStepCatalogue()
     {
         Dictionary<string, TreeNode> categories = new Dictionary<string, TreeNode>();
-        treeView2.BeginUpdate();
-        treeView2.Nodes.Clear();
-        imageList3.Images.Clear();
+        stepCategoryTree.BeginUpdate();
+        stepCategoryTree.Nodes.Clear();
+        stepCatalogueImages.Images.Clear();
         foreach (IStepFactoryAssembly factory in engine.StepFactory.AssemblyStepFactories)
         {
             foreach (IStepCategory category in factory.AvailableCategories())
             {
-                CategoryNode(categories, category.Category).ImageIndex = ImageIndex(imageList3, category.Icon);
+                CategoryNode(categories, category.Category).ImageIndex = ImageIndex(stepCatalogueImages, category.Icon);
             }
             foreach (IStepInfo info in factory.AvailableSteps())
             {
@@ -275,13 +275,13 @@ public partial class MainForm
             if (((List<IStepInfo>)node.Tag).Count > 0)
             {
                 node.SelectedImageIndex = node.ImageIndex;
-                treeView2.Nodes.Add(node);
+                stepCategoryTree.Nodes.Add(node);
             }
         }
-        treeView2.EndUpdate();
-        if (treeView2.Nodes.Count > 0)
+        stepCategoryTree.EndUpdate();
+        if (stepCategoryTree.Nodes.Count > 0)
         {
-            treeView2.SelectedNode = treeView2.Nodes[0];
+            stepCategoryTree.SelectedNode = stepCategoryTree.Nodes[0];
         }
         FillCatalogueSteps();
     }
@@ -308,18 +308,18 @@ public partial class MainForm
     /// </summary>
     private void FillCatalogueSteps()
     {
-        listView3.BeginUpdate();
-        listView3.Items.Clear();
-        if (treeView2.SelectedNode != null)
+        categoryStepList.BeginUpdate();
+        categoryStepList.Items.Clear();
+        if (stepCategoryTree.SelectedNode != null)
         {
-            foreach (IStepInfo info in (List<IStepInfo>)treeView2.SelectedNode.Tag)
+            foreach (IStepInfo info in (List<IStepInfo>)stepCategoryTree.SelectedNode.Tag)
             {
-                ListViewItem item = new ListViewItem(info.Title, ImageIndex(imageList3, info.Icon));
+                ListViewItem item = new ListViewItem(info.Title, ImageIndex(stepCatalogueImages, info.Icon));
                 item.Tag = info;
-                listView3.Items.Add(item);
+                categoryStepList.Items.Add(item);
             }
         }
-        listView3.EndUpdate();
+        categoryStepList.EndUpdate();
     }
 
     #endregion Step catalogue
@@ -329,12 +329,12 @@ public partial class MainForm
     {
         get
         {
-            if (listView2.SelectedIndices.Count == 0)
+            if (macroStepList.SelectedIndices.Count == 0)
             {
                 return -1;
             }
-            ListViewItem focused = listView2.FocusedItem;
-            return focused != null && focused.Selected ? focused.Index : listView2.SelectedIndices[0];
+            ListViewItem focused = macroStepList.FocusedItem;
+            return focused != null && focused.Selected ? focused.Index : macroStepList.SelectedIndices[0];
         }
     }
 
@@ -353,36 +353,36 @@ public partial class MainForm
     /// </summary>
     private void FillStepList()
     {
-        listView2.BeginUpdate();
-        listView2.Items.Clear();
-        imageList2.Images.Clear();
+        macroStepList.BeginUpdate();
+        macroStepList.Items.Clear();
+        macroStepImages.Images.Clear();
         if (SelectedMacro != null)
         {
             foreach (IStep step in SelectedMacro.GetCloneOfSteps())
             {
                 string title = new string(' ', 4 * step.Indent) + step.Title + (step.Enabled ? "" : " (disabled)");
-                ListViewItem item = new ListViewItem(new string[] { title, step.Summary }, ImageIndex(imageList2, step.Icon));
+                ListViewItem item = new ListViewItem(new string[] { title, step.Summary }, ImageIndex(macroStepImages, step.Icon));
                 item.ForeColor = step.Enabled ? Color.FromArgb(step.TextColorInArgb) : SystemColors.GrayText;
                 if (step.Breakpoint)
                 {
                     item.BackColor = Color.MistyRose;
                 }
-                listView2.Items.Add(item);
+                macroStepList.Items.Add(item);
             }
         }
-        listView2.EndUpdate();
+        macroStepList.EndUpdate();
     }
 
     internal void SelectStep(int index)
     {
-        foreach (ListViewItem item in listView2.Items)
+        foreach (ListViewItem item in macroStepList.Items)
         {
             item.Selected = item.Index == index;
         }
-        if (index >= 0 && index < listView2.Items.Count)
+        if (index >= 0 && index < macroStepList.Items.Count)
         {
-            listView2.FocusedItem = listView2.Items[index];
-            listView2.Items[index].EnsureVisible();
+            macroStepList.FocusedItem = macroStepList.Items[index];
+            macroStepList.Items[index].EnsureVisible();
         }
     }
 
@@ -532,9 +532,9 @@ public partial class MainForm
 
     private void OnAddStepClick(object sender, EventArgs e)
     {
-        if (SelectedMacro != null && listView3.SelectedItems.Count > 0)
+        if (SelectedMacro != null && categoryStepList.SelectedItems.Count > 0)
         {
-            IStepInfo info = (IStepInfo)listView3.SelectedItems[0].Tag;
+            IStepInfo info = (IStepInfo)categoryStepList.SelectedItems[0].Tag;
             RunCommand(() => AddStep(info.UniqueId));
         }
     }
@@ -626,8 +626,8 @@ public partial class MainForm
     /// </summary>
     private void FillVariableList()
     {
-        listView5.BeginUpdate();
-        listView5.Items.Clear();
+        variableList.BeginUpdate();
+        variableList.Items.Clear();
         if (SelectedMacro != null)
         {
             List<KeyValuePair<string, string>> variables = new List<KeyValuePair<string, string>>(SelectedMacro.GetCloneOfVariables());
@@ -636,10 +636,10 @@ public partial class MainForm
             {
                 ListViewItem item = new ListViewItem(new string[] { variable.Key, variable.Value });
                 item.Tag = variable.Key;
-                listView5.Items.Add(item);
+                variableList.Items.Add(item);
             }
         }
-        listView5.EndUpdate();
+        variableList.EndUpdate();
     }
 
     /// <summary>
@@ -665,7 +665,7 @@ public partial class MainForm
 
     private string SelectedVariable
     {
-        get { return listView5.SelectedItems.Count == 0 ? null : (string)listView5.SelectedItems[0].Tag; }
+        get { return variableList.SelectedItems.Count == 0 ? null : (string)variableList.SelectedItems[0].Tag; }
     }
 
     private void OnAddVariableClick(object sender, EventArgs e)

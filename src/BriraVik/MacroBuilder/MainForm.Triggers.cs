@@ -20,32 +20,32 @@ public partial class MainForm
     /// </summary>
     private void InitializeTriggerControls()
     {
-        this.checkBox17 = new CheckBox();
-        this.checkBox18 = new CheckBox();
-        this.checkBox19 = new CheckBox();
-        this.checkBox20 = new CheckBox();
-        this.checkBox21 = new CheckBox();
-        this.checkBox22 = new CheckBox();
+        this.runOnStartupCheckBox = new CheckBox();
+        this.runOnHotkeyCheckBox = new CheckBox();
+        this.hotkeyCtrlCheckBox = new CheckBox();
+        this.hotkeyAltCheckBox = new CheckBox();
+        this.hotkeyShiftCheckBox = new CheckBox();
+        this.hotkeyWinCheckBox = new CheckBox();
         this.label12 = new Label();
-        this.comboBox1 = new ComboBox();
-        this.checkBox23 = new CheckBox();
+        this.hotkeyComboBox = new ComboBox();
+        this.runOnMagicKeyCheckBox = new CheckBox();
         this.label6 = new Label();
-        this.textBox2 = new TextBox();
-        this.checkBox9 = new CheckBox();
-        this.checkBox11 = new CheckBox();
-        this.checkBox12 = new CheckBox();
-        this.textBox4 = new TextBox();
-        this.checkBox13 = new CheckBox();
-        this.textBox5 = new TextBox();
+        this.magicKeysTextBox = new TextBox();
+        this.deleteMagicKeysCheckBox = new CheckBox();
+        this.runOnWindowAppearsCheckBox = new CheckBox();
+        this.appearTitleCheckBox = new CheckBox();
+        this.appearTitleTextBox = new TextBox();
+        this.appearClassCheckBox = new CheckBox();
+        this.appearClassTextBox = new TextBox();
         this.label10 = new Label();
-        this.comboBox2 = new ComboBox();
-        this.checkBox14 = new CheckBox();
-        this.checkBox15 = new CheckBox();
-        this.textBox6 = new TextBox();
-        this.checkBox16 = new CheckBox();
-        this.textBox7 = new TextBox();
+        this.appearOnlyOnceComboBox = new ComboBox();
+        this.runOnWindowDisappearsCheckBox = new CheckBox();
+        this.disappearTitleCheckBox = new CheckBox();
+        this.disappearTitleTextBox = new TextBox();
+        this.disappearClassCheckBox = new CheckBox();
+        this.disappearClassTextBox = new TextBox();
         this.label11 = new Label();
-        this.comboBox3 = new ComboBox();
+        this.disappearOnlyOnceComboBox = new ComboBox();
         this.label7 = new Label();
         this.scheduleList = new ListBox();
         this.panel5 = new Panel();
@@ -56,46 +56,46 @@ public partial class MainForm
         this.toolStripMenuItem73 = new ToolStripMenuItem();
         this.toolStripMenuItem74 = new ToolStripMenuItem();
         this.toolStripMenuItem75 = new ToolStripMenuItem();
-        this.tabPage4.SuspendLayout();
+        this.triggersPage.SuspendLayout();
         this.panel5.SuspendLayout();
         this.contextMenuStrip3.SuspendLayout();
         this.SuspendLayout();
         //
         // Run on startup, hotkey (Ctrl, Alt, Shift, Win and a key), magic keys
         //
-        AddTriggerCheckBox(this.checkBox17, "Run when the program starts", 8, 8, 300);
-        AddTriggerCheckBox(this.checkBox18, "Run on the hotkey", 8, 36, 300);
-        AddTriggerCheckBox(this.checkBox19, "Ctrl", 28, 60, 56);
-        AddTriggerCheckBox(this.checkBox20, "Alt", 88, 60, 56);
-        AddTriggerCheckBox(this.checkBox21, "Shift", 148, 60, 60);
-        AddTriggerCheckBox(this.checkBox22, "Win", 212, 60, 56);
+        AddTriggerCheckBox(this.runOnStartupCheckBox, "Run when the program starts", 8, 8, 300);
+        AddTriggerCheckBox(this.runOnHotkeyCheckBox, "Run on the hotkey", 8, 36, 300);
+        AddTriggerCheckBox(this.hotkeyCtrlCheckBox, "Ctrl", 28, 60, 56);
+        AddTriggerCheckBox(this.hotkeyAltCheckBox, "Alt", 88, 60, 56);
+        AddTriggerCheckBox(this.hotkeyShiftCheckBox, "Shift", 148, 60, 60);
+        AddTriggerCheckBox(this.hotkeyWinCheckBox, "Win", 212, 60, 56);
         AddTriggerLabel(this.label12, "Key:", 280, 62);
-        this.comboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
-        this.comboBox1.Items.Add(Keys.None);
+        this.hotkeyComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+        this.hotkeyComboBox.Items.Add(Keys.None);
         for (Keys key = Keys.A; key <= Keys.Z; key++)
         {
-            this.comboBox1.Items.Add(key);
+            this.hotkeyComboBox.Items.Add(key);
         }
         for (Keys key = Keys.D0; key <= Keys.D9; key++)
         {
-            this.comboBox1.Items.Add(key);
+            this.hotkeyComboBox.Items.Add(key);
         }
         for (Keys key = Keys.F1; key <= Keys.F12; key++)
         {
-            this.comboBox1.Items.Add(key);
+            this.hotkeyComboBox.Items.Add(key);
         }
-        AddTriggerControl(this.comboBox1, 320, 58, 90);
-        this.comboBox1.SelectedIndexChanged += new EventHandler(this.OnTriggerSettingChanged);
-        AddTriggerCheckBox(this.checkBox23, "Run on typed keys (magic keys)", 8, 92, 300);
+        AddTriggerControl(this.hotkeyComboBox, 320, 58, 90);
+        this.hotkeyComboBox.SelectedIndexChanged += new EventHandler(this.OnTriggerSettingChanged);
+        AddTriggerCheckBox(this.runOnMagicKeyCheckBox, "Run on typed keys (magic keys)", 8, 92, 300);
         AddTriggerLabel(this.label6, "Keys:", 28, 118);
-        AddTriggerControl(this.textBox2, 80, 116, 150);
-        this.textBox2.TextChanged += new EventHandler(this.OnTriggerSettingChanged);
-        AddTriggerCheckBox(this.checkBox9, "Delete the typed keys", 244, 116, 200);
+        AddTriggerControl(this.magicKeysTextBox, 80, 116, 150);
+        this.magicKeysTextBox.TextChanged += new EventHandler(this.OnTriggerSettingChanged);
+        AddTriggerCheckBox(this.deleteMagicKeysCheckBox, "Delete the typed keys", 244, 116, 200);
         //
         // Window appears and window disappears: title and / or class, every time or only once
         //
-        AddWindowTriggerControls(this.checkBox11, "Run when a window appears", 148, this.checkBox12, this.textBox4, this.checkBox13, this.textBox5, this.label10, this.comboBox2);
-        AddWindowTriggerControls(this.checkBox14, "Run when a window disappears", 232, this.checkBox15, this.textBox6, this.checkBox16, this.textBox7, this.label11, this.comboBox3);
+        AddWindowTriggerControls(this.runOnWindowAppearsCheckBox, "Run when a window appears", 148, this.appearTitleCheckBox, this.appearTitleTextBox, this.appearClassCheckBox, this.appearClassTextBox, this.label10, this.appearOnlyOnceComboBox);
+        AddWindowTriggerControls(this.runOnWindowDisappearsCheckBox, "Run when a window disappears", 232, this.disappearTitleCheckBox, this.disappearTitleTextBox, this.disappearClassCheckBox, this.disappearClassTextBox, this.label11, this.disappearOnlyOnceComboBox);
         //
         // The schedules, with add, edit and delete (buttons and the list's menu)
         //
@@ -107,7 +107,7 @@ public partial class MainForm
         this.panel5.Location = new Point(8, 442);
         this.panel5.Size = new Size(440, 32);
         this.panel5.Name = "panel5";
-        this.tabPage4.Controls.Add(this.panel5);
+        this.triggersPage.Controls.Add(this.panel5);
         this.contextMenuStrip3.Items.AddRange(new ToolStripItem[] { this.toolStripMenuItem73, this.toolStripMenuItem74, this.toolStripMenuItem75 });
         Button[] scheduleButtons = { this.button1, this.button2, this.button3 };
         ToolStripMenuItem[] scheduleItems = { this.toolStripMenuItem73, this.toolStripMenuItem74, this.toolStripMenuItem75 };
@@ -123,8 +123,8 @@ public partial class MainForm
             scheduleItems[i].Text = scheduleTexts[i];
             scheduleItems[i].Click += scheduleHandlers[i];
         }
-        this.tabPage4.AutoScroll = true;
-        this.tabPage4.ResumeLayout(false);
+        this.triggersPage.AutoScroll = true;
+        this.triggersPage.ResumeLayout(false);
         this.panel5.ResumeLayout(false);
         this.contextMenuStrip3.ResumeLayout(false);
         this.ResumeLayout(false);
@@ -158,14 +158,14 @@ public partial class MainForm
         label.Text = text;
         label.AutoSize = true;
         label.Location = new Point(x, y);
-        this.tabPage4.Controls.Add(label);
+        this.triggersPage.Controls.Add(label);
     }
 
     private void AddTriggerControl(Control control, int x, int y, int width)
     {
         control.Location = new Point(x, y);
         control.Width = width;
-        this.tabPage4.Controls.Add(control);
+        this.triggersPage.Controls.Add(control);
     }
 
     /// <summary>
@@ -175,32 +175,32 @@ public partial class MainForm
     {
         Macro2 macro = SelectedMacro;
         IMacroTriggers triggers = macro == null ? new MacroTriggers() : macro.GetCloneOfTriggers();
-        checkBox17.Checked = triggers.RunOnStartup;
-        checkBox18.Checked = triggers.RunOnHotkey;
-        checkBox19.Checked = triggers.HotkeyCtrl;
-        checkBox20.Checked = triggers.HotkeyAlt;
-        checkBox21.Checked = triggers.HotkeyShift;
-        checkBox22.Checked = triggers.HotkeyWin;
-        if (!comboBox1.Items.Contains(triggers.HotkeyChar))
+        runOnStartupCheckBox.Checked = triggers.RunOnStartup;
+        runOnHotkeyCheckBox.Checked = triggers.RunOnHotkey;
+        hotkeyCtrlCheckBox.Checked = triggers.HotkeyCtrl;
+        hotkeyAltCheckBox.Checked = triggers.HotkeyAlt;
+        hotkeyShiftCheckBox.Checked = triggers.HotkeyShift;
+        hotkeyWinCheckBox.Checked = triggers.HotkeyWin;
+        if (!hotkeyComboBox.Items.Contains(triggers.HotkeyChar))
         {
-            comboBox1.Items.Add(triggers.HotkeyChar);
+            hotkeyComboBox.Items.Add(triggers.HotkeyChar);
         }
-        comboBox1.SelectedItem = triggers.HotkeyChar;
-        checkBox23.Checked = triggers.RunOnMagicKey;
-        textBox2.Text = triggers.MagicKeys;
-        checkBox9.Checked = triggers.DeleteMagicKeys;
-        checkBox11.Checked = triggers.RunOnWindowAppears;
-        checkBox12.Checked = triggers.WindowAppear_TitleEnabled;
-        textBox4.Text = triggers.WindowAppear_Title;
-        checkBox13.Checked = triggers.WindowAppear_ClassEnabled;
-        textBox5.Text = triggers.WindowAppear_Class;
-        comboBox2.SelectedIndex = triggers.WindowAppear_TriggerOnlyOnce ? 1 : 0;
-        checkBox14.Checked = triggers.RunOnWindowDisappears;
-        checkBox15.Checked = triggers.WindowDisappear_TitleEnabled;
-        textBox6.Text = triggers.WindowDisappear_Title;
-        checkBox16.Checked = triggers.WindowDisappear_ClassEnabled;
-        textBox7.Text = triggers.WindowDisappear_Class;
-        comboBox3.SelectedIndex = triggers.WindowDisappear_TriggerOnlyOnce ? 1 : 0;
+        hotkeyComboBox.SelectedItem = triggers.HotkeyChar;
+        runOnMagicKeyCheckBox.Checked = triggers.RunOnMagicKey;
+        magicKeysTextBox.Text = triggers.MagicKeys;
+        deleteMagicKeysCheckBox.Checked = triggers.DeleteMagicKeys;
+        runOnWindowAppearsCheckBox.Checked = triggers.RunOnWindowAppears;
+        appearTitleCheckBox.Checked = triggers.WindowAppear_TitleEnabled;
+        appearTitleTextBox.Text = triggers.WindowAppear_Title;
+        appearClassCheckBox.Checked = triggers.WindowAppear_ClassEnabled;
+        appearClassTextBox.Text = triggers.WindowAppear_Class;
+        appearOnlyOnceComboBox.SelectedIndex = triggers.WindowAppear_TriggerOnlyOnce ? 1 : 0;
+        runOnWindowDisappearsCheckBox.Checked = triggers.RunOnWindowDisappears;
+        disappearTitleCheckBox.Checked = triggers.WindowDisappear_TitleEnabled;
+        disappearTitleTextBox.Text = triggers.WindowDisappear_Title;
+        disappearClassCheckBox.Checked = triggers.WindowDisappear_ClassEnabled;
+        disappearClassTextBox.Text = triggers.WindowDisappear_Class;
+        disappearOnlyOnceComboBox.SelectedIndex = triggers.WindowDisappear_TriggerOnlyOnce ? 1 : 0;
         FillScheduleList(triggers);
     }
 
@@ -227,28 +227,28 @@ public partial class MainForm
             return;
         }
         IMacroTriggers triggers = macro.GetCloneOfTriggers();
-        triggers.RunOnStartup = checkBox17.Checked;
-        triggers.RunOnHotkey = checkBox18.Checked;
-        triggers.HotkeyCtrl = checkBox19.Checked;
-        triggers.HotkeyAlt = checkBox20.Checked;
-        triggers.HotkeyShift = checkBox21.Checked;
-        triggers.HotkeyWin = checkBox22.Checked;
-        triggers.HotkeyChar = comboBox1.SelectedItem == null ? Keys.None : (Keys)comboBox1.SelectedItem;
-        triggers.RunOnMagicKey = checkBox23.Checked;
-        triggers.MagicKeys = textBox2.Text;
-        triggers.DeleteMagicKeys = checkBox9.Checked;
-        triggers.RunOnWindowAppears = checkBox11.Checked;
-        triggers.WindowAppear_TitleEnabled = checkBox12.Checked;
-        triggers.WindowAppear_Title = textBox4.Text;
-        triggers.WindowAppear_ClassEnabled = checkBox13.Checked;
-        triggers.WindowAppear_Class = textBox5.Text;
-        triggers.WindowAppear_TriggerOnlyOnce = comboBox2.SelectedIndex == 1;
-        triggers.RunOnWindowDisappears = checkBox14.Checked;
-        triggers.WindowDisappear_TitleEnabled = checkBox15.Checked;
-        triggers.WindowDisappear_Title = textBox6.Text;
-        triggers.WindowDisappear_ClassEnabled = checkBox16.Checked;
-        triggers.WindowDisappear_Class = textBox7.Text;
-        triggers.WindowDisappear_TriggerOnlyOnce = comboBox3.SelectedIndex == 1;
+        triggers.RunOnStartup = runOnStartupCheckBox.Checked;
+        triggers.RunOnHotkey = runOnHotkeyCheckBox.Checked;
+        triggers.HotkeyCtrl = hotkeyCtrlCheckBox.Checked;
+        triggers.HotkeyAlt = hotkeyAltCheckBox.Checked;
+        triggers.HotkeyShift = hotkeyShiftCheckBox.Checked;
+        triggers.HotkeyWin = hotkeyWinCheckBox.Checked;
+        triggers.HotkeyChar = hotkeyComboBox.SelectedItem == null ? Keys.None : (Keys)hotkeyComboBox.SelectedItem;
+        triggers.RunOnMagicKey = runOnMagicKeyCheckBox.Checked;
+        triggers.MagicKeys = magicKeysTextBox.Text;
+        triggers.DeleteMagicKeys = deleteMagicKeysCheckBox.Checked;
+        triggers.RunOnWindowAppears = runOnWindowAppearsCheckBox.Checked;
+        triggers.WindowAppear_TitleEnabled = appearTitleCheckBox.Checked;
+        triggers.WindowAppear_Title = appearTitleTextBox.Text;
+        triggers.WindowAppear_ClassEnabled = appearClassCheckBox.Checked;
+        triggers.WindowAppear_Class = appearClassTextBox.Text;
+        triggers.WindowAppear_TriggerOnlyOnce = appearOnlyOnceComboBox.SelectedIndex == 1;
+        triggers.RunOnWindowDisappears = runOnWindowDisappearsCheckBox.Checked;
+        triggers.WindowDisappear_TitleEnabled = disappearTitleCheckBox.Checked;
+        triggers.WindowDisappear_Title = disappearTitleTextBox.Text;
+        triggers.WindowDisappear_ClassEnabled = disappearClassCheckBox.Checked;
+        triggers.WindowDisappear_Class = disappearClassTextBox.Text;
+        triggers.WindowDisappear_TriggerOnlyOnce = disappearOnlyOnceComboBox.SelectedIndex == 1;
         macro.SetTriggersFrom(triggers);
     }
 

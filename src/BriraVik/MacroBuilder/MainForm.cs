@@ -233,9 +233,9 @@ public partial class MainForm : Form, IMainThread
 
     private SplitContainer splitContainer2;
 
-    private TabControl tabControl2;
+    private TabControl macroTabs;
 
-    private TabPage tabPage3;
+    private TabPage stepsPage;
 
     private ToolStrip toolStrip2;
 
@@ -267,19 +267,19 @@ public partial class MainForm : Form, IMainThread
 
     private ToolStripButton toolStripButton26;
 
-    private TabPage tabPage4;
+    private TabPage triggersPage;
 
-    private TextBox textBox1;
+    private TextBox notesTextBox;
 
-    private CheckBox checkBox1;
+    private CheckBox enabledCheckBox;
 
-    private CheckBox checkBox2;
+    private CheckBox multipleInstancesCheckBox;
 
-    private CheckBox checkBox3;
+    private CheckBox showStatusCheckBox;
 
-    private CheckBox checkBox4;
+    private CheckBox loggingCheckBox;
 
-    private CheckBox checkBox5;
+    private CheckBox logStepStartCheckBox;
 
     /// <summary>
     /// Shows validation marks next to input controls. A mark stays visible until it is cleared for
@@ -287,13 +287,13 @@ public partial class MainForm : Form, IMainThread
     /// </summary>
     private ErrorProvider errorProvider1;
 
-    private CheckBox checkBox6;
+    private CheckBox logStepSuccessCheckBox;
 
-    private CheckBox checkBox7;
+    private CheckBox logStepFailureCheckBox;
 
-    private CheckBox checkBox8;
+    private CheckBox logDetailedInfoCheckBox;
 
-    private ComboBox comboBox1;
+    private ComboBox hotkeyComboBox;
 
     private ToolStripMenuItem toolStripMenuItem53;
 
@@ -325,13 +325,13 @@ public partial class MainForm : Form, IMainThread
 
     private ToolStripSeparator toolStripSeparator35;
 
-    private TabPage tabPage5;
+    private TabPage variablesPage;
 
-    private TabPage tabPage6;
+    private TabPage notesPage;
 
-    private TabPage tabPage7;
+    private TabPage debugPage;
 
-    private ImageList imageList2;
+    private ImageList macroStepImages;
 
     private Panel panel2;
 
@@ -409,7 +409,7 @@ public partial class MainForm : Form, IMainThread
 
     private ToolStripMenuItem toolStripMenuItem81;
 
-    private ListView listView1;
+    private ListView macroList;
 
     private ColumnHeader columnHeader1;
 
@@ -431,7 +431,7 @@ public partial class MainForm : Form, IMainThread
 
     private ToolStripSeparator toolStripSeparator45;
 
-    private ToolStripLabel toolStripLabel1;
+    private ToolStripLabel statusLabel;
 
     private ToolStripSeparator toolStripSeparator46;
 
@@ -495,13 +495,13 @@ public partial class MainForm : Form, IMainThread
 
     private ToolStripMenuItem toolStripMenuItem102;
 
-    private ListView listView2;
+    private ListView macroStepList;
 
     private ColumnHeader columnHeader3;
 
     private ColumnHeader columnHeader4;
 
-    private TreeView treeView1;
+    private TreeView folderTree;
 
     private Panel panel8;
 
@@ -513,11 +513,11 @@ public partial class MainForm : Form, IMainThread
 
     private PictureBox pictureBox5;
 
-    private CheckBox checkBox9;
+    private CheckBox deleteMagicKeysCheckBox;
 
     private CheckBox checkBox10;
 
-    private TextBox textBox2;
+    private TextBox magicKeysTextBox;
 
     private Label label6;
 
@@ -543,51 +543,51 @@ public partial class MainForm : Form, IMainThread
 
     private Button button5;
 
-    private CheckBox checkBox11;
+    private CheckBox runOnWindowAppearsCheckBox;
 
-    private ComboBox comboBox2;
+    private ComboBox appearOnlyOnceComboBox;
 
-    private TextBox textBox4;
+    private TextBox appearTitleTextBox;
 
-    private CheckBox checkBox12;
+    private CheckBox appearTitleCheckBox;
 
-    private CheckBox checkBox13;
+    private CheckBox appearClassCheckBox;
 
-    private TextBox textBox5;
+    private TextBox appearClassTextBox;
 
     private Label label10;
 
     private Button button6;
 
-    private CheckBox checkBox14;
+    private CheckBox runOnWindowDisappearsCheckBox;
 
-    private ComboBox comboBox3;
+    private ComboBox disappearOnlyOnceComboBox;
 
-    private TextBox textBox6;
+    private TextBox disappearTitleTextBox;
 
-    private CheckBox checkBox15;
+    private CheckBox disappearTitleCheckBox;
 
-    private CheckBox checkBox16;
+    private CheckBox disappearClassCheckBox;
 
-    private TextBox textBox7;
+    private TextBox disappearClassTextBox;
 
     private Label label11;
 
     private PictureBox pictureBox7;
 
-    private CheckBox checkBox17;
+    private CheckBox runOnStartupCheckBox;
 
-    private CheckBox checkBox18;
+    private CheckBox runOnHotkeyCheckBox;
 
-    private CheckBox checkBox19;
+    private CheckBox hotkeyCtrlCheckBox;
 
-    private CheckBox checkBox20;
+    private CheckBox hotkeyAltCheckBox;
 
-    private CheckBox checkBox21;
+    private CheckBox hotkeyShiftCheckBox;
 
-    private CheckBox checkBox22;
+    private CheckBox hotkeyWinCheckBox;
 
-    private CheckBox checkBox23;
+    private CheckBox runOnMagicKeyCheckBox;
 
     private Label label12;
 
@@ -599,21 +599,21 @@ public partial class MainForm : Form, IMainThread
 
     private TabPage tabPage10;
 
-    private ImageList imageList3;
+    private ImageList stepCatalogueImages;
 
     private SplitContainer splitContainer3;
 
-    private ListView listView3;
+    private ListView categoryStepList;
 
     private ColumnHeader columnHeader5;
 
-    private TreeView treeView2;
+    private TreeView stepCategoryTree;
 
     private ToolStripMenuItem toolStripMenuItem103;
 
     private ToolStripButton toolStripButton31;
 
-    private ListView listView4;
+    private ListView debugVariableList;
 
     private ColumnHeader columnHeader6;
 
@@ -631,11 +631,11 @@ public partial class MainForm : Form, IMainThread
 
     private Panel panel11;
 
-    private TextBox textBox8;
+    private TextBox debugValueTextBox;
 
     private Label label13;
 
-    private CheckBox checkBox24;
+    private CheckBox stopAtEveryStepCheckBox;
 
     private ToolStripMenuItem toolStripMenuItem106;
 
@@ -649,7 +649,7 @@ public partial class MainForm : Form, IMainThread
 
     private Button button10;
 
-    private ListView listView5;
+    private ListView variableList;
 
     private ColumnHeader columnHeader7;
 
