@@ -86,10 +86,10 @@ public partial class TemplateStepDialog : Form
     /// </summary>
     private void TemplateStepDialog_HelpRequested(object sender, HelpEventArgs hlp)
     {
-        this.HelpButtonClicked(null, null);
+        this.helpButton_Click(null, null);
     }
 
-    private void HelpButtonClicked(object sender, EventArgs e)
+    private void helpButton_Click(object sender, EventArgs e)
     {
         try
         {
@@ -284,7 +284,7 @@ public partial class TemplateStepDialog : Form
         this.helpButton.TabIndex = 2;
         this.helpButton.Text = StringDecoder.Decode("ᒏᒱᓎᓕᓙ");
         this.helpButton.UseVisualStyleBackColor = true;
-        this.helpButton.Click += new EventHandler(this.HelpButtonClicked);
+        this.helpButton.Click += new EventHandler(this.helpButton_Click);
         // 
         // menuTemplates
         // 
