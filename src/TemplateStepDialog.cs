@@ -25,7 +25,7 @@ public partial class TemplateStepDialog : Form
     private ToolStripSeparator toolStripMenuItem1;
     private ToolStripMenuItem deleteTemplate;
     private ToolStripMenuItem deleteAllTemplates;
-    private IStepEditControl currentStep;
+    private IStepEditControl currentEditControl;
 
     /// <summary>
     /// Edits the step in its own editor, which is offered the macro's variables; the template menu
@@ -36,16 +36,16 @@ public partial class TemplateStepDialog : Form
         this.InitializeComponent();
         this.localTemplates = localTemplates;
         this.globalTemplates = globalTemplates;
-        this.currentStep = this.theStepPropertiesEditor.ShowStep(step, variables);
+        this.currentEditControl = this.theStepPropertiesEditor.ShowStep(step, variables);
         Size editorSize = this.theStepPropertiesEditor.EditorSize;
         this.ClientSize = new Size(Math.Max(this.ClientSize.Width, editorSize.Width), editorSize.Height + this.toolbarPanel.Height);
     }
 
-    public IStepEditControl CurrentStep
+    public IStepEditControl CurrentEditControl
     {
         get
         {
-            return this.currentStep;
+            return this.currentEditControl;
         }
     }
 
@@ -93,7 +93,7 @@ public partial class TemplateStepDialog : Form
     {
         try
         {
-            HelpDialog helpPage = new HelpDialog(this.CurrentStep.Step.Title, this.CurrentStep.Step.QuickHelpText);
+            HelpDialog helpPage = new HelpDialog(this.CurrentEditControl.Step.Title, this.CurrentEditControl.Step.QuickHelpText);
             helpPage.ShowDialog();
             helpPage.Dispose();
             // The help button carries no DialogResult, so this dialog stays open. Any exception
@@ -115,7 +115,7 @@ public partial class TemplateStepDialog : Form
         {
             // Stores the step's current settings under its TemplateId in localTemplates. Any failure
             // is silently ignored.
-            this.localTemplates.SetStepAsTemplate(this.currentStep.Step.TemplateId, this.currentStep.GetStepTemplateClone());
+            this.localTemplates.SetStepAsTemplate(this.currentEditControl.Step.TemplateId, this.currentEditControl.GetStepTemplateClone());
         }
         catch { }
     }
@@ -125,7 +125,7 @@ public partial class TemplateStepDialog : Form
         try
         {
             // Same as above, but stores into globalTemplates.
-            this.globalTemplates.SetStepAsTemplate(this.currentStep.Step.TemplateId, this.currentStep.GetStepTemplateClone());
+            this.globalTemplates.SetStepAsTemplate(this.currentEditControl.Step.TemplateId, this.currentEditControl.GetStepTemplateClone());
         }
         catch { }
     }
@@ -136,8 +136,8 @@ public partial class TemplateStepDialog : Form
         {
             // Removes the step's template from both stores. If the first call throws, the second
             // never runs.
-            this.localTemplates.DeleteTemplate(this.currentStep.Step.TemplateId);
-            this.globalTemplates.DeleteTemplate(this.currentStep.Step.TemplateId);
+            this.localTemplates.DeleteTemplate(this.currentEditControl.Step.TemplateId);
+            this.globalTemplates.DeleteTemplate(this.currentEditControl.Step.TemplateId);
         }
         catch { }
     }

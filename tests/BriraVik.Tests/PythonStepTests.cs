@@ -114,7 +114,7 @@ public class PythonStepTests
         Color keyword = Color.Empty;
         dialog.Shown += delegate
         {
-            Control source = TextStepTests.Field<Control>(dialog.CurrentStep, sourceBox);
+            Control source = TextStepTests.Field<Control>(dialog.CurrentEditControl, sourceBox);
             if (source is RichTextBox code)
             {
                 code.Select(0, 2);
@@ -123,7 +123,7 @@ public class PythonStepTests
             string text = source.Text;
             source.Text = "";
             ((IButtonControl)dialog.AcceptButton).PerformClick();
-            refused = dialog.Visible && TextStepTests.Field<ErrorProvider>(dialog.CurrentStep, "errorProvider").GetError(source).Length > 0;
+            refused = dialog.Visible && TextStepTests.Field<ErrorProvider>(dialog.CurrentEditControl, "errorProvider").GetError(source).Length > 0;
             source.Text = text;
             ((IButtonControl)dialog.AcceptButton).PerformClick();
         };
@@ -151,7 +151,7 @@ public class PythonStepTests
         int caret = -1, length = -1;
         dialog.Shown += delegate
         {
-            RichTextBox code = TextStepTests.Field<RichTextBox>(dialog.CurrentStep, "tbCode");
+            RichTextBox code = TextStepTests.Field<RichTextBox>(dialog.CurrentEditControl, "tbCode");
             code.Text = "a\tb";
             code.Select(code.TextLength, 0);
             code.SelectedText = "\tc";

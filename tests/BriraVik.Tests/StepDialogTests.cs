@@ -135,14 +135,14 @@ public class StepDialogTests
         dialog.FormClosed += delegate { closed++; };
         dialog.Shown += delegate
         {
-            ComboBox variable = Field<ComboBox>(dialog.CurrentStep, "variableBox");
+            ComboBox variable = Field<ComboBox>(dialog.CurrentEditControl, "variableBox");
             variable.Text = "";
             IButtonControl ok = dialog.AcceptButton;
             ok.PerformClick();
-            refused = closed == 0 && Field<ErrorProvider>(dialog.CurrentStep, "errorProvider").GetError(variable).Length > 0;
+            refused = closed == 0 && Field<ErrorProvider>(dialog.CurrentEditControl, "errorProvider").GetError(variable).Length > 0;
 
             variable.Text = "x";
-            Field<TextBox>(dialog.CurrentStep, "valueBox").Text = "5";
+            Field<TextBox>(dialog.CurrentEditControl, "valueBox").Text = "5";
             FailureActionEditor failure = All(dialog).OfType<FailureActionEditor>().Single();
             Field<ComboBox>(failure, "_ddlFailureAction").SelectedIndex = (int)FailureActionType.GoToStep;
             Field<ComboBox>(failure, "_ctlGoStepName").Text = "Next";
