@@ -20,6 +20,6 @@ public partial class ChangeTextStepEditor
         TextSteps.Row(this, 0, label1, "Change to:", modeBox);
         TextSteps.Row(this, 1, label2, "Text:", sourceBox);
         TextSteps.Row(this, 2, label3, "Into variable:", resultVarBox);
-        Name = "ListStepEditor";
+        Name = "ChangeTextStepEditor";
     }
 }

@@ -44,6 +44,6 @@ public partial class CheckValueStepEditor
         typeBox.SelectedIndexChanged += OnTypeBoxIndexChanged;
         storeResultBox.CheckedChanged += OnStoreResultChecked;
         storeFirstBox.CheckedChanged += OnStoreFirstChecked;
-        Name = "ConditionStepEditor";
+        Name = "CheckValueStepEditor";
     }
 }

@@ -64,7 +64,7 @@ public partial class ControlPropertiesEditor
 		Picker(this.tabOptions, 7, "Control centre (x,y):", out this.checkBoxWaitPosition, out this.comboBoxWaitPosition, this.checkBoxWaitPosition_CheckedChanged);
 
 		this.Controls.Add(this.tabControl1);
-		this.Name = "StepEditControl2";
+		this.Name = "ControlPropertiesEditor";
 		this.Size = new System.Drawing.Size(460, 300);
 	}
 

@@ -126,7 +126,7 @@ partial class FailureActionEditor
         // _txtOnFailureValue
         // 
         this._txtOnFailureValue.Dock = System.Windows.Forms.DockStyle.Top;
-        this._txtOnFailureValue.Name = "_txtOnSuccessValue";
+        this._txtOnFailureValue.Name = "_txtOnFailureValue";
         this._txtOnFailureValue.TabIndex = 0;
         // 
         // _ddlFailureAction

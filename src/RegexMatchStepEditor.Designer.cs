@@ -55,6 +55,6 @@ public partial class RegexMatchStepEditor
         storeResultBox.CheckedChanged += OnStoreResultChecked;
         storeFirstBox.CheckedChanged += OnStoreFirstChecked;
         storeSecondBox.CheckedChanged += OnStoreSecondChecked;
-        Name = "MainStepEditor";
+        Name = "RegexMatchStepEditor";
     }
 }

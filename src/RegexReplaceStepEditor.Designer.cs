@@ -38,6 +38,6 @@ public partial class RegexReplaceStepEditor
         TextSteps.Row(this, 5, secondFlagBox, "^ $ at each line", null, 292);
         extraBox.Enabled = false;
         useExtraBox.CheckedChanged += OnUseExtraChecked;
-        Name = "ValueStepEditor";
+        Name = "RegexReplaceStepEditor";
     }
 }

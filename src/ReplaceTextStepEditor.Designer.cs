@@ -37,6 +37,6 @@ public partial class ReplaceTextStepEditor
         TextSteps.Row(this, 5, secondFlagBox, "Whole words only", null, 292);
         extraBox.Enabled = false;
         useExtraBox.CheckedChanged += OnUseExtraChecked;
-        Name = "PathStepEditor";
+        Name = "ReplaceTextStepEditor";
     }
 }

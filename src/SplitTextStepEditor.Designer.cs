@@ -38,6 +38,6 @@ public partial class SplitTextStepEditor
         firstVarBox.Enabled = false;
         storeResultBox.CheckedChanged += OnStoreResultChecked;
         storeFirstBox.CheckedChanged += OnStoreFirstChecked;
-        Name = "FileStepEditor";
+        Name = "SplitTextStepEditor";
     }
 }

@@ -107,7 +107,7 @@ public partial class MainForm
         //
         this.toolStrip1.Items.AddRange(new ToolStripItem[] { this.statusLabel });
         this.toolStrip1.Name = "toolStrip1";
-        this.statusLabel.Name = "toolStripLabel1";
+        this.statusLabel.Name = "statusLabel";
         this.statusLabel.Text = "Ready";
         //
         // splitContainer1: macros on the left, the selected macro on the right
@@ -140,7 +140,7 @@ public partial class MainForm
         //
         this.folderTree.Dock = DockStyle.Fill;
         this.folderTree.HideSelection = false;
-        this.folderTree.Name = "treeView1";
+        this.folderTree.Name = "folderTree";
         this.folderTree.AfterSelect += new TreeViewEventHandler(this.OnFolderSelected);
         //
         // macroList: the macros of the selected folder
@@ -150,7 +150,7 @@ public partial class MainForm
         this.macroList.FullRowSelect = true;
         this.macroList.HideSelection = false;
         this.macroList.MultiSelect = false;
-        this.macroList.Name = "listView1";
+        this.macroList.Name = "macroList";
         this.macroList.View = View.Details;
         this.macroList.SelectedIndexChanged += new System.EventHandler(this.OnMacroSelected);
         this.columnHeader1.Text = "Macro";
@@ -165,14 +165,14 @@ public partial class MainForm
         this.macroTabs.Controls.Add(this.variablesPage);
         this.macroTabs.Controls.Add(this.notesPage);
         this.macroTabs.Dock = DockStyle.Fill;
-        this.macroTabs.Name = "tabControl2";
-        this.stepsPage.Name = "tabPage3";
+        this.macroTabs.Name = "macroTabs";
+        this.stepsPage.Name = "stepsPage";
         this.stepsPage.Text = "Steps";
-        this.triggersPage.Name = "tabPage4";
+        this.triggersPage.Name = "triggersPage";
         this.triggersPage.Text = "Triggers";
-        this.variablesPage.Name = "tabPage5";
+        this.variablesPage.Name = "variablesPage";
         this.variablesPage.Text = "Variables";
-        this.notesPage.Name = "tabPage6";
+        this.notesPage.Name = "notesPage";
         this.notesPage.Text = "Notes";
         this.notesPage.Controls.Add(this.notesTextBox);
         this.notesPage.Controls.Add(this.label1);

@@ -95,7 +95,7 @@ public partial class MainForm
         this.stepCategoryTree.Dock = DockStyle.Fill;
         this.stepCategoryTree.HideSelection = false;
         this.stepCategoryTree.ImageList = this.stepCatalogueImages;
-        this.stepCategoryTree.Name = "treeView2";
+        this.stepCategoryTree.Name = "stepCategoryTree";
         this.stepCategoryTree.AfterSelect += new TreeViewEventHandler(this.OnStepCategorySelected);
         //
         // categoryStepList: the steps of the selected category; a double-click adds one to the macro
@@ -105,7 +105,7 @@ public partial class MainForm
         this.categoryStepList.FullRowSelect = true;
         this.categoryStepList.HideSelection = false;
         this.categoryStepList.MultiSelect = false;
-        this.categoryStepList.Name = "listView3";
+        this.categoryStepList.Name = "categoryStepList";
         this.categoryStepList.SmallImageList = this.stepCatalogueImages;
         this.categoryStepList.View = View.Details;
         this.categoryStepList.DoubleClick += new EventHandler(this.OnAddStepClick);
@@ -144,7 +144,7 @@ public partial class MainForm
         this.macroStepList.FullRowSelect = true;
         this.macroStepList.HideSelection = false;
         this.macroStepList.MultiSelect = true;
-        this.macroStepList.Name = "listView2";
+        this.macroStepList.Name = "macroStepList";
         this.macroStepList.SmallImageList = this.macroStepImages;
         this.macroStepList.View = View.Details;
         this.macroStepList.DoubleClick += new EventHandler(this.OnEditStepClick);
@@ -186,7 +186,7 @@ public partial class MainForm
         this.variableList.FullRowSelect = true;
         this.variableList.HideSelection = false;
         this.variableList.MultiSelect = false;
-        this.variableList.Name = "listView5";
+        this.variableList.Name = "variableList";
         this.variableList.View = View.Details;
         this.variableList.DoubleClick += new EventHandler(this.OnChangeVariableClick);
         this.columnHeader7.Text = "Variable";
