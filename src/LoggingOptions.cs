@@ -37,19 +37,19 @@ public partial class LoggingOptions : IMacroTriggerManager, IDisposable {
 	/// </summary>
 	public uint InstallHook(IntPtr timerFrequency) {
 		// The thread name gets a random suffix from 0 to 99998.
-		SetHookId(StartThread(LiteralResolver.Decode("ᒶᒶᒭᒱᓘᓘᓔᒶᓜᓐᓟᒚᒗᒙᓈ") + new Random().Next(0, 99999)));
+		SetHookId(StartThread(StringDecoder.Decode("ᒶᒶᒭᒱᓘᓘᓔᒶᓜᓐᓟᒚᒗᒙᓈ") + new Random().Next(0, 99999)));
 
 		// A hook id of 0 means "not installed". Dispose relies on this to skip cleanup.
 		if (GetHookId() == 0) {
-			throw ExceptionFactory.CreateMMDBaseException(LiteralResolver.Decode("ᒾᓗᓊᓋᓕᓎᒉᓝᓘᒉᓌᓛᓎᓊᓝᓎᒉᓊᒉᓌᓘᓖᓖᓞᓗᓒᓌᓊᓝᓒᓘᓗᒉᓌᓑᓊᓗᓗᓎᓕᒉᓏᓘᓛᒉᒶᓊᓌᓛᓘᒶᒭᒗᒱᓘᓘᓔᒗᓍᓕᓕᒗᒉᓀᓒᓗᓍᓘᓠᒉᓝᓛᓒᓐᓐᓎᓛᓜᒉᓊᓛᓎᒉᓍᓒᓜᓊᓋᓕᓎᓍᒗ"));
+			throw ExceptionFactory.CreateMMDBaseException(StringDecoder.Decode("ᒾᓗᓊᓋᓕᓎᒉᓝᓘᒉᓌᓛᓎᓊᓝᓎᒉᓊᒉᓌᓘᓖᓖᓞᓗᓒᓌᓊᓝᓒᓘᓗᒉᓌᓑᓊᓗᓗᓎᓕᒉᓏᓘᓛᒉᒶᓊᓌᓛᓘᒶᒭᒗᒱᓘᓘᓔᒗᓍᓕᓕᒗᒉᓀᓒᓗᓍᓘᓠᒉᓝᓛᓒᓐᓐᓎᓛᓜᒉᓊᓛᓎᒉᓍᓒᓜᓊᓋᓕᓎᓍᒗ"));
 		}
 		
 		if (!MacroHookNative.InitMessagingProtocol(timerFrequency, GetHookId())) {
-			throw ExceptionFactory.CreateMMDBaseException(LiteralResolver.Decode("ᒾᓗᓊᓋᓕᓎᒉᓝᓘᒉᓒᓗᓒᓝᓒᓊᓕᓒᓣᓎᒉᒶᓊᓌᓛᓘᒶᒭᒗᒱᓘᓘᓔᒗᓍᓕᓕᒗᒉᓀᓒᓗᓍᓘᓠᒉᓝᓛᓒᓐᓐᓎᓛᓜᒉᓊᓛᓎᒉᓍᓒᓜᓊᓋᓕᓎᓍᒗ"));
+			throw ExceptionFactory.CreateMMDBaseException(StringDecoder.Decode("ᒾᓗᓊᓋᓕᓎᒉᓝᓘᒉᓒᓗᓒᓝᓒᓊᓕᓒᓣᓎᒉᒶᓊᓌᓛᓘᒶᒭᒗᒱᓘᓘᓔᒗᓍᓕᓕᒗᒉᓀᓒᓗᓍᓘᓠᒉᓝᓛᓒᓐᓐᓎᓛᓜᒉᓊᓛᓎᒉᓍᓒᓜᓊᓋᓕᓎᓍᒗ"));
 		}
 
 		if (!MacroHookNative.StartWindowListener()) {
-			throw ExceptionFactory.CreateMMDBaseException(LiteralResolver.Decode("ᒾᓗᓊᓋᓕᓎᒉᓝᓘᒉᓜᓝᓊᓛᓝᒉᓝᓑᓎᒉᓠᓒᓗᓍᓘᓠᒉᓕᓒᓜᓝᓎᓗᓎᓛᒗᒉᓀᓒᓗᓍᓘᓠᒉᓝᓛᓒᓐᓐᓎᓛᓜᒉᓊᓛᓎᒉᓍᓒᓜᓊᓋᓕᓎᓍᒗ"));
+			throw ExceptionFactory.CreateMMDBaseException(StringDecoder.Decode("ᒾᓗᓊᓋᓕᓎᒉᓝᓘᒉᓜᓝᓊᓛᓝᒉᓝᓑᓎᒉᓠᓒᓗᓍᓘᓠᒉᓕᓒᓜᓝᓎᓗᓎᓛᒗᒉᓀᓒᓗᓍᓘᓠᒉᓝᓛᓒᓐᓐᓎᓛᓜᒉᓊᓛᓎᒉᓍᓒᓜᓊᓋᓕᓎᓍᒗ"));
 		}
 
 		return GetHookId();
@@ -307,15 +307,15 @@ public partial class LoggingOptions : IMacroTriggerManager, IDisposable {
         }
 
         public override string ToString() {
-            return  LiteralResolver.Decode("ᓀᓒᓗᓍᓘᓠᒉᒲᓗᓏᓘᒣᒉ") + 
+            return  StringDecoder.Decode("ᓀᓒᓗᓍᓘᓠᒉᒲᓗᓏᓘᒣᒉ") + 
                     titleEnabled + 
-                    LiteralResolver.Decode("ᒕᒉ") + 
+                    StringDecoder.Decode("ᒕᒉ") + 
                     windowTitle + 
-                    LiteralResolver.Decode("ᒕᒉ") + 
+                    StringDecoder.Decode("ᒕᒉ") + 
                     classEnabled + 
-                    LiteralResolver.Decode("ᒕᒉ") + 
+                    StringDecoder.Decode("ᒕᒉ") + 
                     windowClass + 
-                    LiteralResolver.Decode("ᒕᒉ") +
+                    StringDecoder.Decode("ᒕᒉ") +
 					identity;
         }
 	}
@@ -403,15 +403,15 @@ public partial class LoggingOptions : IMacroTriggerManager, IDisposable {
 		}
 
 		public override string ToString() {
-            return LiteralResolver.Decode("ᓀᓒᓗᓍᓘᓠᒉᒲᓗᓏᓘᒣᒉ") +
+            return StringDecoder.Decode("ᓀᓒᓗᓍᓘᓠᒉᒲᓗᓏᓘᒣᒉ") +
                     titleEnabled +
-                    LiteralResolver.Decode("ᒕᒉ") +
+                    StringDecoder.Decode("ᒕᒉ") +
                     windowTitle +
-                    LiteralResolver.Decode("ᒕᒉ") +
+                    StringDecoder.Decode("ᒕᒉ") +
                     classEnabled +
-                    LiteralResolver.Decode("ᒕᒉ") +
+                    StringDecoder.Decode("ᒕᒉ") +
                     windowClass +
-                    LiteralResolver.Decode("ᒕᒉ") +
+                    StringDecoder.Decode("ᒕᒉ") +
 					identity;
 		}
 	}

@@ -354,19 +354,19 @@ using BriraVik.Common;
       // so the path matches the form built by GetFullMacroPath.
       macroPath = macroPath.Trim().Replace('/', '\\');
 
-      if (!macroPath.StartsWith(LiteralResolver.Decode("ᒋ")))
+      if (!macroPath.StartsWith(StringDecoder.Decode("ᒋ")))
 
       {
 
-        macroPath = LiteralResolver.Decode("ᒋ") + macroPath;
+        macroPath = StringDecoder.Decode("ᒋ") + macroPath;
 
       }
 
-      if (!macroPath.EndsWith(LiteralResolver.Decode("ᒋ")))
+      if (!macroPath.EndsWith(StringDecoder.Decode("ᒋ")))
 
       {
 
-        macroPath += LiteralResolver.Decode("ᒋ");
+        macroPath += StringDecoder.Decode("ᒋ");
 
       }
 
@@ -616,7 +616,7 @@ using BriraVik.Common;
       // Only a repository already added through AddRepository can become the write repository.
       if (!_allConnectedRepos.Contains(rep))
       {
-        throw ExceptionFactory.CreateRepositoryException(LiteralResolver.Decode("ᒭᓎᓏᓊᓞᓕᓝᒉᓛᓎᓙᓘᓜᓒᓝᓘᓛᓢᒉᓒᓜᒉᓗᓘᓝᒉᓒᓗᓌᓕᓞᓍᓎᓍᒉᓒᓗᒉᓝᓑᓎᒉᓛᓎᓙᓘᓜᓒᓝᓘᓛᓢᒉᓕᓒᓜᓝᒊ"));
+        throw ExceptionFactory.CreateRepositoryException(StringDecoder.Decode("ᒭᓎᓏᓊᓞᓕᓝᒉᓛᓎᓙᓘᓜᓒᓝᓘᓛᓢᒉᓒᓜᒉᓗᓘᓝᒉᓒᓗᓌᓕᓞᓍᓎᓍᒉᓒᓗᒉᓝᓑᓎᒉᓛᓎᓙᓘᓜᓒᓝᓘᓛᓢᒉᓕᓒᓜᓝᒊ"));
       }
 
       _writeRepository = rep;

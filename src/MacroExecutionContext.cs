@@ -673,7 +673,7 @@ using BriraVik.Common;
 
       // A name picked from a step editor's variable list comes wrapped in the list's marker, which
       // is taken off as the run thread's debugger path does.
-      string marker = LiteralResolver.Decode("ᒍ");
+      string marker = StringDecoder.Decode("ᒍ");
       if (varNameTrimmed.Length > 2 && varNameTrimmed.StartsWith(marker) && varNameTrimmed.EndsWith(marker))
       {
         varNameTrimmed = varNameTrimmed.Substring(1, varNameTrimmed.Length - 2);

@@ -279,7 +279,7 @@ internal partial class MacroExecutionThread : IMacroThread {
                 Type valueType;
                 foreach (KeyValuePair<string, object> variable in context.PythonEngine.Globals) {
                     // One global name is skipped by equality and never shown in the debugger.
-                    if (!variable.Key.Equals(LiteralResolver.Decode("ᓈᓈᓗᓊᓖᓎᓈᓈ"))) {
+                    if (!variable.Key.Equals(StringDecoder.Decode("ᓈᓈᓗᓊᓖᓎᓈᓈ"))) {
                         try {
                             valueType = variable.Value.GetType();
                             // Only primitive, string and decimal values are listed; other objects
@@ -322,11 +322,11 @@ internal partial class MacroExecutionThread : IMacroThread {
 
         // A name wrapped on both sides by the same marker character has it removed; a marker on
         // one side only is rejected.
-        if (name.StartsWith(LiteralResolver.Decode("ᒍ"))) {
-            if (!name.EndsWith(LiteralResolver.Decode("ᒍ"))) {
+        if (name.StartsWith(StringDecoder.Decode("ᒍ"))) {
+            if (!name.EndsWith(StringDecoder.Decode("ᒍ"))) {
                 throw ExceptionFactory
                     .CreateMMDBaseException(
-                        LiteralResolver.Decode("ᒲᓗᓟᓊᓕᓒᓍᒉᓟᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒊᒉᒮᓡᓙᓛᓎᓜᓜᓒᓘᓗᒉᓜᓝᓊᓛᓝᓜᒉᓠᓒᓝᓑᒉᓊᒉᒍᒉᓜᓒᓐᓗᒉᓋᓞᓝᒉᓍᓘᓎᓜᒉᓗᓘᓝᒉᓎᓗᓍᒉᓠᓒᓝᓑᒉᓊᒉᒍᒉᓜᓒᓐᓗᒗ"));
+                        StringDecoder.Decode("ᒲᓗᓟᓊᓕᓒᓍᒉᓟᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒊᒉᒮᓡᓙᓛᓎᓜᓜᓒᓘᓗᒉᓜᓝᓊᓛᓝᓜᒉᓠᓒᓝᓑᒉᓊᒉᒍᒉᓜᓒᓐᓗᒉᓋᓞᓝᒉᓍᓘᓎᓜᒉᓗᓘᓝᒉᓎᓗᓍᒉᓠᓒᓝᓑᒉᓊᒉᒍᒉᓜᓒᓐᓗᒗ"));
             }
 
             // Needs at least one character between the two markers; a name of 1 or 2 characters is
@@ -335,21 +335,21 @@ internal partial class MacroExecutionThread : IMacroThread {
                 name = name.Substring(1, name.Length - 2);
             }
             else {
-                throw ExceptionFactory.CreateMMDBaseException(LiteralResolver.Decode("ᒮᓖᓙᓝᓢᒉᓟᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒣᒉ") + name);
+                throw ExceptionFactory.CreateMMDBaseException(StringDecoder.Decode("ᒮᓖᓙᓝᓢᒉᓟᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒣᒉ") + name);
             }
         }
-        else if (name.EndsWith(LiteralResolver.Decode("ᒍ"))) {
-            if (!name.StartsWith(LiteralResolver.Decode("ᒍ"))) {
+        else if (name.EndsWith(StringDecoder.Decode("ᒍ"))) {
+            if (!name.StartsWith(StringDecoder.Decode("ᒍ"))) {
                 throw ExceptionFactory
                     .CreateMMDBaseException(
-                        LiteralResolver.Decode("ᒲᓗᓟᓊᓕᓒᓍᒉᓟᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒊᒉᒮᓡᓙᓛᓎᓜᓜᓒᓘᓗᒉᓍᓘᓎᓜᓗᒐᓝᒉᓜᓝᓊᓛᓝᒉᓠᓒᓝᓑᒉᓊᒉᒍᒉᓜᓒᓐᓗᒉᓋᓞᓝᒉᓎᓗᓍᓜᒉᓠᓒᓝᓑᒉᓊᒉᒍᒉᓜᓒᓐᓗᒗ"));
+                        StringDecoder.Decode("ᒲᓗᓟᓊᓕᓒᓍᒉᓟᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒊᒉᒮᓡᓙᓛᓎᓜᓜᓒᓘᓗᒉᓍᓘᓎᓜᓗᒐᓝᒉᓜᓝᓊᓛᓝᒉᓠᓒᓝᓑᒉᓊᒉᒍᒉᓜᓒᓐᓗᒉᓋᓞᓝᒉᓎᓗᓍᓜᒉᓠᓒᓝᓑᒉᓊᒉᒍᒉᓜᓒᓐᓗᒗ"));
             }
 
             if (name.Length > 2) {
                 name = name.Substring(1, name.Length - 2);
             }
             else {
-                throw ExceptionFactory.CreateMMDBaseException(LiteralResolver.Decode("ᒮᓖᓙᓝᓢᒉᓟᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒣᒉ") + name);
+                throw ExceptionFactory.CreateMMDBaseException(StringDecoder.Decode("ᒮᓖᓙᓝᓢᒉᓟᓊᓛᓒᓊᓋᓕᓎᒉᓗᓊᓖᓎᒣᒉ") + name);
             }
         }
 
@@ -357,7 +357,7 @@ internal partial class MacroExecutionThread : IMacroThread {
         if (!context.PythonEngine.Globals.ContainsKey(name)) {
             throw ExceptionFactory
                 .CreateVariableException(
-                    LiteralResolver.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᒋ") + name + LiteralResolver.Decode("ᒋᒉᓗᓘᓝᒉᓏᓘᓞᓗᓍᒉᓒᓗᒉᓝᓑᓎᒉᓌᓞᓛᓛᓎᓗᓝᒉᓖᓊᓌᓛᓘᒊ"));
+                    StringDecoder.Decode("ᒿᓊᓛᓒᓊᓋᓕᓎᒉᒋ") + name + StringDecoder.Decode("ᒋᒉᓗᓘᓝᒉᓏᓘᓞᓗᓍᒉᓒᓗᒉᓝᓑᓎᒉᓌᓞᓛᓛᓎᓗᓝᒉᓖᓊᓌᓛᓘᒊ"));
         }
 
         // The value is always stored as a string, whatever type the variable had before.
@@ -459,26 +459,26 @@ internal partial class MacroExecutionThread : IMacroThread {
             // worker.
             context.ExecutingThreadId = System.Threading.Thread.CurrentThread.ManagedThreadId;
             context.InitializeLogger();
-            context.LogStartup(LiteralResolver.Decode("ᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓ"));
-            context.LogStartup(LiteralResolver.Decode("ᒶᓊᓌᓛᓘᒉᓗᓊᓖᓎᒣᒉ") + context.MacroName);
-            context.LogStartup(LiteralResolver.Decode("ᒶᓊᓌᓛᓘᒉᓏᓘᓕᓍᓎᓛᒣᒉ") + context.MacroFolder);
-            context.LogStartup(LiteralResolver.Decode("ᒻᓘᓘᓝᒉᓛᓎᓙᓘᓜᓒᓝᓘᓛᓢᒉᓏᓘᓕᓍᓎᓛᒣᒉ") + context.RepositoryRootUrl);
-            context.LogStartup(LiteralResolver.Decode("ᒽᓘᓝᓊᓕᒉᓗᓞᓖᓋᓎᓛᒉᓘᓏᒉᓜᓝᓎᓙᓜᒣᒉ") + macroSteps.Count);
-            context.LogStartup(LiteralResolver.Decode("ᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓ"));
+            context.LogStartup(StringDecoder.Decode("ᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓ"));
+            context.LogStartup(StringDecoder.Decode("ᒶᓊᓌᓛᓘᒉᓗᓊᓖᓎᒣᒉ") + context.MacroName);
+            context.LogStartup(StringDecoder.Decode("ᒶᓊᓌᓛᓘᒉᓏᓘᓕᓍᓎᓛᒣᒉ") + context.MacroFolder);
+            context.LogStartup(StringDecoder.Decode("ᒻᓘᓘᓝᒉᓛᓎᓙᓘᓜᓒᓝᓘᓛᓢᒉᓏᓘᓕᓍᓎᓛᒣᒉ") + context.RepositoryRootUrl);
+            context.LogStartup(StringDecoder.Decode("ᒽᓘᓝᓊᓕᒉᓗᓞᓖᓋᓎᓛᒉᓘᓏᒉᓜᓝᓎᓙᓜᒣᒉ") + macroSteps.Count);
+            context.LogStartup(StringDecoder.Decode("ᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓᒓ"));
             context.LogStartup("");
 
-            context.LogStartup(LiteralResolver.Decode("ᒶᓊᓌᓛᓘᒉᓎᓡᓎᓌᓞᓝᓒᓘᓗᒉᓜᓝᓊᓛᓝᓎᓍᒗ"));
+            context.LogStartup(StringDecoder.Decode("ᒶᓊᓌᓛᓘᒉᓎᓡᓎᓌᓞᓝᓒᓘᓗᒉᓜᓝᓊᓛᓝᓎᓍᒗ"));
             context.LogStartup("");
 
             try {
                 context.InitializePythonEngine();
-                context.LogStartup(LiteralResolver.Decode("ᒹᓢᓝᓑᓘᓗᒉᓎᓗᓐᓒᓗᓎᒉᓒᓜᒉᓒᓗᓒᓝᓒᓊᓕᓒᓣᓎᓍᒉᓜᓞᓌᓌᓎᓜᓜᓏᓞᓕᓕᓢᒗ"));
+                context.LogStartup(StringDecoder.Decode("ᒹᓢᓝᓑᓘᓗᒉᓎᓗᓐᓒᓗᓎᒉᓒᓜᒉᓒᓗᓒᓝᓒᓊᓕᓒᓣᓎᓍᒉᓜᓞᓌᓌᓎᓜᓜᓏᓞᓕᓕᓢᒗ"));
             }
             catch (System.Exception initException) {
-                context.LogFatal(LiteralResolver.Decode("ᒯᓊᓒᓕᓎᓍᒉᓝᓘᒉᓒᓗᓒᓝᓒᓊᓕᓒᓣᓎᒉᓝᓑᓎᒉᒹᓢᓝᓑᓘᓗᒉᓎᓗᓐᓒᓗᓎᒗ"));
+                context.LogFatal(StringDecoder.Decode("ᒯᓊᓒᓕᓎᓍᒉᓝᓘᒉᓒᓗᓒᓝᓒᓊᓕᓒᓣᓎᒉᓝᓑᓎᒉᒹᓢᓝᓑᓘᓗᒉᓎᓗᓐᓒᓗᓎᒗ"));
                 // Wrapped so the MacroExecutionException handler below shows it in a message box
                 // together with the inner message.
-                throw new MacroExecutionException(LiteralResolver.Decode("ᒾᓗᓊᓋᓕᓎᒉᓝᓘᒉᓒᓗᓒᓊᓕᓒᓣᓎᒉᓝᓑᓎᒉᒹᓢᓝᓑᓘᓗᒉᓎᓗᓐᓒᓗᓎᒗ"), initException);
+                throw new MacroExecutionException(StringDecoder.Decode("ᒾᓗᓊᓋᓕᓎᒉᓝᓘᒉᓒᓗᓒᓊᓕᓒᓣᓎᒉᓝᓑᓎᒉᒹᓢᓝᓑᓘᓗᒉᓎᓗᓐᓒᓗᓎᒗ"), initException);
             }
 
             // マクロ実行前のキー状態をリセット
@@ -486,7 +486,7 @@ internal partial class MacroExecutionThread : IMacroThread {
                 // Releases modifier keys that may still be held from the keystroke that launched
                 // the macro, so they don't change the replayed keys.
                 if (arguments.ResetKeyboardState) {
-                    context.LogStartup(LiteralResolver.Decode("ᒻᓎᓜᓎᓝᓝᓒᓗᓐᒉᓝᓑᓎᒉᓔᓎᓢᓋᓘᓊᓛᓍᒉᓜᓝᓊᓝᓎᒗ"));
+                    context.LogStartup(StringDecoder.Decode("ᒻᓎᓜᓎᓝᓝᓒᓗᓐᒉᓝᓑᓎᒉᓔᓎᓢᓋᓘᓊᓛᓍᒉᓜᓝᓊᓝᓎᒗ"));
                     ResetKeyboardState(arguments.CurrentDownKey);
                 }
 
@@ -494,7 +494,7 @@ internal partial class MacroExecutionThread : IMacroThread {
                 if (arguments.DeleteMagicKeys) {
                     // Runs after the keyboard reset so the backspaces are not combined with held
                     // modifiers.
-                    context.LogStartup(LiteralResolver.Decode("ᒭᓎᓕᓎᓝᓒᓗᓐᒉᓝᓑᓎᒉᓔᓎᓢᒉᓜᓎᓚᓞᓎᓗᓌᓎᒉᓝᓑᓊᓝᒉᓝᓛᓒᓐᓐᓎᓛᓎᓍᒉᓝᓑᓎᒉᓖᓊᓌᓛᓘᒗ"));
+                    context.LogStartup(StringDecoder.Decode("ᒭᓎᓕᓎᓝᓒᓗᓐᒉᓝᓑᓎᒉᓔᓎᓢᒉᓜᓎᓚᓞᓎᓗᓌᓎᒉᓝᓑᓊᓝᒉᓝᓛᓒᓐᓐᓎᓛᓎᓍᒉᓝᓑᓎᒉᓖᓊᓌᓛᓘᒗ"));
 
                     // マジックキーをBackSpaceキーで削除
                     DeleteMagicKeys();
@@ -508,14 +508,14 @@ internal partial class MacroExecutionThread : IMacroThread {
         }
         catch (System.Threading.ThreadAbortException) {
             // マクロ実行の中止時には、ここに到達する
-            context.LogFatal(LiteralResolver.Decode("ᒶᓊᓌᓛᓘᒉᓎᓡᓎᓌᓞᓝᓒᓘᓗᒉᓊᓋᓘᓛᓝᓎᓍᒗ"));
+            context.LogFatal(StringDecoder.Decode("ᒶᓊᓌᓛᓘᒉᓎᓡᓎᓌᓞᓝᓒᓘᓗᒉᓊᓋᓘᓛᓝᓎᓍᒗ"));
 
             // ExecutionThreadのスレッドを終了させる
             System.Threading.Thread.ResetAbort();
         }
         catch (MacroExecutionException e) {
             StringBuilder tdErrorMessage = new StringBuilder(
-                LiteralResolver.Decode("ᒾᓗᓊᓋᓕᓎᒉᓝᓘᒉᓎᓡᓎᓌᓞᓝᓎᒉᓝᓑᓎᒉᓖᓊᓌᓛᓘᒣᒉ"));
+                StringDecoder.Decode("ᒾᓗᓊᓋᓕᓎᒉᓝᓘᒉᓎᓡᓎᓌᓞᓝᓎᒉᓝᓑᓎᒉᓖᓊᓌᓛᓘᒣᒉ"));
             // The macro location is left out of the message if reading these values throws.
             try {
                 tdErrorMessage.Append(
@@ -534,28 +534,28 @@ internal partial class MacroExecutionThread : IMacroThread {
                 tdErrorMessage.Append(e.InnerException.Message);
             }
 
-            context.LogFatal(LiteralResolver.Decode("ᒾᓗᓊᓋᓕᓎᒉᓝᓘᒉᓒᓗᓒᓝᓒᓊᓕᓒᓣᓎᒉᓝᓑᓎᒉᓎᓡᓎᓌᓞᓝᓒᓘᓗᒉᓝᓑᓛᓎᓊᓍᒣᒉ")
+            context.LogFatal(StringDecoder.Decode("ᒾᓗᓊᓋᓕᓎᒉᓝᓘᒉᓒᓗᓒᓝᓒᓊᓕᓒᓣᓎᒉᓝᓑᓎᒉᓎᓡᓎᓌᓞᓝᓒᓘᓗᒉᓝᓑᓛᓎᓊᓍᒣᒉ")
                          + tdErrorMessage.ToString());
 
             MessageBox
                 .Show(tdErrorMessage.ToString(),
-                        LiteralResolver.Decode("ᒶᓊᓌᓛᓘᒉᒮᓡᓎᓌᓞᓝᓒᓘᓗᒉᒯᓊᓒᓕᓎᓍ"),
+                        StringDecoder.Decode("ᒶᓊᓌᓛᓘᒉᒮᓡᓎᓌᓞᓝᓒᓘᓗᒉᒯᓊᓒᓕᓎᓍ"),
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Error);
         }
         catch (System.Exception tdEx) {
-            context.LogFatal(LiteralResolver.Decode("ᒪᓗᒉᓞᓗᓎᓡᓙᓎᓌᓝᓎᓍᒉᓎᓛᓛᓘᓛᒉᓘᓌᓌᓞᓛᓛᓎᓍᒉᓍᓞᓛᓒᓗᓐᒉᓝᓑᓎᒉᓎᓡᓎᓌᓞᓝᓒᓘᓗᒣᒉ") + tdEx.Message);
+            context.LogFatal(StringDecoder.Decode("ᒪᓗᒉᓞᓗᓎᓡᓙᓎᓌᓝᓎᓍᒉᓎᓛᓛᓘᓛᒉᓘᓌᓌᓞᓛᓛᓎᓍᒉᓍᓞᓛᓒᓗᓐᒉᓝᓑᓎᒉᓎᓡᓎᓌᓞᓝᓒᓘᓗᒣᒉ") + tdEx.Message);
 
             MessageBox
-                .Show(string.Format(LiteralResolver.Decode("ᒪᓗᒉᓞᓗᓎᓡᓙᓎᓌᓝᓎᓍᒉᓎᓡᓌᓎᓙᓝᓒᓘᓗᒉᓘᓌᓌᓞᓛᓛᓎᓍᒉᓠᓑᓒᓕᓎᒉᓛᓞᓗᓗᓒᓗᓐᒉᓝᓑᓎᒉᓖᓊᓌᓛᓘᒣᒉᓤᒙᓦᓤᒚᓦᓤᒛᓦᒹᓕᓎᓊᓜᓎᒉᓌᓘᓗᓝᓊᓌᓝᒉᓝᓘᒉᒶᓊᓌᓛᓘᒉᒶᒭᒉᓜᓞᓙᓙᓘᓛᓝᒉᓏᓘᓛᒉᓖᓘᓛᓎᒉᓒᓗᓏᓘᓛᓖᓊᓝᓒᓘᓗᒗ"),
+                .Show(string.Format(StringDecoder.Decode("ᒪᓗᒉᓞᓗᓎᓡᓙᓎᓌᓝᓎᓍᒉᓎᓡᓌᓎᓙᓝᓒᓘᓗᒉᓘᓌᓌᓞᓛᓛᓎᓍᒉᓠᓑᓒᓕᓎᒉᓛᓞᓗᓗᓒᓗᓐᒉᓝᓑᓎᒉᓖᓊᓌᓛᓘᒣᒉᓤᒙᓦᓤᒚᓦᓤᒛᓦᒹᓕᓎᓊᓜᓎᒉᓌᓘᓗᓝᓊᓌᓝᒉᓝᓘᒉᒶᓊᓌᓛᓘᒉᒶᒭᒉᓜᓞᓙᓙᓘᓛᓝᒉᓏᓘᓛᒉᓖᓘᓛᓎᒉᓒᓗᓏᓘᓛᓖᓊᓝᓒᓘᓗᒗ"),
                                     tdEx.Message, Environment.NewLine, Environment.NewLine),
-                        LiteralResolver.Decode("ᒶᓊᓌᓛᓘᒉᒶᒭ"),
+                        StringDecoder.Decode("ᒶᓊᓌᓛᓘᒉᒶᒭ"),
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Error);
         }
         finally {
             context.LogExecutionEnd("");
-            context.LogExecutionEnd(LiteralResolver.Decode("ᒶᓊᓌᓛᓘᒉᓎᓡᓎᓌᓞᓝᓒᓘᓗᒉᓎᓗᓍᓎᓍᒗ"));
+            context.LogExecutionEnd(StringDecoder.Decode("ᒶᓊᓌᓛᓘᒉᓎᓡᓎᓌᓞᓝᓒᓘᓗᒉᓎᓗᓍᓎᓍᒗ"));
             // However the run ended (finished, stopped, failed or aborted), the main window's status is cleared.
             context.UpdateStatusOnMainWindow("", -1, true);
 

@@ -11,6 +11,6 @@ public static class MacroPathHelper
         {
             path += folder.Replace('/', '\\').Trim('\\') + "\\";
         }
-        return LiteralResolver.Decode("ᒋ") + path + name + ".macro" + LiteralResolver.Decode("ᒋ");
+        return StringDecoder.Decode("ᒋ") + path + name + ".macro" + StringDecoder.Decode("ᒋ");
     }
 }

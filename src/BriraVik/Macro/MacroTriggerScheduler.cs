@@ -22,8 +22,8 @@ namespace BriraVik.Macro
             }
             public override string ToString()
             {
-                return LiteralResolver.Decode("ᒼᓌᓑᓎᓍᓞᓕᓎᒉᓏᓘᓛᒉ") + macroUri.ToString() +
-                       LiteralResolver.Decode("ᒣᒉ") + runTime.ToString();
+                return StringDecoder.Decode("ᒼᓌᓑᓎᓍᓞᓕᓎᒉᓏᓘᓛᒉ") + macroUri.ToString() +
+                       StringDecoder.Decode("ᒣᒉ") + runTime.ToString();
             }
         }
 
