@@ -19,7 +19,7 @@ public partial class MacroEngine2
     private MacroEventHandler _renameMacroEventSubscribers;
     private readonly IMainThread _mainAppThread;
     private readonly MacroTriggerManager _keyTriggerRegistry;
-    private readonly LoggingOptions _interProcessMessageProcessor;
+    private readonly WindowTriggerManager _interProcessMessageProcessor;
     private readonly MacroTriggerScheduler _hotKeyTriggerRegistry;
     private readonly MacroRegistry _macroRegistry;
     private readonly IStepFactory _stepFactory;
@@ -34,7 +34,7 @@ public partial class MacroEngine2
         _stepFactory = new StepFactoryRegistry();
         _allConnectedRepos = new List<MacroRepository>();
         _keyTriggerRegistry = new MacroTriggerManager(this);
-        _interProcessMessageProcessor = new LoggingOptions(this);
+        _interProcessMessageProcessor = new WindowTriggerManager(this);
         _hotKeyTriggerRegistry = new MacroTriggerScheduler(this);
     }
 

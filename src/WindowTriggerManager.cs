@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using BriraVik.Exceptions.Base;
 using BriraVik.Exceptions.Execution;
 
-public partial class LoggingOptions : IMacroTriggerManager, IDisposable {
+public partial class WindowTriggerManager : IMacroTriggerManager, IDisposable {
 	/// <summary>
 	/// Gets the hook identifier.
 	/// </summary>
@@ -19,9 +19,9 @@ public partial class LoggingOptions : IMacroTriggerManager, IDisposable {
 	}
 
 	/// <summary>
-	/// Initializes a new instance of the <see cref="LoggingOptions"/> class.
+	/// Initializes a new instance of the <see cref="WindowTriggerManager"/> class.
 	/// </summary>
-	public LoggingOptions(IMacroEngine macroEngine) {
+	public WindowTriggerManager(IMacroEngine macroEngine) {
 		// Starting from IntPtr.Zero ensures that the first real window can never pass the repeat
 		// check in CheckNewWindow.
 		currentWindow = IntPtr.Zero;
@@ -55,7 +55,7 @@ public partial class LoggingOptions : IMacroTriggerManager, IDisposable {
 		return GetHookId();
 	}
 
-	~LoggingOptions() {
+	~WindowTriggerManager() {
 		this.Dispose();
 	}
 

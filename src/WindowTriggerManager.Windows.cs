@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// <summary>
 /// The window-appears and window-disappears triggers of the macros, fed by the window hook.
 /// </summary>
-public partial class LoggingOptions
+public partial class WindowTriggerManager
 {
     private uint hookId;
     private IntPtr currentWindow;
