@@ -21,7 +21,7 @@ public class Macro2 : IMacro, IThreadEndedListener
     private bool enabled = true;
     private bool allowMultipleInstances;
     private bool showStatusOnMainWindow = true;
-    private readonly LoggingOptions2 loggingOptions = new LoggingOptions2();
+    private readonly LoggingOptions loggingOptions = new LoggingOptions();
     private List<IStep> steps = new List<IStep>();
     private Dictionary<string, string> variables = new Dictionary<string, string>();
     private readonly MacroTriggers triggers = new MacroTriggers();

@@ -3,7 +3,7 @@ namespace BriraVik.Macro
     /// <summary>
     /// Switches that decide which step events get logged.
     /// </summary>
-    public class LoggingOptions2 : ILoggingOptions
+    public class LoggingOptions : ILoggingOptions
     {
         private bool loggingEnabled;
         private bool logStepStart;
