@@ -12,7 +12,7 @@ namespace BriraVik.MacroBuilder;
 /// </summary>
 public partial class MainForm
 {
-    private MacroEngine2 engine;
+    private MacroEngine engine;
 
     /// <summary>
     /// Makes the engine with its step factories and connects the repositories listed in the
@@ -20,7 +20,7 @@ public partial class MainForm
     /// </summary>
     private void CreateEngine()
     {
-        engine = new MacroEngine2(this);
+        engine = new MacroEngine(this);
         ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new VariableStepFactory());
         ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new TextStepFactory());
         ((IMacroEngine)engine).StepFactory.AssemblyStepFactories.Add(new InternetSteps());
@@ -44,7 +44,7 @@ public partial class MainForm
         FillFolderTree();
     }
 
-    internal MacroEngine2 Engine
+    internal MacroEngine Engine
     {
         get { return engine; }
     }

@@ -48,7 +48,7 @@ using BriraVik.Common;
 
 
 
-  public partial class MacroEngine2 : IMacroEngine
+  public partial class MacroEngine : IMacroEngine
 
   {
 

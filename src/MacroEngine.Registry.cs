@@ -12,7 +12,7 @@ public delegate void MacroEventHandler(MacroMessageEventArgs macroEvent);
 /// The engine's state: the macros of the connected repositories, the step factory, the main
 /// window, and the three trigger registries (keys, windows, schedules).
 /// </summary>
-public partial class MacroEngine2
+public partial class MacroEngine
 {
     private MacroEventHandler _addNewMacroEventSubscribers;
     private MacroEventHandler _deleteMacroEventSubscribers;
@@ -27,7 +27,7 @@ public partial class MacroEngine2
     private MacroRepository _writeRepository;
     private uint _allOpenReposCookie;
 
-    public MacroEngine2(IMainThread mainAppThread)
+    public MacroEngine(IMainThread mainAppThread)
     {
         _mainAppThread = mainAppThread;
         _macroRegistry = new MacroRegistry();
