@@ -41,7 +41,7 @@ public partial class MacroEngine
     /// <summary>
     /// The macros of all connected repositories.
     /// </summary>
-    public IEnumerable<Macro2> GetAllMacros()
+    public IEnumerable<MacroObject> GetAllMacros()
     {
         return _macroRegistry.ToArray();
     }
@@ -54,7 +54,7 @@ public partial class MacroEngine
     {
         SetSequenceNumber(hookId);
         _interProcessMessageProcessor.Clear();
-        foreach (Macro2 macro in GetAllMacros())
+        foreach (MacroObject macro in GetAllMacros())
         {
             _interProcessMessageProcessor.AddNewMacroTriggers(macro);
         }
@@ -69,7 +69,7 @@ public partial class MacroEngine
         rep.InitializeRepository();
         foreach (StringPair entry in rep.EnumerateMacroNames())
         {
-            Macro2 macro = new Macro2(this, rep, entry.First, entry.Second);
+            MacroObject macro = new MacroObject(this, rep, entry.First, entry.Second);
             try
             {
                 macro.Load();
@@ -86,13 +86,13 @@ public partial class MacroEngine
     /// Makes a new macro in the current repository, saves it and registers it. A name that is
     /// taken is refused.
     /// </summary>
-    public Macro2 CreateMacro(string folder, string name)
+    public MacroObject CreateMacro(string folder, string name)
     {
         if (MacroExists(_writeRepository, folder, name))
         {
             throw ExceptionFactory.CreateMacroAlreadyExistsException("Another macro by name '" + name + "' already exists in this folder.");
         }
-        Macro2 macro = new Macro2(this, _writeRepository, folder, name);
+        MacroObject macro = new MacroObject(this, _writeRepository, folder, name);
         macro.Save();
         AddMacro(macro);
         return macro;
@@ -124,13 +124,13 @@ public partial class MacroEngine
 /// </summary>
 public class MacroRegistry : IMacroCollection
 {
-    private readonly List<Macro2> macros = new List<Macro2>();
+    private readonly List<MacroObject> macros = new List<MacroObject>();
 
-    public Macro2 GetMacro(IMacroRepository rep, string folder, string name)
+    public MacroObject GetMacro(IMacroRepository rep, string folder, string name)
     {
         lock (macros)
         {
-            Macro2 macro = macros.Find(m => IsMacro(m, rep, folder, name));
+            MacroObject macro = macros.Find(m => IsMacro(m, rep, folder, name));
             if (macro == null)
             {
                 throw ExceptionFactory.CreateMacroNotFoundException("Macro " + folder + "\\" + name + " not found.");
@@ -152,7 +152,7 @@ public class MacroRegistry : IMacroCollection
         }
     }
 
-    public void AddNewMacro(Macro2 macro)
+    public void AddNewMacro(MacroObject macro)
     {
         lock (macros)
         {
@@ -172,7 +172,7 @@ public class MacroRegistry : IMacroCollection
         }
     }
 
-    public Macro2[] ToArray()
+    public MacroObject[] ToArray()
     {
         lock (macros)
         {
@@ -185,7 +185,7 @@ public class MacroRegistry : IMacroCollection
         return ToArray().GetEnumerator();
     }
 
-    private static bool IsMacro(Macro2 macro, IMacroRepository rep, string folder, string name)
+    private static bool IsMacro(MacroObject macro, IMacroRepository rep, string folder, string name)
     {
         return macro.Repository == rep
             && macro.Folder.Equals(folder, System.StringComparison.CurrentCultureIgnoreCase)

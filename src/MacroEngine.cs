@@ -308,7 +308,7 @@ using BriraVik.Common;
       // Listeners stop first so no new macro can be triggered while running ones are aborted.
       ShutdownMacroEngine();
 
-      foreach (Macro2 macro in GetAllMacros())
+      foreach (MacroObject macro in GetAllMacros())
       {
         try
         {
@@ -337,7 +337,7 @@ using BriraVik.Common;
       _interProcessMessageProcessor.BindToWindow(hWindow, hTargetProcess);
     }
 
-    public Macro2 GetMacro(IMacroRepository rep, string folder, string name)
+    public MacroObject GetMacro(IMacroRepository rep, string folder, string name)
 
     {
 
@@ -346,7 +346,7 @@ using BriraVik.Common;
     }
 
 
-    public Macro2 GetMacroByPath(string macroPath)
+    public MacroObject GetMacroByPath(string macroPath)
 
     {
 
@@ -371,7 +371,7 @@ using BriraVik.Common;
       }
 
 
-      foreach (Macro2 macro in GetAllMacros())
+      foreach (MacroObject macro in GetAllMacros())
       {
 
         string fullPath;
@@ -417,7 +417,7 @@ using BriraVik.Common;
 
     //It also notifies the subscriber of this event about addition of new macro.
 
-    public void AddMacro(Macro2 macro)
+    public void AddMacro(MacroObject macro)
 
     {
 
@@ -458,7 +458,7 @@ using BriraVik.Common;
 
     {
 
-      Macro2 macro = _macroRegistry.GetMacro(rep,folder,name);
+      MacroObject macro = _macroRegistry.GetMacro(rep,folder,name);
 
 
       // A running macro cannot be deleted; the check comes before any registry is touched, so a
@@ -512,7 +512,7 @@ using BriraVik.Common;
 
     //This method renames the macro file.
 
-    public void RenameMacro(Macro2 macro,string newName)
+    public void RenameMacro(MacroObject macro,string newName)
 
     {
 
@@ -664,7 +664,7 @@ using BriraVik.Common;
     {
       // Only macros with running threads are stopped; an error on one macro does not stop the
       // loop.
-      foreach(Macro2 macro in GetAllMacros())
+      foreach(MacroObject macro in GetAllMacros())
       {
         if (macro.ExecutingThreadCount > 0)
         {
@@ -682,7 +682,7 @@ using BriraVik.Common;
 
     public void AbortAllRunningMacros()
     {
-      foreach (Macro2 macro in GetAllMacros())
+      foreach (MacroObject macro in GetAllMacros())
       {
         if (macro.ExecutingThreadCount > 0)
         {
@@ -700,7 +700,7 @@ using BriraVik.Common;
 
     public void SuspendAllRunningMacros()
     {
-      foreach (Macro2 macro in GetAllMacros())
+      foreach (MacroObject macro in GetAllMacros())
       {
         if (macro.ExecutingThreadCount > 0)
         {
@@ -718,7 +718,7 @@ using BriraVik.Common;
 
     public void ResumeAllPausedMacros()
     {
-      foreach (Macro2 macro in GetAllMacros())
+      foreach (MacroObject macro in GetAllMacros())
       {
         // Resume looks at threads waiting to resume, not running ones, because paused macros are
         // the target here.
@@ -742,7 +742,7 @@ using BriraVik.Common;
     /// <param name="macroUri"></param>
     public void ExecuteMacro(IMacroUri macroUri)
     {
-      Macro2 macro = GetMacro(macroUri.Repository, macroUri.Folder, macroUri.Name);
+      MacroObject macro = GetMacro(macroUri.Repository, macroUri.Folder, macroUri.Name);
       macro.Execute();
     }
 
@@ -754,7 +754,7 @@ using BriraVik.Common;
     /// <param name="args">Macro Arguments</param>
     public void ExecuteMacro(IMacroUri macroUri, IKeyboardState args)
     {
-      Macro2 macro = GetMacro(macroUri.Repository, macroUri.Folder, macroUri.Name);
+      MacroObject macro = GetMacro(macroUri.Repository, macroUri.Folder, macroUri.Name);
       macro.Execute(args);
     }
 

@@ -51,7 +51,7 @@ public partial class WaitForProcessStep
 			try
 			{
 				if ((FilterKind == ProcessSelectionModes.AllProcesses || process.MainWindowHandle != System.IntPtr.Zero)
-					&& (!UseFilter || Macro2.Compare(pattern, process.ProcessName)))
+					&& (!UseFilter || MacroObject.Compare(pattern, process.ProcessName)))
 				{
 					queue.ProcessIds.Add(process.Id);
 				}

@@ -150,7 +150,7 @@ internal static class WindowSteps
 
     internal static bool Matches(IntPtr window, bool useText, string text, bool useClass, string windowClass)
     {
-        return (!useText || Macro2.Compare(text, Text(window))) && (!useClass || Macro2.Compare(windowClass, ClassName(window)));
+        return (!useText || MacroObject.Compare(text, Text(window))) && (!useClass || MacroObject.Compare(windowClass, ClassName(window)));
     }
 
     internal static List<IntPtr> TopWindows()

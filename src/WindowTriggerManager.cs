@@ -220,11 +220,11 @@ public partial class WindowTriggerManager : IMacroTriggerManager, IDisposable {
             }
 
             bool checked_correct = true;
-            if (titleEnabled && !Macro2.Compare(windowTitle, title)) {
+            if (titleEnabled && !MacroObject.Compare(windowTitle, title)) {
                 checked_correct = false;
             }
             // The class is checked only after the title has passed.
-            if (checked_correct && classEnabled && !Macro2.Compare(windowClass, caption)) {
+            if (checked_correct && classEnabled && !MacroObject.Compare(windowClass, caption)) {
                 checked_correct = false;
             }
 
@@ -340,10 +340,10 @@ public partial class WindowTriggerManager : IMacroTriggerManager, IDisposable {
 			}
 
 			bool checked_correct = true;
-			if (titleEnabled && !Macro2.Compare(windowTitle, title)) {
+			if (titleEnabled && !MacroObject.Compare(windowTitle, title)) {
 				checked_correct = false;
 			}
-			if (checked_correct && classEnabled && !Macro2.Compare(windowClass, caption)) {
+			if (checked_correct && classEnabled && !MacroObject.Compare(windowClass, caption)) {
 				checked_correct = false;
 			}
 

@@ -80,7 +80,7 @@ public class FlowStepTests
         }
         Assert.NotEqual((FileAttributes)0, File.GetAttributes(Path.Combine(folder, ".h.txt")) & FileAttributes.Hidden);
         MainForm form = MacroTests.OpenWindow();
-        Macro2 macro = RunTests.NewMacro(form, new[] { "name=", "ext=", "flag=" });
+        MacroObject macro = RunTests.NewMacro(form, new[] { "name=", "ext=", "flag=" });
         Func<Action<FileLoopStep>, string> run = setUp => RunTests.Trace(macro,
             Make<FileLoopStep>(4106, s => { s.SourcePath = Path.Combine(folder, "*.txt"); s.SetNameVariable = true; s.NameVariable = "name"; s.SetExtensionVariable = true; s.ExtensionVariable = "ext"; setUp(s); }),
             new ProbeStep { Name = "f", Text = "@@name@@@@ext@@", Indent = 1 },
@@ -147,7 +147,7 @@ public class FlowStepTests
         TextStepTests.Field<InputTextBox>(editor, "txtComment").Text = "checked @@total@@ files";
         Assert.True(editor.ApplyChanges());
 
-        Macro2 macro = RunTests.NewMacro(form, new[] { "total=3" }, step);
+        MacroObject macro = RunTests.NewMacro(form, new[] { "total=3" }, step);
         macro.LoggingEnabled = true;
         RunTests.Run(macro);
         Assert.Contains("checked 3 files", File.ReadAllText(Path.Combine(AppDataPaths.AppDataFolder, "Logs", macro.Folder, "Run.log")));

@@ -195,7 +195,7 @@ public class InternetStepTests : IDisposable
         server.Files["data.bin"] = new byte[300 * 1024];
         server.Delay = 20;
         MainForm form = MacroTests.OpenWindow();
-        Macro2 macro = RunTests.NewMacro(form, new string[0], new DownloadStep { Urls = server.Url + "data.bin", Folder = folder });
+        MacroObject macro = RunTests.NewMacro(form, new string[0], new DownloadStep { Urls = server.Url + "data.bin", Folder = folder });
         macro.Execute();
         Assert.True(RunTests.Pump(() => Regex.IsMatch(RunTests.StatusText(form), "^Download a file \\([1-9][0-9]?%\\)$")));
         macro.StopExecution(true, 0);

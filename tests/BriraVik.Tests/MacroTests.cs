@@ -94,7 +94,7 @@ public class MacroTests
         MainForm form = OpenWindow();
         string folder = NewFolder(form);
         form.CreateMacro("Kept");
-        Macro2 macro = form.SelectedMacro;
+        MacroObject macro = form.SelectedMacro;
         macro.Notes = "some notes";
         macro.AllowMultipleInstances = true;
         macro.ShowStatusOnMainWindow = false;
@@ -127,7 +127,7 @@ public class MacroTests
         MainForm form = OpenWindow();
         string folder = NewFolder(form);
         form.CreateMacro("Spaces");
-        Macro2 macro = form.SelectedMacro;
+        MacroObject macro = form.SelectedMacro;
         macro.SetVariablesFrom(new Dictionary<string, string> { { "gap", " " }, { "none", "" } });
         macro.SetStepsFrom(new List<IStep> { new FileStep { Source = "Ab12 cd345 Ab", Optional = " ", ResultVariable = "count" } });
         form.SaveSelectedMacro();
@@ -169,7 +169,7 @@ public class MacroTests
         MainForm form = OpenWindow();
         string folder = NewFolder(form);
         form.CreateMacro("Busy");
-        Macro2 macro = form.SelectedMacro;
+        MacroObject macro = form.SelectedMacro;
         macro.SetStepsFrom(new List<IStep> { new WaitingStep() });
         WaitingStep.Release.Reset();
         macro.Execute();

@@ -64,7 +64,7 @@ public class PythonStepTests
     public void PythonErrorFailsTheStepWithPythonsMessage()
     {
         MainForm form = MacroTests.OpenWindow();
-        Macro2 macro = RunTests.NewMacro(form, new[] { "failed=no" },
+        MacroObject macro = RunTests.NewMacro(form, new[] { "failed=no" },
             new PythonScriptStep { Source = "x = (", FailureAction = FailureActionType.SetVariable, OnFailureVariableName = "failed", OnFailureVariableValue = "yes" },
             RunTests.End());
         macro.LoggingEnabled = true;

@@ -110,11 +110,11 @@ public class RunTests
     /// <summary>
     /// A new macro made in the window, with the initial variables "name=value" (and "trace").
     /// </summary>
-    internal static Macro2 NewMacro(MainForm form, string[] variables, params IStep[] steps)
+    internal static MacroObject NewMacro(MainForm form, string[] variables, params IStep[] steps)
     {
         MacroTests.NewFolder(form);
         form.CreateMacro("Run");
-        Macro2 macro = form.SelectedMacro;
+        MacroObject macro = form.SelectedMacro;
         Dictionary<string, string> initial = variables.ToDictionary(v => v.Split('=')[0], v => v.Split('=')[1]);
         initial["trace"] = "";
         macro.SetVariablesFrom(initial);
@@ -140,7 +140,7 @@ public class RunTests
         return new ProbeStep { Name = "end", Breakpoint = true };
     }
 
-    internal static TestDebugger Run(Macro2 macro, TestDebugger debugger = null, List<int> selected = null)
+    internal static TestDebugger Run(MacroObject macro, TestDebugger debugger = null, List<int> selected = null)
     {
         debugger = debugger ?? new TestDebugger();
         if (selected == null)
@@ -156,7 +156,7 @@ public class RunTests
         return debugger;
     }
 
-    internal static string Trace(Macro2 macro, params IStep[] steps)
+    internal static string Trace(MacroObject macro, params IStep[] steps)
     {
         macro.SetStepsFrom(steps.Concat(new IStep[] { End() }).ToList());
         return Run(macro).Seen["trace"];
@@ -166,7 +166,7 @@ public class RunTests
     public void StepsSetAndReadVariablesAndReferencesAreEvaluated()
     {
         MainForm form = MacroTests.OpenWindow();
-        Macro2 macro = NewMacro(form, new[] { "a=1", "b=" },
+        MacroObject macro = NewMacro(form, new[] { "a=1", "b=" },
             new KeyValueStep { Key = "b", Value = "@@a@@2" }, new ProbeStep { Name = "p", Text = "@@b@@/@@a@@" }, End());
         Dictionary<string, string> seen = Run(macro).Seen;
         Assert.Equal("p12/1 ", seen["trace"]);
@@ -179,7 +179,7 @@ public class RunTests
     public void FailedStepGoesToANamedOrNumberedStepOrSetsAVariable()
     {
         MainForm form = MacroTests.OpenWindow();
-        Macro2 macro = NewMacro(form, new[] { "target=c", "flag=no" });
+        MacroObject macro = NewMacro(form, new[] { "target=c", "flag=no" });
         ProbeStep fail = new ProbeStep { Name = "a", Fail = true, FailureAction = FailureActionType.GoToStep, OnFailureGoto = "@@target@@" };
         Assert.Equal("a c ", Trace(macro, fail, P("b"), P("c")));
         fail.OnFailureGoto = "3";
@@ -195,7 +195,7 @@ public class RunTests
     public void FailedStepEndsTheMacroWithAnErrorBox()
     {
         MainForm form = MacroTests.OpenWindow();
-        Macro2 macro = NewMacro(form, new string[0], new ProbeStep { Name = "a", Fail = true }, End());
+        MacroObject macro = NewMacro(form, new string[0], new ProbeStep { Name = "a", Fail = true }, End());
         TestDebugger debugger = new TestDebugger();
         macro.Execute(debugger);
         for (int i = 0; i < 100 && !debugger.Ended.WaitOne(200); i++)
@@ -214,7 +214,7 @@ public class RunTests
     public void LoopJumpAndDisabledStepsFollowTheResultRules()
     {
         MainForm form = MacroTests.OpenWindow();
-        Macro2 macro = NewMacro(form, new string[0]);
+        MacroObject macro = NewMacro(form, new string[0]);
         Assert.Equal("L i B L i B L J e ", Trace(macro,
             new ProbeStep { Name = "L", Result = Status.Redo, Repeat = 2 },
             P("i", 1),
@@ -231,7 +231,7 @@ public class RunTests
     public void MainWindowShowsTheRunningStepUntilTheRunIsStopped()
     {
         MainForm form = MacroTests.OpenWindow();
-        Macro2 macro = NewMacro(form, new string[0], new ProbeStep { Name = "Busy", Sleep = 50, Result = Status.Redo, Repeat = int.MaxValue });
+        MacroObject macro = NewMacro(form, new string[0], new ProbeStep { Name = "Busy", Sleep = 50, Result = Status.Redo, Repeat = int.MaxValue });
         macro.Execute();
         Assert.True(Pump(() => StatusText(form).StartsWith("Busy")));
         macro.StopExecution(true, 0);
@@ -243,7 +243,7 @@ public class RunTests
     public void PauseResumeAndStopAllRuns()
     {
         MainForm form = MacroTests.OpenWindow();
-        Macro2 macro = NewMacro(form, new string[0], new ProbeStep { Name = "L", Result = Status.Redo, Repeat = int.MaxValue }, new ProbeStep { Indent = 1, Sleep = 20 });
+        MacroObject macro = NewMacro(form, new string[0], new ProbeStep { Name = "L", Result = Status.Redo, Repeat = int.MaxValue }, new ProbeStep { Indent = 1, Sleep = 20 });
         macro.Execute();
         int ticks = ProbeStep.Ticks;
         WaitFor(() => ProbeStep.Ticks > ticks + 4);
@@ -266,7 +266,7 @@ public class RunTests
     public void AbortEndsOneRunAndASecondRunNeedsMultipleInstances()
     {
         MainForm form = MacroTests.OpenWindow();
-        Macro2 macro = NewMacro(form, new string[0], new ProbeStep { Sleep = 60000 });
+        MacroObject macro = NewMacro(form, new string[0], new ProbeStep { Sleep = 60000 });
         TestDebugger first = new TestDebugger();
         IMacroThread thread = macro.Execute(first);
         Assert.Throws<MultipleInstanceException>(() => macro.Execute());
@@ -289,7 +289,7 @@ public class RunTests
     public void VariableChangedAtABreakpointIsSeenByALaterStep()
     {
         MainForm form = MacroTests.OpenWindow();
-        Macro2 macro = NewMacro(form, new[] { "x=1" }, new ProbeStep { Name = "a", Text = "@@x@@" },
+        MacroObject macro = NewMacro(form, new[] { "x=1" }, new ProbeStep { Name = "a", Text = "@@x@@" },
             new ProbeStep { Name = "b", Text = "@@x@@", Breakpoint = true }, End());
         TestDebugger debugger = new TestDebugger { AtBreak = thread => thread.SetVariableFromDebugger("x", "2") };
         Assert.Equal("a1 b2 ", Run(macro, debugger).Seen["trace"]);
@@ -300,7 +300,7 @@ public class RunTests
     public void StepByStepStopsBeforeEachStepAndSelectedStepsRunAlone()
     {
         MainForm form = MacroTests.OpenWindow();
-        Macro2 macro = NewMacro(form, new string[0], P("a"), P("b"), P("c"), End());
+        MacroObject macro = NewMacro(form, new string[0], P("a"), P("b"), P("c"), End());
         TestDebugger debugger = Run(macro, new TestDebugger { DebugStepByStep = true });
         Assert.Equal(new[] { "BreakpointReached 0", "StepExecuted 1", "BreakpointReached 1", "StepExecuted 2", "BreakpointReached 2",
             "StepExecuted 3", "BreakpointReached 3", "StepExecuted 4", "ExecutionThreadEnded 0" }, debugger.Events);
@@ -326,7 +326,7 @@ public class RunTests
     public void LogFileFollowsTheLoggingSwitches()
     {
         MainForm form = MacroTests.OpenWindow();
-        Macro2 macro = NewMacro(form, new[] { "flag=" }, P("a"),
+        MacroObject macro = NewMacro(form, new[] { "flag=" }, P("a"),
             new ProbeStep { Name = "b", Fail = true, FailureAction = FailureActionType.SetVariable, OnFailureVariableName = "flag" }, End());
         string log = Path.Combine(Path.Combine(Path.Combine(AppDataPaths.AppDataFolder, "Logs"), macro.Folder), "Run.log");
         Run(macro);

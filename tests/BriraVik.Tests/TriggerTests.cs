@@ -29,7 +29,7 @@ public class TriggerTests
     /// <summary>
     /// A macro of one waiting step in a new folder, its triggers set on the page by setPage, saved.
     /// </summary>
-    private static Macro2 TriggeredMacro(MainForm form, string name, Action setPage)
+    private static MacroObject TriggeredMacro(MainForm form, string name, Action setPage)
     {
         form.CreateMacro(name);
         form.SelectedMacro.SetStepsFrom(new List<IStep> { new WaitingStep() });
@@ -38,7 +38,7 @@ public class TriggerTests
         return form.SelectedMacro;
     }
 
-    private static bool Runs(Macro2 macro)
+    private static bool Runs(MacroObject macro)
     {
         return RunTests.Pump(() => macro.ExecutingThreadCount > 0);
     }
@@ -46,10 +46,10 @@ public class TriggerTests
     /// <summary>
     /// Ends the waiting runs and deletes the macros, so that no later window finds their triggers.
     /// </summary>
-    private static void Clean(MainForm form, params Macro2[] macros)
+    private static void Clean(MainForm form, params MacroObject[] macros)
     {
         WaitingStep.Release.Set();
-        foreach (Macro2 macro in macros)
+        foreach (MacroObject macro in macros)
         {
             RunTests.WaitFor(() => macro.ExecutingThreadCount == 0);
             form.Engine.DeleteMacro((MacroRepository)macro.Repository, macro.Folder, macro.Name);
@@ -63,7 +63,7 @@ public class TriggerTests
         MainForm form = MacroTests.OpenWindow();
         string folder = MacroTests.NewFolder(form);
         form.CreateMacro("Start");
-        Macro2 macro = form.SelectedMacro;
+        MacroObject macro = form.SelectedMacro;
         macro.SetVariablesFrom(new Dictionary<string, string> { { "x", "0" } });
         macro.SetStepsFrom(new List<IStep> { new KeyValueStep { Key = "x", Value = "1" } });
         macro.LoggingEnabled = true;
@@ -83,7 +83,7 @@ public class TriggerTests
         MainForm again = MacroTests.OpenWindow();
         RunTests.WaitFor(() => File.Exists(log) && File.ReadAllText(log).Contains("Macro execution started."));
         Assert.Contains("Macro execution started.", File.ReadAllText(log));
-        Macro2 loaded = (Macro2)((IMacroEngine)again.Engine).GetMacroByPath(MacroTests.MacroFile(again, folder, "Start"));
+        MacroObject loaded = (MacroObject)((IMacroEngine)again.Engine).GetMacroByPath(MacroTests.MacroFile(again, folder, "Start"));
         IMacroTriggers triggers = loaded.GetCloneOfTriggers();
         Assert.True(triggers.RunOnStartup && triggers.HotkeyCtrl && !triggers.HotkeyShift);
         Assert.Equal(Keys.F9, triggers.HotkeyChar);
@@ -114,12 +114,12 @@ public class TriggerTests
     {
         MainForm form = MacroTests.OpenWindow();
         MacroTests.NewFolder(form);
-        Macro2 hotkey = TriggeredMacro(form, "Hotkey", () =>
+        MacroObject hotkey = TriggeredMacro(form, "Hotkey", () =>
         {
             Field<CheckBox>(form, "checkBox18").Checked = true;
             Field<ComboBox>(form, "comboBox1").SelectedItem = Keys.F9;
         });
-        Macro2 magic = TriggeredMacro(form, "Magic", () =>
+        MacroObject magic = TriggeredMacro(form, "Magic", () =>
         {
             Field<CheckBox>(form, "checkBox23").Checked = true;
             Field<TextBox>(form, "textBox2").Text = "qqx";
@@ -138,13 +138,13 @@ public class TriggerTests
     {
         MainForm form = MacroTests.OpenWindow();
         MacroTests.NewFolder(form);
-        Macro2 appears = TriggeredMacro(form, "Appears", () =>
+        MacroObject appears = TriggeredMacro(form, "Appears", () =>
         {
             Field<CheckBox>(form, "checkBox11").Checked = true;
             Field<CheckBox>(form, "checkBox12").Checked = true;
             Field<TextBox>(form, "textBox4").Text = "Report ?";
         });
-        Macro2 disappears = TriggeredMacro(form, "Disappears", () =>
+        MacroObject disappears = TriggeredMacro(form, "Disappears", () =>
         {
             Field<CheckBox>(form, "checkBox14").Checked = true;
             Field<CheckBox>(form, "checkBox16").Checked = true;
@@ -170,7 +170,7 @@ public class TriggerTests
     {
         MainForm form = MacroTests.OpenWindow();
         MacroTests.NewFolder(form);
-        Macro2 appears = TriggeredMacro(form, "Retitled", () =>
+        MacroObject appears = TriggeredMacro(form, "Retitled", () =>
         {
             Field<CheckBox>(form, "checkBox11").Checked = true;
             Field<CheckBox>(form, "checkBox12").Checked = true;
@@ -197,7 +197,7 @@ public class TriggerTests
         MainForm form = MacroTests.OpenWindow();
         MacroTests.NewFolder(form);
         DateTime next = DateTime.Now.AddMinutes(1);
-        Macro2 macro = TriggeredMacro(form, "Timed", () => form.AddSchedule(new ScheduleSettings { Kind = Kind.Once, RunOnceDate = next.Date, StartTime = next }));
+        MacroObject macro = TriggeredMacro(form, "Timed", () => form.AddSchedule(new ScheduleSettings { Kind = Kind.Once, RunOnceDate = next.Date, StartTime = next }));
         object scheduler = Field<object>(form.Engine, "_hotKeyTriggerRegistry");
         object due = Assert.Single(Field<IEnumerable>(scheduler, "entries").Cast<object>(),
             entry => ((IMacroUri)entry.GetType().GetProperty("MacroUri").GetValue(entry)).Name == "Timed");

@@ -63,7 +63,7 @@ public class WindowStepTests
             target = Target();
             target.Activate();
         }
-        Macro2 macro = RunTests.NewMacro(form, variables, steps.Concat(new IStep[] { RunTests.End() }).ToArray());
+        MacroObject macro = RunTests.NewMacro(form, variables, steps.Concat(new IStep[] { RunTests.End() }).ToArray());
         TestDebugger debugger = new TestDebugger();
         macro.Execute(debugger);
         Assert.True(RunTests.Pump(() => debugger.Ended.WaitOne(0)));

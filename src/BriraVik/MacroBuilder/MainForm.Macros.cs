@@ -140,13 +140,13 @@ public partial class MainForm
     /// </summary>
     private void FillMacroList()
     {
-        Macro2 selected = SelectedMacro;
+        MacroObject selected = SelectedMacro;
         listView1.BeginUpdate();
         listView1.Items.Clear();
         TreeNodeTag folder = SelectedFolder;
         if (folder != null)
         {
-            foreach (Macro2 macro in engine.GetAllMacros())
+            foreach (MacroObject macro in engine.GetAllMacros())
             {
                 if (macro.Repository == folder.Repository && macro.Folder.Equals(folder.Folder, StringComparison.CurrentCultureIgnoreCase))
                 {
@@ -161,16 +161,16 @@ public partial class MainForm
         ShowSelectedMacro();
     }
 
-    internal Macro2 SelectedMacro
+    internal MacroObject SelectedMacro
     {
-        get { return listView1.SelectedItems.Count == 0 ? null : (Macro2)listView1.SelectedItems[0].Tag; }
+        get { return listView1.SelectedItems.Count == 0 ? null : (MacroObject)listView1.SelectedItems[0].Tag; }
     }
 
     internal void SelectMacro(string name)
     {
         foreach (ListViewItem item in listView1.Items)
         {
-            item.Selected = ((Macro2)item.Tag).Name.Equals(name, StringComparison.CurrentCultureIgnoreCase);
+            item.Selected = ((MacroObject)item.Tag).Name.Equals(name, StringComparison.CurrentCultureIgnoreCase);
         }
         ShowSelectedMacro();
     }
@@ -202,7 +202,7 @@ public partial class MainForm
     /// </summary>
     internal void SaveSelectedMacro()
     {
-        Macro2 macro = SelectedMacro;
+        MacroObject macro = SelectedMacro;
         macro.Save();
         engine.UpdateMacroTriggers(macro, new ResourceLocation(macro.Repository, macro.Folder, macro.Name));
     }
@@ -212,7 +212,7 @@ public partial class MainForm
     /// </summary>
     internal void RenameSelectedMacro(string newName)
     {
-        Macro2 macro = SelectedMacro;
+        MacroObject macro = SelectedMacro;
         engine.RenameMacro(macro, newName);
         SelectMacro(newName);
     }
@@ -222,7 +222,7 @@ public partial class MainForm
     /// </summary>
     internal void DeleteSelectedMacro()
     {
-        Macro2 macro = SelectedMacro;
+        MacroObject macro = SelectedMacro;
         engine.DeleteMacro((MacroRepository)macro.Repository, macro.Folder, macro.Name);
     }
 
@@ -246,7 +246,7 @@ public partial class MainForm
     /// </summary>
     private void ShowSelectedMacro()
     {
-        Macro2 macro = SelectedMacro;
+        MacroObject macro = SelectedMacro;
         showingMacro = true;
         tabControl2.Enabled = macro != null;
         textBox1.Text = macro == null ? "" : macro.Notes;
@@ -268,7 +268,7 @@ public partial class MainForm
     /// </summary>
     private void OnMacroSettingChanged(object sender, EventArgs e)
     {
-        Macro2 macro = SelectedMacro;
+        MacroObject macro = SelectedMacro;
         if (showingMacro || macro == null)
         {
             return;

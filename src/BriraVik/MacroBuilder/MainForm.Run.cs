@@ -110,9 +110,9 @@ public partial class MainForm : IMacroDebugger
         this.tabControl2.Controls.Add(this.tabPage7);
     }
 
-    private void RunOnSelectedMacro(Action<Macro2> command)
+    private void RunOnSelectedMacro(Action<MacroObject> command)
     {
-        Macro2 macro = SelectedMacro;
+        MacroObject macro = SelectedMacro;
         if (macro != null)
         {
             RunCommand(() => command(macro));

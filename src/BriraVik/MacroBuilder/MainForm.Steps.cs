@@ -393,7 +393,7 @@ public partial class MainForm
     /// </summary>
     private void ChangeSteps(Func<List<IStep>, int, int> change)
     {
-        Macro2 macro = SelectedMacro;
+        MacroObject macro = SelectedMacro;
         List<IStep> steps = macro.GetCloneOfSteps();
         int selected = change(steps, SelectedStepIndex);
         macro.SetStepsFrom(steps);
@@ -503,7 +503,7 @@ public partial class MainForm
     /// </summary>
     private void EditSelectedStep()
     {
-        Macro2 macro = SelectedMacro;
+        MacroObject macro = SelectedMacro;
         int index = SelectedStepIndex;
         List<IStep> steps = macro.GetCloneOfSteps();
         using (TemplateStepDialog dialog = new TemplateStepDialog(steps[index], macro.GetCloneOfVariables(), primaryPane, secondaryPane))
@@ -647,7 +647,7 @@ public partial class MainForm
     /// </summary>
     internal void SetVariable(string name, string value)
     {
-        Macro2 macro = SelectedMacro;
+        MacroObject macro = SelectedMacro;
         Dictionary<string, string> variables = macro.GetCloneOfVariables();
         variables[name] = value;
         macro.SetVariablesFrom(variables);
@@ -656,7 +656,7 @@ public partial class MainForm
 
     internal void RemoveVariable(string name)
     {
-        Macro2 macro = SelectedMacro;
+        MacroObject macro = SelectedMacro;
         Dictionary<string, string> variables = macro.GetCloneOfVariables();
         variables.Remove(name);
         macro.SetVariablesFrom(variables);

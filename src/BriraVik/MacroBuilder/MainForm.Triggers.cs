@@ -173,7 +173,7 @@ public partial class MainForm
     /// </summary>
     private void ShowSelectedMacroTriggers()
     {
-        Macro2 macro = SelectedMacro;
+        MacroObject macro = SelectedMacro;
         IMacroTriggers triggers = macro == null ? new MacroTriggers() : macro.GetCloneOfTriggers();
         checkBox17.Checked = triggers.RunOnStartup;
         checkBox18.Checked = triggers.RunOnHotkey;
@@ -221,7 +221,7 @@ public partial class MainForm
     /// </summary>
     private void OnTriggerSettingChanged(object sender, EventArgs e)
     {
-        Macro2 macro = SelectedMacro;
+        MacroObject macro = SelectedMacro;
         if (showingMacro || macro == null)
         {
             return;
@@ -255,7 +255,7 @@ public partial class MainForm
     #region Schedules
     private void ChangeSchedules(Action<List<ISchedule>> change)
     {
-        Macro2 macro = SelectedMacro;
+        MacroObject macro = SelectedMacro;
         IMacroTriggers triggers = macro.GetCloneOfTriggers();
         change(triggers.ScheduleTriggers.ScheduleTriggers);
         macro.SetTriggersFrom(triggers);
@@ -319,7 +319,7 @@ public partial class MainForm
     /// </summary>
     private void RunStartupMacros()
     {
-        foreach (Macro2 macro in engine.GetAllMacros())
+        foreach (MacroObject macro in engine.GetAllMacros())
         {
             if (macro.Triggers_RunOnStartup)
             {

@@ -11,7 +11,7 @@ using BriraVik.Macro;
 /// A macro: its settings, initial variables, steps and triggers, kept in
 /// "root\folder\name.macro" of its repository, and its runs.
 /// </summary>
-public class Macro2 : IMacro, IThreadEndedListener
+public class MacroObject : IMacro, IThreadEndedListener
 {
     private readonly IMacroEngine macroEngine;
     private IMacroRepository repository;
@@ -27,7 +27,7 @@ public class Macro2 : IMacro, IThreadEndedListener
     private readonly MacroTriggers triggers = new MacroTriggers();
     private readonly List<MacroExecutionThread> threads = new List<MacroExecutionThread>();
 
-    public Macro2(IMacroEngine macroEngine, IMacroRepository repository, string folder, string name)
+    public MacroObject(IMacroEngine macroEngine, IMacroRepository repository, string folder, string name)
     {
         this.macroEngine = macroEngine;
         this.repository = repository;
@@ -97,7 +97,7 @@ public class Macro2 : IMacro, IThreadEndedListener
 
     public IMacro Clone()
     {
-        Macro2 clone = new Macro2(macroEngine, repository, folder, name);
+        MacroObject clone = new MacroObject(macroEngine, repository, folder, name);
         clone.notes = notes;
         clone.enabled = enabled;
         clone.allowMultipleInstances = allowMultipleInstances;
