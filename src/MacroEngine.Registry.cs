@@ -18,7 +18,7 @@ public partial class MacroEngine
     private MacroEventHandler _deleteMacroEventSubscribers;
     private MacroEventHandler _renameMacroEventSubscribers;
     private readonly IMainThread _mainAppThread;
-    private readonly MacroTriggerManager _keyTriggerRegistry;
+    private readonly KeyTriggerManager _keyTriggerRegistry;
     private readonly WindowTriggerManager _interProcessMessageProcessor;
     private readonly MacroTriggerScheduler _hotKeyTriggerRegistry;
     private readonly MacroRegistry _macroRegistry;
@@ -33,7 +33,7 @@ public partial class MacroEngine
         _macroRegistry = new MacroRegistry();
         _stepFactory = new StepFactoryRegistry();
         _allConnectedRepos = new List<MacroRepository>();
-        _keyTriggerRegistry = new MacroTriggerManager(this);
+        _keyTriggerRegistry = new KeyTriggerManager(this);
         _interProcessMessageProcessor = new WindowTriggerManager(this);
         _hotKeyTriggerRegistry = new MacroTriggerScheduler(this);
     }

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 /// <summary>
 /// Hotkey and typed "magic keys" triggers, fed by the global keyboard hook.
 /// </summary>
-public partial class MacroTriggerManager
+public partial class KeyTriggerManager
 {
     private readonly IMacroEngine _macroEngine;
     private readonly Dictionary<Keys, LinkedList<HotkeyTrigger>> _keyboardRegistry;

@@ -12,7 +12,7 @@ using System.Text;
 
 
 
-  public partial class MacroTriggerManager : IMacroTriggerManager
+  public partial class KeyTriggerManager : IMacroTriggerManager
 
   {
 
@@ -148,7 +148,7 @@ using System.Text;
     }
 
 
-    public MacroTriggerManager(IMacroEngine macroEngine)
+    public KeyTriggerManager(IMacroEngine macroEngine)
 
     : base()
 
