@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// A run every N days at a fixed time of day, counted from the startingFrom date.
 /// </summary>
-public class DailySchedule : IScheduleCandidate {
+public class DailySchedule : IScheduleRule {
     // 日時リストでの次候補の間隔
     private readonly TimeSpan interval;
 

@@ -1,6 +1,6 @@
 using System;
 
-public partial class MonthlySchedule : IScheduleCandidate {
+public partial class MonthlySchedule : IScheduleRule {
     // 指定した実行月の配列
     private bool[] selectedMonths;
 

@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// Fires once only: after its time has passed, the candidate becomes DateTime.MaxValue for good.
 /// </summary>
-public class OneTimeSchedule : IScheduleCandidate {
+public class OneTimeSchedule : IScheduleRule {
     // 現在の日付時刻候補
     private DateTime candidate;
 

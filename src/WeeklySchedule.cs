@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// A run on the selected weekdays every N weeks; a week runs Monday to Sunday.
 /// </summary>
-public class WeeklySchedule : IScheduleCandidate {
+public class WeeklySchedule : IScheduleRule {
     // 日時候補を指定した週間隔分進める変数
     private readonly TimeSpan intervalSpan;
 

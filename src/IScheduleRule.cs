@@ -4,7 +4,7 @@ using System;
 /// A date-time rule: CurrentCandidate is the next run time, or DateTime.MaxValue when no more runs
 /// are due.
 /// </summary>
-public interface IScheduleCandidate {
+public interface IScheduleRule {
     /// <summary>
     /// 実行ルールでの現在の日時候補を表すプロパティ
     /// 《CurrentCandidate》
