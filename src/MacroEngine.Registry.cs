@@ -25,7 +25,7 @@ public partial class MacroEngine
     private readonly IStepFactory _stepFactory;
     private readonly List<MacroRepository> _allConnectedRepos;
     private MacroRepository _writeRepository;
-    private uint _allOpenReposCookie;
+    private uint _hookMessageId;
 
     public MacroEngine(IMainThread mainAppThread)
     {
@@ -48,11 +48,11 @@ public partial class MacroEngine
 
     /// <summary>
     /// Registers the window triggers of every macro once the window hook is installed, and keeps
-    /// the id of the hook's message as the sequence number (0 again when the hook is shut down).
+    /// the id of the hook's message (0 again when the hook is shut down).
     /// </summary>
-    private void LoadAllTriggers(uint hookId)
+    private void LoadAllTriggers(uint hookMessageId)
     {
-        SetSequenceNumber(hookId);
+        SetHookMessageId(hookMessageId);
         _interProcessMessageProcessor.Clear();
         foreach (MacroObject macro in GetAllMacros())
         {

@@ -274,8 +274,8 @@ using BriraVik.Common;
 
         _interProcessMessageProcessor.Dispose();
 
-        // The sequence number goes back to 0 only if the processor was disposed without throwing.
-        SetSequenceNumber(0);
+        // The hook message id goes back to 0 only if the processor was disposed without throwing.
+        SetHookMessageId(0);
 
       }
 
@@ -632,14 +632,14 @@ using BriraVik.Common;
     }
 
 
-    public uint GetSequenceNumber()
+    public uint GetHookMessageId()
     {
-      return _allOpenReposCookie;
+      return _hookMessageId;
     }
 
-    public void SetSequenceNumber(uint cookieVal)
+    public void SetHookMessageId(uint hookMessageId)
     {
-      _allOpenReposCookie = cookieVal;
+      _hookMessageId = hookMessageId;
     }
 
     #endregion Accessors

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// </summary>
 public partial class WindowTriggerManager
 {
-    private uint hookId;
+    private uint hookMessageId;
     private IntPtr currentWindow;
     private string currentTitle;
     private string currentClass;
@@ -17,7 +17,7 @@ public partial class WindowTriggerManager
     /// <summary>
     /// Registers a message name unique to this hook and returns its message id (0 on failure).
     /// </summary>
-    private uint StartThread(string messageName)
+    private uint RegisterHookMessage(string messageName)
     {
         return User32.RegisterWindowMessage(messageName);
     }

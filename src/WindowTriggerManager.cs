@@ -7,15 +7,15 @@ public partial class WindowTriggerManager : IMacroTriggerManager, IDisposable {
 	/// <summary>
 	/// Gets the hook identifier.
 	/// </summary>
-	public uint GetHookId() {
-		return hookId;
+	public uint GetHookMessageId() {
+		return hookMessageId;
 	}
 
 	/// <summary>
 	/// Sets the hook identifier.
 	/// </summary>
-	public void SetHookId(uint value) {
-		hookId = value;
+	public void SetHookMessageId(uint value) {
+		hookMessageId = value;
 	}
 
 	/// <summary>
@@ -35,16 +35,16 @@ public partial class WindowTriggerManager : IMacroTriggerManager, IDisposable {
 	/// <summary>
 	/// Starts the automation.
 	/// </summary>
-	public uint InstallHook(IntPtr timerFrequency) {
-		// The thread name gets a random suffix from 0 to 99998.
-		SetHookId(StartThread(StringDecoder.Decode("ᒶᒶᒭᒱᓘᓘᓔᒶᓜᓐᓟᒚᒗᒙᓈ") + new Random().Next(0, 99999)));
+	public uint InstallHook(IntPtr mainWindowHandle) {
+		// The message name gets a random suffix from 0 to 99998.
+		SetHookMessageId(RegisterHookMessage(StringDecoder.Decode("ᒶᒶᒭᒱᓘᓘᓔᒶᓜᓐᓟᒚᒗᒙᓈ") + new Random().Next(0, 99999)));
 
 		// A hook id of 0 means "not installed". Dispose relies on this to skip cleanup.
-		if (GetHookId() == 0) {
+		if (GetHookMessageId() == 0) {
 			throw ExceptionFactory.CreateMMDBaseException(StringDecoder.Decode("ᒾᓗᓊᓋᓕᓎᒉᓝᓘᒉᓌᓛᓎᓊᓝᓎᒉᓊᒉᓌᓘᓖᓖᓞᓗᓒᓌᓊᓝᓒᓘᓗᒉᓌᓑᓊᓗᓗᓎᓕᒉᓏᓘᓛᒉᒶᓊᓌᓛᓘᒶᒭᒗᒱᓘᓘᓔᒗᓍᓕᓕᒗᒉᓀᓒᓗᓍᓘᓠᒉᓝᓛᓒᓐᓐᓎᓛᓜᒉᓊᓛᓎᒉᓍᓒᓜᓊᓋᓕᓎᓍᒗ"));
 		}
 		
-		if (!MacroHookNative.InitMessagingProtocol(timerFrequency, GetHookId())) {
+		if (!MacroHookNative.InitMessagingProtocol(mainWindowHandle, GetHookMessageId())) {
 			throw ExceptionFactory.CreateMMDBaseException(StringDecoder.Decode("ᒾᓗᓊᓋᓕᓎᒉᓝᓘᒉᓒᓗᓒᓝᓒᓊᓕᓒᓣᓎᒉᒶᓊᓌᓛᓘᒶᒭᒗᒱᓘᓘᓔᒗᓍᓕᓕᒗᒉᓀᓒᓗᓍᓘᓠᒉᓝᓛᓒᓐᓐᓎᓛᓜᒉᓊᓛᓎᒉᓍᓒᓜᓊᓋᓕᓎᓍᒗ"));
 		}
 
@@ -52,7 +52,7 @@ public partial class WindowTriggerManager : IMacroTriggerManager, IDisposable {
 			throw ExceptionFactory.CreateMMDBaseException(StringDecoder.Decode("ᒾᓗᓊᓋᓕᓎᒉᓝᓘᒉᓜᓝᓊᓛᓝᒉᓝᓑᓎᒉᓠᓒᓗᓍᓘᓠᒉᓕᓒᓜᓝᓎᓗᓎᓛᒗᒉᓀᓒᓗᓍᓘᓠᒉᓝᓛᓒᓐᓐᓎᓛᓜᒉᓊᓛᓎᒉᓍᓒᓜᓊᓋᓕᓎᓍᒗ"));
 		}
 
-		return GetHookId();
+		return GetHookMessageId();
 	}
 
 	~WindowTriggerManager() {
@@ -63,9 +63,9 @@ public partial class WindowTriggerManager : IMacroTriggerManager, IDisposable {
 		try {
 			// The guard together with the reset to 0 makes repeated Dispose calls, including the
 			// one from the finalizer, do nothing.
-			if (GetHookId() != 0) {
+			if (GetHookMessageId() != 0) {
 				MacroHookNative.ShutdownAllHooks();
-				SetHookId(0);
+				SetHookMessageId(0);
 			}
 		} catch (Exception) {
 			// Macro is already disposed

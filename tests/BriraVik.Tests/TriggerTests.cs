@@ -156,10 +156,10 @@ public class TriggerTests
             report.Show();
             MethodInfo wndProc = typeof(MainForm).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
             // As the window hook sends them: 17 a window appeared, 16 it closed.
-            wndProc.Invoke(form, new object[] { Message.Create(form.Handle, (int)form.Engine.GetSequenceNumber(), new IntPtr(17), report.Handle) });
+            wndProc.Invoke(form, new object[] { Message.Create(form.Handle, (int)form.Engine.GetHookMessageId(), new IntPtr(17), report.Handle) });
             Assert.True(Runs(appears));
             Assert.Equal(0, disappears.ExecutingThreadCount);
-            wndProc.Invoke(form, new object[] { Message.Create(form.Handle, (int)form.Engine.GetSequenceNumber(), new IntPtr(16), report.Handle) });
+            wndProc.Invoke(form, new object[] { Message.Create(form.Handle, (int)form.Engine.GetHookMessageId(), new IntPtr(16), report.Handle) });
             Assert.True(Runs(disappears));
         }
         Clean(form, appears, disappears);
@@ -181,11 +181,11 @@ public class TriggerTests
         {
             report.Show();
             MethodInfo wndProc = typeof(MainForm).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
-            wndProc.Invoke(form, new object[] { Message.Create(form.Handle, (int)form.Engine.GetSequenceNumber(), new IntPtr(17), report.Handle) });
+            wndProc.Invoke(form, new object[] { Message.Create(form.Handle, (int)form.Engine.GetHookMessageId(), new IntPtr(17), report.Handle) });
             Assert.Equal(0, appears.ExecutingThreadCount);
             // 18: the window changed, here to the end of its old title.
             report.Text = "Report 1";
-            wndProc.Invoke(form, new object[] { Message.Create(form.Handle, (int)form.Engine.GetSequenceNumber(), new IntPtr(18), report.Handle) });
+            wndProc.Invoke(form, new object[] { Message.Create(form.Handle, (int)form.Engine.GetHookMessageId(), new IntPtr(18), report.Handle) });
             Assert.True(Runs(appears));
         }
         Clean(form, appears);

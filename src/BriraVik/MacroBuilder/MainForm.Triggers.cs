@@ -337,11 +337,11 @@ public partial class MainForm
 
     /// <summary>
     /// The window hook sends its messages (a window appeared, changed or closed) to this window
-    /// under the id the engine keeps as its sequence number; they go on to the window triggers.
+    /// under the id the engine keeps as its hook message id; they go on to the window triggers.
     /// </summary>
     protected override void WndProc(ref Message m)
     {
-        if (engine != null && engine.GetSequenceNumber() != 0 && m.Msg == (int)engine.GetSequenceNumber())
+        if (engine != null && engine.GetHookMessageId() != 0 && m.Msg == (int)engine.GetHookMessageId())
         {
             engine.HandleHookMessage(m.WParam, m.LParam);
             return;
