@@ -19,8 +19,8 @@ public partial class MacroEngine
     private MacroEventHandler _renameMacroEventSubscribers;
     private readonly IMainThread _mainAppThread;
     private readonly KeyTriggerManager _keyTriggerRegistry;
-    private readonly WindowTriggerManager _interProcessMessageProcessor;
-    private readonly MacroTriggerScheduler _hotKeyTriggerRegistry;
+    private readonly WindowTriggerManager _windowTriggerRegistry;
+    private readonly MacroTriggerScheduler _scheduleTriggerRegistry;
     private readonly MacroRegistry _macroRegistry;
     private readonly IStepFactory _stepFactory;
     private readonly List<MacroRepository> _allConnectedRepos;
@@ -34,8 +34,8 @@ public partial class MacroEngine
         _stepFactory = new StepFactoryRegistry();
         _allConnectedRepos = new List<MacroRepository>();
         _keyTriggerRegistry = new KeyTriggerManager(this);
-        _interProcessMessageProcessor = new WindowTriggerManager(this);
-        _hotKeyTriggerRegistry = new MacroTriggerScheduler(this);
+        _windowTriggerRegistry = new WindowTriggerManager(this);
+        _scheduleTriggerRegistry = new MacroTriggerScheduler(this);
     }
 
     /// <summary>
@@ -53,10 +53,10 @@ public partial class MacroEngine
     private void LoadAllTriggers(uint hookMessageId)
     {
         SetHookMessageId(hookMessageId);
-        _interProcessMessageProcessor.Clear();
+        _windowTriggerRegistry.Clear();
         foreach (MacroObject macro in GetAllMacros())
         {
-            _interProcessMessageProcessor.AddNewMacroTriggers(macro);
+            _windowTriggerRegistry.AddNewMacroTriggers(macro);
         }
     }
 
@@ -104,7 +104,7 @@ public partial class MacroEngine
     /// </summary>
     public void HandleHookMessage(IntPtr msg, IntPtr wParam)
     {
-        _interProcessMessageProcessor.HandleHookMessage(msg, wParam);
+        _windowTriggerRegistry.HandleHookMessage(msg, wParam);
     }
 
     IStepFactory IMacroEngine.StepFactory

@@ -192,9 +192,9 @@ using BriraVik.Common;
 
       {
 
-        // The processor's start result is passed straight to LoadAllTriggers, so a failed start
+        // The hook's start result is passed straight to LoadAllTriggers, so a failed start
         // also skips loading triggers.
-        LoadAllTriggers(_interProcessMessageProcessor.InstallHook(mainAppWndHandle));
+        LoadAllTriggers(_windowTriggerRegistry.InstallHook(mainAppWndHandle));
 
       }
       catch (System.Exception ex)
@@ -217,7 +217,7 @@ using BriraVik.Common;
 
       {
 
-        _hotKeyTriggerRegistry.Start();
+        _scheduleTriggerRegistry.Start();
 
       }
       catch (System.Exception ex)
@@ -272,9 +272,9 @@ using BriraVik.Common;
 
       {
 
-        _interProcessMessageProcessor.Dispose();
+        _windowTriggerRegistry.Dispose();
 
-        // The hook message id goes back to 0 only if the processor was disposed without throwing.
+        // The hook message id goes back to 0 only if the window registry was disposed without throwing.
         SetHookMessageId(0);
 
       }
@@ -289,7 +289,7 @@ using BriraVik.Common;
 
       try
       {
-        _hotKeyTriggerRegistry.Dispose();
+        _scheduleTriggerRegistry.Dispose();
       }
       catch (Exception)
       {
@@ -334,7 +334,7 @@ using BriraVik.Common;
 
     public void SetWindowHandles(IntPtr hWindow, IntPtr hTargetProcess)
     {
-      _interProcessMessageProcessor.BindToWindow(hWindow, hTargetProcess);
+      _windowTriggerRegistry.BindToWindow(hWindow, hTargetProcess);
     }
 
     public MacroObject GetMacro(IMacroRepository rep, string folder, string name)
@@ -427,9 +427,9 @@ using BriraVik.Common;
 
       _keyTriggerRegistry.AddNewMacroTriggers(macro);
 
-      _interProcessMessageProcessor.AddNewMacroTriggers(macro);
+      _windowTriggerRegistry.AddNewMacroTriggers(macro);
 
-      _hotKeyTriggerRegistry.AddNewMacroTriggers(macro);
+      _scheduleTriggerRegistry.AddNewMacroTriggers(macro);
 
 
 
@@ -473,9 +473,9 @@ using BriraVik.Common;
 
       _keyTriggerRegistry.DeleteMacroTriggers(new ResourceLocation(rep, folder, name));
 
-      _interProcessMessageProcessor.DeleteMacroTriggers(new ResourceLocation(rep, folder, name));
+      _windowTriggerRegistry.DeleteMacroTriggers(new ResourceLocation(rep, folder, name));
 
-      _hotKeyTriggerRegistry.DeleteMacroTriggers(new ResourceLocation(rep, folder, name));
+      _scheduleTriggerRegistry.DeleteMacroTriggers(new ResourceLocation(rep, folder, name));
 
       _macroRegistry.DeleteMacro(rep,folder,name);
 
@@ -650,8 +650,8 @@ using BriraVik.Common;
     public void UpdateMacroTriggers(IMacro macroObject, IMacroUri previousMacroUri)
     {
       _keyTriggerRegistry.UpdateMacroTriggers(macroObject, previousMacroUri);
-      _interProcessMessageProcessor.UpdateMacroTriggers(macroObject, previousMacroUri);
-      _hotKeyTriggerRegistry.UpdateMacroTriggers(macroObject, previousMacroUri);
+      _windowTriggerRegistry.UpdateMacroTriggers(macroObject, previousMacroUri);
+      _scheduleTriggerRegistry.UpdateMacroTriggers(macroObject, previousMacroUri);
     }
 
     #endregion TriggerOperations

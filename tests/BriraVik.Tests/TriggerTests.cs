@@ -198,7 +198,7 @@ public class TriggerTests
         MacroTests.NewFolder(form);
         DateTime next = DateTime.Now.AddMinutes(1);
         MacroObject macro = TriggeredMacro(form, "Timed", () => form.AddSchedule(new ScheduleSettings { Kind = Kind.Once, RunOnceDate = next.Date, StartTime = next }));
-        object scheduler = Field<object>(form.Engine, "_hotKeyTriggerRegistry");
+        object scheduler = Field<object>(form.Engine, "_scheduleTriggerRegistry");
         object due = Assert.Single(Field<IEnumerable>(scheduler, "entries").Cast<object>(),
             entry => ((IMacroUri)entry.GetType().GetProperty("MacroUri").GetValue(entry)).Name == "Timed");
         PropertyInfo runTime = due.GetType().GetProperty("RunTime");
