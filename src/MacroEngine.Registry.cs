@@ -99,12 +99,12 @@ public partial class MacroEngine
     }
 
     /// <summary>
-    /// The main window hands on the window hook's messages (the message id is the sequence
-    /// number): a window appeared, changed or closed.
+    /// The main window hands on the window hook's messages (those with the hook message id): the
+    /// event code (a window appeared, changed or closed) and the window.
     /// </summary>
-    public void HandleHookMessage(IntPtr msg, IntPtr wParam)
+    public void HandleHookMessage(IntPtr eventCode, IntPtr hWnd)
     {
-        _windowTriggerRegistry.HandleHookMessage(msg, wParam);
+        _windowTriggerRegistry.HandleHookMessage(eventCode, hWnd);
     }
 
     IStepFactory IMacroEngine.StepFactory

@@ -110,16 +110,16 @@ public partial class WindowTriggerManager : IMacroTriggerManager, IDisposable {
         this.controlTriggers.Clear();
     }
 
-    public void HandleHookMessage(IntPtr Msg, IntPtr wParam) {
+    public void HandleHookMessage(IntPtr eventCode, IntPtr hWnd) {
         // Messages 17 and 18 are both handled as a window appearing or changing, and 16 as a
         // window closing. Every other message is ignored.
-        switch ((int)Msg) {
+        switch ((int)eventCode) {
             case 17:
             case 18:
-                CheckNewWindow(wParam);
+                CheckNewWindow(hWnd);
                 break;
             case 16:
-                CheckClosedWindow(wParam);
+                CheckClosedWindow(hWnd);
                 break;
             default :
                 break;
