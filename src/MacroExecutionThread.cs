@@ -602,16 +602,16 @@ internal partial class MacroExecutionThread : IMacroThread {
     /// </summary>
     private static void ResetKeyboardState(System.Windows.Forms.Keys currentDownkey) {
         // 以下のキーをすべて解除
-        KeybdEvent(17, 0x00, 0x2, 0x0); // CTRL
+        KeybdEvent((byte)Keys.ControlKey, 0x00, 0x2, 0x0); // CTRL
         // Flag 0x2 makes each call a key-up only; no key is pressed.
-        KeybdEvent(18, 0x00, 0x2, 0x0); // ALT
-        KeybdEvent(16, 0x00, 0x2, 0x0); // SHIFT
+        KeybdEvent((byte)Keys.Menu, 0x00, 0x2, 0x0); // ALT
+        KeybdEvent((byte)Keys.ShiftKey, 0x00, 0x2, 0x0); // SHIFT
 
         // 現在のキーを解除
-        if ((int)currentDownkey != 0) {
+        if (currentDownkey != Keys.None) {
             // Virtual key codes 96 to 105 are numeric keypad 0 to 9; they are released without the
             // extended-key bit (0x1), all other keys with it (flags 0x3).
-            if ((int)currentDownkey >= 96 && (int)currentDownkey <= 105) {
+            if (currentDownkey >= Keys.NumPad0 && currentDownkey <= Keys.NumPad9) {
                 // テンキー0(96) ～ テンキー9 (105)の場合は
                 // 拡張キーフラグ(0x1)は立てない
                 KeybdEvent((byte)currentDownkey, 0x00, 0x2, 0x0);
@@ -637,8 +637,8 @@ internal partial class MacroExecutionThread : IMacroThread {
             for (int i = 0; i < arguments.MagicKeysLength; i++) {
                 // 0x08 is VK_BACK; flag 0x1 is key-down with the extended bit, 0x3 is key-up with
                 // the extended bit.
-                KeybdEvent(0x08, 0x00, 0x1, 0x0);
-                KeybdEvent(0x08, 0x00, 0x3, 0x0);
+                KeybdEvent((byte)Keys.Back, 0x00, 0x1, 0x0);
+                KeybdEvent((byte)Keys.Back, 0x00, 0x3, 0x0);
             }
         }
         catch {
