@@ -150,8 +150,6 @@ using System.Text;
 
     public KeyTriggerManager(IMacroEngine macroEngine)
 
-    : base()
-
     {
 
       _macroEngine               = macroEngine;
