@@ -11,8 +11,8 @@ public partial class WindowTriggerManager
     private string currentTitle;
     private string currentClass;
     private readonly IMacroEngine macroEngine;
-    private readonly LinkedList<WindowTrigger> windowTriggers;
-    private readonly LinkedList<ControlTrigger> controlTriggers;
+    private readonly LinkedList<WindowAppearTrigger> windowAppearTriggers;
+    private readonly LinkedList<WindowDisappearTrigger> windowDisappearTriggers;
 
     /// <summary>
     /// Registers a message name unique to this hook and returns its message id (0 on failure).
@@ -28,12 +28,12 @@ public partial class WindowTriggerManager
         IMacroUri uri = new ResourceLocation(macroObject.Repository, macroObject.Folder, macroObject.Name);
         if (triggers.RunOnWindowAppears)
         {
-            windowTriggers.AddLast(new WindowTrigger(uri, macroEngine, triggers.WindowAppear_TitleEnabled, triggers.WindowAppear_Title,
+            windowAppearTriggers.AddLast(new WindowAppearTrigger(uri, macroEngine, triggers.WindowAppear_TitleEnabled, triggers.WindowAppear_Title,
                 triggers.WindowAppear_ClassEnabled, triggers.WindowAppear_Class, triggers.WindowAppear_TriggerOnlyOnce));
         }
         if (triggers.RunOnWindowDisappears)
         {
-            controlTriggers.AddLast(new ControlTrigger(uri, macroEngine, triggers.WindowDisappear_TitleEnabled, triggers.WindowDisappear_Title,
+            windowDisappearTriggers.AddLast(new WindowDisappearTrigger(uri, macroEngine, triggers.WindowDisappear_TitleEnabled, triggers.WindowDisappear_Title,
                 triggers.WindowDisappear_ClassEnabled, triggers.WindowDisappear_Class, triggers.WindowDisappear_TriggerOnlyOnce));
         }
     }
@@ -53,7 +53,7 @@ public partial class WindowTriggerManager
         public string Title;
     }
 
-    private partial class WindowTrigger
+    private partial class WindowAppearTrigger
     {
         private readonly List<WindowEntry> entries;
         private readonly List<IntPtr> firedHandles;
@@ -66,7 +66,7 @@ public partial class WindowTriggerManager
         private readonly IMacroEngine macroEngine;
     }
 
-    private partial class ControlTrigger
+    private partial class WindowDisappearTrigger
     {
         private readonly List<IntPtr> matchedHandles;
         private readonly List<IntPtr> firedHandles;

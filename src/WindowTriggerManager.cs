@@ -28,8 +28,8 @@ public partial class WindowTriggerManager : IMacroTriggerManager, IDisposable {
 		currentTitle = "";
 		currentClass = "";
 		this.macroEngine = macroEngine;
-		windowTriggers = new LinkedList<WindowTrigger>();
-		controlTriggers = new LinkedList<ControlTrigger>();
+		windowAppearTriggers = new LinkedList<WindowAppearTrigger>();
+		windowDisappearTriggers = new LinkedList<WindowDisappearTrigger>();
 	}
 
 	/// <summary>
@@ -80,34 +80,34 @@ public partial class WindowTriggerManager : IMacroTriggerManager, IDisposable {
 	}
 
 	public void DeleteMacroTriggers(IMacroUri uri) {
-		LinkedList<WindowTrigger> removeStart = new LinkedList<WindowTrigger>();
-		foreach (WindowTrigger startData in windowTriggers) {
+		LinkedList<WindowAppearTrigger> removeStart = new LinkedList<WindowAppearTrigger>();
+		foreach (WindowAppearTrigger startData in windowAppearTriggers) {
 			if (startData.identity.IsEqualUri(uri)) {
 				removeStart.AddLast(startData);
 			}
 		}
 		// Removal runs in a second pass because changing a LinkedList inside its own foreach
 		// throws InvalidOperationException.
-		foreach (WindowTrigger startData in removeStart) {
-			windowTriggers.Remove(startData);
+		foreach (WindowAppearTrigger startData in removeStart) {
+			windowAppearTriggers.Remove(startData);
 		}
 
-		LinkedList<ControlTrigger> removeStop = new LinkedList<ControlTrigger>();
-		foreach (ControlTrigger stopData in controlTriggers) {
+		LinkedList<WindowDisappearTrigger> removeStop = new LinkedList<WindowDisappearTrigger>();
+		foreach (WindowDisappearTrigger stopData in windowDisappearTriggers) {
 			if (stopData.identity.IsEqualUri(uri)) {
 				removeStop.AddLast(stopData);
 			}
 		}
-		foreach (ControlTrigger stopData in removeStop) {
-			controlTriggers.Remove(stopData);
+		foreach (WindowDisappearTrigger stopData in removeStop) {
+			windowDisappearTriggers.Remove(stopData);
 		}
 	}
     /// <summary>
     /// The Clear Method removes all Triggers.
     /// </summary>
     public void Clear() {
-        this.windowTriggers.Clear();
-        this.controlTriggers.Clear();
+        this.windowAppearTriggers.Clear();
+        this.windowDisappearTriggers.Clear();
     }
 
     public void HandleHookMessage(IntPtr eventCode, IntPtr hWnd) {
@@ -150,11 +150,11 @@ public partial class WindowTriggerManager : IMacroTriggerManager, IDisposable {
 			currentClass = wnd.GetWindowClass();
 
 			// Starter
-			foreach (WindowTrigger jobData in windowTriggers) {
+			foreach (WindowAppearTrigger jobData in windowAppearTriggers) {
 				jobData.UpdateEntry(hWnd, currentTitle, currentClass);
 			}
 			// Beender
-			foreach (ControlTrigger jobData in controlTriggers) {
+			foreach (WindowDisappearTrigger jobData in windowDisappearTriggers) {
 				jobData.UpdateMatch(hWnd, currentTitle, currentClass);
 			}
 		} catch (Exception) {
@@ -174,11 +174,11 @@ public partial class WindowTriggerManager : IMacroTriggerManager, IDisposable {
 
 		try {
 			// Starter
-			foreach (WindowTrigger jobData in windowTriggers) {
+			foreach (WindowAppearTrigger jobData in windowAppearTriggers) {
 				jobData.RemoveEntry(hWnd);
 			}
 			// Beender
-			foreach (ControlTrigger jobData in controlTriggers) {
+			foreach (WindowDisappearTrigger jobData in windowDisappearTriggers) {
 				jobData.RemoveHandle(hWnd);
 			}
 		} catch (Exception) {
@@ -198,8 +198,8 @@ public partial class WindowTriggerManager : IMacroTriggerManager, IDisposable {
         }
     }
 
-    private partial class WindowTrigger {
-		public WindowTrigger(IMacroUri uri, IMacroEngine macroEngine, Boolean titleEnabled, String windowTitle, Boolean classEnabled, String windowClass, Boolean triggerOnlyOnce) {
+    private partial class WindowAppearTrigger {
+		public WindowAppearTrigger(IMacroUri uri, IMacroEngine macroEngine, Boolean titleEnabled, String windowTitle, Boolean classEnabled, String windowClass, Boolean triggerOnlyOnce) {
             entries = new List<WindowEntry>();
             firedHandles = new List<IntPtr>();
 
@@ -212,7 +212,7 @@ public partial class WindowTriggerManager : IMacroTriggerManager, IDisposable {
 			this.macroEngine = macroEngine;
         }
 
-        public void UpdateEntry(IntPtr hWnd, String title, String caption) {
+        public void UpdateEntry(IntPtr hWnd, String title, String windowClassName) {
             // A trigger with neither title nor class matching enabled never matches and never
             // fires.
             if (!titleEnabled && !classEnabled) {
@@ -224,7 +224,7 @@ public partial class WindowTriggerManager : IMacroTriggerManager, IDisposable {
                 checked_correct = false;
             }
             // The class is checked only after the title has passed.
-            if (checked_correct && classEnabled && !MacroObject.Compare(windowClass, caption)) {
+            if (checked_correct && classEnabled && !MacroObject.Compare(windowClass, windowClassName)) {
                 checked_correct = false;
             }
 
@@ -320,8 +320,8 @@ public partial class WindowTriggerManager : IMacroTriggerManager, IDisposable {
         }
 	}
 
-	private partial class ControlTrigger {
-		public ControlTrigger(IMacroUri uri, IMacroEngine macroEngine, Boolean titleEnabled, String windowTitle, Boolean classEnabled, String windowClass, Boolean triggerOnlyOnce) {
+	private partial class WindowDisappearTrigger {
+		public WindowDisappearTrigger(IMacroUri uri, IMacroEngine macroEngine, Boolean titleEnabled, String windowTitle, Boolean classEnabled, String windowClass, Boolean triggerOnlyOnce) {
 			matchedHandles = new List<IntPtr>();
 			firedHandles = new List<IntPtr>();
 
@@ -334,7 +334,7 @@ public partial class WindowTriggerManager : IMacroTriggerManager, IDisposable {
 			this.macroEngine = macroEngine;
 		}
 
-		public void UpdateMatch(IntPtr hWnd, String title, String caption) {
+		public void UpdateMatch(IntPtr hWnd, String title, String windowClassName) {
 			if (!titleEnabled && !classEnabled) {
 				return;
 			}
@@ -343,7 +343,7 @@ public partial class WindowTriggerManager : IMacroTriggerManager, IDisposable {
 			if (titleEnabled && !MacroObject.Compare(windowTitle, title)) {
 				checked_correct = false;
 			}
-			if (checked_correct && classEnabled && !MacroObject.Compare(windowClass, caption)) {
+			if (checked_correct && classEnabled && !MacroObject.Compare(windowClass, windowClassName)) {
 				checked_correct = false;
 			}
 
@@ -352,7 +352,7 @@ public partial class WindowTriggerManager : IMacroTriggerManager, IDisposable {
 				found = true;
 			}
 
-			// A control trigger fires when a window it had matched stops matching, for example
+			// A disappear trigger fires when a window it had matched stops matching, for example
 			// after its title changes. It never fires on the first match.
 			if (!checked_correct) {
 				if (found) {
