@@ -29,7 +29,7 @@ public class TriggerTests
     /// <summary>
     /// A macro of one waiting step in a new folder, its triggers set on the page by setPage, saved.
     /// </summary>
-    private static Macro2 TriggeredMacro(MainForm form, string name, Action setPage)
+    private static MacroObject TriggeredMacro(MainForm form, string name, Action setPage)
     {
         form.CreateMacro(name);
         form.SelectedMacro.SetStepsFrom(new List<IStep> { new WaitingStep() });
@@ -38,7 +38,7 @@ public class TriggerTests
         return form.SelectedMacro;
     }
 
-    private static bool Runs(Macro2 macro)
+    private static bool Runs(MacroObject macro)
     {
         return RunTests.Pump(() => macro.ExecutingThreadCount > 0);
     }
@@ -46,10 +46,10 @@ public class TriggerTests
     /// <summary>
     /// Ends the waiting runs and deletes the macros, so that no later window finds their triggers.
     /// </summary>
-    private static void Clean(MainForm form, params Macro2[] macros)
+    private static void Clean(MainForm form, params MacroObject[] macros)
     {
         WaitingStep.Release.Set();
-        foreach (Macro2 macro in macros)
+        foreach (MacroObject macro in macros)
         {
             RunTests.WaitFor(() => macro.ExecutingThreadCount == 0);
             form.Engine.DeleteMacro((MacroRepository)macro.Repository, macro.Folder, macro.Name);
@@ -63,7 +63,7 @@ public class TriggerTests
         MainForm form = MacroTests.OpenWindow();
         string folder = MacroTests.NewFolder(form);
         form.CreateMacro("Start");
-        Macro2 macro = form.SelectedMacro;
+        MacroObject macro = form.SelectedMacro;
         macro.SetVariablesFrom(new Dictionary<string, string> { { "x", "0" } });
         macro.SetStepsFrom(new List<IStep> { new SetVariableStep { Key = "x", Value = "1" } });
         macro.LoggingEnabled = true;
@@ -83,7 +83,7 @@ public class TriggerTests
         MainForm again = MacroTests.OpenWindow();
         RunTests.WaitFor(() => File.Exists(log) && File.ReadAllText(log).Contains("Macro execution started."));
         Assert.Contains("Macro execution started.", File.ReadAllText(log));
-        Macro2 loaded = (Macro2)((IMacroEngine)again.Engine).GetMacroByPath(MacroTests.MacroFile(again, folder, "Start"));
+        MacroObject loaded = (MacroObject)((IMacroEngine)again.Engine).GetMacroByPath(MacroTests.MacroFile(again, folder, "Start"));
         IMacroTriggers triggers = loaded.GetCloneOfTriggers();
         Assert.True(triggers.RunOnStartup && triggers.HotkeyCtrl && !triggers.HotkeyShift);
         Assert.Equal(Keys.F9, triggers.HotkeyChar);
@@ -114,12 +114,12 @@ public class TriggerTests
     {
         MainForm form = MacroTests.OpenWindow();
         MacroTests.NewFolder(form);
-        Macro2 hotkey = TriggeredMacro(form, "Hotkey", () =>
+        MacroObject hotkey = TriggeredMacro(form, "Hotkey", () =>
         {
             Field<CheckBox>(form, "runOnHotkeyCheckBox").Checked = true;
             Field<ComboBox>(form, "hotkeyComboBox").SelectedItem = Keys.F9;
         });
-        Macro2 magic = TriggeredMacro(form, "Magic", () =>
+        MacroObject magic = TriggeredMacro(form, "Magic", () =>
         {
             Field<CheckBox>(form, "runOnMagicKeyCheckBox").Checked = true;
             Field<TextBox>(form, "magicKeysTextBox").Text = "qqx";
@@ -138,13 +138,13 @@ public class TriggerTests
     {
         MainForm form = MacroTests.OpenWindow();
         MacroTests.NewFolder(form);
-        Macro2 appears = TriggeredMacro(form, "Appears", () =>
+        MacroObject appears = TriggeredMacro(form, "Appears", () =>
         {
             Field<CheckBox>(form, "runOnWindowAppearsCheckBox").Checked = true;
             Field<CheckBox>(form, "appearTitleCheckBox").Checked = true;
             Field<TextBox>(form, "appearTitleTextBox").Text = "Report ?";
         });
-        Macro2 disappears = TriggeredMacro(form, "Disappears", () =>
+        MacroObject disappears = TriggeredMacro(form, "Disappears", () =>
         {
             Field<CheckBox>(form, "runOnWindowDisappearsCheckBox").Checked = true;
             Field<CheckBox>(form, "disappearClassCheckBox").Checked = true;
@@ -156,10 +156,10 @@ public class TriggerTests
             report.Show();
             MethodInfo wndProc = typeof(MainForm).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
             // As the window hook sends them: 17 a window appeared, 16 it closed.
-            wndProc.Invoke(form, new object[] { Message.Create(form.Handle, (int)form.Engine.GetSequenceNumber(), new IntPtr(17), report.Handle) });
+            wndProc.Invoke(form, new object[] { Message.Create(form.Handle, (int)form.Engine.GetHookMessageId(), new IntPtr(17), report.Handle) });
             Assert.True(Runs(appears));
             Assert.Equal(0, disappears.ExecutingThreadCount);
-            wndProc.Invoke(form, new object[] { Message.Create(form.Handle, (int)form.Engine.GetSequenceNumber(), new IntPtr(16), report.Handle) });
+            wndProc.Invoke(form, new object[] { Message.Create(form.Handle, (int)form.Engine.GetHookMessageId(), new IntPtr(16), report.Handle) });
             Assert.True(Runs(disappears));
         }
         Clean(form, appears, disappears);
@@ -170,7 +170,7 @@ public class TriggerTests
     {
         MainForm form = MacroTests.OpenWindow();
         MacroTests.NewFolder(form);
-        Macro2 appears = TriggeredMacro(form, "Retitled", () =>
+        MacroObject appears = TriggeredMacro(form, "Retitled", () =>
         {
             Field<CheckBox>(form, "runOnWindowAppearsCheckBox").Checked = true;
             Field<CheckBox>(form, "appearTitleCheckBox").Checked = true;
@@ -181,11 +181,11 @@ public class TriggerTests
         {
             report.Show();
             MethodInfo wndProc = typeof(MainForm).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
-            wndProc.Invoke(form, new object[] { Message.Create(form.Handle, (int)form.Engine.GetSequenceNumber(), new IntPtr(17), report.Handle) });
+            wndProc.Invoke(form, new object[] { Message.Create(form.Handle, (int)form.Engine.GetHookMessageId(), new IntPtr(17), report.Handle) });
             Assert.Equal(0, appears.ExecutingThreadCount);
             // 18: the window changed, here to the end of its old title.
             report.Text = "Report 1";
-            wndProc.Invoke(form, new object[] { Message.Create(form.Handle, (int)form.Engine.GetSequenceNumber(), new IntPtr(18), report.Handle) });
+            wndProc.Invoke(form, new object[] { Message.Create(form.Handle, (int)form.Engine.GetHookMessageId(), new IntPtr(18), report.Handle) });
             Assert.True(Runs(appears));
         }
         Clean(form, appears);
@@ -197,8 +197,8 @@ public class TriggerTests
         MainForm form = MacroTests.OpenWindow();
         MacroTests.NewFolder(form);
         DateTime next = DateTime.Now.AddMinutes(1);
-        Macro2 macro = TriggeredMacro(form, "Timed", () => form.AddSchedule(new ScheduleSettings { Kind = Kind.Once, RunOnceDate = next.Date, StartTime = next }));
-        object scheduler = Field<object>(form.Engine, "_hotKeyTriggerRegistry");
+        MacroObject macro = TriggeredMacro(form, "Timed", () => form.AddSchedule(new ScheduleSettings { Kind = Kind.Once, RunOnceDate = next.Date, StartTime = next }));
+        object scheduler = Field<object>(form.Engine, "_scheduleTriggerRegistry");
         object due = Assert.Single(Field<IEnumerable>(scheduler, "entries").Cast<object>(),
             entry => ((IMacroUri)entry.GetType().GetProperty("MacroUri").GetValue(entry)).Name == "Timed");
         PropertyInfo runTime = due.GetType().GetProperty("RunTime");

@@ -173,7 +173,7 @@ public partial class MainForm
     /// </summary>
     private void ShowSelectedMacroTriggers()
     {
-        Macro2 macro = SelectedMacro;
+        MacroObject macro = SelectedMacro;
         IMacroTriggers triggers = macro == null ? new MacroTriggers() : macro.GetCloneOfTriggers();
         runOnStartupCheckBox.Checked = triggers.RunOnStartup;
         runOnHotkeyCheckBox.Checked = triggers.RunOnHotkey;
@@ -221,7 +221,7 @@ public partial class MainForm
     /// </summary>
     private void OnTriggerSettingChanged(object sender, EventArgs e)
     {
-        Macro2 macro = SelectedMacro;
+        MacroObject macro = SelectedMacro;
         if (showingMacro || macro == null)
         {
             return;
@@ -255,7 +255,7 @@ public partial class MainForm
     #region Schedules
     private void ChangeSchedules(Action<List<ISchedule>> change)
     {
-        Macro2 macro = SelectedMacro;
+        MacroObject macro = SelectedMacro;
         IMacroTriggers triggers = macro.GetCloneOfTriggers();
         change(triggers.ScheduleTriggers.ScheduleTriggers);
         macro.SetTriggersFrom(triggers);
@@ -319,7 +319,7 @@ public partial class MainForm
     /// </summary>
     private void RunStartupMacros()
     {
-        foreach (Macro2 macro in engine.GetAllMacros())
+        foreach (MacroObject macro in engine.GetAllMacros())
         {
             if (macro.Triggers_RunOnStartup)
             {
@@ -337,11 +337,11 @@ public partial class MainForm
 
     /// <summary>
     /// The window hook sends its messages (a window appeared, changed or closed) to this window
-    /// under the id the engine keeps as its sequence number; they go on to the window triggers.
+    /// under the id the engine keeps as its hook message id; they go on to the window triggers.
     /// </summary>
     protected override void WndProc(ref Message m)
     {
-        if (engine != null && engine.GetSequenceNumber() != 0 && m.Msg == (int)engine.GetSequenceNumber())
+        if (engine != null && engine.GetHookMessageId() != 0 && m.Msg == (int)engine.GetHookMessageId())
         {
             engine.HandleHookMessage(m.WParam, m.LParam);
             return;

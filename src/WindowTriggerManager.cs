@@ -3,59 +3,59 @@ using System.Collections.Generic;
 using BriraVik.Exceptions.Base;
 using BriraVik.Exceptions.Execution;
 
-public partial class LoggingOptions : IMacroTriggerManager, IDisposable {
+public partial class WindowTriggerManager : IMacroTriggerManager, IDisposable {
 	/// <summary>
 	/// Gets the hook identifier.
 	/// </summary>
-	public uint GetHookId() {
-		return hookId;
+	public uint GetHookMessageId() {
+		return hookMessageId;
 	}
 
 	/// <summary>
 	/// Sets the hook identifier.
 	/// </summary>
-	public void SetHookId(uint value) {
-		hookId = value;
+	public void SetHookMessageId(uint value) {
+		hookMessageId = value;
 	}
 
 	/// <summary>
-	/// Initializes a new instance of the <see cref="LoggingOptions"/> class.
+	/// Initializes a new instance of the <see cref="WindowTriggerManager"/> class.
 	/// </summary>
-	public LoggingOptions(IMacroEngine macroEngine) {
+	public WindowTriggerManager(IMacroEngine macroEngine) {
 		// Starting from IntPtr.Zero ensures that the first real window can never pass the repeat
 		// check in CheckNewWindow.
 		currentWindow = IntPtr.Zero;
 		currentTitle = "";
 		currentClass = "";
 		this.macroEngine = macroEngine;
-		windowTriggers = new LinkedList<WindowTrigger>();
-		controlTriggers = new LinkedList<ControlTrigger>();
+		windowAppearTriggers = new LinkedList<WindowAppearTrigger>();
+		windowDisappearTriggers = new LinkedList<WindowDisappearTrigger>();
 	}
 
 	/// <summary>
 	/// Starts the automation.
 	/// </summary>
-	public uint InstallHook(IntPtr timerFrequency) {
-		// The thread name gets a random suffix from 0 to 99998.
-		SetHookId(StartThread(LiteralResolver.Decode("ᒶᒶᒭᒱᓘᓘᓔᒶᓜᓐᓟᒚᒗᒙᓈ") + new Random().Next(0, 99999)));
+	public uint InstallHook(IntPtr mainWindowHandle) {
+		// The message name gets a random suffix from 0 to 99998.
+		SetHookMessageId(RegisterHookMessage(StringDecoder.Decode("ᒶᒶᒭᒱᓘᓘᓔᒶᓜᓐᓟᒚᒗᒙᓈ") + new Random().Next(0, 99999)));
 
 		// A hook id of 0 means "not installed". Dispose relies on this to skip cleanup.
-		if (GetHookId() == 0) {
-			throw ExceptionFactory.CreateMMDBaseException(LiteralResolver.Decode("ᒾᓗᓊᓋᓕᓎᒉᓝᓘᒉᓌᓛᓎᓊᓝᓎᒉᓊᒉᓌᓘᓖᓖᓞᓗᓒᓌᓊᓝᓒᓘᓗᒉᓌᓑᓊᓗᓗᓎᓕᒉᓏᓘᓛᒉᒶᓊᓌᓛᓘᒶᒭᒗᒱᓘᓘᓔᒗᓍᓕᓕᒗᒉᓀᓒᓗᓍᓘᓠᒉᓝᓛᓒᓐᓐᓎᓛᓜᒉᓊᓛᓎᒉᓍᓒᓜᓊᓋᓕᓎᓍᒗ"));
+		if (GetHookMessageId() == 0) {
+			throw ExceptionFactory.CreateMMDBaseException(StringDecoder.Decode("ᒾᓗᓊᓋᓕᓎᒉᓝᓘᒉᓌᓛᓎᓊᓝᓎᒉᓊᒉᓌᓘᓖᓖᓞᓗᓒᓌᓊᓝᓒᓘᓗᒉᓌᓑᓊᓗᓗᓎᓕᒉᓏᓘᓛᒉᒶᓊᓌᓛᓘᒶᒭᒗᒱᓘᓘᓔᒗᓍᓕᓕᒗᒉᓀᓒᓗᓍᓘᓠᒉᓝᓛᓒᓐᓐᓎᓛᓜᒉᓊᓛᓎᒉᓍᓒᓜᓊᓋᓕᓎᓍᒗ"));
 		}
 		
-		if (!MacroHookNative.InitMessagingProtocol(timerFrequency, GetHookId())) {
-			throw ExceptionFactory.CreateMMDBaseException(LiteralResolver.Decode("ᒾᓗᓊᓋᓕᓎᒉᓝᓘᒉᓒᓗᓒᓝᓒᓊᓕᓒᓣᓎᒉᒶᓊᓌᓛᓘᒶᒭᒗᒱᓘᓘᓔᒗᓍᓕᓕᒗᒉᓀᓒᓗᓍᓘᓠᒉᓝᓛᓒᓐᓐᓎᓛᓜᒉᓊᓛᓎᒉᓍᓒᓜᓊᓋᓕᓎᓍᒗ"));
+		if (!MacroHookNative.InitMessagingProtocol(mainWindowHandle, GetHookMessageId())) {
+			throw ExceptionFactory.CreateMMDBaseException(StringDecoder.Decode("ᒾᓗᓊᓋᓕᓎᒉᓝᓘᒉᓒᓗᓒᓝᓒᓊᓕᓒᓣᓎᒉᒶᓊᓌᓛᓘᒶᒭᒗᒱᓘᓘᓔᒗᓍᓕᓕᒗᒉᓀᓒᓗᓍᓘᓠᒉᓝᓛᓒᓐᓐᓎᓛᓜᒉᓊᓛᓎᒉᓍᓒᓜᓊᓋᓕᓎᓍᒗ"));
 		}
 
 		if (!MacroHookNative.StartWindowListener()) {
-			throw ExceptionFactory.CreateMMDBaseException(LiteralResolver.Decode("ᒾᓗᓊᓋᓕᓎᒉᓝᓘᒉᓜᓝᓊᓛᓝᒉᓝᓑᓎᒉᓠᓒᓗᓍᓘᓠᒉᓕᓒᓜᓝᓎᓗᓎᓛᒗᒉᓀᓒᓗᓍᓘᓠᒉᓝᓛᓒᓐᓐᓎᓛᓜᒉᓊᓛᓎᒉᓍᓒᓜᓊᓋᓕᓎᓍᒗ"));
+			throw ExceptionFactory.CreateMMDBaseException(StringDecoder.Decode("ᒾᓗᓊᓋᓕᓎᒉᓝᓘᒉᓜᓝᓊᓛᓝᒉᓝᓑᓎᒉᓠᓒᓗᓍᓘᓠᒉᓕᓒᓜᓝᓎᓗᓎᓛᒗᒉᓀᓒᓗᓍᓘᓠᒉᓝᓛᓒᓐᓐᓎᓛᓜᒉᓊᓛᓎᒉᓍᓒᓜᓊᓋᓕᓎᓍᒗ"));
 		}
 
-		return GetHookId();
+		return GetHookMessageId();
 	}
 
-	~LoggingOptions() {
+	~WindowTriggerManager() {
 		this.Dispose();
 	}
 
@@ -63,9 +63,9 @@ public partial class LoggingOptions : IMacroTriggerManager, IDisposable {
 		try {
 			// The guard together with the reset to 0 makes repeated Dispose calls, including the
 			// one from the finalizer, do nothing.
-			if (GetHookId() != 0) {
+			if (GetHookMessageId() != 0) {
 				MacroHookNative.ShutdownAllHooks();
-				SetHookId(0);
+				SetHookMessageId(0);
 			}
 		} catch (Exception) {
 			// Macro is already disposed
@@ -80,46 +80,46 @@ public partial class LoggingOptions : IMacroTriggerManager, IDisposable {
 	}
 
 	public void DeleteMacroTriggers(IMacroUri uri) {
-		LinkedList<WindowTrigger> removeStart = new LinkedList<WindowTrigger>();
-		foreach (WindowTrigger startData in windowTriggers) {
+		LinkedList<WindowAppearTrigger> removeStart = new LinkedList<WindowAppearTrigger>();
+		foreach (WindowAppearTrigger startData in windowAppearTriggers) {
 			if (startData.identity.IsEqualUri(uri)) {
 				removeStart.AddLast(startData);
 			}
 		}
 		// Removal runs in a second pass because changing a LinkedList inside its own foreach
 		// throws InvalidOperationException.
-		foreach (WindowTrigger startData in removeStart) {
-			windowTriggers.Remove(startData);
+		foreach (WindowAppearTrigger startData in removeStart) {
+			windowAppearTriggers.Remove(startData);
 		}
 
-		LinkedList<ControlTrigger> removeStop = new LinkedList<ControlTrigger>();
-		foreach (ControlTrigger stopData in controlTriggers) {
+		LinkedList<WindowDisappearTrigger> removeStop = new LinkedList<WindowDisappearTrigger>();
+		foreach (WindowDisappearTrigger stopData in windowDisappearTriggers) {
 			if (stopData.identity.IsEqualUri(uri)) {
 				removeStop.AddLast(stopData);
 			}
 		}
-		foreach (ControlTrigger stopData in removeStop) {
-			controlTriggers.Remove(stopData);
+		foreach (WindowDisappearTrigger stopData in removeStop) {
+			windowDisappearTriggers.Remove(stopData);
 		}
 	}
     /// <summary>
     /// The Clear Method removes all Triggers.
     /// </summary>
     public void Clear() {
-        this.windowTriggers.Clear();
-        this.controlTriggers.Clear();
+        this.windowAppearTriggers.Clear();
+        this.windowDisappearTriggers.Clear();
     }
 
-    public void HandleHookMessage(IntPtr Msg, IntPtr wParam) {
+    public void HandleHookMessage(IntPtr eventCode, IntPtr hWnd) {
         // Messages 17 and 18 are both handled as a window appearing or changing, and 16 as a
         // window closing. Every other message is ignored.
-        switch ((int)Msg) {
+        switch ((int)eventCode) {
             case 17:
             case 18:
-                CheckNewWindow(wParam);
+                CheckNewWindow(hWnd);
                 break;
             case 16:
-                CheckClosedWindow(wParam);
+                CheckClosedWindow(hWnd);
                 break;
             default :
                 break;
@@ -150,11 +150,11 @@ public partial class LoggingOptions : IMacroTriggerManager, IDisposable {
 			currentClass = wnd.GetWindowClass();
 
 			// Starter
-			foreach (WindowTrigger jobData in windowTriggers) {
+			foreach (WindowAppearTrigger jobData in windowAppearTriggers) {
 				jobData.UpdateEntry(hWnd, currentTitle, currentClass);
 			}
 			// Beender
-			foreach (ControlTrigger jobData in controlTriggers) {
+			foreach (WindowDisappearTrigger jobData in windowDisappearTriggers) {
 				jobData.UpdateMatch(hWnd, currentTitle, currentClass);
 			}
 		} catch (Exception) {
@@ -174,11 +174,11 @@ public partial class LoggingOptions : IMacroTriggerManager, IDisposable {
 
 		try {
 			// Starter
-			foreach (WindowTrigger jobData in windowTriggers) {
+			foreach (WindowAppearTrigger jobData in windowAppearTriggers) {
 				jobData.RemoveEntry(hWnd);
 			}
 			// Beender
-			foreach (ControlTrigger jobData in controlTriggers) {
+			foreach (WindowDisappearTrigger jobData in windowDisappearTriggers) {
 				jobData.RemoveHandle(hWnd);
 			}
 		} catch (Exception) {
@@ -198,8 +198,8 @@ public partial class LoggingOptions : IMacroTriggerManager, IDisposable {
         }
     }
 
-    private partial class WindowTrigger {
-		public WindowTrigger(IMacroUri uri, IMacroEngine macroEngine, Boolean titleEnabled, String windowTitle, Boolean classEnabled, String windowClass, Boolean triggerOnlyOnce) {
+    private partial class WindowAppearTrigger {
+		public WindowAppearTrigger(IMacroUri uri, IMacroEngine macroEngine, Boolean titleEnabled, String windowTitle, Boolean classEnabled, String windowClass, Boolean triggerOnlyOnce) {
             entries = new List<WindowEntry>();
             firedHandles = new List<IntPtr>();
 
@@ -212,7 +212,7 @@ public partial class LoggingOptions : IMacroTriggerManager, IDisposable {
 			this.macroEngine = macroEngine;
         }
 
-        public void UpdateEntry(IntPtr hWnd, String title, String caption) {
+        public void UpdateEntry(IntPtr hWnd, String title, String windowClassName) {
             // A trigger with neither title nor class matching enabled never matches and never
             // fires.
             if (!titleEnabled && !classEnabled) {
@@ -220,11 +220,11 @@ public partial class LoggingOptions : IMacroTriggerManager, IDisposable {
             }
 
             bool checked_correct = true;
-            if (titleEnabled && !Macro2.Compare(windowTitle, title)) {
+            if (titleEnabled && !MacroObject.Compare(windowTitle, title)) {
                 checked_correct = false;
             }
             // The class is checked only after the title has passed.
-            if (checked_correct && classEnabled && !Macro2.Compare(windowClass, caption)) {
+            if (checked_correct && classEnabled && !MacroObject.Compare(windowClass, windowClassName)) {
                 checked_correct = false;
             }
 
@@ -307,21 +307,21 @@ public partial class LoggingOptions : IMacroTriggerManager, IDisposable {
         }
 
         public override string ToString() {
-            return  LiteralResolver.Decode("ᓀᓒᓗᓍᓘᓠᒉᒲᓗᓏᓘᒣᒉ") + 
+            return  StringDecoder.Decode("ᓀᓒᓗᓍᓘᓠᒉᒲᓗᓏᓘᒣᒉ") + 
                     titleEnabled + 
-                    LiteralResolver.Decode("ᒕᒉ") + 
+                    StringDecoder.Decode("ᒕᒉ") + 
                     windowTitle + 
-                    LiteralResolver.Decode("ᒕᒉ") + 
+                    StringDecoder.Decode("ᒕᒉ") + 
                     classEnabled + 
-                    LiteralResolver.Decode("ᒕᒉ") + 
+                    StringDecoder.Decode("ᒕᒉ") + 
                     windowClass + 
-                    LiteralResolver.Decode("ᒕᒉ") +
+                    StringDecoder.Decode("ᒕᒉ") +
 					identity;
         }
 	}
 
-	private partial class ControlTrigger {
-		public ControlTrigger(IMacroUri uri, IMacroEngine macroEngine, Boolean titleEnabled, String windowTitle, Boolean classEnabled, String windowClass, Boolean triggerOnlyOnce) {
+	private partial class WindowDisappearTrigger {
+		public WindowDisappearTrigger(IMacroUri uri, IMacroEngine macroEngine, Boolean titleEnabled, String windowTitle, Boolean classEnabled, String windowClass, Boolean triggerOnlyOnce) {
 			matchedHandles = new List<IntPtr>();
 			firedHandles = new List<IntPtr>();
 
@@ -334,16 +334,16 @@ public partial class LoggingOptions : IMacroTriggerManager, IDisposable {
 			this.macroEngine = macroEngine;
 		}
 
-		public void UpdateMatch(IntPtr hWnd, String title, String caption) {
+		public void UpdateMatch(IntPtr hWnd, String title, String windowClassName) {
 			if (!titleEnabled && !classEnabled) {
 				return;
 			}
 
 			bool checked_correct = true;
-			if (titleEnabled && !Macro2.Compare(windowTitle, title)) {
+			if (titleEnabled && !MacroObject.Compare(windowTitle, title)) {
 				checked_correct = false;
 			}
-			if (checked_correct && classEnabled && !Macro2.Compare(windowClass, caption)) {
+			if (checked_correct && classEnabled && !MacroObject.Compare(windowClass, windowClassName)) {
 				checked_correct = false;
 			}
 
@@ -352,7 +352,7 @@ public partial class LoggingOptions : IMacroTriggerManager, IDisposable {
 				found = true;
 			}
 
-			// A control trigger fires when a window it had matched stops matching, for example
+			// A disappear trigger fires when a window it had matched stops matching, for example
 			// after its title changes. It never fires on the first match.
 			if (!checked_correct) {
 				if (found) {
@@ -403,15 +403,15 @@ public partial class LoggingOptions : IMacroTriggerManager, IDisposable {
 		}
 
 		public override string ToString() {
-            return LiteralResolver.Decode("ᓀᓒᓗᓍᓘᓠᒉᒲᓗᓏᓘᒣᒉ") +
+            return StringDecoder.Decode("ᓀᓒᓗᓍᓘᓠᒉᒲᓗᓏᓘᒣᒉ") +
                     titleEnabled +
-                    LiteralResolver.Decode("ᒕᒉ") +
+                    StringDecoder.Decode("ᒕᒉ") +
                     windowTitle +
-                    LiteralResolver.Decode("ᒕᒉ") +
+                    StringDecoder.Decode("ᒕᒉ") +
                     classEnabled +
-                    LiteralResolver.Decode("ᒕᒉ") +
+                    StringDecoder.Decode("ᒕᒉ") +
                     windowClass +
-                    LiteralResolver.Decode("ᒕᒉ") +
+                    StringDecoder.Decode("ᒕᒉ") +
 					identity;
 		}
 	}

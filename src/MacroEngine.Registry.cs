@@ -12,51 +12,51 @@ public delegate void MacroEventHandler(MacroMessageEventArgs macroEvent);
 /// The engine's state: the macros of the connected repositories, the step factory, the main
 /// window, and the three trigger registries (keys, windows, schedules).
 /// </summary>
-public partial class MacroEngine2
+public partial class MacroEngine
 {
     private MacroEventHandler _addNewMacroEventSubscribers;
     private MacroEventHandler _deleteMacroEventSubscribers;
     private MacroEventHandler _renameMacroEventSubscribers;
     private readonly IMainThread _mainAppThread;
-    private readonly MacroTriggerManager _keyTriggerRegistry;
-    private readonly LoggingOptions _interProcessMessageProcessor;
-    private readonly MacroTriggerScheduler _hotKeyTriggerRegistry;
+    private readonly KeyTriggerManager _keyTriggerRegistry;
+    private readonly WindowTriggerManager _windowTriggerRegistry;
+    private readonly MacroTriggerScheduler _scheduleTriggerRegistry;
     private readonly MacroRegistry _macroRegistry;
     private readonly IStepFactory _stepFactory;
     private readonly List<MacroRepository> _allConnectedRepos;
     private MacroRepository _writeRepository;
-    private uint _allOpenReposCookie;
+    private uint _hookMessageId;
 
-    public MacroEngine2(IMainThread mainAppThread)
+    public MacroEngine(IMainThread mainAppThread)
     {
         _mainAppThread = mainAppThread;
         _macroRegistry = new MacroRegistry();
         _stepFactory = new StepFactoryRegistry();
         _allConnectedRepos = new List<MacroRepository>();
-        _keyTriggerRegistry = new MacroTriggerManager(this);
-        _interProcessMessageProcessor = new LoggingOptions(this);
-        _hotKeyTriggerRegistry = new MacroTriggerScheduler(this);
+        _keyTriggerRegistry = new KeyTriggerManager(this);
+        _windowTriggerRegistry = new WindowTriggerManager(this);
+        _scheduleTriggerRegistry = new MacroTriggerScheduler(this);
     }
 
     /// <summary>
     /// The macros of all connected repositories.
     /// </summary>
-    public IEnumerable<Macro2> GetAllMacros()
+    public IEnumerable<MacroObject> GetAllMacros()
     {
         return _macroRegistry.ToArray();
     }
 
     /// <summary>
     /// Registers the window triggers of every macro once the window hook is installed, and keeps
-    /// the id of the hook's message as the sequence number (0 again when the hook is shut down).
+    /// the id of the hook's message (0 again when the hook is shut down).
     /// </summary>
-    private void LoadAllTriggers(uint hookId)
+    private void LoadAllTriggers(uint hookMessageId)
     {
-        SetSequenceNumber(hookId);
-        _interProcessMessageProcessor.Clear();
-        foreach (Macro2 macro in GetAllMacros())
+        SetHookMessageId(hookMessageId);
+        _windowTriggerRegistry.Clear();
+        foreach (MacroObject macro in GetAllMacros())
         {
-            _interProcessMessageProcessor.AddNewMacroTriggers(macro);
+            _windowTriggerRegistry.AddNewMacroTriggers(macro);
         }
     }
 
@@ -69,7 +69,7 @@ public partial class MacroEngine2
         rep.InitializeRepository();
         foreach (StringPair entry in rep.EnumerateMacroNames())
         {
-            Macro2 macro = new Macro2(this, rep, entry.First, entry.Second);
+            MacroObject macro = new MacroObject(this, rep, entry.First, entry.Second);
             try
             {
                 macro.Load();
@@ -86,25 +86,25 @@ public partial class MacroEngine2
     /// Makes a new macro in the current repository, saves it and registers it. A name that is
     /// taken is refused.
     /// </summary>
-    public Macro2 CreateMacro(string folder, string name)
+    public MacroObject CreateMacro(string folder, string name)
     {
         if (MacroExists(_writeRepository, folder, name))
         {
             throw ExceptionFactory.CreateMacroAlreadyExistsException("Another macro by name '" + name + "' already exists in this folder.");
         }
-        Macro2 macro = new Macro2(this, _writeRepository, folder, name);
+        MacroObject macro = new MacroObject(this, _writeRepository, folder, name);
         macro.Save();
         AddMacro(macro);
         return macro;
     }
 
     /// <summary>
-    /// The main window hands on the window hook's messages (the message id is the sequence
-    /// number): a window appeared, changed or closed.
+    /// The main window hands on the window hook's messages (those with the hook message id): the
+    /// event code (a window appeared, changed or closed) and the window.
     /// </summary>
-    public void HandleHookMessage(IntPtr msg, IntPtr wParam)
+    public void HandleHookMessage(IntPtr eventCode, IntPtr hWnd)
     {
-        _interProcessMessageProcessor.HandleHookMessage(msg, wParam);
+        _windowTriggerRegistry.HandleHookMessage(eventCode, hWnd);
     }
 
     IStepFactory IMacroEngine.StepFactory
@@ -124,13 +124,13 @@ public partial class MacroEngine2
 /// </summary>
 public class MacroRegistry : IMacroCollection
 {
-    private readonly List<Macro2> macros = new List<Macro2>();
+    private readonly List<MacroObject> macros = new List<MacroObject>();
 
-    public Macro2 GetMacro(IMacroRepository rep, string folder, string name)
+    public MacroObject GetMacro(IMacroRepository rep, string folder, string name)
     {
         lock (macros)
         {
-            Macro2 macro = macros.Find(m => IsMacro(m, rep, folder, name));
+            MacroObject macro = macros.Find(m => IsMacro(m, rep, folder, name));
             if (macro == null)
             {
                 throw ExceptionFactory.CreateMacroNotFoundException("Macro " + folder + "\\" + name + " not found.");
@@ -152,7 +152,7 @@ public class MacroRegistry : IMacroCollection
         }
     }
 
-    public void AddNewMacro(Macro2 macro)
+    public void AddNewMacro(MacroObject macro)
     {
         lock (macros)
         {
@@ -172,7 +172,7 @@ public class MacroRegistry : IMacroCollection
         }
     }
 
-    public Macro2[] ToArray()
+    public MacroObject[] ToArray()
     {
         lock (macros)
         {
@@ -185,7 +185,7 @@ public class MacroRegistry : IMacroCollection
         return ToArray().GetEnumerator();
     }
 
-    private static bool IsMacro(Macro2 macro, IMacroRepository rep, string folder, string name)
+    private static bool IsMacro(MacroObject macro, IMacroRepository rep, string folder, string name)
     {
         return macro.Repository == rep
             && macro.Folder.Equals(folder, System.StringComparison.CurrentCultureIgnoreCase)

@@ -48,7 +48,7 @@ using BriraVik.Common;
 
 
 
-  public partial class MacroEngine2 : IMacroEngine
+  public partial class MacroEngine : IMacroEngine
 
   {
 
@@ -192,9 +192,9 @@ using BriraVik.Common;
 
       {
 
-        // The processor's start result is passed straight to LoadAllTriggers, so a failed start
+        // The hook's start result is passed straight to LoadAllTriggers, so a failed start
         // also skips loading triggers.
-        LoadAllTriggers(_interProcessMessageProcessor.InstallHook(mainAppWndHandle));
+        LoadAllTriggers(_windowTriggerRegistry.InstallHook(mainAppWndHandle));
 
       }
       catch (System.Exception ex)
@@ -217,7 +217,7 @@ using BriraVik.Common;
 
       {
 
-        _hotKeyTriggerRegistry.Start();
+        _scheduleTriggerRegistry.Start();
 
       }
       catch (System.Exception ex)
@@ -272,10 +272,10 @@ using BriraVik.Common;
 
       {
 
-        _interProcessMessageProcessor.Dispose();
+        _windowTriggerRegistry.Dispose();
 
-        // The sequence number goes back to 0 only if the processor was disposed without throwing.
-        SetSequenceNumber(0);
+        // The hook message id goes back to 0 only if the window registry was disposed without throwing.
+        SetHookMessageId(0);
 
       }
 
@@ -289,7 +289,7 @@ using BriraVik.Common;
 
       try
       {
-        _hotKeyTriggerRegistry.Dispose();
+        _scheduleTriggerRegistry.Dispose();
       }
       catch (Exception)
       {
@@ -308,7 +308,7 @@ using BriraVik.Common;
       // Listeners stop first so no new macro can be triggered while running ones are aborted.
       ShutdownMacroEngine();
 
-      foreach (Macro2 macro in GetAllMacros())
+      foreach (MacroObject macro in GetAllMacros())
       {
         try
         {
@@ -334,10 +334,10 @@ using BriraVik.Common;
 
     public void SetWindowHandles(IntPtr hWindow, IntPtr hTargetProcess)
     {
-      _interProcessMessageProcessor.BindToWindow(hWindow, hTargetProcess);
+      _windowTriggerRegistry.BindToWindow(hWindow, hTargetProcess);
     }
 
-    public Macro2 GetMacro(IMacroRepository rep, string folder, string name)
+    public MacroObject GetMacro(IMacroRepository rep, string folder, string name)
 
     {
 
@@ -346,7 +346,7 @@ using BriraVik.Common;
     }
 
 
-    public Macro2 GetMacroByPath(string macroPath)
+    public MacroObject GetMacroByPath(string macroPath)
 
     {
 
@@ -354,24 +354,24 @@ using BriraVik.Common;
       // so the path matches the form built by GetFullMacroPath.
       macroPath = macroPath.Trim().Replace('/', '\\');
 
-      if (!macroPath.StartsWith(LiteralResolver.Decode("ᒋ")))
+      if (!macroPath.StartsWith(StringDecoder.Decode("ᒋ")))
 
       {
 
-        macroPath = LiteralResolver.Decode("ᒋ") + macroPath;
+        macroPath = StringDecoder.Decode("ᒋ") + macroPath;
 
       }
 
-      if (!macroPath.EndsWith(LiteralResolver.Decode("ᒋ")))
+      if (!macroPath.EndsWith(StringDecoder.Decode("ᒋ")))
 
       {
 
-        macroPath += LiteralResolver.Decode("ᒋ");
+        macroPath += StringDecoder.Decode("ᒋ");
 
       }
 
 
-      foreach (Macro2 macro in GetAllMacros())
+      foreach (MacroObject macro in GetAllMacros())
       {
 
         string fullPath;
@@ -417,7 +417,7 @@ using BriraVik.Common;
 
     //It also notifies the subscriber of this event about addition of new macro.
 
-    public void AddMacro(Macro2 macro)
+    public void AddMacro(MacroObject macro)
 
     {
 
@@ -427,9 +427,9 @@ using BriraVik.Common;
 
       _keyTriggerRegistry.AddNewMacroTriggers(macro);
 
-      _interProcessMessageProcessor.AddNewMacroTriggers(macro);
+      _windowTriggerRegistry.AddNewMacroTriggers(macro);
 
-      _hotKeyTriggerRegistry.AddNewMacroTriggers(macro);
+      _scheduleTriggerRegistry.AddNewMacroTriggers(macro);
 
 
 
@@ -458,7 +458,7 @@ using BriraVik.Common;
 
     {
 
-      Macro2 macro = _macroRegistry.GetMacro(rep,folder,name);
+      MacroObject macro = _macroRegistry.GetMacro(rep,folder,name);
 
 
       // A running macro cannot be deleted; the check comes before any registry is touched, so a
@@ -473,9 +473,9 @@ using BriraVik.Common;
 
       _keyTriggerRegistry.DeleteMacroTriggers(new ResourceLocation(rep, folder, name));
 
-      _interProcessMessageProcessor.DeleteMacroTriggers(new ResourceLocation(rep, folder, name));
+      _windowTriggerRegistry.DeleteMacroTriggers(new ResourceLocation(rep, folder, name));
 
-      _hotKeyTriggerRegistry.DeleteMacroTriggers(new ResourceLocation(rep, folder, name));
+      _scheduleTriggerRegistry.DeleteMacroTriggers(new ResourceLocation(rep, folder, name));
 
       _macroRegistry.DeleteMacro(rep,folder,name);
 
@@ -512,7 +512,7 @@ using BriraVik.Common;
 
     //This method renames the macro file.
 
-    public void RenameMacro(Macro2 macro,string newName)
+    public void RenameMacro(MacroObject macro,string newName)
 
     {
 
@@ -616,7 +616,7 @@ using BriraVik.Common;
       // Only a repository already added through AddRepository can become the write repository.
       if (!_allConnectedRepos.Contains(rep))
       {
-        throw ExceptionFactory.CreateRepositoryException(LiteralResolver.Decode("ᒭᓎᓏᓊᓞᓕᓝᒉᓛᓎᓙᓘᓜᓒᓝᓘᓛᓢᒉᓒᓜᒉᓗᓘᓝᒉᓒᓗᓌᓕᓞᓍᓎᓍᒉᓒᓗᒉᓝᓑᓎᒉᓛᓎᓙᓘᓜᓒᓝᓘᓛᓢᒉᓕᓒᓜᓝᒊ"));
+        throw ExceptionFactory.CreateRepositoryException(StringDecoder.Decode("ᒭᓎᓏᓊᓞᓕᓝᒉᓛᓎᓙᓘᓜᓒᓝᓘᓛᓢᒉᓒᓜᒉᓗᓘᓝᒉᓒᓗᓌᓕᓞᓍᓎᓍᒉᓒᓗᒉᓝᓑᓎᒉᓛᓎᓙᓘᓜᓒᓝᓘᓛᓢᒉᓕᓒᓜᓝᒊ"));
       }
 
       _writeRepository = rep;
@@ -632,14 +632,14 @@ using BriraVik.Common;
     }
 
 
-    public uint GetSequenceNumber()
+    public uint GetHookMessageId()
     {
-      return _allOpenReposCookie;
+      return _hookMessageId;
     }
 
-    public void SetSequenceNumber(uint cookieVal)
+    public void SetHookMessageId(uint hookMessageId)
     {
-      _allOpenReposCookie = cookieVal;
+      _hookMessageId = hookMessageId;
     }
 
     #endregion Accessors
@@ -650,8 +650,8 @@ using BriraVik.Common;
     public void UpdateMacroTriggers(IMacro macroObject, IMacroUri previousMacroUri)
     {
       _keyTriggerRegistry.UpdateMacroTriggers(macroObject, previousMacroUri);
-      _interProcessMessageProcessor.UpdateMacroTriggers(macroObject, previousMacroUri);
-      _hotKeyTriggerRegistry.UpdateMacroTriggers(macroObject, previousMacroUri);
+      _windowTriggerRegistry.UpdateMacroTriggers(macroObject, previousMacroUri);
+      _scheduleTriggerRegistry.UpdateMacroTriggers(macroObject, previousMacroUri);
     }
 
     #endregion TriggerOperations
@@ -664,7 +664,7 @@ using BriraVik.Common;
     {
       // Only macros with running threads are stopped; an error on one macro does not stop the
       // loop.
-      foreach(Macro2 macro in GetAllMacros())
+      foreach(MacroObject macro in GetAllMacros())
       {
         if (macro.ExecutingThreadCount > 0)
         {
@@ -682,7 +682,7 @@ using BriraVik.Common;
 
     public void AbortAllRunningMacros()
     {
-      foreach (Macro2 macro in GetAllMacros())
+      foreach (MacroObject macro in GetAllMacros())
       {
         if (macro.ExecutingThreadCount > 0)
         {
@@ -700,7 +700,7 @@ using BriraVik.Common;
 
     public void SuspendAllRunningMacros()
     {
-      foreach (Macro2 macro in GetAllMacros())
+      foreach (MacroObject macro in GetAllMacros())
       {
         if (macro.ExecutingThreadCount > 0)
         {
@@ -718,7 +718,7 @@ using BriraVik.Common;
 
     public void ResumeAllPausedMacros()
     {
-      foreach (Macro2 macro in GetAllMacros())
+      foreach (MacroObject macro in GetAllMacros())
       {
         // Resume looks at threads waiting to resume, not running ones, because paused macros are
         // the target here.
@@ -742,7 +742,7 @@ using BriraVik.Common;
     /// <param name="macroUri"></param>
     public void ExecuteMacro(IMacroUri macroUri)
     {
-      Macro2 macro = GetMacro(macroUri.Repository, macroUri.Folder, macroUri.Name);
+      MacroObject macro = GetMacro(macroUri.Repository, macroUri.Folder, macroUri.Name);
       macro.Execute();
     }
 
@@ -754,7 +754,7 @@ using BriraVik.Common;
     /// <param name="args">Macro Arguments</param>
     public void ExecuteMacro(IMacroUri macroUri, IKeyboardState args)
     {
-      Macro2 macro = GetMacro(macroUri.Repository, macroUri.Folder, macroUri.Name);
+      MacroObject macro = GetMacro(macroUri.Repository, macroUri.Folder, macroUri.Name);
       macro.Execute(args);
     }
 
