@@ -107,11 +107,6 @@ public partial class MacroEngine
         _windowTriggerRegistry.HandleHookMessage(eventCode, hWnd);
     }
 
-    IStepFactory IMacroEngine.StepFactory
-    {
-        get { return _stepFactory; }
-    }
-
     IMacro IMacroEngine.GetMacroByPath(string macroPath)
     {
         return GetMacroByPath(macroPath);
