@@ -30,17 +30,23 @@ public abstract class WindowSettingsFile
         }
         XmlDocument xmlDocument = new XmlDocument();
         xmlDocument.XmlResolver = null;
-        xmlDocument.Load(this.configFullPath);
-        foreach (XmlElement element in xmlDocument.DocumentElement.GetElementsByTagName("Window"))
+        try
         {
-            IWindowSettings settings;
-            if (!this.windows.TryGetValue(element.GetAttribute("Name"), out settings))
+            xmlDocument.Load(this.configFullPath);
+            foreach (XmlElement element in xmlDocument.DocumentElement.GetElementsByTagName("Window"))
             {
-                continue;
+                IWindowSettings settings;
+                if (!this.windows.TryGetValue(element.GetAttribute("Name"), out settings))
+                {
+                    continue;
+                }
+                settings.WindowState = (FormWindowState)Enum.Parse(typeof(FormWindowState), element.GetAttribute("State"));
+                settings.WindowLocation = new Point(int.Parse(element.GetAttribute("Left")), int.Parse(element.GetAttribute("Top")));
+                settings.WindowSize = new Size(int.Parse(element.GetAttribute("Width")), int.Parse(element.GetAttribute("Height")));
             }
-            settings.WindowState = (FormWindowState)Enum.Parse(typeof(FormWindowState), element.GetAttribute("State"));
-            settings.WindowLocation = new Point(int.Parse(element.GetAttribute("Left")), int.Parse(element.GetAttribute("Top")));
-            settings.WindowSize = new Size(int.Parse(element.GetAttribute("Width")), int.Parse(element.GetAttribute("Height")));
+        }
+        catch
+        {
         }
     }
 

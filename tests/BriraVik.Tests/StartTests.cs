@@ -1,5 +1,6 @@
 using System;
 using System.CodeDom.Compiler;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -97,6 +98,35 @@ public class StartTests
             Assert.Equal(new Size(320, 240), form.ClientSize);
             Assert.Equal(new Point(5, 6), form.Location);
             Assert.Equal(FormWindowState.Normal, form.WindowState);
+        }
+    }
+
+    [Fact]
+    public void ACutOffProfileStopsNoSettingsLoadedAfterIt()
+    {
+        string profile = Path.Combine(AppDataPaths.AppDataFolder, "Profile.xml");
+        string repositories = Path.Combine(AppDataPaths.AppDataFolder, "Repositories.xml");
+        string keptRepositories = File.Exists(repositories) ? File.ReadAllText(repositories) : null;
+        List<string> folders = RepositoryFolderList.Instance().GetRepositoryFolders();
+        List<string> keptFolders = new List<string>(folders);
+        // A fresh start whose Profile.xml was cut off in the middle of a window element.
+        folders.Clear();
+        File.Delete(repositories);
+        File.WriteAllText(profile, "<Windows><Window Name=\"Main\" Left=\"abc\" Top=");
+        try
+        {
+            SettingsPersistence.LoadAll();
+            Assert.Equal(new[] { Path.Combine(AppDataPaths.AppDataFolder, "Macros") }, folders);
+        }
+        finally
+        {
+            File.Delete(profile);
+            if (keptRepositories != null)
+            {
+                File.WriteAllText(repositories, keptRepositories);
+            }
+            folders.Clear();
+            folders.AddRange(keptFolders);
         }
     }
 
