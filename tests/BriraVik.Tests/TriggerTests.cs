@@ -204,9 +204,10 @@ public class TriggerTests
         PropertyInfo runTime = due.GetType().GetProperty("RunTime");
         Assert.Equal(new DateTime(next.Year, next.Month, next.Day, next.Hour, next.Minute, 0), runTime.GetValue(due));
 
-        // The minute has come when the scheduler next checks the time.
+        // The minute has come when the scheduler next checks the time (run times are whole minutes).
         WaitingStep.Release.Reset();
-        runTime.SetValue(due, DateTime.Now);
+        DateTime now = DateTime.Now;
+        runTime.SetValue(due, new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, 0));
         scheduler.GetType().GetMethod("CheckTime", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(scheduler, null);
         Assert.True(Runs(macro));
         Clean(form, macro);
